@@ -1,0 +1,7 @@
+namespace dalmera.ENTIDADE
+{
+    public class entidadeAlterarPixSicoob
+    {
+        public string MENSAGEM { get; set; }
+    }
+}

@@ -1,0 +1,25 @@
+using System;
+
+namespace dalmera.ENTIDADE
+{
+    public class entidadeArquivoRetornoSicoobVencido
+    {
+        public string siglaMovimento { get; set; }
+        public DateTime dataInicioMovimento { get; set; }
+        public DateTime dataFimMovimento { get; set; }
+        public int numeroCliente { get; set; }
+        public int numeroContrato { get; set; }
+        public int modalidade { get; set; }
+        public int numeroTitulo { get; set; }
+        public string seuNumero { get; set; }
+        public DateTime dataVencimentoTitulo { get; set; }
+        public double valorTitulo { get; set; }
+        public string codigoBarras { get; set; }
+        public DateTime dataLimitePagamento { get; set; }
+        public int qtdDiasVencido { get; set; }
+        public double valorAbatimento { get; set; }
+        public double valorMultaAtual { get; set; }
+        public double valorMoraAtual { get; set; }
+        public double valorTituloAtualizado { get; set; }
+    }
+}

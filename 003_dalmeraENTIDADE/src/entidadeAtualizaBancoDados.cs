@@ -1,0 +1,7 @@
+namespace dalmera.ENTIDADE
+{
+    public class entidadeAtualizaBancoDados
+    {
+        public string QUERY_NAME { get; set; }
+    }
+}

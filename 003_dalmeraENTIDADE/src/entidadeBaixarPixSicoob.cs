@@ -1,0 +1,7 @@
+namespace dalmera.ENTIDADE
+{
+    public class entidadeBaixarPixSicoob
+    {
+        public string MENSAGEM { get; set; }
+    }
+}

@@ -1,0 +1,13 @@
+using System;
+
+namespace dalmera.ENTIDADE
+{
+    public class entidadeBobinaTensao
+    {
+        public Int32 ID { get; set; }
+        public string DESCRICAO { get; set; }
+        //'V' = vigente, 'C' = cancelado
+        public string SITUACAO { get; set; }
+        public Int32 IDUSUARIOS { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace dalmera.ENTIDADE
+{
+    public class entidadeCegTipos
+    {
+        public int ID { get; set; }
+        public string SIGLA { get; set; }
+        public string DESCRICAO { get; set; }
+        public bool ATIVO { get; set; }
+    }
+}

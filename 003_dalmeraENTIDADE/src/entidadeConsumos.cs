@@ -1,0 +1,111 @@
+using System;
+
+namespace dalmera.ENTIDADE
+{
+    public class entidadeConsumos
+    {
+
+        public String ZONA { set; get; }
+        public String LIVRO { set; get; }
+        public String CONTA { set; get; }
+        public int CONS_ID { set; get; }
+        public int UNID_ID { set; get; }
+        public int DIAS0 { set; get; }
+        public int DIAS1 { set; get; }
+        public int DIAS2 { set; get; }
+        public int DIAS3 { set; get; }
+        public int DIAS4 { set; get; }
+        public int DIAS5 { set; get; }
+        public int DIAS6 { set; get; }
+        public int DIAS7 { set; get; }
+        public int DIAS8 { set; get; }
+        public int DIAS9 { set; get; }
+        public int DIAS10 { set; get; }
+        public int DIAS11 { set; get; }
+        public int LEIT0 { set; get; }
+        public int LEIT1 { set; get; }
+        public int LEIT2 { set; get; }
+        public int LEIT3 { set; get; }
+        public int LEIT4 { set; get; }
+        public int LEIT5 { set; get; }
+        public int LEIT6 { set; get; }
+        public int LEIT7 { set; get; }
+        public int LEIT8 { set; get; }
+        public int LEIT9 { set; get; }
+        public int LEIT10 { set; get; }
+        public int LEIT11 { set; get; }
+        public string MESANO0 { set; get; }
+        public string MESANO1 { set; get; }
+        public string MESANO2 { set; get; }
+        public string MESANO3 { set; get; }
+        public string MESANO4 { set; get; }
+        public string MESANO5 { set; get; }
+        public string MESANO6 { set; get; }
+        public string MESANO7 { set; get; }
+        public string MESANO8 { set; get; }
+        public string MESANO9 { set; get; }
+        public string MESANO10 { set; get; }
+        public string MESANO11 { set; get; }
+        public string CONSUMO0 { set; get; }
+        public string CONSUMO1 { set; get; }
+        public string CONSUMO2 { set; get; }
+        public string CONSUMO3 { set; get; }
+        public string CONSUMO4 { set; get; }
+        public string CONSUMO5 { set; get; }
+        public string CONSUMO6 { set; get; }
+        public string CONSUMO7 { set; get; }
+        public string CONSUMO8 { set; get; }
+        public string CONSUMO9 { set; get; }
+        public string CONSUMO10 { set; get; }
+        public string CONSUMO11 { set; get; }
+        public DateTime DATAPAG0 { set; get; }
+        public DateTime DATAPAG1 { set; get; }
+        public DateTime DATAPAG2 { set; get; }
+        public DateTime DATAPAG3 { set; get; }
+        public DateTime DATAPAG4 { set; get; }
+        public DateTime DATAPAG5 { set; get; }
+        public DateTime DATAPAG6 { set; get; }
+        public DateTime DATAPAG7 { set; get; }
+        public DateTime DATAPAG8 { set; get; }
+        public DateTime DATAPAG9 { set; get; }
+        public DateTime DATAPAG10 { set; get; }
+        public DateTime DATAPAG11 { set; get; }
+        public Double VALOR0 { set; get; }
+        public Double VALOR1 { set; get; }
+        public Double VALOR2 { set; get; }
+        public Double VALOR3 { set; get; }
+        public Double VALOR4 { set; get; }
+        public Double VALOR5 { set; get; }
+        public Double VALOR6 { set; get; }
+        public Double VALOR7 { set; get; }
+        public Double VALOR8 { set; get; }
+        public Double VALOR9 { set; get; }
+        public Double VALOR10 { set; get; }
+        public Double VALOR11 { set; get; }
+        public String OCORRENCIA0 { set; get; }
+        public String OCORRENCIA1 { set; get; }
+        public String OCORRENCIA2 { set; get; }
+        public String OCORRENCIA3 { set; get; }
+        public String OCORRENCIA4 { set; get; }
+        public String OCORRENCIA5 { set; get; }
+        public String OCORRENCIA6 { set; get; }
+        public String OCORRENCIA7 { set; get; }
+        public String OCORRENCIA8 { set; get; }
+        public String OCORRENCIA9 { set; get; }
+        public String OCORRENCIA10 { set; get; }
+        public String OCORRENCIA11 { set; get; }
+        public String MEDIA0 { set; get; }
+        public String MEDIA1 { set; get; }
+        public String MEDIA2 { set; get; }
+        public String MEDIA3 { set; get; }
+        public String MEDIA4 { set; get; }
+        public String MEDIA5 { set; get; }
+        public String MEDIA6 { set; get; }
+        public String MEDIA7 { set; get; }
+        public String MEDIA8 { set; get; }
+        public String MEDIA9 { set; get; }
+        public String MEDIA10 { set; get; }
+        public String MEDIA11 { set; get; }
+
+    }
+}

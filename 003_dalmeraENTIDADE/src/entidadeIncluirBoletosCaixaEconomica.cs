@@ -1,0 +1,11 @@
+namespace dalmera.ENTIDADE
+{
+    public class entidadeIncluirBoletosCaixaEconomica
+    {
+        public string CODIGOBARRANUMERICO { get; set; }
+        public string LINHADIGITAVEL { get; set; }
+        public string QRCODEURL { get; set; }
+        public string NOSSONUMERO { get; set; }
+        public string MENSAGEM { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace dalmera.SuiteClient.JSON.CTe
+{
+    public class CTe
+    {
+        public InfCte infCte { get; set; }
+
+    }
+}

@@ -1,0 +1,12 @@
+using System;
+
+namespace dalmera.SuiteClient.JSON.CTe
+{
+    public class ObsCont
+    {
+        public String xCampo { get; set; }
+
+        public String xTexto { get; set; }
+
+    }
+}

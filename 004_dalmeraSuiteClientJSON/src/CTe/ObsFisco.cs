@@ -1,0 +1,11 @@
+using System;
+
+namespace dalmera.SuiteClient.JSON.CTe
+{
+    public class ObsFisco
+    {
+        public String xCampo { get; set; }
+
+        public String xTexto { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+
+namespace dalmera.SuiteClient.JSON.CTe
+{
+    public class Toma3
+    {
+        public String toma { get; set; }
+
+    }
+}

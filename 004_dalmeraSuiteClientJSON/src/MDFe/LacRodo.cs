@@ -1,0 +1,9 @@
+using System;
+
+namespace dalmera.SuiteClient.JSON.MDFe
+{
+    public class LacRodo
+    {
+        public String nLacre { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace dalmera.SuiteClient.JSON.MDFe
+{
+    public class MDFeJSON
+    {
+        public MDFe MDFe { get; set; }
+    }
+}
