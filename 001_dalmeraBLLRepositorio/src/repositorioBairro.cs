@@ -3,7 +3,6 @@ using System.Data;
 using System.Collections.Generic;
 using dalmera.DAL.Persistencia;
 using dalmera.ENTIDADE;
-using dalmera.ENTIDADE.Custom;
 using dalmera.BLL.RegraNegocio;
 
 namespace dalmera.BLL.Repositorio

@@ -6,7 +6,7 @@ using System.Data;
 
 namespace dalmera.BLL.Repositorio
 {
-    public class repositorioNf
+    public partial class repositorioNf
     {
         public void Insert(entidadeNf objNf)
         {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using dalmera.DAL;
 using dalmera.DAL.Persistencia;
 using dalmera.ENTIDADE;
 

@@ -1,5 +1,4 @@
 using System;
-using dalmera.DAL;
 using dalmera.DAL.Persistencia;
 using dalmera.ENTIDADE;
 

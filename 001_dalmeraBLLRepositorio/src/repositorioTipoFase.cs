@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using dalmera.DAL;
 using dalmera.ENTIDADE;
 using dalmera.DAL.Persistencia;
 

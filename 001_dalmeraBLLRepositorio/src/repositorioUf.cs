@@ -1,8 +1,6 @@
 using System;
 using System.Data;
 using System.Collections.Generic;
-using dalmera.DAL.Facade;
-using dalmera.DAL.FacadeImpl;
 using dalmera.ENTIDADE;
 
 namespace dalmera.BLL.Repositorio

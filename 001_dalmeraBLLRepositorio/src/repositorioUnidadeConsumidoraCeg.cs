@@ -4,8 +4,6 @@ using System.Linq;
 using System.Data;
 using System.Data.SqlClient;
 
-using dalmera.DAL;
-using dalmera.DAL.BD;
 using dalmera.DAL.Persistencia;
 using dalmera.ENTIDADE;
 

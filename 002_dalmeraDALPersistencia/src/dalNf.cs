@@ -20,6 +20,15 @@ namespace dalmera.DAL.Persistencia
         private bool lstrFilPref;
         private string vTabela;
 
+        // Query Select
+        protected string QuerySelect { get { return "SELECT " + vFILTER + " FROM NF " + vINNERJOIN + " WHERE 1 = 1 " + vAND + " " + vORDERBY; } }
+        // Query Insert
+        protected string QueryInsert { get { return "INSERT INTO NF SET " + vFILTER; } }
+        // Query Update
+        protected string QueryUpdate { get { return "UPDATE NF SET " + vFILTER + " WHERE 1 = 1 " + vAND; } }
+        // Query Execute: comando completo montado em vAND
+        protected string QueryExecute { get { return vAND + " " + vORDERBY; } }
+
         /* Métodos */
         public void Insert(entidadeNf objNf)
         {

@@ -13,6 +13,15 @@ namespace dalmera.DAL.Persistencia
         private bool blnTabNf = false;
         private bool lstrFilPref = false;
 
+        // Query Select
+        protected string QuerySelect { get { return "SELECT " + vFILTER + " FROM NFTRANSICAO " + vINNERJOIN + " WHERE 1 = 1 " + vAND + " " + vORDERBY; } }
+        // Query Insert
+        protected string QueryInsert { get { return "INSERT INTO NFTRANSICAO SET " + vFILTER; } }
+        // Query Update
+        protected string QueryUpdate { get { return "UPDATE NFTRANSICAO SET " + vFILTER + " WHERE 1 = 1 " + vAND; } }
+        // Query Execute: comando completo montado em vAND
+        protected string QueryExecute { get { return vAND + " " + vORDERBY; } }
+
         public void Insert(ENTIDADE.entidadeNfTransicao objNfTransicao)
         {
             MySqlCommand objCommand = null;

@@ -1,5 +1,4 @@
 using dalmera.DAL.Conexao;
-using dalmera.DAL.Conversores;
 using dalmera.ENTIDADE;
 using MySql.Data.MySqlClient;
 using System;

@@ -7,7 +7,7 @@ using dalmera.ENTIDADE;
 
 namespace dalmera.DAL.Persistencia
 {
-    public class dalUCFaturamento
+    public partial class dalUCFaturamento
     {
         string vFILTER;
         string vINNERJOIN;
@@ -21,6 +21,12 @@ namespace dalmera.DAL.Persistencia
                 return "SELECT " + vFILTER + "FROM UC_FATURAMENTO " + vINNERJOIN + "WHERE 1 = 1  " + vAND + vORDERBY;
             }
         }
+        // Query Insert
+        protected string QueryInsert { get { return "INSERT INTO UC_FATURAMENTO SET " + vFILTER; } }
+        // Query Update
+        protected string QueryUpdate { get { return "UPDATE UC_FATURAMENTO SET " + vFILTER + " WHERE 1 = 1 " + vAND; } }
+        // Query Execute: comando completo montado em vAND
+        protected string QueryExecute { get { return vAND + " " + vORDERBY; } }
         /// <summary>
         /// selecionar UC-FATURAMENTO por faixa de instalação
         /// </summary>

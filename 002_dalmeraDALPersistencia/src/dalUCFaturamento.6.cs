@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using MySql.Data.MySqlClient;
 using dalmera.DAL.Conexao;
-using dalmera.DAL.Exceptions;
 using dalmera.ENTIDADE;
  
     namespace dalmera.DAL.Persistencia

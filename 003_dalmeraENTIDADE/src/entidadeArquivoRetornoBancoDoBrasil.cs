@@ -10,4 +10,21 @@ namespace dalmera.ENTIDADE
         public int quantidadeRegistros { get; set; }
         public int proximoIndice { get; set; }
     }
+
+    public class ARBBResultBoleto
+    {
+        public string numeroBoletoBB { get; set; }
+        public string dataRegistro { get; set; }
+        public string dataVencimento { get; set; }
+        public double valorOriginal { get; set; }
+        public int carteiraConvenio { get; set; }
+        public int variacaoCarteiraConvenio { get; set; }
+        public int codigoEstadoTituloCobranca { get; set; }
+        public string estadoTituloCobranca { get; set; }
+        public int contrato { get; set; }
+        public string dataMovimento { get; set; }
+        public string dataCredito { get; set; }
+        public double valorAtual { get; set; }
+        public double valorPago { get; set; }
+    }
 }

@@ -80,4 +80,13 @@ namespace dalmera.ENTIDADE
         public double minimo { get; set; }
         public double maximo { get; set; }
     }
+
+    public class ARCEEndereco
+    {
+        public string logradouro { get; set; }
+        public string bairro { get; set; }
+        public string cidade { get; set; }
+        public string uf { get; set; }
+        public string cep { get; set; }
+    }
 }

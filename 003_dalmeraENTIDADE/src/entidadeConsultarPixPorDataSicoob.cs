@@ -67,4 +67,12 @@ namespace dalmera.ENTIDADE
         public string original { get; set; }
         public int modalidadeAlteracao { get; set; }
     }
+
+    public class CPPDSPaginacao
+    {
+        public int paginaAtual { get; set; }
+        public int itensPorPagina { get; set; }
+        public int quantidadeDePaginas { get; set; }
+        public int quantidadeTotalDeItens { get; set; }
+    }
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Data.SqlClient;
-using dalmera.DAL;
 using dalmera.ENTIDADE;
 
 using System.Security.Cryptography.X509Certificates;

@@ -1,0 +1,2 @@
+-- Schema of the billing database used by the DAL (MariaDB).
+-- Each table holds the columns that the DAL's SQL uses; types follow the entity properties.

@@ -1,0 +1,23 @@
+#!/usr/bin/env bash
+# Builds the solution and runs the tests against MariaDB on 127.0.0.1:3306.
+# Starts MariaDB if it isn't running, creates the database and user, loads the schema.
+set -euo pipefail
+cd "$(dirname "$0")"
+
+if ! mysqladmin ping >/dev/null 2>&1; then
+  mkdir -p /run/mysqld && chown mysql:mysql /run/mysqld
+  mysqld_safe --bind-address=127.0.0.1 --port=3306 >/tmp/mariadb.log 2>&1 &
+  for i in $(seq 60); do mysqladmin ping >/dev/null 2>&1 && break; sleep 1; done
+fi
+
+mysql -uroot <<SQL
+DROP DATABASE IF EXISTS dalmera;
+CREATE DATABASE dalmera CHARACTER SET utf8mb4;
+CREATE USER IF NOT EXISTS 'dalmera'@'localhost' IDENTIFIED BY 'dalmera';
+CREATE USER IF NOT EXISTS 'dalmera'@'127.0.0.1' IDENTIFIED BY 'dalmera';
+GRANT ALL ON dalmera.* TO 'dalmera'@'localhost';
+GRANT ALL ON dalmera.* TO 'dalmera'@'127.0.0.1';
+SQL
+mysql -uroot dalmera < 002_dalmeraDALPersistencia/db/schema.sql
+
+dotnet test dalmera.sln "$@"
