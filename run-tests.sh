@@ -10,14 +10,15 @@ if ! mysqladmin ping >/dev/null 2>&1; then
   for i in $(seq 60); do mysqladmin ping >/dev/null 2>&1 && break; sleep 1; done
 fi
 
+DB=${DALMERA_DB:-dalmera}
 mysql -uroot <<SQL
-DROP DATABASE IF EXISTS dalmera;
-CREATE DATABASE dalmera CHARACTER SET utf8mb4;
+DROP DATABASE IF EXISTS $DB;
+CREATE DATABASE $DB CHARACTER SET utf8mb4;
 CREATE USER IF NOT EXISTS 'dalmera'@'localhost' IDENTIFIED BY 'dalmera';
 CREATE USER IF NOT EXISTS 'dalmera'@'127.0.0.1' IDENTIFIED BY 'dalmera';
-GRANT ALL ON dalmera.* TO 'dalmera'@'localhost';
-GRANT ALL ON dalmera.* TO 'dalmera'@'127.0.0.1';
+GRANT ALL ON $DB.* TO 'dalmera'@'localhost';
+GRANT ALL ON $DB.* TO 'dalmera'@'127.0.0.1';
 SQL
-mysql -uroot dalmera < 002_dalmeraDALPersistencia/db/schema.sql
+mysql -uroot "$DB" < 002_dalmeraDALPersistencia/db/schema.sql
 
 dotnet test dalmera.sln "$@"
