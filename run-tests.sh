@@ -1,12 +1,13 @@
 #!/usr/bin/env bash
 # Builds the solution and runs the tests against MariaDB on 127.0.0.1:3306.
-# Starts MariaDB if it isn't running, creates the database and user, loads the schema.
+# Starts MariaDB if it isn't running (table names case-insensitive, as the SQL mixes NF and nf),
+# creates the database and user, loads the schema.
 set -euo pipefail
 cd "$(dirname "$0")"
 
 if ! mysqladmin ping >/dev/null 2>&1; then
   mkdir -p /run/mysqld && chown mysql:mysql /run/mysqld
-  mysqld_safe --bind-address=127.0.0.1 --port=3306 >/tmp/mariadb.log 2>&1 &
+  mysqld_safe --bind-address=127.0.0.1 --port=3306 --lower-case-table-names=1 >/tmp/mariadb.log 2>&1 &
   for i in $(seq 60); do mysqladmin ping >/dev/null 2>&1 && break; sleep 1; done
 fi
 
