@@ -107,7 +107,7 @@ namespace dalmera.BLL.Repositorio
                     if (!Convert.IsDBNull(linha["UC_FATURAMENTO_CONST_CONS_P"])) objNf.entidadeUCFATURAMENTO.CONST_KWH_P = Convert.ToDouble(linha["UC_FATURAMENTO_CONST_CONS_P"]);
                     if (!Convert.IsDBNull(linha["UC_FATURAMENTO_CONST_REATIVO_P"])) objNf.entidadeUCFATURAMENTO.CONST_KVARH_P = Convert.ToDouble(linha["UC_FATURAMENTO_CONST_REATIVO_P"]);
                     if (!Convert.IsDBNull(linha["UC_FATURAMENTO_CONST_REATIVO_FP"])) objNf.entidadeUCFATURAMENTO.CONST_KVARH_FP = Convert.ToDouble(linha["UC_FATURAMENTO_CONST_REATIVO_FP"]);
-                    if (!Convert.IsDBNull(linha["UC_FATURAMENTO_MEDIDORREATIVO"])) objNf.entidadeUCFATURAMENTO.MEDKVARK = Convert.ToDouble(linha["UC_FATURAMENTO_MEDIDORREATIVO"]);
+                    if (!Convert.IsDBNull(linha["UC_FATURAMENTO_MEDIDORREATIVO"])) objNf.entidadeUCFATURAMENTO.MEDKVARK = linha["UC_FATURAMENTO_MEDIDORREATIVO"].ToString();
                     if (!Convert.IsDBNull(linha["UC_FATURAMENTO_MEDIDORCONSUMO"])) objNf.entidadeUCFATURAMENTO.ELETR = linha["UC_FATURAMENTO_MEDIDORCONSUMO"].ToString();
                     if (!Convert.IsDBNull(linha["UC_FATURAMENTO_DEM_CONTR_PONTA"])) objNf.entidadeUCFATURAMENTO.DEM_CONTR_PONTA = Convert.ToDouble(linha["UC_FATURAMENTO_DEM_CONTR_PONTA"]);
                     if (!Convert.IsDBNull(linha["UC_FATURAMENTO_DEM_CONTR_FP"])) objNf.entidadeUCFATURAMENTO.DEM_CONTR_FP = Convert.ToDouble(linha["UC_FATURAMENTO_DEM_CONTR_FP"]);

@@ -187,7 +187,7 @@ namespace dalmera.BLL.Repositorio
                     if (!System.Convert.IsDBNull(dr["UC_FATURAMENTO_CONST_REATIVO_FP"]))
                         objNf.entidadeUCFATURAMENTO.CONST_KVARH_FP = System.Convert.ToDouble(dr["UC_FATURAMENTO_CONST_REATIVO_FP"]);
                     if (!System.Convert.IsDBNull(dr["UC_FATURAMENTO_MEDIDORREATIVO"]))
-                        objNf.entidadeUCFATURAMENTO.MEDKVARK = System.Convert.ToDouble(dr["UC_FATURAMENTO_MEDIDORREATIVO"]);
+                        objNf.entidadeUCFATURAMENTO.MEDKVARK = dr["UC_FATURAMENTO_MEDIDORREATIVO"].ToString();
                     if (!System.Convert.IsDBNull(dr["UC_FATURAMENTO_MEDIDORCONSUMO"]))
                         objNf.entidadeUCFATURAMENTO.ELETR = dr["UC_FATURAMENTO_MEDIDORCONSUMO"].ToString();
                     if (!System.Convert.IsDBNull(dr["UC_FATURAMENTO_DEM_CONTR_PONTA"]))

@@ -226,7 +226,7 @@ namespace dalmera.DAL.Persistencia
                     vFILTER += "       RESERVA.MESANO  RESERVA_MESANO, ";
                     vFILTER += "       RESERVA.DATARES RESERVA_DATARES ";
                     vINNERJOIN += "        LEFT JOIN RESERVA ";
-                    vINNERJOIN += "               ON((RESERVA.NUMNF = NF.NUMNF AND RESERVA.MESANO = NF.MESANO AND  DATE_FORMAT( RESERVA.DATARES, '%d/%m/%Y' ) <=  ?DATARESFIM ))";
+                    vINNERJOIN += "               ON((RESERVA.NUMNF = NF.NUMNF AND RESERVA.MESANO = NF.MESANO AND  DATE_FORMAT( RESERVA.DATARES, '%d/%m/%Y' ) <=  ?DATARESLIMITE ))";
                     vORDERBY = " ";
                     if (objNf.FLGST == "P")
                     {
@@ -255,7 +255,7 @@ namespace dalmera.DAL.Persistencia
                     //Cria comando para executar a Query.
                     oMySqlCommand = new MySqlCommand(QuerySelect);
                     oMySqlCommand.CommandTimeout = 3600;
-                    oMySqlCommand.Parameters.AddWithValue("?DATARESFIM", objNf.DATAFINAL.ToString("dd/MM/yyyy"));
+                    oMySqlCommand.Parameters.AddWithValue("?DATARESLIMITE", objNf.DATAFINAL.ToString("dd/MM/yyyy"));
                     if (objNf.FLGST == "P")
                     {
 

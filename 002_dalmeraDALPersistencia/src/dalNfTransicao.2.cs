@@ -60,12 +60,12 @@ namespace dalmera.DAL.Persistencia
                     mySqlCommand = new MySqlCommand(this.QueryUpdate);
                     mySqlCommand.Parameters.AddWithValue("?NUMNF",         objNfTransicao.NUMNF);
                     mySqlCommand.Parameters.AddWithValue("?CODCLAS",       objNfTransicao.CODCLAS.ToString().ToUpper());
-                    mySqlCommand.Parameters.AddWithValue("?MESANO ",       objNfTransicao.MESANO.ToString().ToUpper());
+                    mySqlCommand.Parameters.AddWithValue("?MESANO",       objNfTransicao.MESANO.ToString().ToUpper());
                     mySqlCommand.Parameters.AddWithValue("?DATAVENC",      objNfTransicao.DATAVENC);
                     mySqlCommand.Parameters.AddWithValue("?DATALEIT",      objNfTransicao.DATALEIT);
                     mySqlCommand.Parameters.AddWithValue("?DATAAPR",       objNfTransicao.DATAAPR);
-                    mySqlCommand.Parameters.AddWithValue("?DATAEM ",       objNfTransicao.DATAEM);
-                    mySqlCommand.Parameters.AddWithValue("?DATALEITANT ",  objNfTransicao.DATALEITANT);
+                    mySqlCommand.Parameters.AddWithValue("?DATAEM",       objNfTransicao.DATAEM);
+                    mySqlCommand.Parameters.AddWithValue("?DATALEITANT",  objNfTransicao.DATALEITANT);
                     mySqlCommand.Parameters.AddWithValue("?NSU",           objNfTransicao.NSU);
                     mySqlCommand.Parameters.AddWithValue("?ZONA",          objNfTransicao.ZONA.ToString().ToUpper());
                     mySqlCommand.Parameters.AddWithValue("?LIVRO",         objNfTransicao.LIVRO.ToString().ToUpper());
@@ -128,7 +128,7 @@ namespace dalmera.DAL.Persistencia
                     mySqlCommand = new MySqlCommand(this.QueryUpdate);
                     mySqlCommand.Parameters.AddWithValue("?NUMNF",   objNfTransicao.NUMNF);
                     mySqlCommand.Parameters.AddWithValue("?CODCLAS", objNfTransicao.CODCLAS.ToString().ToUpper());
-                    mySqlCommand.Parameters.AddWithValue("?MESANO ", objNfTransicao.MESANO.ToString().ToUpper());
+                    mySqlCommand.Parameters.AddWithValue("?MESANO", objNfTransicao.MESANO.ToString().ToUpper());
 
                     tn.Execute(mySqlCommand);
                 }

@@ -72,12 +72,12 @@ namespace dalmera.DAL.Persistencia
 
                     objCommand.Parameters.AddWithValue("?NUMNF", objNfTransicao.NUMNF);
                     objCommand.Parameters.AddWithValue("?CODCLAS", objNfTransicao.CODCLAS.ToString().ToUpper());
-                    objCommand.Parameters.AddWithValue("?MESANO ", objNfTransicao.MESANO.ToString().ToUpper());
+                    objCommand.Parameters.AddWithValue("?MESANO", objNfTransicao.MESANO.ToString().ToUpper());
                     objCommand.Parameters.AddWithValue("?DATAVENC", objNfTransicao.DATAVENC);
                     objCommand.Parameters.AddWithValue("?DATALEIT", objNfTransicao.DATALEIT);
                     objCommand.Parameters.AddWithValue("?DATAAPR", objNfTransicao.DATAAPR);
-                    objCommand.Parameters.AddWithValue("?DATAEM ", objNfTransicao.DATAEM);
-                    objCommand.Parameters.AddWithValue("?DATALEITANT ", objNfTransicao.DATALEITANT);
+                    objCommand.Parameters.AddWithValue("?DATAEM", objNfTransicao.DATAEM);
+                    objCommand.Parameters.AddWithValue("?DATALEITANT", objNfTransicao.DATALEITANT);
                     objCommand.Parameters.AddWithValue("?NSU", objNfTransicao.NSU);
                     objCommand.Parameters.AddWithValue("?ZONA", objNfTransicao.ZONA.ToString().ToUpper());
                     objCommand.Parameters.AddWithValue("?LIVRO", objNfTransicao.LIVRO.ToString().ToUpper());
@@ -466,6 +466,7 @@ namespace dalmera.DAL.Persistencia
 
                     objCommand.Parameters.AddWithValue("?CODBARRA", objNfTransicao.CODBARRA.ToString().ToUpper());
                     objCommand.Parameters.AddWithValue("?DVCODBARRA", objNfTransicao.DVCODBARRA.ToString().ToUpper());
+                    objCommand.Parameters.AddWithValue("?CODHASH", objNfTransicao.CODHASH.ToString().ToUpper());
 
                     objCommand.Parameters.AddWithValue("?NUMNF", objNfTransicao.NUMNF);
                     objCommand.Parameters.AddWithValue("?MESANO", objNfTransicao.MESANO.ToString().ToUpper());

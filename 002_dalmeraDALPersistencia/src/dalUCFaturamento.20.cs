@@ -118,7 +118,7 @@ namespace dalmera.DAL.Persistencia
                     if (objUCFaturamento.MICRO_GERACAO == 1) { vAND += " AND MICRO_GERACAO = 1"; }
                     if (objUCFaturamento.MICRO_GERACAO == 2) { vAND += " AND DIST.MICROGERADOR_DISTRIBUIDO > 0"; }
 
-                    if (objUCFaturamento.IRRIGACAO_AQUICULTURA == 1) { vAND += " AND REC.IRRIGACAO_AQUICULTURA = 1 "; }
+                    if (objUCFaturamento.IRRIGACAO_AQUICULTURA == 1) { vAND += " AND UC.IRRIGACAO_AQUICULTURA = 1 "; }
                     #endregion
 
                     oMySqlCommand = new MySqlCommand(QuerySelect);
@@ -291,7 +291,7 @@ namespace dalmera.DAL.Persistencia
                     vFILTER += "PARCIALMENTE_CATIVO  ";                                               
                     vINNERJOIN = " ";
                     vORDERBY = " ";
-                    if (objUCFaturamento.UNID_ID != 0) { if (vAND != string.Empty) vAND += "UNID_ID = ?UNID_ID "; else vAND = "UNID_ID = ?UNID_ID "; } else { if (vAND != string.Empty) vAND += " "; else vAND = " "; }
+                    if (objUCFaturamento.UNID_ID != 0) { if (vAND != string.Empty) vAND += "AND UNID_ID = ?UNID_ID "; else vAND = "AND UNID_ID = ?UNID_ID "; } else { if (vAND != string.Empty) vAND += " "; else vAND = " "; }
 
                     oMySqlCommand = new MySqlCommand(QuerySelect);
                     if (objUCFaturamento.UNID_ID != 0) { oMySqlCommand.Parameters.AddWithValue("?UNID_ID", objUCFaturamento.UNID_ID); }

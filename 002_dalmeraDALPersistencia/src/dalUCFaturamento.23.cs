@@ -200,7 +200,7 @@ namespace dalmera.DAL.Persistencia
                         vFILTER += "CONST_DEMANDA     = ?CONST_DEMANDA ,";
                         vFILTER += "CONST_DEMANDA_FP  = ?CONST_DEMANDA_FP ,";
                         vFILTER += "CONST_KVARH_P     = ?CONST_KVARH_P ,";
-                        vFILTER += "CONST_KVARH_FP    = ?CONST_KVARH_FP ,";
+                        vFILTER += "CONST_KVARH_FP    = ?CONST_KVARH_FP ";
 
 
                         vAND += "AND IDMEDIDOR =  ?IDMEDIDOR ";
@@ -240,7 +240,6 @@ namespace dalmera.DAL.Persistencia
                         myCommand.Parameters.AddWithValue("?CONST_KVARH", objUCFaturamento.CONST_KVARH);
                         myCommand.Parameters.AddWithValue("?CONST_CONS_P", objUCFaturamento.CONST_CONS_P);
                         myCommand.Parameters.AddWithValue("?CONST_CONS_FP", objUCFaturamento.CONST_CONS_FP);
-                        myCommand.Parameters.AddWithValue("?CONST_DEMANDA", objUCFaturamento.CONST_DEMANDA);
                         myCommand.Parameters.AddWithValue("?CONST_DEMANDA_FP", objUCFaturamento.CONST_DEMANDA_FP);
                         myCommand.Parameters.AddWithValue("?CONST_KVARH_P", objUCFaturamento.CONST_KVARH_P);
                         myCommand.Parameters.AddWithValue("?CONST_KVARH_FP", objUCFaturamento.CONST_KVARH_FP);

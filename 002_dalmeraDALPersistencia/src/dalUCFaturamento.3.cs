@@ -18,7 +18,7 @@ namespace dalmera.DAL.Persistencia
         protected string QuerySelect {
             get
             {
-                return "SELECT " + vFILTER + "FROM UC_FATURAMENTO " + vINNERJOIN + "WHERE 1 = 1  " + vAND + vORDERBY;
+                return "SELECT " + vFILTER + "FROM UC_FATURAMENTO " + vINNERJOIN + "WHERE 1 = 1  " + vAND + " " + vORDERBY;
             }
         }
         // Query Insert
