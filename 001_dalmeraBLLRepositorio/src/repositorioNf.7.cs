@@ -14,7 +14,7 @@ namespace dalmera.BLL.Repositorio
             try
             {
                 dal = new dalNf();
-                DataTable dt = dal.SelectOthersTables_16(objNf);
+                DataTable dt = dal.SelectOthersTables_7(objNf);
 
                 foreach (DataRow dr in dt.Rows)
                 {
