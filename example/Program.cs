@@ -1,5 +1,6 @@
 using System;
 using dalmera.BLL.Repositorio;
+using dalmera.ENTIDADE;
 
 namespace dalmera.Example
 {
@@ -12,11 +13,18 @@ namespace dalmera.Example
             {
                 bool conectado = new repositorioGlobal().ConnectionGlobal();
                 Console.WriteLine("ConnectionGlobal: " + conectado);
-                return conectado ? 0 : 1;
+                if (!conectado) return 1;
+
+                // insere um banco e lista os bancos cadastrados
+                repositorioBanco bancos = new repositorioBanco();
+                bancos.Insert(new entidadeBanco { NRBCO = "001", NRAG = "0001", NMBCO = "BANCO DO BRASIL", CIDADE = "BRASILIA", UF = "DF", TIPO = "A", ATIVO = "S" });
+                foreach (entidadeBanco banco in bancos.Select(new entidadeBanco()))
+                    Console.WriteLine("Banco " + banco.BAN_ID + ": " + banco.NRBCO + " " + banco.NRAG + " " + banco.NMBCO);
+                return 0;
             }
             catch (Exception ex)
             {
-                Console.WriteLine("ConnectionGlobal failed: " + ex.Message);
+                Console.WriteLine("Example failed: " + ex.Message);
                 return 1;
             }
         }

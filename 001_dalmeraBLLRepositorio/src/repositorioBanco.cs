@@ -90,8 +90,8 @@ namespace dalmera.BLL.Repositorio
                     if (!Convert.IsDBNull(dr["ATIVO"])) objBanco.ATIVO = dr["ATIVO"].ToString();
                     if (!Convert.IsDBNull(dr["COMERCIO"])) objBanco.COMERCIO = dr["COMERCIO"].ToString();
                     if (!Convert.IsDBNull(dr["CONTABILIZA"])) objBanco.CONTABILIZA = dr["CONTABILIZA"].ToString();
-                    if (!Convert.IsDBNull(dr["ID_CONTA_DEBITO"])) objBanco.SEQUENCIAL = Convert.ToInt32(dr["ID_CONTA_DEBITO"]);
-                    if (!Convert.IsDBNull(dr["ID_CONTA_CREDITO"])) objBanco.SEQUENCIAL = Convert.ToInt32(dr["ID_CONTA_CREDITO"]);
+                    if (!Convert.IsDBNull(dr["ID_CONTA_DEBITO"])) objBanco.ID_CONTA_DEBITO = Convert.ToInt32(dr["ID_CONTA_DEBITO"]);
+                    if (!Convert.IsDBNull(dr["ID_CONTA_CREDITO"])) objBanco.ID_CONTA_CREDITO = Convert.ToInt32(dr["ID_CONTA_CREDITO"]);
                     lstBanco.Add(objBanco);
                 }
 

@@ -1,0 +1,481 @@
+using System;
+using System.Data;
+using MySql.Data.MySqlClient;
+using dalmera.DAL.Conexao;
+using dalmera.ENTIDADE;
+
+namespace dalmera.DAL.Persistencia
+{
+    public class dalBairro
+    {
+        /* Variáveis */
+        private string vFILTER;
+        private string vINNERJOIN;
+        private string vAND;
+        private string vORDERBY;
+
+        // Query Select
+        protected string QuerySelect { get { return "SELECT " + vFILTER + " FROM BAIRRO " + vINNERJOIN + " WHERE 1 = 1 " + vAND + " " + vORDERBY; } }
+        // Query Insert
+        protected string QueryInsert { get { return "INSERT INTO BAIRRO SET " + vFILTER; } }
+        // Query Update
+        protected string QueryUpdate { get { return "UPDATE BAIRRO SET " + vFILTER + " WHERE 1 = 1 " + vAND; } }
+        // Query Delete
+        protected string QueryDelete { get { return "DELETE FROM BAIRRO WHERE 1 = 1 " + vAND; } }
+
+        /* Métodos */
+        /// <summary>
+        /// Grava o bairro (CODNUM é gerado pelo banco de dados)
+        /// </summary>
+        public void Insert(entidadeBairro objBairro)
+        {
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    vFILTER += "COD     = ?COD, ";
+                    vFILTER += "NOME    = ?NOME, ";
+                    vFILTER += "CODDIST = ?CODDIST ";
+
+                    cmd = new MySqlCommand(QueryInsert);
+                    cmd.Parameters.AddWithValue("?COD", objBairro.COD);
+                    cmd.Parameters.AddWithValue("?NOME", objBairro.NOME);
+                    cmd.Parameters.AddWithValue("?CODDIST", objBairro.CODDIST);
+
+                    gerenciador.Execute(cmd);
+                }
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Grava o bairro com o CODNUM informado
+        /// </summary>
+        public void Insert2(entidadeBairro objBairro)
+        {
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    vFILTER += "CODNUM  = ?CODNUM, ";
+                    vFILTER += "COD     = ?COD, ";
+                    vFILTER += "NOME    = ?NOME, ";
+                    vFILTER += "CODDIST = ?CODDIST ";
+
+                    cmd = new MySqlCommand(QueryInsert);
+                    cmd.Parameters.AddWithValue("?CODNUM", objBairro.CODNUM);
+                    cmd.Parameters.AddWithValue("?COD", objBairro.COD);
+                    cmd.Parameters.AddWithValue("?NOME", objBairro.NOME);
+                    cmd.Parameters.AddWithValue("?CODDIST", objBairro.CODDIST);
+
+                    gerenciador.Execute(cmd);
+                }
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Atualiza o bairro pelo CODNUM
+        /// </summary>
+        public void Update(entidadeBairro objBairro)
+        {
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    vFILTER += "COD     = ?COD, ";
+                    vFILTER += "NOME    = ?NOME, ";
+                    vFILTER += "CODDIST = ?CODDIST ";
+
+                    vAND += "AND CODNUM = ?CODNUM ";
+
+                    cmd = new MySqlCommand(QueryUpdate);
+                    cmd.Parameters.AddWithValue("?COD", objBairro.COD);
+                    cmd.Parameters.AddWithValue("?NOME", objBairro.NOME);
+                    cmd.Parameters.AddWithValue("?CODDIST", objBairro.CODDIST);
+                    cmd.Parameters.AddWithValue("?CODNUM", objBairro.CODNUM);
+
+                    gerenciador.Execute(cmd);
+                }
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Exclui o bairro pelo CODNUM
+        /// </summary>
+        public void Delete(entidadeBairro objBairro)
+        {
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    vAND += "AND CODNUM = ?CODNUM ";
+
+                    cmd = new MySqlCommand(QueryDelete);
+                    cmd.Parameters.AddWithValue("?CODNUM", objBairro.CODNUM);
+
+                    gerenciador.Execute(cmd);
+                }
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Bairros com distrito, município e UF, filtrados pelos campos informados
+        /// </summary>
+        public DataTable Select(entidadeBairro objBairro)
+        {
+            DataTable dtRetorno = null;
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    //campos da consulta
+                    vFILTER += "BAIRRO.COD AS CODEND, ";
+                    vFILTER += "BAIRRO.NOME AS NOMBAI, ";
+                    vFILTER += "BAIRRO.CODNUM AS IDBAI, ";
+                    vFILTER += "DISTRITO.NOME AS NOMDIS, ";
+                    vFILTER += "DISTRITO.CODNUM AS IDDIS, ";
+                    vFILTER += "MUNIC.NOME AS NOMCID, ";
+                    vFILTER += "MUNIC.CODNUM AS IDCID, ";
+                    vFILTER += "UF.UF AS NOMUF, ";
+                    vFILTER += "UF.CODNUM AS IDUF ";
+
+                    //junções
+                    vINNERJOIN = " ";
+                    vINNERJOIN += "LEFT JOIN DISTRITO ON DISTRITO.CODNUM = BAIRRO.CODDIST ";
+                    vINNERJOIN += "LEFT JOIN MUNIC ON MUNIC.CODNUM = DISTRITO.CODCID ";
+                    vINNERJOIN += "LEFT JOIN UF ON UF.CODNUM = MUNIC.CODUF ";
+
+                    //condições
+                    if (!string.IsNullOrEmpty(objBairro.COD)) { vAND += "AND BAIRRO.COD = ?COD "; }
+                    if (!string.IsNullOrEmpty(objBairro.NOME)) { vAND += "AND BAIRRO.NOME = ?NOME "; }
+                    if (objBairro.CODNUM != 0) { vAND += "AND BAIRRO.CODNUM = ?CODNUM "; }
+                    if (objBairro.CODDIST != 0) { vAND += "AND BAIRRO.CODDIST = ?CODDIST "; }
+
+                    vORDERBY = "ORDER BY BAIRRO.NOME ";
+
+                    cmd = new MySqlCommand(QuerySelect);
+                    if (!string.IsNullOrEmpty(objBairro.COD)) { cmd.Parameters.AddWithValue("?COD", objBairro.COD); }
+                    if (!string.IsNullOrEmpty(objBairro.NOME)) { cmd.Parameters.AddWithValue("?NOME", objBairro.NOME); }
+                    if (objBairro.CODNUM != 0) { cmd.Parameters.AddWithValue("?CODNUM", objBairro.CODNUM); }
+                    if (objBairro.CODDIST != 0) { cmd.Parameters.AddWithValue("?CODDIST", objBairro.CODDIST); }
+
+                    dtRetorno = gerenciador.GetDataTable(cmd);
+                }
+
+                return dtRetorno;
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Quantidade de bairros com os campos informados
+        /// </summary>
+        public DataTable SelectCount(entidadeBairro objBairro)
+        {
+            DataTable dtRetorno = null;
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    //campos da consulta
+                    vFILTER += "COUNT(*) AS COUNT ";
+
+                    //junções
+                    vINNERJOIN = " ";
+
+                    //condições
+                    if (!string.IsNullOrEmpty(objBairro.COD)) { vAND += "AND COD = ?COD "; }
+                    if (!string.IsNullOrEmpty(objBairro.NOME)) { vAND += "AND NOME = ?NOME "; }
+                    if (objBairro.CODDIST != 0) { vAND += "AND CODDIST = ?CODDIST "; }
+
+                    vORDERBY = " ";
+
+                    cmd = new MySqlCommand(QuerySelect);
+                    if (!string.IsNullOrEmpty(objBairro.COD)) { cmd.Parameters.AddWithValue("?COD", objBairro.COD); }
+                    if (!string.IsNullOrEmpty(objBairro.NOME)) { cmd.Parameters.AddWithValue("?NOME", objBairro.NOME); }
+                    if (objBairro.CODDIST != 0) { cmd.Parameters.AddWithValue("?CODDIST", objBairro.CODDIST); }
+
+                    dtRetorno = gerenciador.GetDataTable(cmd);
+                }
+
+                return dtRetorno;
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Bairros (CODNUM, NOME) do distrito CODDIST
+        /// </summary>
+        public DataTable SelectOthersTables(entidadeBairro objBairro)
+        {
+            DataTable dtRetorno = null;
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    //campos da consulta
+                    vFILTER += "CODNUM, ";
+                    vFILTER += "NOME ";
+
+                    //junções
+                    vINNERJOIN = " ";
+
+                    //condições
+                    vAND += "AND CODDIST = ?CODDIST ";
+
+                    vORDERBY = "ORDER BY NOME ";
+
+                    cmd = new MySqlCommand(QuerySelect);
+                    cmd.Parameters.AddWithValue("?CODDIST", objBairro.CODDIST);
+
+                    dtRetorno = gerenciador.GetDataTable(cmd);
+                }
+
+                return dtRetorno;
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Bairros (COD, NOME) cujo código começa pelo COD informado
+        /// </summary>
+        public DataTable SelectOthersTables_1(entidadeBairro objBairro)
+        {
+            DataTable dtRetorno = null;
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    //campos da consulta
+                    vFILTER += "COD, ";
+                    vFILTER += "NOME ";
+
+                    //junções
+                    vINNERJOIN = " ";
+
+                    //condições
+                    vAND += "AND LEFT(COD, CHAR_LENGTH(?COD)) = ?COD ";
+
+                    vORDERBY = "ORDER BY COD ";
+
+                    cmd = new MySqlCommand(QuerySelect);
+                    cmd.Parameters.AddWithValue("?COD", objBairro.COD);
+
+                    dtRetorno = gerenciador.GetDataTable(cmd);
+                }
+
+                return dtRetorno;
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Bairros (COD, NOME) cujo nome contém o NOME informado
+        /// </summary>
+        public DataTable SelectOthersTables_2(entidadeBairro objBairro)
+        {
+            DataTable dtRetorno = null;
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    //campos da consulta
+                    vFILTER += "COD, ";
+                    vFILTER += "NOME ";
+
+                    //junções
+                    vINNERJOIN = " ";
+
+                    //condições
+                    vAND += "AND NOME LIKE ?NOME ";
+
+                    vORDERBY = "ORDER BY NOME ";
+
+                    cmd = new MySqlCommand(QuerySelect);
+                    cmd.Parameters.AddWithValue("?NOME", "%" + objBairro.NOME + "%");
+
+                    dtRetorno = gerenciador.GetDataTable(cmd);
+                }
+
+                return dtRetorno;
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Bairros (COD, NOME) onde há unidades consumidoras do LIVRO informado
+        /// </summary>
+        public DataTable SelectOthersTables_3(entidadeBairro objBairro)
+        {
+            DataTable dtRetorno = null;
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    //campos da consulta
+                    vFILTER += "DISTINCT BAIRRO.COD, ";
+                    vFILTER += "BAIRRO.NOME ";
+
+                    //junções
+                    vINNERJOIN = "INNER JOIN UC_FATURAMENTO ON LEFT(UC_FATURAMENTO.CODEND, CHAR_LENGTH(BAIRRO.COD)) = BAIRRO.COD ";
+
+                    //condições
+                    vAND += "AND UC_FATURAMENTO.LIVRO = ?LIVRO ";
+
+                    vORDERBY = "ORDER BY BAIRRO.NOME ";
+
+                    cmd = new MySqlCommand(QuerySelect);
+                    cmd.Parameters.AddWithValue("?LIVRO", objBairro.LIVRO);
+
+                    dtRetorno = gerenciador.GetDataTable(cmd);
+                }
+
+                return dtRetorno;
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+    }
+}

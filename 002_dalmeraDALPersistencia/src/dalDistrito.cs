@@ -1,0 +1,536 @@
+using System;
+using System.Data;
+using MySql.Data.MySqlClient;
+using dalmera.DAL.Conexao;
+using dalmera.ENTIDADE;
+
+namespace dalmera.DAL.Persistencia
+{
+    public class dalDistrito
+    {
+        /* Variáveis */
+        private string vFILTER;
+        private string vINNERJOIN;
+        private string vAND;
+        private string vORDERBY;
+
+        // Query Select
+        protected string QuerySelect { get { return "SELECT " + vFILTER + " FROM DISTRITO " + vINNERJOIN + " WHERE 1 = 1 " + vAND + " " + vORDERBY; } }
+        // Query Insert
+        protected string QueryInsert { get { return "INSERT INTO DISTRITO SET " + vFILTER; } }
+        // Query Update
+        protected string QueryUpdate { get { return "UPDATE DISTRITO SET " + vFILTER + " WHERE 1 = 1 " + vAND; } }
+        // Query Delete
+        protected string QueryDelete { get { return "DELETE FROM DISTRITO WHERE 1 = 1 " + vAND; } }
+
+        /* Métodos */
+        /// <summary>
+        /// Grava o distrito (CODNUM é gerado pelo banco de dados)
+        /// </summary>
+        public void Insert(entidadeDistrito objDistrito)
+        {
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    vFILTER += "COD    = ?COD, ";
+                    vFILTER += "NOME   = ?NOME, ";
+                    vFILTER += "CODCID = ?CODCID ";
+
+                    cmd = new MySqlCommand(QueryInsert);
+                    cmd.Parameters.AddWithValue("?COD", objDistrito.COD);
+                    cmd.Parameters.AddWithValue("?NOME", objDistrito.NOME);
+                    cmd.Parameters.AddWithValue("?CODCID", objDistrito.CODCID);
+
+                    gerenciador.Execute(cmd);
+                }
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Grava o distrito com o CODNUM informado
+        /// </summary>
+        public void Insert2(entidadeDistrito objDistrito)
+        {
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    vFILTER += "CODNUM = ?CODNUM, ";
+                    vFILTER += "COD    = ?COD, ";
+                    vFILTER += "NOME   = ?NOME, ";
+                    vFILTER += "CODCID = ?CODCID ";
+
+                    cmd = new MySqlCommand(QueryInsert);
+                    cmd.Parameters.AddWithValue("?CODNUM", objDistrito.CODNUM);
+                    cmd.Parameters.AddWithValue("?COD", objDistrito.COD);
+                    cmd.Parameters.AddWithValue("?NOME", objDistrito.NOME);
+                    cmd.Parameters.AddWithValue("?CODCID", objDistrito.CODCID);
+
+                    gerenciador.Execute(cmd);
+                }
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Atualiza o distrito pelo CODNUM
+        /// </summary>
+        public void Update(entidadeDistrito objDistrito)
+        {
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    vFILTER += "COD    = ?COD, ";
+                    vFILTER += "NOME   = ?NOME, ";
+                    vFILTER += "CODCID = ?CODCID ";
+
+                    vAND += "AND CODNUM = ?CODNUM ";
+
+                    cmd = new MySqlCommand(QueryUpdate);
+                    cmd.Parameters.AddWithValue("?COD", objDistrito.COD);
+                    cmd.Parameters.AddWithValue("?NOME", objDistrito.NOME);
+                    cmd.Parameters.AddWithValue("?CODCID", objDistrito.CODCID);
+                    cmd.Parameters.AddWithValue("?CODNUM", objDistrito.CODNUM);
+
+                    gerenciador.Execute(cmd);
+                }
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Exclui o distrito pelo CODNUM
+        /// </summary>
+        public void Delete(entidadeDistrito objDistrito)
+        {
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    vAND += "AND CODNUM = ?CODNUM ";
+
+                    cmd = new MySqlCommand(QueryDelete);
+                    cmd.Parameters.AddWithValue("?CODNUM", objDistrito.CODNUM);
+
+                    gerenciador.Execute(cmd);
+                }
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Distritos com município e UF, filtrados pelos campos informados
+        /// </summary>
+        public DataTable Select(entidadeDistrito objDistrito)
+        {
+            DataTable dtRetorno = null;
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    //campos da consulta
+                    vFILTER += "DISTRITO.COD AS CODEND, ";
+                    vFILTER += "DISTRITO.NOME AS NOMDIS, ";
+                    vFILTER += "DISTRITO.CODNUM AS IDDIS, ";
+                    vFILTER += "MUNIC.NOME AS NOMCID, ";
+                    vFILTER += "MUNIC.CODNUM AS IDCID, ";
+                    vFILTER += "UF.UF AS NOMUF, ";
+                    vFILTER += "UF.CODNUM AS IDUF ";
+
+                    //junções
+                    vINNERJOIN = " ";
+                    vINNERJOIN += "LEFT JOIN MUNIC ON MUNIC.CODNUM = DISTRITO.CODCID ";
+                    vINNERJOIN += "LEFT JOIN UF ON UF.CODNUM = MUNIC.CODUF ";
+
+                    //condições
+                    if (!string.IsNullOrEmpty(objDistrito.COD)) { vAND += "AND DISTRITO.COD = ?COD "; }
+                    if (!string.IsNullOrEmpty(objDistrito.NOME)) { vAND += "AND DISTRITO.NOME = ?NOME "; }
+                    if (objDistrito.CODNUM != 0) { vAND += "AND DISTRITO.CODNUM = ?CODNUM "; }
+                    if (objDistrito.CODCID != 0) { vAND += "AND DISTRITO.CODCID = ?CODCID "; }
+
+                    vORDERBY = "ORDER BY DISTRITO.NOME ";
+
+                    cmd = new MySqlCommand(QuerySelect);
+                    if (!string.IsNullOrEmpty(objDistrito.COD)) { cmd.Parameters.AddWithValue("?COD", objDistrito.COD); }
+                    if (!string.IsNullOrEmpty(objDistrito.NOME)) { cmd.Parameters.AddWithValue("?NOME", objDistrito.NOME); }
+                    if (objDistrito.CODNUM != 0) { cmd.Parameters.AddWithValue("?CODNUM", objDistrito.CODNUM); }
+                    if (objDistrito.CODCID != 0) { cmd.Parameters.AddWithValue("?CODCID", objDistrito.CODCID); }
+
+                    dtRetorno = gerenciador.GetDataTable(cmd);
+                }
+
+                return dtRetorno;
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Distritos com município e UF da UF informada em entidadeUF.CODNUM
+        /// </summary>
+        public DataTable Select2(entidadeDistrito objDistrito)
+        {
+            DataTable dtRetorno = null;
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    //campos da consulta
+                    vFILTER += "DISTRITO.COD AS CODEND, ";
+                    vFILTER += "DISTRITO.NOME AS NOMDIS, ";
+                    vFILTER += "DISTRITO.CODNUM AS IDDIS, ";
+                    vFILTER += "MUNIC.NOME AS NOMCID, ";
+                    vFILTER += "MUNIC.CODNUM AS IDCID, ";
+                    vFILTER += "UF.UF AS NOMUF, ";
+                    vFILTER += "UF.CODNUM AS IDUF ";
+
+                    //junções
+                    vINNERJOIN = " ";
+                    vINNERJOIN += "LEFT JOIN MUNIC ON MUNIC.CODNUM = DISTRITO.CODCID ";
+                    vINNERJOIN += "LEFT JOIN UF ON UF.CODNUM = MUNIC.CODUF ";
+
+                    //condições
+                    if (objDistrito.entidadeUF != null && objDistrito.entidadeUF.CODNUM != 0) { vAND += "AND MUNIC.CODUF = ?CODUF "; }
+
+                    vORDERBY = "ORDER BY MUNIC.NOME, DISTRITO.NOME ";
+
+                    cmd = new MySqlCommand(QuerySelect);
+                    if (objDistrito.entidadeUF != null && objDistrito.entidadeUF.CODNUM != 0) { cmd.Parameters.AddWithValue("?CODUF", objDistrito.entidadeUF.CODNUM); }
+
+                    dtRetorno = gerenciador.GetDataTable(cmd);
+                }
+
+                return dtRetorno;
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Quantidade de distritos com os campos informados
+        /// </summary>
+        public DataTable SelectCount(entidadeDistrito objDistrito)
+        {
+            DataTable dtRetorno = null;
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    //campos da consulta
+                    vFILTER += "COUNT(*) AS COUNT ";
+
+                    //junções
+                    vINNERJOIN = " ";
+
+                    //condições
+                    if (!string.IsNullOrEmpty(objDistrito.COD)) { vAND += "AND COD = ?COD "; }
+                    if (!string.IsNullOrEmpty(objDistrito.NOME)) { vAND += "AND NOME = ?NOME "; }
+                    if (objDistrito.CODCID != 0) { vAND += "AND CODCID = ?CODCID "; }
+
+                    vORDERBY = " ";
+
+                    cmd = new MySqlCommand(QuerySelect);
+                    if (!string.IsNullOrEmpty(objDistrito.COD)) { cmd.Parameters.AddWithValue("?COD", objDistrito.COD); }
+                    if (!string.IsNullOrEmpty(objDistrito.NOME)) { cmd.Parameters.AddWithValue("?NOME", objDistrito.NOME); }
+                    if (objDistrito.CODCID != 0) { cmd.Parameters.AddWithValue("?CODCID", objDistrito.CODCID); }
+
+                    dtRetorno = gerenciador.GetDataTable(cmd);
+                }
+
+                return dtRetorno;
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Distritos (CODNUM, NOME) do município CODCID
+        /// </summary>
+        public DataTable SelectOthersTables(entidadeDistrito objDistrito)
+        {
+            DataTable dtRetorno = null;
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    //campos da consulta
+                    vFILTER += "CODNUM, ";
+                    vFILTER += "NOME ";
+
+                    //junções
+                    vINNERJOIN = " ";
+
+                    //condições
+                    vAND += "AND CODCID = ?CODCID ";
+
+                    vORDERBY = "ORDER BY NOME ";
+
+                    cmd = new MySqlCommand(QuerySelect);
+                    cmd.Parameters.AddWithValue("?CODCID", objDistrito.CODCID);
+
+                    dtRetorno = gerenciador.GetDataTable(cmd);
+                }
+
+                return dtRetorno;
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Distritos (COD, NOME) cujo código começa pelo COD informado
+        /// </summary>
+        public DataTable SelectOthersTables_1(entidadeDistrito objDistrito)
+        {
+            DataTable dtRetorno = null;
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    //campos da consulta
+                    vFILTER += "COD, ";
+                    vFILTER += "NOME ";
+
+                    //junções
+                    vINNERJOIN = " ";
+
+                    //condições
+                    vAND += "AND LEFT(COD, CHAR_LENGTH(?COD)) = ?COD ";
+
+                    vORDERBY = "ORDER BY COD ";
+
+                    cmd = new MySqlCommand(QuerySelect);
+                    cmd.Parameters.AddWithValue("?COD", objDistrito.COD);
+
+                    dtRetorno = gerenciador.GetDataTable(cmd);
+                }
+
+                return dtRetorno;
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Distritos (COD, NOME) cujo nome contém o NOME informado
+        /// </summary>
+        public DataTable SelectOthersTables_2(entidadeDistrito objDistrito)
+        {
+            DataTable dtRetorno = null;
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    //campos da consulta
+                    vFILTER += "COD, ";
+                    vFILTER += "NOME ";
+
+                    //junções
+                    vINNERJOIN = " ";
+
+                    //condições
+                    vAND += "AND NOME LIKE ?NOME ";
+
+                    vORDERBY = "ORDER BY NOME ";
+
+                    cmd = new MySqlCommand(QuerySelect);
+                    cmd.Parameters.AddWithValue("?NOME", "%" + objDistrito.NOME + "%");
+
+                    dtRetorno = gerenciador.GetDataTable(cmd);
+                }
+
+                return dtRetorno;
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Distritos (COD, NOME) do município de nome entidadeMUNIC.NOME na UF entidadeUF.UF
+        /// </summary>
+        public DataTable SelectOthersTables_3(entidadeDistrito objDistrito)
+        {
+            DataTable dtRetorno = null;
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    //campos da consulta
+                    vFILTER += "DISTRITO.COD, ";
+                    vFILTER += "DISTRITO.NOME ";
+
+                    //junções
+                    vINNERJOIN = " ";
+                    vINNERJOIN += "INNER JOIN MUNIC ON MUNIC.CODNUM = DISTRITO.CODCID ";
+                    vINNERJOIN += "INNER JOIN UF ON UF.CODNUM = MUNIC.CODUF ";
+
+                    //condições
+                    vAND += "AND MUNIC.NOME = ?NOMCID ";
+                    vAND += "AND UF.UF = ?UF ";
+
+                    vORDERBY = "ORDER BY DISTRITO.NOME ";
+
+                    cmd = new MySqlCommand(QuerySelect);
+                    cmd.Parameters.AddWithValue("?NOMCID", objDistrito.entidadeMUNIC.NOME);
+                    cmd.Parameters.AddWithValue("?UF", objDistrito.entidadeUF.UF);
+
+                    dtRetorno = gerenciador.GetDataTable(cmd);
+                }
+
+                return dtRetorno;
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+    }
+}

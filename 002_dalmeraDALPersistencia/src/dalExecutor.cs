@@ -1,0 +1,186 @@
+using System;
+using System.Data;
+using MySql.Data.MySqlClient;
+using dalmera.DAL.Conexao;
+using dalmera.ENTIDADE;
+
+namespace dalmera.DAL.Persistencia
+{
+    public class dalExecutor
+    {
+        /* Variáveis */
+        private string vFILTER;
+        private string vINNERJOIN;
+        private string vAND;
+        private string vORDERBY;
+
+        // Query Select
+        protected string QuerySelect { get { return "SELECT " + vFILTER + " FROM EXECUTOR " + vINNERJOIN + " WHERE 1 = 1 " + vAND + " " + vORDERBY; } }
+        // Query Insert
+        protected string QueryInsert { get { return "INSERT INTO EXECUTOR SET " + vFILTER; } }
+        // Query Update
+        protected string QueryUpdate { get { return "UPDATE EXECUTOR SET " + vFILTER + " WHERE 1 = 1 " + vAND; } }
+        // Query Delete
+        protected string QueryDelete { get { return "DELETE FROM EXECUTOR WHERE 1 = 1 " + vAND; } }
+
+        /* Métodos */
+        /// <summary>
+        /// Grava o executor (COD é gerado pelo banco de dados)
+        /// </summary>
+        public void Insert(entidadeExecutor objExecutor)
+        {
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    vFILTER += "MATRICULA = ?MATRICULA, ";
+                    vFILTER += "DESCRICAO = ?DESCRICAO ";
+
+                    cmd = new MySqlCommand(QueryInsert);
+                    cmd.Parameters.AddWithValue("?MATRICULA", objExecutor.MATRICULA);
+                    cmd.Parameters.AddWithValue("?DESCRICAO", objExecutor.DESCRICAO);
+
+                    gerenciador.Execute(cmd);
+                }
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Atualiza o executor pelo COD
+        /// </summary>
+        public void Update(entidadeExecutor objExecutor)
+        {
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    vFILTER += "MATRICULA = ?MATRICULA, ";
+                    vFILTER += "DESCRICAO = ?DESCRICAO ";
+
+                    vAND += "AND COD = ?COD ";
+
+                    cmd = new MySqlCommand(QueryUpdate);
+                    cmd.Parameters.AddWithValue("?MATRICULA", objExecutor.MATRICULA);
+                    cmd.Parameters.AddWithValue("?DESCRICAO", objExecutor.DESCRICAO);
+                    cmd.Parameters.AddWithValue("?COD", objExecutor.COD);
+
+                    gerenciador.Execute(cmd);
+                }
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Exclui o executor pelo COD
+        /// </summary>
+        public void Delete(entidadeExecutor objExecutor)
+        {
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    vAND += "AND COD = ?COD ";
+
+                    cmd = new MySqlCommand(QueryDelete);
+                    cmd.Parameters.AddWithValue("?COD", objExecutor.COD);
+
+                    gerenciador.Execute(cmd);
+                }
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Executores filtrados pelos campos informados (COD, MATRICULA)
+        /// </summary>
+        public DataTable Select(entidadeExecutor objExecutor)
+        {
+            DataTable dtRetorno = null;
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    //campos da consulta
+                    vFILTER += "COD, ";
+                    vFILTER += "MATRICULA, ";
+                    vFILTER += "DESCRICAO ";
+
+                    //junções
+                    vINNERJOIN = " ";
+
+                    //condições
+                    if (objExecutor.COD != 0) { vAND += "AND COD = ?COD "; }
+                    if (objExecutor.MATRICULA != 0) { vAND += "AND MATRICULA = ?MATRICULA "; }
+
+                    vORDERBY = "ORDER BY DESCRICAO ";
+
+                    cmd = new MySqlCommand(QuerySelect);
+                    if (objExecutor.COD != 0) { cmd.Parameters.AddWithValue("?COD", objExecutor.COD); }
+                    if (objExecutor.MATRICULA != 0) { cmd.Parameters.AddWithValue("?MATRICULA", objExecutor.MATRICULA); }
+
+                    dtRetorno = gerenciador.GetDataTable(cmd);
+                }
+
+                return dtRetorno;
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+    }
+}
