@@ -29,81 +29,7 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Insert(entidadeBanco objBanco)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER += "NRBCO            = ?NRBCO, ";
-                    vFILTER += "NRAG             = ?NRAG, ";
-                    vFILTER += "NMBCO            = ?NMBCO, ";
-                    vFILTER += "ENDER            = ?ENDER, ";
-                    vFILTER += "BAIRRO           = ?BAIRRO, ";
-                    vFILTER += "CIDADE           = ?CIDADE, ";
-                    vFILTER += "UF               = ?UF, ";
-                    vFILTER += "CEP              = ?CEP, ";
-                    vFILTER += "DDDTEL           = ?DDDTEL, ";
-                    vFILTER += "TEL              = ?TEL, ";
-                    vFILTER += "TIPO             = ?TIPO, ";
-                    vFILTER += "CONVENIO         = ?CONVENIO, ";
-                    vFILTER += "SEQUENCIAL       = ?SEQUENCIAL, ";
-                    vFILTER += "NMARQUIVO        = ?NMARQUIVO, ";
-                    vFILTER += "NMARQEXTESAO     = ?NMARQEXTESAO, ";
-                    vFILTER += "TPMOVTO          = ?TPMOVTO, ";
-                    vFILTER += "GRUPO            = ?GRUPO, ";
-                    vFILTER += "MASC_CONTA       = ?MASC_CONTA, ";
-                    vFILTER += "CONTA_DEBITO     = ?CONTA_DEBITO, ";
-                    vFILTER += "CONTA_CREDITO    = ?CONTA_CREDITO, ";
-                    vFILTER += "ATIVO            = ?ATIVO, ";
-                    vFILTER += "COMERCIO         = ?COMERCIO, ";
-                    vFILTER += "CONTABILIZA      = ?CONTABILIZA, ";
-                    vFILTER += "ID_CONTA_DEBITO  = ?ID_CONTA_DEBITO, ";
-                    vFILTER += "ID_CONTA_CREDITO = ?ID_CONTA_CREDITO ";
-
-                    cmd = new MySqlCommand(QueryInsert);
-                    cmd.Parameters.AddWithValue("?NRBCO", objBanco.NRBCO);
-                    cmd.Parameters.AddWithValue("?NRAG", objBanco.NRAG);
-                    cmd.Parameters.AddWithValue("?NMBCO", objBanco.NMBCO);
-                    cmd.Parameters.AddWithValue("?ENDER", objBanco.ENDER);
-                    cmd.Parameters.AddWithValue("?BAIRRO", objBanco.BAIRRO);
-                    cmd.Parameters.AddWithValue("?CIDADE", objBanco.CIDADE);
-                    cmd.Parameters.AddWithValue("?UF", objBanco.UF);
-                    cmd.Parameters.AddWithValue("?CEP", objBanco.CEP);
-                    cmd.Parameters.AddWithValue("?DDDTEL", objBanco.DDDTEL);
-                    cmd.Parameters.AddWithValue("?TEL", objBanco.TEL);
-                    cmd.Parameters.AddWithValue("?TIPO", objBanco.TIPO);
-                    cmd.Parameters.AddWithValue("?CONVENIO", objBanco.CONVENIO);
-                    cmd.Parameters.AddWithValue("?SEQUENCIAL", objBanco.SEQUENCIAL);
-                    cmd.Parameters.AddWithValue("?NMARQUIVO", objBanco.NMARQUIVO);
-                    cmd.Parameters.AddWithValue("?NMARQEXTESAO", objBanco.NMARQEXTESAO);
-                    cmd.Parameters.AddWithValue("?TPMOVTO", objBanco.TPMOVTO);
-                    cmd.Parameters.AddWithValue("?GRUPO", objBanco.GRUPO);
-                    cmd.Parameters.AddWithValue("?MASC_CONTA", objBanco.MASC_CONTA);
-                    cmd.Parameters.AddWithValue("?CONTA_DEBITO", objBanco.CONTA_DEBITO);
-                    cmd.Parameters.AddWithValue("?CONTA_CREDITO", objBanco.CONTA_CREDITO);
-                    cmd.Parameters.AddWithValue("?ATIVO", objBanco.ATIVO);
-                    cmd.Parameters.AddWithValue("?COMERCIO", objBanco.COMERCIO);
-                    cmd.Parameters.AddWithValue("?CONTABILIZA", objBanco.CONTABILIZA);
-                    cmd.Parameters.AddWithValue("?ID_CONTA_DEBITO", objBanco.ID_CONTA_DEBITO);
-                    cmd.Parameters.AddWithValue("?ID_CONTA_CREDITO", objBanco.ID_CONTA_CREDITO);
-
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            Gravar(objBanco, true);
         }
 
         /// <summary>
@@ -111,84 +37,7 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Update(entidadeBanco objBanco)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER += "NRBCO            = ?NRBCO, ";
-                    vFILTER += "NRAG             = ?NRAG, ";
-                    vFILTER += "NMBCO            = ?NMBCO, ";
-                    vFILTER += "ENDER            = ?ENDER, ";
-                    vFILTER += "BAIRRO           = ?BAIRRO, ";
-                    vFILTER += "CIDADE           = ?CIDADE, ";
-                    vFILTER += "UF               = ?UF, ";
-                    vFILTER += "CEP              = ?CEP, ";
-                    vFILTER += "DDDTEL           = ?DDDTEL, ";
-                    vFILTER += "TEL              = ?TEL, ";
-                    vFILTER += "TIPO             = ?TIPO, ";
-                    vFILTER += "CONVENIO         = ?CONVENIO, ";
-                    vFILTER += "SEQUENCIAL       = ?SEQUENCIAL, ";
-                    vFILTER += "NMARQUIVO        = ?NMARQUIVO, ";
-                    vFILTER += "NMARQEXTESAO     = ?NMARQEXTESAO, ";
-                    vFILTER += "TPMOVTO          = ?TPMOVTO, ";
-                    vFILTER += "GRUPO            = ?GRUPO, ";
-                    vFILTER += "MASC_CONTA       = ?MASC_CONTA, ";
-                    vFILTER += "CONTA_DEBITO     = ?CONTA_DEBITO, ";
-                    vFILTER += "CONTA_CREDITO    = ?CONTA_CREDITO, ";
-                    vFILTER += "ATIVO            = ?ATIVO, ";
-                    vFILTER += "COMERCIO         = ?COMERCIO, ";
-                    vFILTER += "CONTABILIZA      = ?CONTABILIZA, ";
-                    vFILTER += "ID_CONTA_DEBITO  = ?ID_CONTA_DEBITO, ";
-                    vFILTER += "ID_CONTA_CREDITO = ?ID_CONTA_CREDITO ";
-
-                    vAND += "AND BAN_ID = ?BAN_ID ";
-
-                    cmd = new MySqlCommand(QueryUpdate);
-                    cmd.Parameters.AddWithValue("?NRBCO", objBanco.NRBCO);
-                    cmd.Parameters.AddWithValue("?NRAG", objBanco.NRAG);
-                    cmd.Parameters.AddWithValue("?NMBCO", objBanco.NMBCO);
-                    cmd.Parameters.AddWithValue("?ENDER", objBanco.ENDER);
-                    cmd.Parameters.AddWithValue("?BAIRRO", objBanco.BAIRRO);
-                    cmd.Parameters.AddWithValue("?CIDADE", objBanco.CIDADE);
-                    cmd.Parameters.AddWithValue("?UF", objBanco.UF);
-                    cmd.Parameters.AddWithValue("?CEP", objBanco.CEP);
-                    cmd.Parameters.AddWithValue("?DDDTEL", objBanco.DDDTEL);
-                    cmd.Parameters.AddWithValue("?TEL", objBanco.TEL);
-                    cmd.Parameters.AddWithValue("?TIPO", objBanco.TIPO);
-                    cmd.Parameters.AddWithValue("?CONVENIO", objBanco.CONVENIO);
-                    cmd.Parameters.AddWithValue("?SEQUENCIAL", objBanco.SEQUENCIAL);
-                    cmd.Parameters.AddWithValue("?NMARQUIVO", objBanco.NMARQUIVO);
-                    cmd.Parameters.AddWithValue("?NMARQEXTESAO", objBanco.NMARQEXTESAO);
-                    cmd.Parameters.AddWithValue("?TPMOVTO", objBanco.TPMOVTO);
-                    cmd.Parameters.AddWithValue("?GRUPO", objBanco.GRUPO);
-                    cmd.Parameters.AddWithValue("?MASC_CONTA", objBanco.MASC_CONTA);
-                    cmd.Parameters.AddWithValue("?CONTA_DEBITO", objBanco.CONTA_DEBITO);
-                    cmd.Parameters.AddWithValue("?CONTA_CREDITO", objBanco.CONTA_CREDITO);
-                    cmd.Parameters.AddWithValue("?ATIVO", objBanco.ATIVO);
-                    cmd.Parameters.AddWithValue("?COMERCIO", objBanco.COMERCIO);
-                    cmd.Parameters.AddWithValue("?CONTABILIZA", objBanco.CONTABILIZA);
-                    cmd.Parameters.AddWithValue("?ID_CONTA_DEBITO", objBanco.ID_CONTA_DEBITO);
-                    cmd.Parameters.AddWithValue("?ID_CONTA_CREDITO", objBanco.ID_CONTA_CREDITO);
-                    cmd.Parameters.AddWithValue("?BAN_ID", objBanco.BAN_ID);
-
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            Gravar(objBanco, false);
         }
 
         /// <summary>
@@ -230,76 +79,13 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable Select(entidadeBanco objBanco)
         {
-            DataTable dtRetorno = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            if (objBanco.BAN_ID != 0) { vAND += "AND BAN_ID = ?BAN_ID "; }
+            if (!string.IsNullOrEmpty(objBanco.NRBCO)) { vAND += "AND NRBCO = ?NRBCO "; }
+            if (!string.IsNullOrEmpty(objBanco.NRAG)) { vAND += "AND NRAG = ?NRAG "; }
+            if (!string.IsNullOrEmpty(objBanco.ATIVO)) { vAND += "AND ATIVO = ?ATIVO "; }
+            vORDERBY = "ORDER BY NRBCO, NRAG ";
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    //campos da consulta
-                    vFILTER += "BAN_ID, ";
-                    vFILTER += "NRBCO, ";
-                    vFILTER += "NRAG, ";
-                    vFILTER += "NMBCO, ";
-                    vFILTER += "ENDER, ";
-                    vFILTER += "BAIRRO, ";
-                    vFILTER += "CIDADE, ";
-                    vFILTER += "UF, ";
-                    vFILTER += "CEP, ";
-                    vFILTER += "DDDTEL, ";
-                    vFILTER += "TEL, ";
-                    vFILTER += "TIPO, ";
-                    vFILTER += "CONVENIO, ";
-                    vFILTER += "SEQUENCIAL, ";
-                    vFILTER += "NMARQUIVO, ";
-                    vFILTER += "NMARQEXTESAO, ";
-                    vFILTER += "TPMOVTO, ";
-                    vFILTER += "GRUPO, ";
-                    vFILTER += "MASC_CONTA, ";
-                    vFILTER += "CONTA_DEBITO, ";
-                    vFILTER += "CONTA_CREDITO, ";
-                    vFILTER += "ATIVO, ";
-                    vFILTER += "COMERCIO, ";
-                    vFILTER += "CONTABILIZA, ";
-                    vFILTER += "ID_CONTA_DEBITO, ";
-                    vFILTER += "ID_CONTA_CREDITO ";
-
-                    //junções
-                    vINNERJOIN = " ";
-
-                    //condições
-                    if (objBanco.BAN_ID != 0) { vAND += "AND BAN_ID = ?BAN_ID "; }
-                    if (!string.IsNullOrEmpty(objBanco.NRBCO)) { vAND += "AND NRBCO = ?NRBCO "; }
-                    if (!string.IsNullOrEmpty(objBanco.NRAG)) { vAND += "AND NRAG = ?NRAG "; }
-                    if (!string.IsNullOrEmpty(objBanco.ATIVO)) { vAND += "AND ATIVO = ?ATIVO "; }
-
-                    vORDERBY = "ORDER BY NRBCO, NRAG ";
-
-                    cmd = new MySqlCommand(QuerySelect);
-                    if (objBanco.BAN_ID != 0) { cmd.Parameters.AddWithValue("?BAN_ID", objBanco.BAN_ID); }
-                    if (!string.IsNullOrEmpty(objBanco.NRBCO)) { cmd.Parameters.AddWithValue("?NRBCO", objBanco.NRBCO); }
-                    if (!string.IsNullOrEmpty(objBanco.NRAG)) { cmd.Parameters.AddWithValue("?NRAG", objBanco.NRAG); }
-                    if (!string.IsNullOrEmpty(objBanco.ATIVO)) { cmd.Parameters.AddWithValue("?ATIVO", objBanco.ATIVO); }
-
-                    dtRetorno = gerenciador.GetDataTable(cmd);
-                }
-
-                return dtRetorno;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            return Consultar(objBanco);
         }
 
         /// <summary>
@@ -307,70 +93,10 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable Select_1(entidadeBanco objBanco)
         {
-            DataTable dtRetorno = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            vAND += "AND NMBCO LIKE ?NMBCO ";
+            vORDERBY = "ORDER BY NMBCO ";
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    //campos da consulta
-                    vFILTER += "BAN_ID, ";
-                    vFILTER += "NRBCO, ";
-                    vFILTER += "NRAG, ";
-                    vFILTER += "NMBCO, ";
-                    vFILTER += "ENDER, ";
-                    vFILTER += "BAIRRO, ";
-                    vFILTER += "CIDADE, ";
-                    vFILTER += "UF, ";
-                    vFILTER += "CEP, ";
-                    vFILTER += "DDDTEL, ";
-                    vFILTER += "TEL, ";
-                    vFILTER += "TIPO, ";
-                    vFILTER += "CONVENIO, ";
-                    vFILTER += "SEQUENCIAL, ";
-                    vFILTER += "NMARQUIVO, ";
-                    vFILTER += "NMARQEXTESAO, ";
-                    vFILTER += "TPMOVTO, ";
-                    vFILTER += "GRUPO, ";
-                    vFILTER += "MASC_CONTA, ";
-                    vFILTER += "CONTA_DEBITO, ";
-                    vFILTER += "CONTA_CREDITO, ";
-                    vFILTER += "ATIVO, ";
-                    vFILTER += "COMERCIO, ";
-                    vFILTER += "CONTABILIZA, ";
-                    vFILTER += "ID_CONTA_DEBITO, ";
-                    vFILTER += "ID_CONTA_CREDITO ";
-
-                    //junções
-                    vINNERJOIN = " ";
-
-                    //condições
-                    if (!string.IsNullOrEmpty(objBanco.NMBCO)) { vAND += "AND NMBCO LIKE ?NMBCO "; }
-
-                    vORDERBY = "ORDER BY NMBCO ";
-
-                    cmd = new MySqlCommand(QuerySelect);
-                    if (!string.IsNullOrEmpty(objBanco.NMBCO)) { cmd.Parameters.AddWithValue("?NMBCO", "%" + objBanco.NMBCO + "%"); }
-
-                    dtRetorno = gerenciador.GetDataTable(cmd);
-                }
-
-                return dtRetorno;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            return Consultar(objBanco);
         }
 
         /// <summary>
@@ -378,70 +104,10 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable Select_2(entidadeBanco objBanco)
         {
-            DataTable dtRetorno = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            vAND += "AND CONVENIO = ?CONVENIO ";
+            vORDERBY = " ";
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    //campos da consulta
-                    vFILTER += "BAN_ID, ";
-                    vFILTER += "NRBCO, ";
-                    vFILTER += "NRAG, ";
-                    vFILTER += "NMBCO, ";
-                    vFILTER += "ENDER, ";
-                    vFILTER += "BAIRRO, ";
-                    vFILTER += "CIDADE, ";
-                    vFILTER += "UF, ";
-                    vFILTER += "CEP, ";
-                    vFILTER += "DDDTEL, ";
-                    vFILTER += "TEL, ";
-                    vFILTER += "TIPO, ";
-                    vFILTER += "CONVENIO, ";
-                    vFILTER += "SEQUENCIAL, ";
-                    vFILTER += "NMARQUIVO, ";
-                    vFILTER += "NMARQEXTESAO, ";
-                    vFILTER += "TPMOVTO, ";
-                    vFILTER += "GRUPO, ";
-                    vFILTER += "MASC_CONTA, ";
-                    vFILTER += "CONTA_DEBITO, ";
-                    vFILTER += "CONTA_CREDITO, ";
-                    vFILTER += "ATIVO, ";
-                    vFILTER += "COMERCIO, ";
-                    vFILTER += "CONTABILIZA, ";
-                    vFILTER += "ID_CONTA_DEBITO, ";
-                    vFILTER += "ID_CONTA_CREDITO ";
-
-                    //junções
-                    vINNERJOIN = " ";
-
-                    //condições
-                    vAND += "AND CONVENIO = ?CONVENIO ";
-
-                    vORDERBY = " ";
-
-                    cmd = new MySqlCommand(QuerySelect);
-                    cmd.Parameters.AddWithValue("?CONVENIO", objBanco.CONVENIO);
-
-                    dtRetorno = gerenciador.GetDataTable(cmd);
-                }
-
-                return dtRetorno;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            return Consultar(objBanco);
         }
 
         /// <summary>
@@ -521,6 +187,161 @@ namespace dalmera.DAL.Persistencia
 
                     cmd = new MySqlCommand(QuerySelect);
                     cmd.Parameters.AddWithValue("?TIPO", objBanco.TIPO);
+
+                    dtRetorno = gerenciador.GetDataTable(cmd);
+                }
+
+                return dtRetorno;
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// INSERT ou UPDATE pelo BAN_ID de todos os campos do banco
+        /// </summary>
+        private void Gravar(entidadeBanco objBanco, bool blnInsert)
+        {
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    vFILTER += "NRBCO            = ?NRBCO, ";
+                    vFILTER += "NRAG             = ?NRAG, ";
+                    vFILTER += "NMBCO            = ?NMBCO, ";
+                    vFILTER += "ENDER            = ?ENDER, ";
+                    vFILTER += "BAIRRO           = ?BAIRRO, ";
+                    vFILTER += "CIDADE           = ?CIDADE, ";
+                    vFILTER += "UF               = ?UF, ";
+                    vFILTER += "CEP              = ?CEP, ";
+                    vFILTER += "DDDTEL           = ?DDDTEL, ";
+                    vFILTER += "TEL              = ?TEL, ";
+                    vFILTER += "TIPO             = ?TIPO, ";
+                    vFILTER += "CONVENIO         = ?CONVENIO, ";
+                    vFILTER += "SEQUENCIAL       = ?SEQUENCIAL, ";
+                    vFILTER += "NMARQUIVO        = ?NMARQUIVO, ";
+                    vFILTER += "NMARQEXTESAO     = ?NMARQEXTESAO, ";
+                    vFILTER += "TPMOVTO          = ?TPMOVTO, ";
+                    vFILTER += "GRUPO            = ?GRUPO, ";
+                    vFILTER += "MASC_CONTA       = ?MASC_CONTA, ";
+                    vFILTER += "CONTA_DEBITO     = ?CONTA_DEBITO, ";
+                    vFILTER += "CONTA_CREDITO    = ?CONTA_CREDITO, ";
+                    vFILTER += "ATIVO            = ?ATIVO, ";
+                    vFILTER += "COMERCIO         = ?COMERCIO, ";
+                    vFILTER += "CONTABILIZA      = ?CONTABILIZA, ";
+                    vFILTER += "ID_CONTA_DEBITO  = ?ID_CONTA_DEBITO, ";
+                    vFILTER += "ID_CONTA_CREDITO = ?ID_CONTA_CREDITO ";
+
+                    if (!blnInsert) { vAND += "AND BAN_ID = ?BAN_ID "; }
+
+                    cmd = new MySqlCommand(blnInsert ? QueryInsert : QueryUpdate);
+                    cmd.Parameters.AddWithValue("?NRBCO", objBanco.NRBCO);
+                    cmd.Parameters.AddWithValue("?NRAG", objBanco.NRAG);
+                    cmd.Parameters.AddWithValue("?NMBCO", objBanco.NMBCO);
+                    cmd.Parameters.AddWithValue("?ENDER", objBanco.ENDER);
+                    cmd.Parameters.AddWithValue("?BAIRRO", objBanco.BAIRRO);
+                    cmd.Parameters.AddWithValue("?CIDADE", objBanco.CIDADE);
+                    cmd.Parameters.AddWithValue("?UF", objBanco.UF);
+                    cmd.Parameters.AddWithValue("?CEP", objBanco.CEP);
+                    cmd.Parameters.AddWithValue("?DDDTEL", objBanco.DDDTEL);
+                    cmd.Parameters.AddWithValue("?TEL", objBanco.TEL);
+                    cmd.Parameters.AddWithValue("?TIPO", objBanco.TIPO);
+                    cmd.Parameters.AddWithValue("?CONVENIO", objBanco.CONVENIO);
+                    cmd.Parameters.AddWithValue("?SEQUENCIAL", objBanco.SEQUENCIAL);
+                    cmd.Parameters.AddWithValue("?NMARQUIVO", objBanco.NMARQUIVO);
+                    cmd.Parameters.AddWithValue("?NMARQEXTESAO", objBanco.NMARQEXTESAO);
+                    cmd.Parameters.AddWithValue("?TPMOVTO", objBanco.TPMOVTO);
+                    cmd.Parameters.AddWithValue("?GRUPO", objBanco.GRUPO);
+                    cmd.Parameters.AddWithValue("?MASC_CONTA", objBanco.MASC_CONTA);
+                    cmd.Parameters.AddWithValue("?CONTA_DEBITO", objBanco.CONTA_DEBITO);
+                    cmd.Parameters.AddWithValue("?CONTA_CREDITO", objBanco.CONTA_CREDITO);
+                    cmd.Parameters.AddWithValue("?ATIVO", objBanco.ATIVO);
+                    cmd.Parameters.AddWithValue("?COMERCIO", objBanco.COMERCIO);
+                    cmd.Parameters.AddWithValue("?CONTABILIZA", objBanco.CONTABILIZA);
+                    cmd.Parameters.AddWithValue("?ID_CONTA_DEBITO", objBanco.ID_CONTA_DEBITO);
+                    cmd.Parameters.AddWithValue("?ID_CONTA_CREDITO", objBanco.ID_CONTA_CREDITO);
+                    cmd.Parameters.AddWithValue("?BAN_ID", objBanco.BAN_ID);
+
+                    gerenciador.Execute(cmd);
+                }
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Consulta os bancos com as condições e a ordem montadas em vAND e vORDERBY
+        /// </summary>
+        private DataTable Consultar(entidadeBanco objBanco)
+        {
+            DataTable dtRetorno = null;
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    //campos da consulta
+                    vFILTER += "BAN_ID, ";
+                    vFILTER += "NRBCO, ";
+                    vFILTER += "NRAG, ";
+                    vFILTER += "NMBCO, ";
+                    vFILTER += "ENDER, ";
+                    vFILTER += "BAIRRO, ";
+                    vFILTER += "CIDADE, ";
+                    vFILTER += "UF, ";
+                    vFILTER += "CEP, ";
+                    vFILTER += "DDDTEL, ";
+                    vFILTER += "TEL, ";
+                    vFILTER += "TIPO, ";
+                    vFILTER += "CONVENIO, ";
+                    vFILTER += "SEQUENCIAL, ";
+                    vFILTER += "NMARQUIVO, ";
+                    vFILTER += "NMARQEXTESAO, ";
+                    vFILTER += "TPMOVTO, ";
+                    vFILTER += "GRUPO, ";
+                    vFILTER += "MASC_CONTA, ";
+                    vFILTER += "CONTA_DEBITO, ";
+                    vFILTER += "CONTA_CREDITO, ";
+                    vFILTER += "ATIVO, ";
+                    vFILTER += "COMERCIO, ";
+                    vFILTER += "CONTABILIZA, ";
+                    vFILTER += "ID_CONTA_DEBITO, ";
+                    vFILTER += "ID_CONTA_CREDITO ";
+
+                    vINNERJOIN = " ";
+
+                    cmd = new MySqlCommand(QuerySelect);
+                    cmd.Parameters.AddWithValue("?BAN_ID", objBanco.BAN_ID);
+                    cmd.Parameters.AddWithValue("?NRBCO", objBanco.NRBCO);
+                    cmd.Parameters.AddWithValue("?NRAG", objBanco.NRAG);
+                    cmd.Parameters.AddWithValue("?ATIVO", objBanco.ATIVO);
+                    cmd.Parameters.AddWithValue("?NMBCO", "%" + objBanco.NMBCO + "%");
+                    cmd.Parameters.AddWithValue("?CONVENIO", objBanco.CONVENIO);
 
                     dtRetorno = gerenciador.GetDataTable(cmd);
                 }
