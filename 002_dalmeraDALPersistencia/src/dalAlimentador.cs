@@ -1,0 +1,67 @@
+using System;
+using System.Data;
+using MySql.Data.MySqlClient;
+using dalmera.DAL.Conexao;
+using dalmera.ENTIDADE;
+
+namespace dalmera.DAL.Persistencia
+{
+    public class dalAlimentador
+    {
+        /* Variáveis */
+        private string vFILTER;
+        private string vINNERJOIN;
+        private string vAND;
+        private string vORDERBY;
+
+        // Query Select
+        protected string QuerySelect { get { return "SELECT " + vFILTER + " FROM ALIMENTADOR " + vINNERJOIN + " WHERE 1 = 1 " + vAND + " " + vORDERBY; } }
+
+        /// <summary>
+        /// Lista ID e descrição dos alimentadores vigentes para as telas de outras tabelas
+        /// </summary>
+        public DataTable SelectOthersTables(entidadeAlimentador objAlimentador)
+        {
+            DataTable dt = null;
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    vFILTER += "ID, ";
+                    vFILTER += "DESCRICAO ";
+
+                    vINNERJOIN = " ";
+
+                    vAND += "AND SITUACAO = 'V' ";
+                    if (objAlimentador.ID != 0)
+                        vAND += "AND ID = ?ID ";
+
+                    vORDERBY = "ORDER BY DESCRICAO ";
+
+                    cmd = new MySqlCommand(this.QuerySelect);
+                    if (objAlimentador.ID != 0)
+                        cmd.Parameters.AddWithValue("?ID", objAlimentador.ID);
+
+                    dt = gerenciador.GetDataTable(cmd);
+                }
+
+                return dt;
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+    }
+}

@@ -1,0 +1,66 @@
+using System;
+using System.Data;
+using MySql.Data.MySqlClient;
+using dalmera.DAL.Conexao;
+using dalmera.ENTIDADE;
+
+namespace dalmera.DAL.Persistencia
+{
+    public class dalCorrente
+    {
+        /* Variáveis */
+        private string vFILTER;
+        private string vINNERJOIN;
+        private string vAND;
+        private string vORDERBY;
+
+        // Query Select
+        protected string QuerySelect { get { return "SELECT " + vFILTER + " FROM CORRENTE " + vINNERJOIN + " WHERE 1 = 1 " + vAND + " " + vORDERBY; } }
+
+        /// <summary>
+        /// Lista ID e descrição das correntes para as telas de outras tabelas
+        /// </summary>
+        public DataTable SelectOthersTables(entidadeCorrente objCorrente)
+        {
+            DataTable dt = null;
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    vFILTER += "ID, ";
+                    vFILTER += "DESCRICAO ";
+
+                    vINNERJOIN = " ";
+
+                    if (objCorrente.ID != 0)
+                        vAND += "AND ID = ?ID ";
+
+                    vORDERBY = "ORDER BY DESCRICAO ";
+
+                    cmd = new MySqlCommand(this.QuerySelect);
+                    if (objCorrente.ID != 0)
+                        cmd.Parameters.AddWithValue("?ID", objCorrente.ID);
+
+                    dt = gerenciador.GetDataTable(cmd);
+                }
+
+                return dt;
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+    }
+}

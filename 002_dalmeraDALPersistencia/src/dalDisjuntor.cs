@@ -1,0 +1,275 @@
+using System;
+using System.Data;
+using MySql.Data.MySqlClient;
+using dalmera.DAL.Conexao;
+using dalmera.ENTIDADE;
+
+namespace dalmera.DAL.Persistencia
+{
+    public class dalDisjuntor
+    {
+        /* Variáveis */
+        private string vFILTER;
+        private string vINNERJOIN;
+        private string vAND;
+        private string vORDERBY;
+
+        // Query Select
+        protected string QuerySelect { get { return "SELECT " + vFILTER + " FROM DISJUNTOR " + vINNERJOIN + " WHERE 1 = 1 " + vAND + " " + vORDERBY; } }
+        // Query Insert
+        protected string QueryInsert { get { return "INSERT INTO DISJUNTOR SET " + vFILTER; } }
+        // Query Update
+        protected string QueryUpdate { get { return "UPDATE DISJUNTOR SET " + vFILTER + " WHERE 1 = 1 " + vAND; } }
+        // Query Delete
+        protected string QueryDelete { get { return "DELETE FROM DISJUNTOR WHERE 1 = 1 " + vAND; } }
+
+        /// <summary>
+        /// Inclui um disjuntor (o ID vem de SelectMax)
+        /// </summary>
+        public void Insert(entidadeDisjuntor objDisjuntor)
+        {
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    vFILTER += "ID         = ?ID         , ";
+                    vFILTER += "DESCRICAO  = ?DESCRICAO  , ";
+                    vFILTER += "SITUACAO   = ?SITUACAO   , ";
+                    vFILTER += "IDUSUARIOS = ?IDUSUARIOS ";
+
+                    cmd = new MySqlCommand(this.QueryInsert);
+                    cmd.Parameters.AddWithValue("?ID"        , objDisjuntor.ID);
+                    cmd.Parameters.AddWithValue("?DESCRICAO" , objDisjuntor.DESCRICAO);
+                    cmd.Parameters.AddWithValue("?SITUACAO"  , objDisjuntor.SITUACAO);
+                    cmd.Parameters.AddWithValue("?IDUSUARIOS", objDisjuntor.IDUSUARIOS);
+
+                    gerenciador.Execute(cmd);
+                }
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Altera a descrição e a situação do disjuntor
+        /// </summary>
+        public void Update(entidadeDisjuntor objDisjuntor)
+        {
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    vFILTER += "DESCRICAO  = ?DESCRICAO  , ";
+                    vFILTER += "SITUACAO   = ?SITUACAO   , ";
+                    vFILTER += "IDUSUARIOS = ?IDUSUARIOS ";
+
+                    vAND += "AND ID = ?ID ";
+
+                    cmd = new MySqlCommand(this.QueryUpdate);
+                    cmd.Parameters.AddWithValue("?DESCRICAO" , objDisjuntor.DESCRICAO);
+                    cmd.Parameters.AddWithValue("?SITUACAO"  , objDisjuntor.SITUACAO);
+                    cmd.Parameters.AddWithValue("?IDUSUARIOS", objDisjuntor.IDUSUARIOS);
+                    cmd.Parameters.AddWithValue("?ID"        , objDisjuntor.ID);
+
+                    gerenciador.Execute(cmd);
+                }
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Altera só a situação do disjuntor ('V' = vigente, 'C' = cancelado)
+        /// </summary>
+        public void Update_1(entidadeDisjuntor objDisjuntor)
+        {
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    vFILTER += "SITUACAO   = ?SITUACAO   , ";
+                    vFILTER += "IDUSUARIOS = ?IDUSUARIOS ";
+
+                    vAND += "AND ID = ?ID ";
+
+                    cmd = new MySqlCommand(this.QueryUpdate);
+                    cmd.Parameters.AddWithValue("?SITUACAO"  , objDisjuntor.SITUACAO);
+                    cmd.Parameters.AddWithValue("?IDUSUARIOS", objDisjuntor.IDUSUARIOS);
+                    cmd.Parameters.AddWithValue("?ID"        , objDisjuntor.ID);
+
+                    gerenciador.Execute(cmd);
+                }
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Exclui um disjuntor pelo ID
+        /// </summary>
+        public void Delete(entidadeDisjuntor objDisjuntor)
+        {
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    vAND += "AND ID = ?ID ";
+
+                    cmd = new MySqlCommand(this.QueryDelete);
+                    cmd.Parameters.AddWithValue("?ID", objDisjuntor.ID);
+
+                    gerenciador.Execute(cmd);
+                }
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Seleciona os disjuntores pelos campos preenchidos (ID, DESCRICAO, SITUACAO)
+        /// </summary>
+        public DataTable Select(entidadeDisjuntor objDisjuntor)
+        {
+            DataTable dt = null;
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    vFILTER += "ID, ";
+                    vFILTER += "DESCRICAO, ";
+                    vFILTER += "SITUACAO, ";
+                    vFILTER += "IDUSUARIOS ";
+
+                    vINNERJOIN = " ";
+
+                    if (objDisjuntor.ID != 0)
+                        vAND += "AND ID = ?ID ";
+                    if (!string.IsNullOrEmpty(objDisjuntor.DESCRICAO))
+                        vAND += "AND DESCRICAO = ?DESCRICAO ";
+                    if (!string.IsNullOrEmpty(objDisjuntor.SITUACAO))
+                        vAND += "AND SITUACAO = ?SITUACAO ";
+
+                    vORDERBY = "ORDER BY DESCRICAO ";
+
+                    cmd = new MySqlCommand(this.QuerySelect);
+                    if (objDisjuntor.ID != 0)
+                        cmd.Parameters.AddWithValue("?ID", objDisjuntor.ID);
+                    if (!string.IsNullOrEmpty(objDisjuntor.DESCRICAO))
+                        cmd.Parameters.AddWithValue("?DESCRICAO", objDisjuntor.DESCRICAO);
+                    if (!string.IsNullOrEmpty(objDisjuntor.SITUACAO))
+                        cmd.Parameters.AddWithValue("?SITUACAO", objDisjuntor.SITUACAO);
+
+                    dt = gerenciador.GetDataTable(cmd);
+                }
+
+                return dt;
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Próximo ID livre (maior ID + 1)
+        /// </summary>
+        public DataTable SelectMax(entidadeDisjuntor objDisjuntor)
+        {
+            DataTable dt = null;
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    vFILTER += "IFNULL(MAX(ID), 0) + 1 AS ID ";
+
+                    vINNERJOIN = " ";
+                    vORDERBY = " ";
+
+                    cmd = new MySqlCommand(this.QuerySelect);
+
+                    dt = gerenciador.GetDataTable(cmd);
+                }
+
+                return dt;
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+    }
+}

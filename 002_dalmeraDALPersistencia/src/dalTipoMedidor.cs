@@ -1,0 +1,322 @@
+using System;
+using System.Data;
+using MySql.Data.MySqlClient;
+using dalmera.DAL.Conexao;
+using dalmera.ENTIDADE;
+
+namespace dalmera.DAL.Persistencia
+{
+    public class dalTipoMedidor
+    {
+        /* Variáveis */
+        private string vFILTER;
+        private string vINNERJOIN;
+        private string vAND;
+        private string vORDERBY;
+
+        // Query Select
+        protected string QuerySelect { get { return "SELECT " + vFILTER + " FROM TIPO_MEDIDOR " + vINNERJOIN + " WHERE 1 = 1 " + vAND + " " + vORDERBY; } }
+        // Query Insert
+        protected string QueryInsert { get { return "INSERT INTO TIPO_MEDIDOR SET " + vFILTER; } }
+        // Query Update
+        protected string QueryUpdate { get { return "UPDATE TIPO_MEDIDOR SET " + vFILTER + " WHERE 1 = 1 " + vAND; } }
+        // Query Delete
+        protected string QueryDelete { get { return "DELETE FROM TIPO_MEDIDOR WHERE 1 = 1 " + vAND; } }
+
+        /// <summary>
+        /// Inclui um tipo de medidor (o ID vem de SelectMax)
+        /// </summary>
+        public void Insert(entidadeTipoMedidor objTipoMedidor)
+        {
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    vFILTER += "ID         = ?ID         , ";
+                    vFILTER += "DESCRICAO  = ?DESCRICAO  , ";
+                    vFILTER += "SITUACAO   = ?SITUACAO   , ";
+                    vFILTER += "IDUSUARIOS = ?IDUSUARIOS ";
+
+                    cmd = new MySqlCommand(this.QueryInsert);
+                    cmd.Parameters.AddWithValue("?ID"        , objTipoMedidor.ID);
+                    cmd.Parameters.AddWithValue("?DESCRICAO" , objTipoMedidor.DESCRICAO);
+                    cmd.Parameters.AddWithValue("?SITUACAO"  , objTipoMedidor.SITUACAO);
+                    cmd.Parameters.AddWithValue("?IDUSUARIOS", objTipoMedidor.IDUSUARIOS);
+
+                    gerenciador.Execute(cmd);
+                }
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Altera a descrição e a situação do tipo de medidor
+        /// </summary>
+        public void Update(entidadeTipoMedidor objTipoMedidor)
+        {
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    vFILTER += "DESCRICAO  = ?DESCRICAO  , ";
+                    vFILTER += "SITUACAO   = ?SITUACAO   , ";
+                    vFILTER += "IDUSUARIOS = ?IDUSUARIOS ";
+
+                    vAND += "AND ID = ?ID ";
+
+                    cmd = new MySqlCommand(this.QueryUpdate);
+                    cmd.Parameters.AddWithValue("?DESCRICAO" , objTipoMedidor.DESCRICAO);
+                    cmd.Parameters.AddWithValue("?SITUACAO"  , objTipoMedidor.SITUACAO);
+                    cmd.Parameters.AddWithValue("?IDUSUARIOS", objTipoMedidor.IDUSUARIOS);
+                    cmd.Parameters.AddWithValue("?ID"        , objTipoMedidor.ID);
+
+                    gerenciador.Execute(cmd);
+                }
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Altera só a situação do tipo de medidor ('V' = vigente, 'C' = cancelado)
+        /// </summary>
+        public void Update_1(entidadeTipoMedidor objTipoMedidor)
+        {
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    vFILTER += "SITUACAO   = ?SITUACAO   , ";
+                    vFILTER += "IDUSUARIOS = ?IDUSUARIOS ";
+
+                    vAND += "AND ID = ?ID ";
+
+                    cmd = new MySqlCommand(this.QueryUpdate);
+                    cmd.Parameters.AddWithValue("?SITUACAO"  , objTipoMedidor.SITUACAO);
+                    cmd.Parameters.AddWithValue("?IDUSUARIOS", objTipoMedidor.IDUSUARIOS);
+                    cmd.Parameters.AddWithValue("?ID"        , objTipoMedidor.ID);
+
+                    gerenciador.Execute(cmd);
+                }
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Exclui um tipo de medidor pelo ID
+        /// </summary>
+        public void Delete(entidadeTipoMedidor objTipoMedidor)
+        {
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    vAND += "AND ID = ?ID ";
+
+                    cmd = new MySqlCommand(this.QueryDelete);
+                    cmd.Parameters.AddWithValue("?ID", objTipoMedidor.ID);
+
+                    gerenciador.Execute(cmd);
+                }
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Seleciona os tipos de medidor pelos campos preenchidos (ID, DESCRICAO, SITUACAO)
+        /// </summary>
+        public DataTable Select(entidadeTipoMedidor objTipoMedidor)
+        {
+            DataTable dt = null;
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    vFILTER += "ID, ";
+                    vFILTER += "DESCRICAO, ";
+                    vFILTER += "SITUACAO, ";
+                    vFILTER += "IDUSUARIOS ";
+
+                    vINNERJOIN = " ";
+
+                    if (objTipoMedidor.ID != 0)
+                        vAND += "AND ID = ?ID ";
+                    if (!string.IsNullOrEmpty(objTipoMedidor.DESCRICAO))
+                        vAND += "AND DESCRICAO = ?DESCRICAO ";
+                    if (!string.IsNullOrEmpty(objTipoMedidor.SITUACAO))
+                        vAND += "AND SITUACAO = ?SITUACAO ";
+
+                    vORDERBY = "ORDER BY DESCRICAO ";
+
+                    cmd = new MySqlCommand(this.QuerySelect);
+                    if (objTipoMedidor.ID != 0)
+                        cmd.Parameters.AddWithValue("?ID", objTipoMedidor.ID);
+                    if (!string.IsNullOrEmpty(objTipoMedidor.DESCRICAO))
+                        cmd.Parameters.AddWithValue("?DESCRICAO", objTipoMedidor.DESCRICAO);
+                    if (!string.IsNullOrEmpty(objTipoMedidor.SITUACAO))
+                        cmd.Parameters.AddWithValue("?SITUACAO", objTipoMedidor.SITUACAO);
+
+                    dt = gerenciador.GetDataTable(cmd);
+                }
+
+                return dt;
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Próximo ID livre (maior ID + 1)
+        /// </summary>
+        public DataTable SelectMax(entidadeTipoMedidor objTipoMedidor)
+        {
+            DataTable dt = null;
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    vFILTER += "IFNULL(MAX(ID), 0) + 1 AS ID ";
+
+                    vINNERJOIN = " ";
+                    vORDERBY = " ";
+
+                    cmd = new MySqlCommand(this.QuerySelect);
+
+                    dt = gerenciador.GetDataTable(cmd);
+                }
+
+                return dt;
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Lista ID e descrição dos tipos de medidor vigentes para as telas de outras tabelas
+        /// </summary>
+        public DataTable SelectOthersTables(entidadeTipoMedidor objTipoMedidor)
+        {
+            DataTable dt = null;
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    vFILTER += "ID, ";
+                    vFILTER += "DESCRICAO ";
+
+                    vINNERJOIN = " ";
+
+                    vAND += "AND SITUACAO = 'V' ";
+                    if (objTipoMedidor.ID != 0)
+                        vAND += "AND ID = ?ID ";
+
+                    vORDERBY = "ORDER BY DESCRICAO ";
+
+                    cmd = new MySqlCommand(this.QuerySelect);
+                    if (objTipoMedidor.ID != 0)
+                        cmd.Parameters.AddWithValue("?ID", objTipoMedidor.ID);
+
+                    dt = gerenciador.GetDataTable(cmd);
+                }
+
+                return dt;
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+    }
+}
