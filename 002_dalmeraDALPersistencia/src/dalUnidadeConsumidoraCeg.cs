@@ -392,7 +392,7 @@ namespace dalmera.DAL.Persistencia
 
                     vFILTER += "IFNULL(MAX(ID), 0) + 1 AS ID ";
 
-                    cmd.CommandText = "SELECT " + vFILTER + " FROM UNIDADE_CONSUMIDORA_CEG";
+                    cmd.CommandText = QuerySelect;
                     dtRetorno = gerenciador.GetDataTable(cmd);
                 }
 
