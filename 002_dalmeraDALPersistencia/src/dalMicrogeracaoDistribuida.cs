@@ -1,0 +1,274 @@
+using System;
+using System.Data;
+using MySql.Data.MySqlClient;
+using dalmera.DAL.Conexao;
+using dalmera.ENTIDADE;
+
+namespace dalmera.DAL.Persistencia
+{
+    /// <summary>
+    /// Classe DAL para a tabela MICROGERACAO_DISTRIBUIDA (unidades que recebem os créditos de uma unidade geradora)
+    /// </summary>
+    public class dalMicrogeracaoDistribuida
+    {
+        private string vFILTER;
+        private string vAND;
+        private string vORDERBY;
+
+        // Query Select
+        protected string QuerySelect { get { return "SELECT " + vFILTER + "FROM MICROGERACAO_DISTRIBUIDA WHERE 1 = 1 " + vAND + vORDERBY; } }
+        // Query Insert
+        protected string QueryInsert { get { return "INSERT INTO MICROGERACAO_DISTRIBUIDA SET " + vFILTER; } }
+        // Query Delete
+        protected string QueryDelete { get { return "DELETE FROM MICROGERACAO_DISTRIBUIDA WHERE 1 = 1 " + vAND; } }
+
+        /// <summary>
+        /// Grava a unidade de destino (_D) dos créditos da unidade geradora
+        /// </summary>
+        public void Insert(entidadeMicrogeracaoDistribuida objMicrogeracaoDistribuida)
+        {
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    vFILTER = "CONS_ID = ?CONS_ID, ";
+                    vFILTER += "UNID_ID = ?UNID_ID, ";
+                    vFILTER += "ZONA = ?ZONA, ";
+                    vFILTER += "LIVRO = ?LIVRO, ";
+                    vFILTER += "CONTA = ?CONTA, ";
+                    vFILTER += "GRUPO = ?GRUPO, ";
+                    vFILTER += "NOME = ?NOME, ";
+                    vFILTER += "ID_CLASSE = ?ID_CLASSE, ";
+                    vFILTER += "DESCRICAO_CLASSE = ?DESCRICAO_CLASSE, ";
+                    vFILTER += "SEQUENCIA_D = ?SEQUENCIA_D, ";
+                    vFILTER += "ZONA_D = ?ZONA_D, ";
+                    vFILTER += "LIVRO_D = ?LIVRO_D, ";
+                    vFILTER += "CONTA_D = ?CONTA_D, ";
+                    vFILTER += "CONS_ID_D = ?CONS_ID_D, ";
+                    vFILTER += "UNID_ID_D = ?UNID_ID_D, ";
+                    vFILTER += "GRUPO_D = ?GRUPO_D, ";
+                    vFILTER += "VALOR = ?VALOR, ";
+                    vFILTER += "NOME_D = ?NOME_D, ";
+                    vFILTER += "ID_CLASSE_D = ?ID_CLASSE_D, ";
+                    vFILTER += "DESCRICAO_CLASSE_D = ?DESCRICAO_CLASSE_D, ";
+                    vFILTER += "SUPRIDORA = ?SUPRIDORA ";
+
+                    cmd = new MySqlCommand(QueryInsert);
+                    cmd.Parameters.AddWithValue("?CONS_ID", objMicrogeracaoDistribuida.CONS_ID);
+                    cmd.Parameters.AddWithValue("?UNID_ID", objMicrogeracaoDistribuida.UNID_ID);
+                    cmd.Parameters.AddWithValue("?ZONA", objMicrogeracaoDistribuida.ZONA);
+                    cmd.Parameters.AddWithValue("?LIVRO", objMicrogeracaoDistribuida.LIVRO);
+                    cmd.Parameters.AddWithValue("?CONTA", objMicrogeracaoDistribuida.CONTA);
+                    cmd.Parameters.AddWithValue("?GRUPO", objMicrogeracaoDistribuida.GRUPO);
+                    cmd.Parameters.AddWithValue("?NOME", objMicrogeracaoDistribuida.NOME);
+                    cmd.Parameters.AddWithValue("?ID_CLASSE", objMicrogeracaoDistribuida.ID_CLASSE);
+                    cmd.Parameters.AddWithValue("?DESCRICAO_CLASSE", objMicrogeracaoDistribuida.DESCRICAO_CLASSE);
+                    cmd.Parameters.AddWithValue("?SEQUENCIA_D", objMicrogeracaoDistribuida.SEQUENCIA_D);
+                    cmd.Parameters.AddWithValue("?ZONA_D", objMicrogeracaoDistribuida.ZONA_D);
+                    cmd.Parameters.AddWithValue("?LIVRO_D", objMicrogeracaoDistribuida.LIVRO_D);
+                    cmd.Parameters.AddWithValue("?CONTA_D", objMicrogeracaoDistribuida.CONTA_D);
+                    cmd.Parameters.AddWithValue("?CONS_ID_D", objMicrogeracaoDistribuida.CONS_ID_D);
+                    cmd.Parameters.AddWithValue("?UNID_ID_D", objMicrogeracaoDistribuida.UNID_ID_D);
+                    cmd.Parameters.AddWithValue("?GRUPO_D", objMicrogeracaoDistribuida.GRUPO_D);
+                    cmd.Parameters.AddWithValue("?VALOR", objMicrogeracaoDistribuida.VALOR);
+                    cmd.Parameters.AddWithValue("?NOME_D", objMicrogeracaoDistribuida.NOME_D);
+                    cmd.Parameters.AddWithValue("?ID_CLASSE_D", objMicrogeracaoDistribuida.ID_CLASSE_D);
+                    cmd.Parameters.AddWithValue("?DESCRICAO_CLASSE_D", objMicrogeracaoDistribuida.DESCRICAO_CLASSE_D);
+                    cmd.Parameters.AddWithValue("?SUPRIDORA", objMicrogeracaoDistribuida.SUPRIDORA);
+
+                    gerenciador.Execute(cmd);
+                }
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Exclui a unidade de destino SEQUENCIA_D da unidade geradora
+        /// </summary>
+        public void Delete(entidadeMicrogeracaoDistribuida objMicrogeracaoDistribuida)
+        {
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    vAND = " AND ZONA = ?ZONA ";
+                    vAND += " AND LIVRO = ?LIVRO ";
+                    vAND += " AND CONTA = ?CONTA ";
+                    vAND += " AND SEQUENCIA_D = ?SEQUENCIA_D ";
+
+                    cmd = new MySqlCommand(QueryDelete);
+                    cmd.Parameters.AddWithValue("?ZONA", objMicrogeracaoDistribuida.ZONA);
+                    cmd.Parameters.AddWithValue("?LIVRO", objMicrogeracaoDistribuida.LIVRO);
+                    cmd.Parameters.AddWithValue("?CONTA", objMicrogeracaoDistribuida.CONTA);
+                    cmd.Parameters.AddWithValue("?SEQUENCIA_D", objMicrogeracaoDistribuida.SEQUENCIA_D);
+
+                    gerenciador.Execute(cmd);
+                }
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Seleciona as unidades de destino pelos campos informados da unidade geradora
+        /// </summary>
+        public DataTable Select(entidadeMicrogeracaoDistribuida objMicrogeracaoDistribuida)
+        {
+            DataTable dtRetorno = null;
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    vFILTER = "CONS_ID, ";
+                    vFILTER += "UNID_ID, ";
+                    vFILTER += "ZONA, ";
+                    vFILTER += "LIVRO, ";
+                    vFILTER += "CONTA, ";
+                    vFILTER += "GRUPO, ";
+                    vFILTER += "NOME, ";
+                    vFILTER += "ID_CLASSE, ";
+                    vFILTER += "DESCRICAO_CLASSE, ";
+                    vFILTER += "SEQUENCIA_D, ";
+                    vFILTER += "ZONA_D, ";
+                    vFILTER += "LIVRO_D, ";
+                    vFILTER += "CONTA_D, ";
+                    vFILTER += "CONS_ID_D, ";
+                    vFILTER += "UNID_ID_D, ";
+                    vFILTER += "GRUPO_D, ";
+                    vFILTER += "VALOR, ";
+                    vFILTER += "NOME_D, ";
+                    vFILTER += "ID_CLASSE_D, ";
+                    vFILTER += "DESCRICAO_CLASSE_D, ";
+                    vFILTER += "SUPRIDORA ";
+                    vAND = " ";
+                    if (!string.IsNullOrEmpty(objMicrogeracaoDistribuida.ZONA)) vAND += " AND ZONA = ?ZONA ";
+                    if (!string.IsNullOrEmpty(objMicrogeracaoDistribuida.LIVRO)) vAND += " AND LIVRO = ?LIVRO ";
+                    if (!string.IsNullOrEmpty(objMicrogeracaoDistribuida.CONTA)) vAND += " AND CONTA = ?CONTA ";
+                    if (objMicrogeracaoDistribuida.CONS_ID != 0) vAND += " AND CONS_ID = ?CONS_ID ";
+                    if (objMicrogeracaoDistribuida.UNID_ID != 0) vAND += " AND UNID_ID = ?UNID_ID ";
+                    if (!string.IsNullOrEmpty(objMicrogeracaoDistribuida.GRUPO)) vAND += " AND GRUPO = ?GRUPO ";
+                    if (objMicrogeracaoDistribuida.SEQUENCIA_D != 0) vAND += " AND SEQUENCIA_D = ?SEQUENCIA_D ";
+                    vORDERBY = " ORDER BY ZONA, LIVRO, CONTA, SEQUENCIA_D ";
+
+                    cmd = new MySqlCommand(QuerySelect);
+                    cmd.Parameters.AddWithValue("?ZONA", objMicrogeracaoDistribuida.ZONA);
+                    cmd.Parameters.AddWithValue("?LIVRO", objMicrogeracaoDistribuida.LIVRO);
+                    cmd.Parameters.AddWithValue("?CONTA", objMicrogeracaoDistribuida.CONTA);
+                    cmd.Parameters.AddWithValue("?CONS_ID", objMicrogeracaoDistribuida.CONS_ID);
+                    cmd.Parameters.AddWithValue("?UNID_ID", objMicrogeracaoDistribuida.UNID_ID);
+                    cmd.Parameters.AddWithValue("?GRUPO", objMicrogeracaoDistribuida.GRUPO);
+                    cmd.Parameters.AddWithValue("?SEQUENCIA_D", objMicrogeracaoDistribuida.SEQUENCIA_D);
+
+                    dtRetorno = gerenciador.GetDataTable(cmd);
+                }
+
+                return dtRetorno;
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Seleciona as unidades geradoras que destinam créditos à unidade ZONA_D, LIVRO_D, CONTA_D
+        /// </summary>
+        public DataTable Select_1(entidadeMicrogeracaoDistribuida objMicrogeracaoDistribuida)
+        {
+            DataTable dtRetorno = null;
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    vFILTER = "CONS_ID, ";
+                    vFILTER += "UNID_ID, ";
+                    vFILTER += "ZONA, ";
+                    vFILTER += "LIVRO, ";
+                    vFILTER += "CONTA, ";
+                    vFILTER += "GRUPO, ";
+                    vFILTER += "NOME, ";
+                    vFILTER += "ID_CLASSE, ";
+                    vFILTER += "DESCRICAO_CLASSE, ";
+                    vFILTER += "SEQUENCIA_D, ";
+                    vFILTER += "ZONA_D, ";
+                    vFILTER += "LIVRO_D, ";
+                    vFILTER += "CONTA_D, ";
+                    vFILTER += "CONS_ID_D, ";
+                    vFILTER += "UNID_ID_D, ";
+                    vFILTER += "GRUPO_D, ";
+                    vFILTER += "VALOR, ";
+                    vFILTER += "NOME_D, ";
+                    vFILTER += "ID_CLASSE_D, ";
+                    vFILTER += "DESCRICAO_CLASSE_D, ";
+                    vFILTER += "SUPRIDORA ";
+                    vAND = " AND ZONA_D = ?ZONA_D ";
+                    vAND += " AND LIVRO_D = ?LIVRO_D ";
+                    vAND += " AND CONTA_D = ?CONTA_D ";
+                    vORDERBY = " ORDER BY ZONA, LIVRO, CONTA ";
+
+                    cmd = new MySqlCommand(QuerySelect);
+                    cmd.Parameters.AddWithValue("?ZONA_D", objMicrogeracaoDistribuida.ZONA_D);
+                    cmd.Parameters.AddWithValue("?LIVRO_D", objMicrogeracaoDistribuida.LIVRO_D);
+                    cmd.Parameters.AddWithValue("?CONTA_D", objMicrogeracaoDistribuida.CONTA_D);
+
+                    dtRetorno = gerenciador.GetDataTable(cmd);
+                }
+
+                return dtRetorno;
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+    }
+}
