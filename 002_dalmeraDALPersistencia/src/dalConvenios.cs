@@ -1186,7 +1186,7 @@ namespace dalmera.DAL.Persistencia
                     vAND = " AND ZONA = ?ZONA ";
                     vAND += " AND LIVRO = ?LIVRO ";
                     vAND += " AND CONTA = ?CONTA ";
-                    vAND += " AND PAGO = 0 ";
+                    vAND += " AND IFNULL(PAGO, 0) = 0 ";
                     if (!string.IsNullOrEmpty(objConvenios.ANOMES_FAT)) vAND += " AND ANOMES_FAT = ?ANOMES_FAT ";
                     vORDERBY = " ";
 

@@ -32,7 +32,7 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
-                    vFILTER = "ANOMES = ?ANOMES, ";
+                    vFILTER = "ANOMES = ?ANOMES ";
 
                     cmd = new MySqlCommand(QueryInsert);
                     cmd.Parameters.AddWithValue("?ANOMES", objRelatorioOficializado.ANOMES);
