@@ -15,6 +15,13 @@ namespace dalmera.DAL.Persistencia
         private string vAND;
         private string vORDERBY;
 
+        // Campos lidos por Select, Select_1 e Select_2
+        private const string CAMPOS = "ID, IDTIPO_BANDEIRA, VIGENCIA, VALOR, SITUACAO, IDUSUARIOS ";
+
+        // Campos lidos por Select_3 e Select_4 (com classe, baixa renda e aprovação)
+        private const string CAMPOS_COMPLETOS = "ID, IDTIPO_BANDEIRA, VIGENCIA, VALOR, SITUACAO, IDUSUARIOS, CLASSE, IDTIPO_BANDEIRA_BX, " +
+                                                "VALOR_BX, APROVACAO ";
+
         // Query Select
         protected string QuerySelect { get { return "SELECT " + vFILTER + "FROM BANDEIRA WHERE 1 = 1 " + vAND + vORDERBY; } }
         // Query Insert
@@ -216,12 +223,7 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
-                    vFILTER = "ID, ";
-                    vFILTER += "IDTIPO_BANDEIRA, ";
-                    vFILTER += "VIGENCIA, ";
-                    vFILTER += "VALOR, ";
-                    vFILTER += "SITUACAO, ";
-                    vFILTER += "IDUSUARIOS ";
+                    vFILTER = CAMPOS;
                     vAND = " ";
                     if (objBandeira.ID != 0) vAND += " AND ID = ?ID ";
                     if (objBandeira.IDTIPO_BANDEIRA != 0) vAND += " AND IDTIPO_BANDEIRA = ?IDTIPO_BANDEIRA ";
@@ -267,12 +269,7 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
-                    vFILTER = "ID, ";
-                    vFILTER += "IDTIPO_BANDEIRA, ";
-                    vFILTER += "VIGENCIA, ";
-                    vFILTER += "VALOR, ";
-                    vFILTER += "SITUACAO, ";
-                    vFILTER += "IDUSUARIOS ";
+                    vFILTER = CAMPOS;
                     vAND = " AND SITUACAO = 'V' AND VIGENCIA <= ?VIGENCIA ";
                     if (objBandeira.CLASSE != 0) vAND += " AND CLASSE = ?CLASSE ";
                     vORDERBY = " ORDER BY VIGENCIA DESC LIMIT 1 ";
@@ -313,12 +310,7 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
-                    vFILTER = "ID, ";
-                    vFILTER += "IDTIPO_BANDEIRA, ";
-                    vFILTER += "VIGENCIA, ";
-                    vFILTER += "VALOR, ";
-                    vFILTER += "SITUACAO, ";
-                    vFILTER += "IDUSUARIOS ";
+                    vFILTER = CAMPOS;
                     vAND = " AND SITUACAO = 'V' AND DATE_FORMAT(VIGENCIA, '%Y%m') = DATE_FORMAT(?VIGENCIA, '%Y%m') ";
                     if (objBandeira.CLASSE != 0) vAND += " AND CLASSE = ?CLASSE ";
                     vORDERBY = " ORDER BY VIGENCIA ";
@@ -359,16 +351,7 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
-                    vFILTER = "ID, ";
-                    vFILTER += "IDTIPO_BANDEIRA, ";
-                    vFILTER += "VIGENCIA, ";
-                    vFILTER += "VALOR, ";
-                    vFILTER += "SITUACAO, ";
-                    vFILTER += "IDUSUARIOS, ";
-                    vFILTER += "CLASSE, ";
-                    vFILTER += "IDTIPO_BANDEIRA_BX, ";
-                    vFILTER += "VALOR_BX, ";
-                    vFILTER += "APROVACAO ";
+                    vFILTER = CAMPOS_COMPLETOS;
                     vAND = " ";
                     if (objBandeira.ID != 0) vAND += " AND ID = ?ID ";
                     if (objBandeira.IDTIPO_BANDEIRA != 0) vAND += " AND IDTIPO_BANDEIRA = ?IDTIPO_BANDEIRA ";
@@ -414,16 +397,7 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
-                    vFILTER = "ID, ";
-                    vFILTER += "IDTIPO_BANDEIRA, ";
-                    vFILTER += "VIGENCIA, ";
-                    vFILTER += "VALOR, ";
-                    vFILTER += "SITUACAO, ";
-                    vFILTER += "IDUSUARIOS, ";
-                    vFILTER += "CLASSE, ";
-                    vFILTER += "IDTIPO_BANDEIRA_BX, ";
-                    vFILTER += "VALOR_BX, ";
-                    vFILTER += "APROVACAO ";
+                    vFILTER = CAMPOS_COMPLETOS;
                     vAND = " AND SITUACAO = 'V' AND APROVACAO = 1 AND CLASSE = ?CLASSE AND VIGENCIA <= ?VIGENCIA ";
                     vORDERBY = " ORDER BY VIGENCIA DESC LIMIT 1 ";
 

@@ -15,6 +15,11 @@ namespace dalmera.DAL.Persistencia
         private string vAND;
         private string vORDERBY;
 
+        // Campos lidos por Select_1, Select_2 e Select_3
+        private const string CAMPOS_COMPLETOS = "ID, ZONA, LIVRO, CONTA, CONS_ID, UNID_ID, CONVENIO, VALOR, DT_INI, DT_FIM, REF, SIT, " +
+                                                "DT_CADASTRO, USUARIO_CADASTRO, DESCRICAO, DT_ALTERACAO, DT_CANCELADO, DT_REMOVIDO, MOTIVO, " +
+                                                "NUMNF, ANOMES_FAT, BANARREC, BANIDENT, PAGO, VLRPAGO ";
+
         // Query Select
         protected string QuerySelect { get { return "SELECT " + vFILTER + "FROM CONVENIOS WHERE 1 = 1 " + vAND + vORDERBY; } }
         // Query Insert
@@ -826,31 +831,7 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
-                    vFILTER = "ID, ";
-                    vFILTER += "ZONA, ";
-                    vFILTER += "LIVRO, ";
-                    vFILTER += "CONTA, ";
-                    vFILTER += "CONS_ID, ";
-                    vFILTER += "UNID_ID, ";
-                    vFILTER += "CONVENIO, ";
-                    vFILTER += "VALOR, ";
-                    vFILTER += "DT_INI, ";
-                    vFILTER += "DT_FIM, ";
-                    vFILTER += "REF, ";
-                    vFILTER += "SIT, ";
-                    vFILTER += "DT_CADASTRO, ";
-                    vFILTER += "USUARIO_CADASTRO, ";
-                    vFILTER += "DESCRICAO, ";
-                    vFILTER += "DT_ALTERACAO, ";
-                    vFILTER += "DT_CANCELADO, ";
-                    vFILTER += "DT_REMOVIDO, ";
-                    vFILTER += "MOTIVO, ";
-                    vFILTER += "NUMNF, ";
-                    vFILTER += "ANOMES_FAT, ";
-                    vFILTER += "BANARREC, ";
-                    vFILTER += "BANIDENT, ";
-                    vFILTER += "PAGO, ";
-                    vFILTER += "VLRPAGO ";
+                    vFILTER = CAMPOS_COMPLETOS;
                     vAND = " AND NUMNF = ?NUMNF ";
                     if (!string.IsNullOrEmpty(objConvenios.ZONA)) vAND += " AND ZONA = ?ZONA ";
                     if (!string.IsNullOrEmpty(objConvenios.LIVRO)) vAND += " AND LIVRO = ?LIVRO ";
@@ -897,31 +878,7 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
-                    vFILTER = "ID, ";
-                    vFILTER += "ZONA, ";
-                    vFILTER += "LIVRO, ";
-                    vFILTER += "CONTA, ";
-                    vFILTER += "CONS_ID, ";
-                    vFILTER += "UNID_ID, ";
-                    vFILTER += "CONVENIO, ";
-                    vFILTER += "VALOR, ";
-                    vFILTER += "DT_INI, ";
-                    vFILTER += "DT_FIM, ";
-                    vFILTER += "REF, ";
-                    vFILTER += "SIT, ";
-                    vFILTER += "DT_CADASTRO, ";
-                    vFILTER += "USUARIO_CADASTRO, ";
-                    vFILTER += "DESCRICAO, ";
-                    vFILTER += "DT_ALTERACAO, ";
-                    vFILTER += "DT_CANCELADO, ";
-                    vFILTER += "DT_REMOVIDO, ";
-                    vFILTER += "MOTIVO, ";
-                    vFILTER += "NUMNF, ";
-                    vFILTER += "ANOMES_FAT, ";
-                    vFILTER += "BANARREC, ";
-                    vFILTER += "BANIDENT, ";
-                    vFILTER += "PAGO, ";
-                    vFILTER += "VLRPAGO ";
+                    vFILTER = CAMPOS_COMPLETOS;
                     vAND = " AND ZONA = ?ZONA ";
                     vAND += " AND LIVRO = ?LIVRO ";
                     vAND += " AND CONTA = ?CONTA ";
@@ -968,31 +925,7 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
-                    vFILTER = "ID, ";
-                    vFILTER += "ZONA, ";
-                    vFILTER += "LIVRO, ";
-                    vFILTER += "CONTA, ";
-                    vFILTER += "CONS_ID, ";
-                    vFILTER += "UNID_ID, ";
-                    vFILTER += "CONVENIO, ";
-                    vFILTER += "VALOR, ";
-                    vFILTER += "DT_INI, ";
-                    vFILTER += "DT_FIM, ";
-                    vFILTER += "REF, ";
-                    vFILTER += "SIT, ";
-                    vFILTER += "DT_CADASTRO, ";
-                    vFILTER += "USUARIO_CADASTRO, ";
-                    vFILTER += "DESCRICAO, ";
-                    vFILTER += "DT_ALTERACAO, ";
-                    vFILTER += "DT_CANCELADO, ";
-                    vFILTER += "DT_REMOVIDO, ";
-                    vFILTER += "MOTIVO, ";
-                    vFILTER += "NUMNF, ";
-                    vFILTER += "ANOMES_FAT, ";
-                    vFILTER += "BANARREC, ";
-                    vFILTER += "BANIDENT, ";
-                    vFILTER += "PAGO, ";
-                    vFILTER += "VLRPAGO ";
+                    vFILTER = CAMPOS_COMPLETOS;
                     vAND = " AND BANIDENT = ?BANIDENT ";
                     vAND += " AND PAGO = 1 ";
                     vORDERBY = " ORDER BY ID ";

@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Linq;
 using System.Reflection;
-using System.Data;
 using MySql.Data.MySqlClient;
 using dalmera.DAL.Conexao;
 using dalmera.ENTIDADE;
@@ -17,6 +17,19 @@ namespace dalmera.DAL.Persistencia
         private string vFILTER;
         private string vAND;
         private string vORDERBY;
+
+        // Campos lidos por Select, Select_1 e Select_2
+        private const string CAMPOS = "ZONA, LIVRO, CONTA, CONS_ID, UNID_ID, SALDO_ANTERIOR, SALDO_ANTERIOR_PONTA, " +
+                                      "SALDO_ANTERIOR_INTERMEDIARIO, SALDO_ANTERIOR_FORA_PONTA, CONSUMO, CONSUMO_PONTA, " +
+                                      "CONSUMO_INTERMEDIARIO, CONSUMO_FORAPONTA, INJETADO, INJETADO_PONTA, INJETADO_INTERMEDIARIO, " +
+                                      "INJETADO_FORAPONTA, TRANSFERENCIA_OUTRO, TRANSFERENCIA_OUTRO_PONTA, " +
+                                      "TRANSFERENCIA_OUTRO_INTERMEDIARIO, TRANSFERENCIA_OUTRO_FORA_PONTA, TRANSFERENCIA_SUPRIDORA, " +
+                                      "TRANSFERENCIA_SUPRIDORA_PONTA, TRANSFERENCIA_SUPRIDORA_INTERMEDIARIO, " +
+                                      "TRANSFERENCIA_SUPRIDORA_FORA_PONTA, RECEBIDO_TRANSFERENCIA, RECEBIDO_TRANSFERENCIA_PONTA, " +
+                                      "RECEBIDO_TRANSFERENCIA_INTERMEDIARIO, RECEBIDO_TRANSFERENCIA_FORA_PONTA, COMPENSACAO_MES, " +
+                                      "COMPENSACAO_MES_PONTA, COMPENSACAO_MES_INTERMEDIARIO, COMPENSACAO_MES_FORAPONTA, " +
+                                      "SALDO_ATUAL, SALDO_ATUAL_PONTA, SALDO_ATUAL_INTERMEDIARIO, SALDO_ATUAL_FORA_PONTA, " +
+                                      "DATA_LEITURA, DATA_FATURAMENTO, ANOMES_FAT, CONSUMO_MES_POSTERIOR ";
 
         // Query Select
         protected string QuerySelect { get { return "SELECT " + vFILTER + "FROM GD_COMPENSACAO WHERE 1 = 1 " + vAND + vORDERBY; } }
@@ -434,47 +447,7 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
-                    vFILTER = "ZONA, ";
-                    vFILTER += "LIVRO, ";
-                    vFILTER += "CONTA, ";
-                    vFILTER += "CONS_ID, ";
-                    vFILTER += "UNID_ID, ";
-                    vFILTER += "SALDO_ANTERIOR, ";
-                    vFILTER += "SALDO_ANTERIOR_PONTA, ";
-                    vFILTER += "SALDO_ANTERIOR_INTERMEDIARIO, ";
-                    vFILTER += "SALDO_ANTERIOR_FORA_PONTA, ";
-                    vFILTER += "CONSUMO, ";
-                    vFILTER += "CONSUMO_PONTA, ";
-                    vFILTER += "CONSUMO_INTERMEDIARIO, ";
-                    vFILTER += "CONSUMO_FORAPONTA, ";
-                    vFILTER += "INJETADO, ";
-                    vFILTER += "INJETADO_PONTA, ";
-                    vFILTER += "INJETADO_INTERMEDIARIO, ";
-                    vFILTER += "INJETADO_FORAPONTA, ";
-                    vFILTER += "TRANSFERENCIA_OUTRO, ";
-                    vFILTER += "TRANSFERENCIA_OUTRO_PONTA, ";
-                    vFILTER += "TRANSFERENCIA_OUTRO_INTERMEDIARIO, ";
-                    vFILTER += "TRANSFERENCIA_OUTRO_FORA_PONTA, ";
-                    vFILTER += "TRANSFERENCIA_SUPRIDORA, ";
-                    vFILTER += "TRANSFERENCIA_SUPRIDORA_PONTA, ";
-                    vFILTER += "TRANSFERENCIA_SUPRIDORA_INTERMEDIARIO, ";
-                    vFILTER += "TRANSFERENCIA_SUPRIDORA_FORA_PONTA, ";
-                    vFILTER += "RECEBIDO_TRANSFERENCIA, ";
-                    vFILTER += "RECEBIDO_TRANSFERENCIA_PONTA, ";
-                    vFILTER += "RECEBIDO_TRANSFERENCIA_INTERMEDIARIO, ";
-                    vFILTER += "RECEBIDO_TRANSFERENCIA_FORA_PONTA, ";
-                    vFILTER += "COMPENSACAO_MES, ";
-                    vFILTER += "COMPENSACAO_MES_PONTA, ";
-                    vFILTER += "COMPENSACAO_MES_INTERMEDIARIO, ";
-                    vFILTER += "COMPENSACAO_MES_FORAPONTA, ";
-                    vFILTER += "SALDO_ATUAL, ";
-                    vFILTER += "SALDO_ATUAL_PONTA, ";
-                    vFILTER += "SALDO_ATUAL_INTERMEDIARIO, ";
-                    vFILTER += "SALDO_ATUAL_FORA_PONTA, ";
-                    vFILTER += "DATA_LEITURA, ";
-                    vFILTER += "DATA_FATURAMENTO, ";
-                    vFILTER += "ANOMES_FAT, ";
-                    vFILTER += "CONSUMO_MES_POSTERIOR ";
+                    vFILTER = CAMPOS;
                     vAND = " ";
                     if (!string.IsNullOrEmpty(objGDCompensacao.ZONA)) vAND += " AND ZONA = ?ZONA ";
                     if (!string.IsNullOrEmpty(objGDCompensacao.LIVRO)) vAND += " AND LIVRO = ?LIVRO ";
@@ -524,47 +497,7 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
-                    vFILTER = "ZONA, ";
-                    vFILTER += "LIVRO, ";
-                    vFILTER += "CONTA, ";
-                    vFILTER += "CONS_ID, ";
-                    vFILTER += "UNID_ID, ";
-                    vFILTER += "SALDO_ANTERIOR, ";
-                    vFILTER += "SALDO_ANTERIOR_PONTA, ";
-                    vFILTER += "SALDO_ANTERIOR_INTERMEDIARIO, ";
-                    vFILTER += "SALDO_ANTERIOR_FORA_PONTA, ";
-                    vFILTER += "CONSUMO, ";
-                    vFILTER += "CONSUMO_PONTA, ";
-                    vFILTER += "CONSUMO_INTERMEDIARIO, ";
-                    vFILTER += "CONSUMO_FORAPONTA, ";
-                    vFILTER += "INJETADO, ";
-                    vFILTER += "INJETADO_PONTA, ";
-                    vFILTER += "INJETADO_INTERMEDIARIO, ";
-                    vFILTER += "INJETADO_FORAPONTA, ";
-                    vFILTER += "TRANSFERENCIA_OUTRO, ";
-                    vFILTER += "TRANSFERENCIA_OUTRO_PONTA, ";
-                    vFILTER += "TRANSFERENCIA_OUTRO_INTERMEDIARIO, ";
-                    vFILTER += "TRANSFERENCIA_OUTRO_FORA_PONTA, ";
-                    vFILTER += "TRANSFERENCIA_SUPRIDORA, ";
-                    vFILTER += "TRANSFERENCIA_SUPRIDORA_PONTA, ";
-                    vFILTER += "TRANSFERENCIA_SUPRIDORA_INTERMEDIARIO, ";
-                    vFILTER += "TRANSFERENCIA_SUPRIDORA_FORA_PONTA, ";
-                    vFILTER += "RECEBIDO_TRANSFERENCIA, ";
-                    vFILTER += "RECEBIDO_TRANSFERENCIA_PONTA, ";
-                    vFILTER += "RECEBIDO_TRANSFERENCIA_INTERMEDIARIO, ";
-                    vFILTER += "RECEBIDO_TRANSFERENCIA_FORA_PONTA, ";
-                    vFILTER += "COMPENSACAO_MES, ";
-                    vFILTER += "COMPENSACAO_MES_PONTA, ";
-                    vFILTER += "COMPENSACAO_MES_INTERMEDIARIO, ";
-                    vFILTER += "COMPENSACAO_MES_FORAPONTA, ";
-                    vFILTER += "SALDO_ATUAL, ";
-                    vFILTER += "SALDO_ATUAL_PONTA, ";
-                    vFILTER += "SALDO_ATUAL_INTERMEDIARIO, ";
-                    vFILTER += "SALDO_ATUAL_FORA_PONTA, ";
-                    vFILTER += "DATA_LEITURA, ";
-                    vFILTER += "DATA_FATURAMENTO, ";
-                    vFILTER += "ANOMES_FAT, ";
-                    vFILTER += "CONSUMO_MES_POSTERIOR ";
+                    vFILTER = CAMPOS;
                     vAND = " AND ZONA = ?ZONA ";
                     vAND += " AND LIVRO = ?LIVRO ";
                     vAND += " AND CONTA = ?CONTA ";
@@ -609,47 +542,7 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
-                    vFILTER = "ZONA, ";
-                    vFILTER += "LIVRO, ";
-                    vFILTER += "CONTA, ";
-                    vFILTER += "CONS_ID, ";
-                    vFILTER += "UNID_ID, ";
-                    vFILTER += "SALDO_ANTERIOR, ";
-                    vFILTER += "SALDO_ANTERIOR_PONTA, ";
-                    vFILTER += "SALDO_ANTERIOR_INTERMEDIARIO, ";
-                    vFILTER += "SALDO_ANTERIOR_FORA_PONTA, ";
-                    vFILTER += "CONSUMO, ";
-                    vFILTER += "CONSUMO_PONTA, ";
-                    vFILTER += "CONSUMO_INTERMEDIARIO, ";
-                    vFILTER += "CONSUMO_FORAPONTA, ";
-                    vFILTER += "INJETADO, ";
-                    vFILTER += "INJETADO_PONTA, ";
-                    vFILTER += "INJETADO_INTERMEDIARIO, ";
-                    vFILTER += "INJETADO_FORAPONTA, ";
-                    vFILTER += "TRANSFERENCIA_OUTRO, ";
-                    vFILTER += "TRANSFERENCIA_OUTRO_PONTA, ";
-                    vFILTER += "TRANSFERENCIA_OUTRO_INTERMEDIARIO, ";
-                    vFILTER += "TRANSFERENCIA_OUTRO_FORA_PONTA, ";
-                    vFILTER += "TRANSFERENCIA_SUPRIDORA, ";
-                    vFILTER += "TRANSFERENCIA_SUPRIDORA_PONTA, ";
-                    vFILTER += "TRANSFERENCIA_SUPRIDORA_INTERMEDIARIO, ";
-                    vFILTER += "TRANSFERENCIA_SUPRIDORA_FORA_PONTA, ";
-                    vFILTER += "RECEBIDO_TRANSFERENCIA, ";
-                    vFILTER += "RECEBIDO_TRANSFERENCIA_PONTA, ";
-                    vFILTER += "RECEBIDO_TRANSFERENCIA_INTERMEDIARIO, ";
-                    vFILTER += "RECEBIDO_TRANSFERENCIA_FORA_PONTA, ";
-                    vFILTER += "COMPENSACAO_MES, ";
-                    vFILTER += "COMPENSACAO_MES_PONTA, ";
-                    vFILTER += "COMPENSACAO_MES_INTERMEDIARIO, ";
-                    vFILTER += "COMPENSACAO_MES_FORAPONTA, ";
-                    vFILTER += "SALDO_ATUAL, ";
-                    vFILTER += "SALDO_ATUAL_PONTA, ";
-                    vFILTER += "SALDO_ATUAL_INTERMEDIARIO, ";
-                    vFILTER += "SALDO_ATUAL_FORA_PONTA, ";
-                    vFILTER += "DATA_LEITURA, ";
-                    vFILTER += "DATA_FATURAMENTO, ";
-                    vFILTER += "ANOMES_FAT, ";
-                    vFILTER += "CONSUMO_MES_POSTERIOR ";
+                    vFILTER = CAMPOS;
                     vAND = " AND ZONA = ?ZONA ";
                     vAND += " AND LIVRO = ?LIVRO ";
                     vAND += " AND CONTA = ?CONTA ";

@@ -15,6 +15,11 @@ namespace dalmera.DAL.Persistencia
         private string vAND;
         private string vORDERBY;
 
+        // Campos lidos por Select e Select_1
+        private const string CAMPOS = "CONS_ID, UNID_ID, ZONA, LIVRO, CONTA, GRUPO, NOME, ID_CLASSE, DESCRICAO_CLASSE, " +
+                                      "SEQUENCIA_D, ZONA_D, LIVRO_D, CONTA_D, CONS_ID_D, UNID_ID_D, GRUPO_D, VALOR, NOME_D, " +
+                                      "ID_CLASSE_D, DESCRICAO_CLASSE_D, SUPRIDORA ";
+
         // Query Select
         protected string QuerySelect { get { return "SELECT " + vFILTER + "FROM MICROGERACAO_DISTRIBUIDA WHERE 1 = 1 " + vAND + vORDERBY; } }
         // Query Insert
@@ -152,27 +157,7 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
-                    vFILTER = "CONS_ID, ";
-                    vFILTER += "UNID_ID, ";
-                    vFILTER += "ZONA, ";
-                    vFILTER += "LIVRO, ";
-                    vFILTER += "CONTA, ";
-                    vFILTER += "GRUPO, ";
-                    vFILTER += "NOME, ";
-                    vFILTER += "ID_CLASSE, ";
-                    vFILTER += "DESCRICAO_CLASSE, ";
-                    vFILTER += "SEQUENCIA_D, ";
-                    vFILTER += "ZONA_D, ";
-                    vFILTER += "LIVRO_D, ";
-                    vFILTER += "CONTA_D, ";
-                    vFILTER += "CONS_ID_D, ";
-                    vFILTER += "UNID_ID_D, ";
-                    vFILTER += "GRUPO_D, ";
-                    vFILTER += "VALOR, ";
-                    vFILTER += "NOME_D, ";
-                    vFILTER += "ID_CLASSE_D, ";
-                    vFILTER += "DESCRICAO_CLASSE_D, ";
-                    vFILTER += "SUPRIDORA ";
+                    vFILTER = CAMPOS;
                     vAND = " ";
                     if (!string.IsNullOrEmpty(objMicrogeracaoDistribuida.ZONA)) vAND += " AND ZONA = ?ZONA ";
                     if (!string.IsNullOrEmpty(objMicrogeracaoDistribuida.LIVRO)) vAND += " AND LIVRO = ?LIVRO ";
@@ -224,27 +209,7 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
-                    vFILTER = "CONS_ID, ";
-                    vFILTER += "UNID_ID, ";
-                    vFILTER += "ZONA, ";
-                    vFILTER += "LIVRO, ";
-                    vFILTER += "CONTA, ";
-                    vFILTER += "GRUPO, ";
-                    vFILTER += "NOME, ";
-                    vFILTER += "ID_CLASSE, ";
-                    vFILTER += "DESCRICAO_CLASSE, ";
-                    vFILTER += "SEQUENCIA_D, ";
-                    vFILTER += "ZONA_D, ";
-                    vFILTER += "LIVRO_D, ";
-                    vFILTER += "CONTA_D, ";
-                    vFILTER += "CONS_ID_D, ";
-                    vFILTER += "UNID_ID_D, ";
-                    vFILTER += "GRUPO_D, ";
-                    vFILTER += "VALOR, ";
-                    vFILTER += "NOME_D, ";
-                    vFILTER += "ID_CLASSE_D, ";
-                    vFILTER += "DESCRICAO_CLASSE_D, ";
-                    vFILTER += "SUPRIDORA ";
+                    vFILTER = CAMPOS;
                     vAND = " AND ZONA_D = ?ZONA_D ";
                     vAND += " AND LIVRO_D = ?LIVRO_D ";
                     vAND += " AND CONTA_D = ?CONTA_D ";

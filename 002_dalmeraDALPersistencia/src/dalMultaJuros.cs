@@ -15,6 +15,10 @@ namespace dalmera.DAL.Persistencia
         private string vAND;
         private string vORDERBY;
 
+        // Campos lidos por Select e Select_1
+        private const string CAMPOS = "CODIGO, ZONA, LIVRO, CONTA, NUMNF, MESANO, DIASATRASO, VLRMULTA, VLRJUROS, VLRCM, COBRADO, " +
+                                      "ISENTO, USUARIO, DAT_PROCESSO, MESANO_FATUR, CONS_ID, UNID_ID, ANOMES_FAT ";
+
         // Query Select
         protected string QuerySelect { get { return "SELECT " + vFILTER + "FROM MULTA_JUROS WHERE 1 = 1 " + vAND + vORDERBY; } }
         // Query Update
@@ -140,24 +144,7 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
-                    vFILTER = "CODIGO, ";
-                    vFILTER += "ZONA, ";
-                    vFILTER += "LIVRO, ";
-                    vFILTER += "CONTA, ";
-                    vFILTER += "NUMNF, ";
-                    vFILTER += "MESANO, ";
-                    vFILTER += "DIASATRASO, ";
-                    vFILTER += "VLRMULTA, ";
-                    vFILTER += "VLRJUROS, ";
-                    vFILTER += "VLRCM, ";
-                    vFILTER += "COBRADO, ";
-                    vFILTER += "ISENTO, ";
-                    vFILTER += "USUARIO, ";
-                    vFILTER += "DAT_PROCESSO, ";
-                    vFILTER += "MESANO_FATUR, ";
-                    vFILTER += "CONS_ID, ";
-                    vFILTER += "UNID_ID, ";
-                    vFILTER += "ANOMES_FAT ";
+                    vFILTER = CAMPOS;
                     vAND = " ";
                     if (objMultaJuros.CODIGO != 0) vAND += " AND CODIGO = ?CODIGO ";
                     if (!string.IsNullOrEmpty(objMultaJuros.ZONA)) vAND += " AND ZONA = ?ZONA ";
@@ -217,24 +204,7 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
-                    vFILTER = "CODIGO, ";
-                    vFILTER += "ZONA, ";
-                    vFILTER += "LIVRO, ";
-                    vFILTER += "CONTA, ";
-                    vFILTER += "NUMNF, ";
-                    vFILTER += "MESANO, ";
-                    vFILTER += "DIASATRASO, ";
-                    vFILTER += "VLRMULTA, ";
-                    vFILTER += "VLRJUROS, ";
-                    vFILTER += "VLRCM, ";
-                    vFILTER += "COBRADO, ";
-                    vFILTER += "ISENTO, ";
-                    vFILTER += "USUARIO, ";
-                    vFILTER += "DAT_PROCESSO, ";
-                    vFILTER += "MESANO_FATUR, ";
-                    vFILTER += "CONS_ID, ";
-                    vFILTER += "UNID_ID, ";
-                    vFILTER += "ANOMES_FAT ";
+                    vFILTER = CAMPOS;
                     vAND = " AND ZONA = ?ZONA ";
                     vAND += " AND LIVRO = ?LIVRO ";
                     vAND += " AND CONTA = ?CONTA ";

@@ -15,6 +15,9 @@ namespace dalmera.DAL.Persistencia
         private string vAND;
         private string vORDERBY;
 
+        // Campos lidos por Select e Select_1
+        private const string CAMPOS = "ID, CONS_ID, UNID_ID, ZONA, LIVRO, CONTA, CODIGO, VALOR, MESANO, REFERENCIA, FLAG ";
+
         // Query Select
         protected string QuerySelect { get { return "SELECT " + vFILTER + "FROM SOBRETAXA WHERE 1 = 1 " + vAND + vORDERBY; } }
         // Query Insert
@@ -222,17 +225,7 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
-                    vFILTER = "ID, ";
-                    vFILTER += "CONS_ID, ";
-                    vFILTER += "UNID_ID, ";
-                    vFILTER += "ZONA, ";
-                    vFILTER += "LIVRO, ";
-                    vFILTER += "CONTA, ";
-                    vFILTER += "CODIGO, ";
-                    vFILTER += "VALOR, ";
-                    vFILTER += "MESANO, ";
-                    vFILTER += "REFERENCIA, ";
-                    vFILTER += "FLAG ";
+                    vFILTER = CAMPOS;
                     vAND = " ";
                     if (objSobreTaxa.ID != 0) vAND += " AND ID = ?ID ";
                     if (objSobreTaxa.CONS_ID != 0) vAND += " AND CONS_ID = ?CONS_ID ";
@@ -288,17 +281,7 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
-                    vFILTER = "ID, ";
-                    vFILTER += "CONS_ID, ";
-                    vFILTER += "UNID_ID, ";
-                    vFILTER += "ZONA, ";
-                    vFILTER += "LIVRO, ";
-                    vFILTER += "CONTA, ";
-                    vFILTER += "CODIGO, ";
-                    vFILTER += "VALOR, ";
-                    vFILTER += "MESANO, ";
-                    vFILTER += "REFERENCIA, ";
-                    vFILTER += "FLAG ";
+                    vFILTER = CAMPOS;
                     vAND = " AND ZONA = ?ZONA ";
                     vAND += " AND LIVRO = ?LIVRO ";
                     vAND += " AND CONTA = ?CONTA ";

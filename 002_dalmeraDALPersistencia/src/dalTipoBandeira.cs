@@ -15,6 +15,9 @@ namespace dalmera.DAL.Persistencia
         private string vAND;
         private string vORDERBY;
 
+        // Campos lidos por Select e Select_1
+        private const string CAMPOS = "ID, DESCRICAO, SITUACAO, IDUSUARIOS ";
+
         // Query Select
         protected string QuerySelect { get { return "SELECT " + vFILTER + "FROM TIPO_BANDEIRA WHERE 1 = 1 " + vAND + vORDERBY; } }
         // Query Insert
@@ -192,10 +195,7 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
-                    vFILTER = "ID, ";
-                    vFILTER += "DESCRICAO, ";
-                    vFILTER += "SITUACAO, ";
-                    vFILTER += "IDUSUARIOS ";
+                    vFILTER = CAMPOS;
                     vAND = " ";
                     if (objTipoBandeira.ID != 0) vAND += " AND ID = ?ID ";
                     if (!string.IsNullOrEmpty(objTipoBandeira.DESCRICAO)) vAND += " AND DESCRICAO = ?DESCRICAO ";
@@ -239,10 +239,7 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
-                    vFILTER = "ID, ";
-                    vFILTER += "DESCRICAO, ";
-                    vFILTER += "SITUACAO, ";
-                    vFILTER += "IDUSUARIOS ";
+                    vFILTER = CAMPOS;
                     vAND = " AND SITUACAO = 'V' ";
                     vORDERBY = " ORDER BY DESCRICAO ";
 
