@@ -224,18 +224,11 @@ namespace dalmera.DAL.Persistencia
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
                     vFILTER = CAMPOS;
-                    vAND = " ";
-                    if (objBandeira.ID != 0) vAND += " AND ID = ?ID ";
-                    if (objBandeira.IDTIPO_BANDEIRA != 0) vAND += " AND IDTIPO_BANDEIRA = ?IDTIPO_BANDEIRA ";
-                    if (!string.IsNullOrEmpty(objBandeira.SITUACAO)) vAND += " AND SITUACAO = ?SITUACAO ";
-                    if (objBandeira.CLASSE != 0) vAND += " AND CLASSE = ?CLASSE ";
                     vORDERBY = " ORDER BY VIGENCIA DESC ";
 
-                    cmd = new MySqlCommand(QuerySelect);
-                    cmd.Parameters.AddWithValue("?ID", objBandeira.ID);
-                    cmd.Parameters.AddWithValue("?IDTIPO_BANDEIRA", objBandeira.IDTIPO_BANDEIRA);
-                    cmd.Parameters.AddWithValue("?SITUACAO", objBandeira.SITUACAO);
-                    cmd.Parameters.AddWithValue("?CLASSE", objBandeira.CLASSE);
+                    cmd = new MySqlCommand();
+                    FiltrarCamposInformados(cmd, objBandeira);
+                    cmd.CommandText = QuerySelect;
 
                     dtRetorno = gerenciador.GetDataTable(cmd);
                 }
@@ -352,18 +345,11 @@ namespace dalmera.DAL.Persistencia
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
                     vFILTER = CAMPOS_COMPLETOS;
-                    vAND = " ";
-                    if (objBandeira.ID != 0) vAND += " AND ID = ?ID ";
-                    if (objBandeira.IDTIPO_BANDEIRA != 0) vAND += " AND IDTIPO_BANDEIRA = ?IDTIPO_BANDEIRA ";
-                    if (!string.IsNullOrEmpty(objBandeira.SITUACAO)) vAND += " AND SITUACAO = ?SITUACAO ";
-                    if (objBandeira.CLASSE != 0) vAND += " AND CLASSE = ?CLASSE ";
                     vORDERBY = " ORDER BY VIGENCIA DESC ";
 
-                    cmd = new MySqlCommand(QuerySelect);
-                    cmd.Parameters.AddWithValue("?ID", objBandeira.ID);
-                    cmd.Parameters.AddWithValue("?IDTIPO_BANDEIRA", objBandeira.IDTIPO_BANDEIRA);
-                    cmd.Parameters.AddWithValue("?SITUACAO", objBandeira.SITUACAO);
-                    cmd.Parameters.AddWithValue("?CLASSE", objBandeira.CLASSE);
+                    cmd = new MySqlCommand();
+                    FiltrarCamposInformados(cmd, objBandeira);
+                    cmd.CommandText = QuerySelect;
 
                     dtRetorno = gerenciador.GetDataTable(cmd);
                 }
@@ -457,6 +443,23 @@ namespace dalmera.DAL.Persistencia
                 if (cmd != null)
                     cmd.Dispose();
             }
+        }
+
+        /// <summary>
+        /// Monta vAND com uma condição para cada campo informado do objeto e passa os valores ao comando
+        /// </summary>
+        private void FiltrarCamposInformados(MySqlCommand cmd, entidadeBandeira objBandeira)
+        {
+            vAND = " ";
+            if (objBandeira.ID != 0) vAND += " AND ID = ?ID ";
+            if (objBandeira.IDTIPO_BANDEIRA != 0) vAND += " AND IDTIPO_BANDEIRA = ?IDTIPO_BANDEIRA ";
+            if (!string.IsNullOrEmpty(objBandeira.SITUACAO)) vAND += " AND SITUACAO = ?SITUACAO ";
+            if (objBandeira.CLASSE != 0) vAND += " AND CLASSE = ?CLASSE ";
+
+            cmd.Parameters.AddWithValue("?ID", objBandeira.ID);
+            cmd.Parameters.AddWithValue("?IDTIPO_BANDEIRA", objBandeira.IDTIPO_BANDEIRA);
+            cmd.Parameters.AddWithValue("?SITUACAO", objBandeira.SITUACAO);
+            cmd.Parameters.AddWithValue("?CLASSE", objBandeira.CLASSE);
         }
     }
 }

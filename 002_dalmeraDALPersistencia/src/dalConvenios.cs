@@ -770,34 +770,11 @@ namespace dalmera.DAL.Persistencia
                     vFILTER += "DT_CANCELADO, ";
                     vFILTER += "DT_REMOVIDO, ";
                     vFILTER += "MOTIVO ";
-                    vAND = " ";
-                    if (objConvenios.ID != 0) vAND += " AND ID = ?ID ";
-                    if (!string.IsNullOrEmpty(objConvenios.ZONA)) vAND += " AND ZONA = ?ZONA ";
-                    if (!string.IsNullOrEmpty(objConvenios.LIVRO)) vAND += " AND LIVRO = ?LIVRO ";
-                    if (!string.IsNullOrEmpty(objConvenios.CONTA)) vAND += " AND CONTA = ?CONTA ";
-                    if (objConvenios.CONS_ID != 0) vAND += " AND CONS_ID = ?CONS_ID ";
-                    if (objConvenios.UNID_ID != 0) vAND += " AND UNID_ID = ?UNID_ID ";
-                    if (!string.IsNullOrEmpty(objConvenios.CONVENIO)) vAND += " AND CONVENIO = ?CONVENIO ";
-                    if (!string.IsNullOrEmpty(objConvenios.REF)) vAND += " AND REF = ?REF ";
-                    if (!string.IsNullOrEmpty(objConvenios.SIT)) vAND += " AND SIT = ?SIT ";
-                    if (!string.IsNullOrEmpty(objConvenios.NUMNF)) vAND += " AND NUMNF = ?NUMNF ";
-                    if (!string.IsNullOrEmpty(objConvenios.ANOMES_FAT)) vAND += " AND ANOMES_FAT = ?ANOMES_FAT ";
-                    if (!string.IsNullOrEmpty(objConvenios.BANIDENT)) vAND += " AND BANIDENT = ?BANIDENT ";
                     vORDERBY = " ORDER BY ID ";
 
-                    cmd = new MySqlCommand(QuerySelect);
-                    cmd.Parameters.AddWithValue("?ID", objConvenios.ID);
-                    cmd.Parameters.AddWithValue("?ZONA", objConvenios.ZONA);
-                    cmd.Parameters.AddWithValue("?LIVRO", objConvenios.LIVRO);
-                    cmd.Parameters.AddWithValue("?CONTA", objConvenios.CONTA);
-                    cmd.Parameters.AddWithValue("?CONS_ID", objConvenios.CONS_ID);
-                    cmd.Parameters.AddWithValue("?UNID_ID", objConvenios.UNID_ID);
-                    cmd.Parameters.AddWithValue("?CONVENIO", objConvenios.CONVENIO);
-                    cmd.Parameters.AddWithValue("?REF", objConvenios.REF);
-                    cmd.Parameters.AddWithValue("?SIT", objConvenios.SIT);
-                    cmd.Parameters.AddWithValue("?NUMNF", objConvenios.NUMNF);
-                    cmd.Parameters.AddWithValue("?ANOMES_FAT", objConvenios.ANOMES_FAT);
-                    cmd.Parameters.AddWithValue("?BANIDENT", objConvenios.BANIDENT);
+                    cmd = new MySqlCommand();
+                    FiltrarCamposInformados(cmd, objConvenios);
+                    cmd.CommandText = QuerySelect;
 
                     dtRetorno = gerenciador.GetDataTable(cmd);
                 }
@@ -966,34 +943,11 @@ namespace dalmera.DAL.Persistencia
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
                     vFILTER = "COUNT(*) AS QTDE ";
-                    vAND = " ";
-                    if (objConvenios.ID != 0) vAND += " AND ID = ?ID ";
-                    if (!string.IsNullOrEmpty(objConvenios.ZONA)) vAND += " AND ZONA = ?ZONA ";
-                    if (!string.IsNullOrEmpty(objConvenios.LIVRO)) vAND += " AND LIVRO = ?LIVRO ";
-                    if (!string.IsNullOrEmpty(objConvenios.CONTA)) vAND += " AND CONTA = ?CONTA ";
-                    if (objConvenios.CONS_ID != 0) vAND += " AND CONS_ID = ?CONS_ID ";
-                    if (objConvenios.UNID_ID != 0) vAND += " AND UNID_ID = ?UNID_ID ";
-                    if (!string.IsNullOrEmpty(objConvenios.CONVENIO)) vAND += " AND CONVENIO = ?CONVENIO ";
-                    if (!string.IsNullOrEmpty(objConvenios.REF)) vAND += " AND REF = ?REF ";
-                    if (!string.IsNullOrEmpty(objConvenios.SIT)) vAND += " AND SIT = ?SIT ";
-                    if (!string.IsNullOrEmpty(objConvenios.NUMNF)) vAND += " AND NUMNF = ?NUMNF ";
-                    if (!string.IsNullOrEmpty(objConvenios.ANOMES_FAT)) vAND += " AND ANOMES_FAT = ?ANOMES_FAT ";
-                    if (!string.IsNullOrEmpty(objConvenios.BANIDENT)) vAND += " AND BANIDENT = ?BANIDENT ";
                     vORDERBY = " ";
 
-                    cmd = new MySqlCommand(QuerySelect);
-                    cmd.Parameters.AddWithValue("?ID", objConvenios.ID);
-                    cmd.Parameters.AddWithValue("?ZONA", objConvenios.ZONA);
-                    cmd.Parameters.AddWithValue("?LIVRO", objConvenios.LIVRO);
-                    cmd.Parameters.AddWithValue("?CONTA", objConvenios.CONTA);
-                    cmd.Parameters.AddWithValue("?CONS_ID", objConvenios.CONS_ID);
-                    cmd.Parameters.AddWithValue("?UNID_ID", objConvenios.UNID_ID);
-                    cmd.Parameters.AddWithValue("?CONVENIO", objConvenios.CONVENIO);
-                    cmd.Parameters.AddWithValue("?REF", objConvenios.REF);
-                    cmd.Parameters.AddWithValue("?SIT", objConvenios.SIT);
-                    cmd.Parameters.AddWithValue("?NUMNF", objConvenios.NUMNF);
-                    cmd.Parameters.AddWithValue("?ANOMES_FAT", objConvenios.ANOMES_FAT);
-                    cmd.Parameters.AddWithValue("?BANIDENT", objConvenios.BANIDENT);
+                    cmd = new MySqlCommand();
+                    FiltrarCamposInformados(cmd, objConvenios);
+                    cmd.CommandText = QuerySelect;
 
                     dtRetorno = gerenciador.GetDataTable(cmd);
                 }
@@ -1143,6 +1097,39 @@ namespace dalmera.DAL.Persistencia
                 if (cmd != null)
                     cmd.Dispose();
             }
+        }
+
+        /// <summary>
+        /// Monta vAND com uma condição para cada campo informado do objeto e passa os valores ao comando
+        /// </summary>
+        private void FiltrarCamposInformados(MySqlCommand cmd, entidadeConvenios objConvenios)
+        {
+            vAND = " ";
+            if (objConvenios.ID != 0) vAND += " AND ID = ?ID ";
+            if (!string.IsNullOrEmpty(objConvenios.ZONA)) vAND += " AND ZONA = ?ZONA ";
+            if (!string.IsNullOrEmpty(objConvenios.LIVRO)) vAND += " AND LIVRO = ?LIVRO ";
+            if (!string.IsNullOrEmpty(objConvenios.CONTA)) vAND += " AND CONTA = ?CONTA ";
+            if (objConvenios.CONS_ID != 0) vAND += " AND CONS_ID = ?CONS_ID ";
+            if (objConvenios.UNID_ID != 0) vAND += " AND UNID_ID = ?UNID_ID ";
+            if (!string.IsNullOrEmpty(objConvenios.CONVENIO)) vAND += " AND CONVENIO = ?CONVENIO ";
+            if (!string.IsNullOrEmpty(objConvenios.REF)) vAND += " AND REF = ?REF ";
+            if (!string.IsNullOrEmpty(objConvenios.SIT)) vAND += " AND SIT = ?SIT ";
+            if (!string.IsNullOrEmpty(objConvenios.NUMNF)) vAND += " AND NUMNF = ?NUMNF ";
+            if (!string.IsNullOrEmpty(objConvenios.ANOMES_FAT)) vAND += " AND ANOMES_FAT = ?ANOMES_FAT ";
+            if (!string.IsNullOrEmpty(objConvenios.BANIDENT)) vAND += " AND BANIDENT = ?BANIDENT ";
+
+            cmd.Parameters.AddWithValue("?ID", objConvenios.ID);
+            cmd.Parameters.AddWithValue("?ZONA", objConvenios.ZONA);
+            cmd.Parameters.AddWithValue("?LIVRO", objConvenios.LIVRO);
+            cmd.Parameters.AddWithValue("?CONTA", objConvenios.CONTA);
+            cmd.Parameters.AddWithValue("?CONS_ID", objConvenios.CONS_ID);
+            cmd.Parameters.AddWithValue("?UNID_ID", objConvenios.UNID_ID);
+            cmd.Parameters.AddWithValue("?CONVENIO", objConvenios.CONVENIO);
+            cmd.Parameters.AddWithValue("?REF", objConvenios.REF);
+            cmd.Parameters.AddWithValue("?SIT", objConvenios.SIT);
+            cmd.Parameters.AddWithValue("?NUMNF", objConvenios.NUMNF);
+            cmd.Parameters.AddWithValue("?ANOMES_FAT", objConvenios.ANOMES_FAT);
+            cmd.Parameters.AddWithValue("?BANIDENT", objConvenios.BANIDENT);
         }
     }
 }

@@ -448,22 +448,11 @@ namespace dalmera.DAL.Persistencia
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
                     vFILTER = CAMPOS;
-                    vAND = " ";
-                    if (!string.IsNullOrEmpty(objGDCompensacao.ZONA)) vAND += " AND ZONA = ?ZONA ";
-                    if (!string.IsNullOrEmpty(objGDCompensacao.LIVRO)) vAND += " AND LIVRO = ?LIVRO ";
-                    if (!string.IsNullOrEmpty(objGDCompensacao.CONTA)) vAND += " AND CONTA = ?CONTA ";
-                    if (objGDCompensacao.CONS_ID != 0) vAND += " AND CONS_ID = ?CONS_ID ";
-                    if (objGDCompensacao.UNID_ID != 0) vAND += " AND UNID_ID = ?UNID_ID ";
-                    if (objGDCompensacao.ANOMES_FAT != 0) vAND += " AND ANOMES_FAT = ?ANOMES_FAT ";
                     vORDERBY = " ORDER BY ZONA, LIVRO, CONTA, ANOMES_FAT ";
 
-                    cmd = new MySqlCommand(QuerySelect);
-                    cmd.Parameters.AddWithValue("?ZONA", objGDCompensacao.ZONA);
-                    cmd.Parameters.AddWithValue("?LIVRO", objGDCompensacao.LIVRO);
-                    cmd.Parameters.AddWithValue("?CONTA", objGDCompensacao.CONTA);
-                    cmd.Parameters.AddWithValue("?CONS_ID", objGDCompensacao.CONS_ID);
-                    cmd.Parameters.AddWithValue("?UNID_ID", objGDCompensacao.UNID_ID);
-                    cmd.Parameters.AddWithValue("?ANOMES_FAT", objGDCompensacao.ANOMES_FAT);
+                    cmd = new MySqlCommand();
+                    FiltrarCamposInformados(cmd, objGDCompensacao);
+                    cmd.CommandText = QuerySelect;
 
                     dtRetorno = gerenciador.GetDataTable(cmd);
                 }
@@ -708,22 +697,11 @@ namespace dalmera.DAL.Persistencia
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
                     vFILTER = "COUNT(*) AS QTDE ";
-                    vAND = " ";
-                    if (!string.IsNullOrEmpty(objGDCompensacao.ZONA)) vAND += " AND ZONA = ?ZONA ";
-                    if (!string.IsNullOrEmpty(objGDCompensacao.LIVRO)) vAND += " AND LIVRO = ?LIVRO ";
-                    if (!string.IsNullOrEmpty(objGDCompensacao.CONTA)) vAND += " AND CONTA = ?CONTA ";
-                    if (objGDCompensacao.CONS_ID != 0) vAND += " AND CONS_ID = ?CONS_ID ";
-                    if (objGDCompensacao.UNID_ID != 0) vAND += " AND UNID_ID = ?UNID_ID ";
-                    if (objGDCompensacao.ANOMES_FAT != 0) vAND += " AND ANOMES_FAT = ?ANOMES_FAT ";
                     vORDERBY = " ";
 
-                    cmd = new MySqlCommand(QuerySelect);
-                    cmd.Parameters.AddWithValue("?ZONA", objGDCompensacao.ZONA);
-                    cmd.Parameters.AddWithValue("?LIVRO", objGDCompensacao.LIVRO);
-                    cmd.Parameters.AddWithValue("?CONTA", objGDCompensacao.CONTA);
-                    cmd.Parameters.AddWithValue("?CONS_ID", objGDCompensacao.CONS_ID);
-                    cmd.Parameters.AddWithValue("?UNID_ID", objGDCompensacao.UNID_ID);
-                    cmd.Parameters.AddWithValue("?ANOMES_FAT", objGDCompensacao.ANOMES_FAT);
+                    cmd = new MySqlCommand();
+                    FiltrarCamposInformados(cmd, objGDCompensacao);
+                    cmd.CommandText = QuerySelect;
 
                     dtRetorno = gerenciador.GetDataTable(cmd);
                 }
@@ -739,6 +717,27 @@ namespace dalmera.DAL.Persistencia
                 if (cmd != null)
                     cmd.Dispose();
             }
+        }
+
+        /// <summary>
+        /// Monta vAND com uma condição para cada campo informado do objeto e passa os valores ao comando
+        /// </summary>
+        private void FiltrarCamposInformados(MySqlCommand cmd, entidadeGDCompensacao objGDCompensacao)
+        {
+            vAND = " ";
+            if (!string.IsNullOrEmpty(objGDCompensacao.ZONA)) vAND += " AND ZONA = ?ZONA ";
+            if (!string.IsNullOrEmpty(objGDCompensacao.LIVRO)) vAND += " AND LIVRO = ?LIVRO ";
+            if (!string.IsNullOrEmpty(objGDCompensacao.CONTA)) vAND += " AND CONTA = ?CONTA ";
+            if (objGDCompensacao.CONS_ID != 0) vAND += " AND CONS_ID = ?CONS_ID ";
+            if (objGDCompensacao.UNID_ID != 0) vAND += " AND UNID_ID = ?UNID_ID ";
+            if (objGDCompensacao.ANOMES_FAT != 0) vAND += " AND ANOMES_FAT = ?ANOMES_FAT ";
+
+            cmd.Parameters.AddWithValue("?ZONA", objGDCompensacao.ZONA);
+            cmd.Parameters.AddWithValue("?LIVRO", objGDCompensacao.LIVRO);
+            cmd.Parameters.AddWithValue("?CONTA", objGDCompensacao.CONTA);
+            cmd.Parameters.AddWithValue("?CONS_ID", objGDCompensacao.CONS_ID);
+            cmd.Parameters.AddWithValue("?UNID_ID", objGDCompensacao.UNID_ID);
+            cmd.Parameters.AddWithValue("?ANOMES_FAT", objGDCompensacao.ANOMES_FAT);
         }
     }
 }

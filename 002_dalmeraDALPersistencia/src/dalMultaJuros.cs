@@ -145,32 +145,11 @@ namespace dalmera.DAL.Persistencia
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
                     vFILTER = CAMPOS;
-                    vAND = " ";
-                    if (objMultaJuros.CODIGO != 0) vAND += " AND CODIGO = ?CODIGO ";
-                    if (!string.IsNullOrEmpty(objMultaJuros.ZONA)) vAND += " AND ZONA = ?ZONA ";
-                    if (!string.IsNullOrEmpty(objMultaJuros.LIVRO)) vAND += " AND LIVRO = ?LIVRO ";
-                    if (!string.IsNullOrEmpty(objMultaJuros.CONTA)) vAND += " AND CONTA = ?CONTA ";
-                    if (objMultaJuros.NUMNF != 0) vAND += " AND NUMNF = ?NUMNF ";
-                    if (!string.IsNullOrEmpty(objMultaJuros.MESANO)) vAND += " AND MESANO = ?MESANO ";
-                    if (!string.IsNullOrEmpty(objMultaJuros.COBRADO)) vAND += " AND COBRADO = ?COBRADO ";
-                    if (!string.IsNullOrEmpty(objMultaJuros.MESANO_FATUR)) vAND += " AND MESANO_FATUR = ?MESANO_FATUR ";
-                    if (objMultaJuros.CONS_ID != 0) vAND += " AND CONS_ID = ?CONS_ID ";
-                    if (objMultaJuros.UNID_ID != 0) vAND += " AND UNID_ID = ?UNID_ID ";
-                    if (!string.IsNullOrEmpty(objMultaJuros.ANOMES_FAT)) vAND += " AND ANOMES_FAT = ?ANOMES_FAT ";
                     vORDERBY = " ORDER BY CODIGO ";
 
-                    cmd = new MySqlCommand(QuerySelect);
-                    cmd.Parameters.AddWithValue("?CODIGO", objMultaJuros.CODIGO);
-                    cmd.Parameters.AddWithValue("?ZONA", objMultaJuros.ZONA);
-                    cmd.Parameters.AddWithValue("?LIVRO", objMultaJuros.LIVRO);
-                    cmd.Parameters.AddWithValue("?CONTA", objMultaJuros.CONTA);
-                    cmd.Parameters.AddWithValue("?NUMNF", objMultaJuros.NUMNF);
-                    cmd.Parameters.AddWithValue("?MESANO", objMultaJuros.MESANO);
-                    cmd.Parameters.AddWithValue("?COBRADO", objMultaJuros.COBRADO);
-                    cmd.Parameters.AddWithValue("?MESANO_FATUR", objMultaJuros.MESANO_FATUR);
-                    cmd.Parameters.AddWithValue("?CONS_ID", objMultaJuros.CONS_ID);
-                    cmd.Parameters.AddWithValue("?UNID_ID", objMultaJuros.UNID_ID);
-                    cmd.Parameters.AddWithValue("?ANOMES_FAT", objMultaJuros.ANOMES_FAT);
+                    cmd = new MySqlCommand();
+                    FiltrarCamposInformados(cmd, objMultaJuros);
+                    cmd.CommandText = QuerySelect;
 
                     dtRetorno = gerenciador.GetDataTable(cmd);
                 }
@@ -249,32 +228,11 @@ namespace dalmera.DAL.Persistencia
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
                     vFILTER = "COUNT(*) AS QTDE ";
-                    vAND = " ";
-                    if (objMultaJuros.CODIGO != 0) vAND += " AND CODIGO = ?CODIGO ";
-                    if (!string.IsNullOrEmpty(objMultaJuros.ZONA)) vAND += " AND ZONA = ?ZONA ";
-                    if (!string.IsNullOrEmpty(objMultaJuros.LIVRO)) vAND += " AND LIVRO = ?LIVRO ";
-                    if (!string.IsNullOrEmpty(objMultaJuros.CONTA)) vAND += " AND CONTA = ?CONTA ";
-                    if (objMultaJuros.NUMNF != 0) vAND += " AND NUMNF = ?NUMNF ";
-                    if (!string.IsNullOrEmpty(objMultaJuros.MESANO)) vAND += " AND MESANO = ?MESANO ";
-                    if (!string.IsNullOrEmpty(objMultaJuros.COBRADO)) vAND += " AND COBRADO = ?COBRADO ";
-                    if (!string.IsNullOrEmpty(objMultaJuros.MESANO_FATUR)) vAND += " AND MESANO_FATUR = ?MESANO_FATUR ";
-                    if (objMultaJuros.CONS_ID != 0) vAND += " AND CONS_ID = ?CONS_ID ";
-                    if (objMultaJuros.UNID_ID != 0) vAND += " AND UNID_ID = ?UNID_ID ";
-                    if (!string.IsNullOrEmpty(objMultaJuros.ANOMES_FAT)) vAND += " AND ANOMES_FAT = ?ANOMES_FAT ";
                     vORDERBY = " ";
 
-                    cmd = new MySqlCommand(QuerySelect);
-                    cmd.Parameters.AddWithValue("?CODIGO", objMultaJuros.CODIGO);
-                    cmd.Parameters.AddWithValue("?ZONA", objMultaJuros.ZONA);
-                    cmd.Parameters.AddWithValue("?LIVRO", objMultaJuros.LIVRO);
-                    cmd.Parameters.AddWithValue("?CONTA", objMultaJuros.CONTA);
-                    cmd.Parameters.AddWithValue("?NUMNF", objMultaJuros.NUMNF);
-                    cmd.Parameters.AddWithValue("?MESANO", objMultaJuros.MESANO);
-                    cmd.Parameters.AddWithValue("?COBRADO", objMultaJuros.COBRADO);
-                    cmd.Parameters.AddWithValue("?MESANO_FATUR", objMultaJuros.MESANO_FATUR);
-                    cmd.Parameters.AddWithValue("?CONS_ID", objMultaJuros.CONS_ID);
-                    cmd.Parameters.AddWithValue("?UNID_ID", objMultaJuros.UNID_ID);
-                    cmd.Parameters.AddWithValue("?ANOMES_FAT", objMultaJuros.ANOMES_FAT);
+                    cmd = new MySqlCommand();
+                    FiltrarCamposInformados(cmd, objMultaJuros);
+                    cmd.CommandText = QuerySelect;
 
                     dtRetorno = gerenciador.GetDataTable(cmd);
                 }
@@ -334,6 +292,37 @@ namespace dalmera.DAL.Persistencia
                 if (cmd != null)
                     cmd.Dispose();
             }
+        }
+
+        /// <summary>
+        /// Monta vAND com uma condição para cada campo informado do objeto e passa os valores ao comando
+        /// </summary>
+        private void FiltrarCamposInformados(MySqlCommand cmd, entidadeMultaJuros objMultaJuros)
+        {
+            vAND = " ";
+            if (objMultaJuros.CODIGO != 0) vAND += " AND CODIGO = ?CODIGO ";
+            if (!string.IsNullOrEmpty(objMultaJuros.ZONA)) vAND += " AND ZONA = ?ZONA ";
+            if (!string.IsNullOrEmpty(objMultaJuros.LIVRO)) vAND += " AND LIVRO = ?LIVRO ";
+            if (!string.IsNullOrEmpty(objMultaJuros.CONTA)) vAND += " AND CONTA = ?CONTA ";
+            if (objMultaJuros.NUMNF != 0) vAND += " AND NUMNF = ?NUMNF ";
+            if (!string.IsNullOrEmpty(objMultaJuros.MESANO)) vAND += " AND MESANO = ?MESANO ";
+            if (!string.IsNullOrEmpty(objMultaJuros.COBRADO)) vAND += " AND COBRADO = ?COBRADO ";
+            if (!string.IsNullOrEmpty(objMultaJuros.MESANO_FATUR)) vAND += " AND MESANO_FATUR = ?MESANO_FATUR ";
+            if (objMultaJuros.CONS_ID != 0) vAND += " AND CONS_ID = ?CONS_ID ";
+            if (objMultaJuros.UNID_ID != 0) vAND += " AND UNID_ID = ?UNID_ID ";
+            if (!string.IsNullOrEmpty(objMultaJuros.ANOMES_FAT)) vAND += " AND ANOMES_FAT = ?ANOMES_FAT ";
+
+            cmd.Parameters.AddWithValue("?CODIGO", objMultaJuros.CODIGO);
+            cmd.Parameters.AddWithValue("?ZONA", objMultaJuros.ZONA);
+            cmd.Parameters.AddWithValue("?LIVRO", objMultaJuros.LIVRO);
+            cmd.Parameters.AddWithValue("?CONTA", objMultaJuros.CONTA);
+            cmd.Parameters.AddWithValue("?NUMNF", objMultaJuros.NUMNF);
+            cmd.Parameters.AddWithValue("?MESANO", objMultaJuros.MESANO);
+            cmd.Parameters.AddWithValue("?COBRADO", objMultaJuros.COBRADO);
+            cmd.Parameters.AddWithValue("?MESANO_FATUR", objMultaJuros.MESANO_FATUR);
+            cmd.Parameters.AddWithValue("?CONS_ID", objMultaJuros.CONS_ID);
+            cmd.Parameters.AddWithValue("?UNID_ID", objMultaJuros.UNID_ID);
+            cmd.Parameters.AddWithValue("?ANOMES_FAT", objMultaJuros.ANOMES_FAT);
         }
     }
 }
