@@ -119,7 +119,7 @@ namespace dalmera.BLL.Repositorio
                     if (!Convert.IsDBNull(dr["REGRA_VERIFICAMEDIDOR"]))
                         objAtendComClaDet.REGRA_VERIFICAMEDIDOR = Convert.ToInt32(dr["REGRA_VERIFICAMEDIDOR"]);
                     if (!Convert.IsDBNull(dr["REGRA_ATENDIMENTO"]))
-                        objAtendComClaDet.IDUSUARIOS = Convert.ToInt32(dr["REGRA_ATENDIMENTO"]);
+                        objAtendComClaDet.REGRA_ATENDIMENTO = Convert.ToInt32(dr["REGRA_ATENDIMENTO"]);
                     if (!Convert.IsDBNull(dr["SITUACAO"])) objAtendComClaDet.SITUACAO = dr["SITUACAO"].ToString();
                     if (!Convert.IsDBNull(dr["IDUSUARIOS"])) objAtendComClaDet.IDUSUARIOS = Convert.ToInt32(dr["IDUSUARIOS"]);
                     objlstAtendComClaDet.Add(objAtendComClaDet);

@@ -5,6 +5,8 @@ namespace dalmera.DAL.Conexao
     /// </summary>
     public enum TipoBDConexao
     {
-        fat_BD
+        fat_BD,
+        // banco de dados da Agência Virtual (atendimento ao consumidor pela internet)
+        agenciaVirtual_BD
     }
 }

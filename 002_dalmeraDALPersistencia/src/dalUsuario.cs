@@ -1,0 +1,334 @@
+using System;
+using System.Data;
+using MySql.Data.MySqlClient;
+using dalmera.DAL.Conexao;
+using dalmera.ENTIDADE;
+
+namespace dalmera.DAL.Persistencia
+{
+    /// <summary>
+    /// Acesso à tabela USUARIOS (usuários do sistema)
+    /// </summary>
+    public class dalUsuario
+    {
+        /* Váriaveis*/
+        private string vFILTER;
+        private string vINNERJOIN;
+        private string vAND;
+        private string vORDERBY;
+
+        // Query Select
+        protected string QuerySelect { get { return "SELECT " + vFILTER + " FROM USUARIOS " + vINNERJOIN + " WHERE 1 = 1 " + vAND + " " + vORDERBY; } }
+        // Query Insert
+        protected string QueryInsert { get { return "INSERT INTO USUARIOS SET " + vFILTER; } }
+        // Query Update
+        protected string QueryUpdate { get { return "UPDATE USUARIOS SET " + vFILTER + " WHERE 1 = 1 " + vAND; } }
+        // Query Delete
+        protected string QueryDelete { get { return "DELETE FROM USUARIOS WHERE 1 = 1 " + vAND; } }
+
+        /* Métodos */
+        /// <summary>
+        /// Inclui um usuário (o ID é gerado pelo banco)
+        /// </summary>
+        public void Insert(entidadeUsuario objUsuario)
+        {
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    vFILTER += "NOME          = ?NOME          , ";
+                    vFILTER += "LOGIN         = ?LOGIN         , ";
+                    vFILTER += "SENHA         = ?SENHA         , ";
+                    vFILTER += "ADMINISTRADOR = ?ADMINISTRADOR , ";
+                    vFILTER += "ULTIMO_ACESSO = ?ULTIMO_ACESSO , ";
+                    vFILTER += "PERFIL_MENU   = ?PERFIL_MENU     ";
+
+                    cmd = new MySqlCommand(QueryInsert);
+                    cmd.Parameters.AddWithValue("?NOME", objUsuario.NOME);
+                    cmd.Parameters.AddWithValue("?LOGIN", objUsuario.LOGIN);
+                    cmd.Parameters.AddWithValue("?SENHA", objUsuario.SENHA);
+                    cmd.Parameters.AddWithValue("?ADMINISTRADOR", objUsuario.ADMINISTRADOR);
+                    cmd.Parameters.AddWithValue("?ULTIMO_ACESSO", objUsuario.ULTIMO_ACESSO);
+                    cmd.Parameters.AddWithValue("?PERFIL_MENU", objUsuario.PERFIL_MENU);
+
+                    gerenciador.Execute(cmd);
+                }
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Altera o cadastro do usuário pelo ID
+        /// </summary>
+        public void Update(entidadeUsuario objUsuario)
+        {
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    vFILTER += "NOME          = ?NOME          , ";
+                    vFILTER += "LOGIN         = ?LOGIN         , ";
+                    vFILTER += "SENHA         = ?SENHA         , ";
+                    vFILTER += "ADMINISTRADOR = ?ADMINISTRADOR , ";
+                    vFILTER += "PERFIL_MENU   = ?PERFIL_MENU     ";
+
+                    vAND += "AND ID = ?ID ";
+
+                    cmd = new MySqlCommand(QueryUpdate);
+                    cmd.Parameters.AddWithValue("?NOME", objUsuario.NOME);
+                    cmd.Parameters.AddWithValue("?LOGIN", objUsuario.LOGIN);
+                    cmd.Parameters.AddWithValue("?SENHA", objUsuario.SENHA);
+                    cmd.Parameters.AddWithValue("?ADMINISTRADOR", objUsuario.ADMINISTRADOR);
+                    cmd.Parameters.AddWithValue("?PERFIL_MENU", objUsuario.PERFIL_MENU);
+                    cmd.Parameters.AddWithValue("?ID", objUsuario.ID);
+
+                    gerenciador.Execute(cmd);
+                }
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Registra o último acesso do usuário pelo ID
+        /// </summary>
+        public void Update_1(entidadeUsuario objUsuario)
+        {
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    vFILTER += "ULTIMO_ACESSO = ?ULTIMO_ACESSO   ";
+
+                    vAND += "AND ID = ?ID ";
+
+                    cmd = new MySqlCommand(QueryUpdate);
+                    cmd.Parameters.AddWithValue("?ULTIMO_ACESSO", objUsuario.ULTIMO_ACESSO);
+                    cmd.Parameters.AddWithValue("?ID", objUsuario.ID);
+
+                    gerenciador.Execute(cmd);
+                }
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Exclui o usuário pelo ID
+        /// </summary>
+        public void Delete(entidadeUsuario objUsuario)
+        {
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    vAND += "AND ID = ?ID ";
+
+                    cmd = new MySqlCommand(QueryDelete);
+                    cmd.Parameters.AddWithValue("?ID", objUsuario.ID);
+
+                    gerenciador.Execute(cmd);
+                }
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Consulta os usuários pelos campos informados na entidade (ID, LOGIN e SENHA para o acesso)
+        /// </summary>
+        public DataTable Select(entidadeUsuario objUsuario)
+        {
+            DataTable dt = null;
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    vFILTER += "ID, ";
+                    vFILTER += "NOME, ";
+                    vFILTER += "LOGIN, ";
+                    vFILTER += "SENHA, ";
+                    vFILTER += "ADMINISTRADOR, ";
+                    vFILTER += "ULTIMO_ACESSO, ";
+                    vFILTER += "PERFIL_MENU ";
+
+                    vINNERJOIN = " ";
+                    vORDERBY = "ORDER BY NOME";
+
+                    if (objUsuario.ID != 0) { vAND += "AND ID = ?ID "; }
+                    if (!string.IsNullOrEmpty(objUsuario.LOGIN)) { vAND += "AND LOGIN = ?LOGIN "; }
+                    if (!string.IsNullOrEmpty(objUsuario.SENHA)) { vAND += "AND SENHA = ?SENHA "; }
+                    if (objUsuario.PERFIL_MENU != 0) { vAND += "AND PERFIL_MENU = ?PERFIL_MENU "; }
+
+                    cmd = new MySqlCommand(QuerySelect);
+                    cmd.Parameters.AddWithValue("?ID", objUsuario.ID);
+                    cmd.Parameters.AddWithValue("?LOGIN", objUsuario.LOGIN);
+                    cmd.Parameters.AddWithValue("?SENHA", objUsuario.SENHA);
+                    cmd.Parameters.AddWithValue("?PERFIL_MENU", objUsuario.PERFIL_MENU);
+
+                    dt = gerenciador.GetDataTable(cmd);
+                }
+
+                return dt;
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Consulta os usuários cujo nome contém o nome informado
+        /// </summary>
+        public DataTable Select_1(entidadeUsuario objUsuario)
+        {
+            DataTable dt = null;
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    vFILTER += "ID, ";
+                    vFILTER += "NOME, ";
+                    vFILTER += "LOGIN, ";
+                    vFILTER += "SENHA, ";
+                    vFILTER += "ADMINISTRADOR, ";
+                    vFILTER += "ULTIMO_ACESSO, ";
+                    vFILTER += "PERFIL_MENU ";
+
+                    vINNERJOIN = " ";
+                    vORDERBY = "ORDER BY NOME";
+
+                    if (!string.IsNullOrEmpty(objUsuario.NOME)) { vAND += "AND NOME LIKE ?NOME "; }
+
+                    cmd = new MySqlCommand(QuerySelect);
+                    cmd.Parameters.AddWithValue("?NOME", "%" + objUsuario.NOME + "%");
+
+                    dt = gerenciador.GetDataTable(cmd);
+                }
+
+                return dt;
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Quantidade de usuários com o login informado (devolvida na coluna ID)
+        /// </summary>
+        public DataTable SelectCount(entidadeUsuario objUsuario)
+        {
+            DataTable dt = null;
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    vFILTER += "COUNT(*) AS ID ";
+
+                    vINNERJOIN = " ";
+                    vORDERBY = " ";
+
+                    if (!string.IsNullOrEmpty(objUsuario.LOGIN)) { vAND += "AND LOGIN = ?LOGIN "; }
+
+                    cmd = new MySqlCommand(QuerySelect);
+                    cmd.Parameters.AddWithValue("?LOGIN", objUsuario.LOGIN);
+
+                    dt = gerenciador.GetDataTable(cmd);
+                }
+
+                return dt;
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+    }
+}
