@@ -173,7 +173,7 @@ namespace dalmera.DAL.Persistencia
         }
 
         /// <summary>
-        /// Campos gravados por Insert e Update
+        /// Campos gravados por Execute
         /// </summary>
         private void MontarCampos()
         {
@@ -338,7 +338,7 @@ namespace dalmera.DAL.Persistencia
         }
 
         /// <summary>
-        /// Parâmetros dos campos gravados por Insert e Update
+        /// Parâmetros dos campos gravados por Execute
         /// </summary>
         private void AdicionarParametros(MySqlCommand cmd, entidadeTempHistFaturaA objTempHistFaturaA)
         {

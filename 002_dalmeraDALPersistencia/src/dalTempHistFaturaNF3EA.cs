@@ -173,7 +173,7 @@ namespace dalmera.DAL.Persistencia
         }
 
         /// <summary>
-        /// Campos gravados por Insert e Update
+        /// Campos gravados por Execute
         /// </summary>
         private void MontarCampos()
         {
@@ -339,7 +339,7 @@ namespace dalmera.DAL.Persistencia
         }
 
         /// <summary>
-        /// Parâmetros dos campos gravados por Insert e Update
+        /// Parâmetros dos campos gravados por Execute
         /// </summary>
         private void AdicionarParametros(MySqlCommand cmd, entidadeTempHistFaturaNF3EA objTempHistFaturaNF3EA)
         {
