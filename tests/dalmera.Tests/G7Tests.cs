@@ -205,10 +205,10 @@ namespace dalmera.Tests
         [Fact]
         public void TempFatB33_Insert_1_takes_the_readings_outside_the_limits_and_Execute_1_drops_the_table()
         {
-            Sql("INSERT INTO LEITMENSAL (ZONA, LIVRO, CONTA, ROTA, NOME, MEDIA, CONSUMO, OCORRENC) VALUES " +
-                "('G7', '03', '0001', 'G7B33', 'ACIMA', '100', 160, ''), " +
-                "('G7', '03', '0002', 'G7B33', 'ABAIXO', '100', 40, ''), " +
-                "('G7', '03', '0003', 'G7B33', 'NORMAL', '100', 110, '')");
+            Sql("INSERT INTO LEITMENSAL (ZONA, LIVRO, CONTA, ROTA, NOME, MEDIA, CONSUMO) VALUES " +
+                "('G7', '03', '0001', 'G7B33', 'ACIMA', '100', 160), " +
+                "('G7', '03', '0002', 'G7B33', 'ABAIXO', '100', 40), " +
+                "('G7', '03', '0003', 'G7B33', 'NORMAL', '100', 110)");
             var rep = new repositorioTempFatB33();
             var b33 = new entidadeTempFatB33 { TABLE = "G7_B33_B", ROTA = "G7B33", ACIMAM = 50, ABAIXOM = 50 };
 
