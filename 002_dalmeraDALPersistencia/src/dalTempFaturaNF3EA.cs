@@ -935,7 +935,7 @@ namespace dalmera.DAL.Persistencia
                 vAND += "AND NUMNF = ?NUMNF ";
                 cmd.Parameters.AddWithValue("?NUMNF", objTempFaturaNF3EA.NUMNF);
             }
-            if (!string.IsNullOrEmpty(objTempFaturaNF3EA.ANOMES_FAT))
+            if (objTempFaturaNF3EA.ANOMES_FAT != 0)
             {
                 vAND += "AND ANOMES_FAT = ?ANOMES_FAT ";
                 cmd.Parameters.AddWithValue("?ANOMES_FAT", objTempFaturaNF3EA.ANOMES_FAT);

@@ -5,6 +5,5 @@ namespace dalmera.ENTIDADE
     /// </summary>
     public class entidadeTempFaturaNF3EA : entidadeTempFaturaA
     {
-        public string ANOMES_FAT { get; set; }
     }
 }

@@ -131,7 +131,7 @@ namespace dalmera.Tests
         public void TempFaturaNF3EA_insert_update_select_and_delete()
         {
             var repo = new repositorioTempFaturaNF3EA();
-            var fatura = new entidadeTempFaturaNF3EA { NUMNF = 6401, ANOMES_FAT = "202601", NOMEMAQUINA = "G6-NF3EA", NOMECONS = "JOSE", DATAVENC = new DateTime(2026, 2, 5) };
+            var fatura = new entidadeTempFaturaNF3EA { NUMNF = 6401, ANOMES_FAT = 202601, NOMEMAQUINA = "G6-NF3EA", NOMECONS = "JOSE", DATAVENC = new DateTime(2026, 2, 5) };
             repo.Insert(fatura);
             fatura.NOMECONS = "JOSE DA SILVA";
             repo.Update(fatura);
@@ -139,34 +139,34 @@ namespace dalmera.Tests
             fatura.LINHADIGITAVEL = "836-1";
             repo.Update_1(fatura);
 
-            entidadeTempFaturaNF3EA lida = repo.Select_1(new entidadeTempFaturaNF3EA { NUMNF = 6401, ANOMES_FAT = "202601" }).Single();
+            entidadeTempFaturaNF3EA lida = repo.Select_1(new entidadeTempFaturaNF3EA { NUMNF = 6401, ANOMES_FAT = 202601 }).Single();
             Assert.Equal("JOSE DA SILVA", lida.NOMECONS);
             Assert.Equal("836-1", lida.LINHADIGITAVEL);
-            Assert.Equal("202601", lida.ANOMES_FAT);
+            Assert.Equal(202601, lida.ANOMES_FAT);
             Assert.Equal(new DateTime(2026, 2, 5), lida.DATAVENC);
             Assert.Single(repo.Select(new entidadeTempFaturaNF3EA { NOMEMAQUINA = "G6-NF3EA" }).Rows);
 
-            repo.Delete(new entidadeTempFaturaNF3EA { NUMNF = 6401, ANOMES_FAT = "202601" });
-            Assert.Empty(repo.Select_1(new entidadeTempFaturaNF3EA { NUMNF = 6401, ANOMES_FAT = "202601" }));
+            repo.Delete(new entidadeTempFaturaNF3EA { NUMNF = 6401, ANOMES_FAT = 202601 });
+            Assert.Empty(repo.Select_1(new entidadeTempFaturaNF3EA { NUMNF = 6401, ANOMES_FAT = 202601 }));
         }
 
         [Fact]
         public void TempFaturaNF3EA_sent_flag_moves_invoices_from_pending_to_sent_and_month_delete()
         {
             var repo = new repositorioTempFaturaNF3EA();
-            repo.Insert(new entidadeTempFaturaNF3EA { NUMNF = 6411, ANOMES_FAT = "199001", ROTA = "64", SEQUENCIA = 2, ZONA = "6", LIVRO = "4", CONTA = "11" });
-            repo.Insert(new entidadeTempFaturaNF3EA { NUMNF = 6412, ANOMES_FAT = "199001", ROTA = "64", SEQUENCIA = 1 });
-            repo.Insert(new entidadeTempFaturaNF3EA { NUMNF = 6413, ANOMES_FAT = "199002", ROTA = "64", ZONA = "6", LIVRO = "4", CONTA = "11" });
+            repo.Insert(new entidadeTempFaturaNF3EA { NUMNF = 6411, ANOMES_FAT = 199001, ROTA = "64", SEQUENCIA = 2, ZONA = "6", LIVRO = "4", CONTA = "11" });
+            repo.Insert(new entidadeTempFaturaNF3EA { NUMNF = 6412, ANOMES_FAT = 199001, ROTA = "64", SEQUENCIA = 1 });
+            repo.Insert(new entidadeTempFaturaNF3EA { NUMNF = 6413, ANOMES_FAT = 199002, ROTA = "64", ZONA = "6", LIVRO = "4", CONTA = "11" });
 
-            repo.Update_2(new entidadeTempFaturaNF3EA { NUMNF = 6411, ANOMES_FAT = "199001", ENVIADONF3E = true });
-            Assert.Equal(new[] { 6412d }, repo.Select_2(new entidadeTempFaturaNF3EA { ANOMES_FAT = "199001" }).Select(f => f.NUMNF));
-            Assert.Equal(new[] { 6411d }, repo.Select_3(new entidadeTempFaturaNF3EA { ANOMES_FAT = "199001" }).Select(f => f.NUMNF));
+            repo.Update_2(new entidadeTempFaturaNF3EA { NUMNF = 6411, ANOMES_FAT = 199001, ENVIADONF3E = true });
+            Assert.Equal(new[] { 6412d }, repo.Select_2(new entidadeTempFaturaNF3EA { ANOMES_FAT = 199001 }).Select(f => f.NUMNF));
+            Assert.Equal(new[] { 6411d }, repo.Select_3(new entidadeTempFaturaNF3EA { ANOMES_FAT = 199001 }).Select(f => f.NUMNF));
             Assert.Equal(new[] { 6413d, 6411d }, repo.Select_4(new entidadeTempFaturaNF3EA { ZONA = "6", LIVRO = "4", CONTA = "11" }).Select(f => f.NUMNF));
-            Assert.Equal(new[] { 6412d, 6411d }, repo.Select_5(new entidadeTempFaturaNF3EA { ROTA = "64", ANOMES_FAT = "199001" }).Select(f => f.NUMNF));
+            Assert.Equal(new[] { 6412d, 6411d }, repo.Select_5(new entidadeTempFaturaNF3EA { ROTA = "64", ANOMES_FAT = 199001 }).Select(f => f.NUMNF));
 
-            repo.Delete_1(new entidadeTempFaturaNF3EA { ANOMES_FAT = "199001" });
-            Assert.Empty(repo.Select_5(new entidadeTempFaturaNF3EA { ROTA = "64", ANOMES_FAT = "199001" }));
-            Assert.Single(repo.Select_5(new entidadeTempFaturaNF3EA { ROTA = "64", ANOMES_FAT = "199002" }));
+            repo.Delete_1(new entidadeTempFaturaNF3EA { ANOMES_FAT = 199001 });
+            Assert.Empty(repo.Select_5(new entidadeTempFaturaNF3EA { ROTA = "64", ANOMES_FAT = 199001 }));
+            Assert.Single(repo.Select_5(new entidadeTempFaturaNF3EA { ROTA = "64", ANOMES_FAT = 199002 }));
         }
 
         [Fact]
@@ -247,7 +247,7 @@ namespace dalmera.Tests
         [Fact]
         public void TempHistFaturaNF3EA_execute_select_and_delete()
         {
-            new repositorioTempFaturaNF3EA().Insert(new entidadeTempFaturaNF3EA { NUMNF = 6701, ANOMES_FAT = "202601", NOMEMAQUINA = "G6-HISTNF3E" });
+            new repositorioTempFaturaNF3EA().Insert(new entidadeTempFaturaNF3EA { NUMNF = 6701, ANOMES_FAT = 202601, NOMEMAQUINA = "G6-HISTNF3E" });
             var repo = new repositorioTempHistFaturaNF3EA();
             repo.Execute(new entidadeTempHistFaturaNF3EA { NUMNF = "6701", NOMEMAQUINA = "G6-HISTNF3E", MESANO1 = "01/2026", PDEMP1 = 75.5, LISTENVIADONF3E = "6701" });
 
