@@ -1,0 +1,7 @@
+namespace dalmera.SuiteClient.JSON.CTe
+{
+    public class Ide
+    {
+        public Toma3 toma3 { get; set; }
+    }
+}

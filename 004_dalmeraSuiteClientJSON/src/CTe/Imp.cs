@@ -1,0 +1,7 @@
+namespace dalmera.SuiteClient.JSON.CTe
+{
+    public class Imp
+    {
+        public ICMS ICMS { get; set; }
+    }
+}

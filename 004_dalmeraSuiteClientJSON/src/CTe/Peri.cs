@@ -1,0 +1,7 @@
+namespace dalmera.SuiteClient.JSON.CTe
+{
+    public class Peri
+    {
+        public InfTotAP infTotAP { get; set; }
+    }
+}

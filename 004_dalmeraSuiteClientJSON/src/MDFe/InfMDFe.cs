@@ -1,0 +1,7 @@
+namespace dalmera.SuiteClient.JSON.MDFe
+{
+    public class InfMDFe
+    {
+        public InfModal infModal { get; set; }
+    }
+}
