@@ -14,12 +14,10 @@ namespace dalmera.ENTIDADE
         public string CPF_CNPJ { get; set; }
         public string NOME { get; set; }
         public string END { get; set; }
-        public string NUMERO { get; set; }
         public string BAIRRO { get; set; }
         public string CIDADE { get; set; }
         public string UF { get; set; }
         public string CEP { get; set; }
         public string EMAIL { get; set; }
-        public string MENSAGEM { get; set; }
     }
 }
