@@ -19,5 +19,6 @@ namespace dalmera.ENTIDADE
         public string UF { get; set; }
         public string CEP { get; set; }
         public string EMAIL { get; set; }
+        public string NOSSONUMERO { get; set; }
     }
 }

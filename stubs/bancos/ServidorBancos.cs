@@ -1,4 +1,4 @@
-// Stand-in of the banks' HTTP APIs (Banco do Brasil, Caixa) for the tests of the dalmera.Bancos clients:
+// Stand-in of the banks' HTTP APIs (Banco do Brasil, Caixa, Bradesco, Sicoob) for the tests of the dalmera.Bancos clients:
 // an HttpListener on 127.0.0.1 that answers each request from what it was sent (tokens derived from the credentials,
 // boletos registered in memory, code lines and QR codes computed from the boleto). Not the banks' real services.
 using System;
@@ -23,9 +23,14 @@ namespace dalmera.Stubs.Bancos
         private readonly Dictionary<string, string> tokens = new Dictionary<string, string>();
         private BancoDoBrasil bancoDoBrasil;
         private Caixa caixa;
+        private Bradesco bradesco;
+        private Sicoob sicoob;
 
-        /// <summary>Base url of the stand-in (http://127.0.0.1:port); each bank answers under /bb, /caixa</summary>
+        /// <summary>Base url of the stand-in (http://127.0.0.1:port); each bank answers under /bb, /caixa, /bradesco, /sicoob</summary>
         public string Url { get; private set; }
+
+        /// <summary>The client's public certificate, as registered with Bradesco: it verifies the JWT assertion and X-Brad-Signature</summary>
+        public X509Certificate2 CertificadoCliente { get; set; }
 
         /// <summary>Starts listening on 127.0.0.1:porta (0 = a free port) and returns the base url</summary>
         public string Iniciar(int porta)
@@ -40,6 +45,8 @@ namespace dalmera.Stubs.Bancos
 
             bancoDoBrasil = new BancoDoBrasil(this);
             caixa = new Caixa(this);
+            bradesco = new Bradesco(this);
+            sicoob = new Sicoob(this);
             Url = $"http://127.0.0.1:{porta}";
             listener = new HttpListener();
             listener.Prefixes.Add(Url + "/");
@@ -90,6 +97,8 @@ namespace dalmera.Stubs.Bancos
                         {
                             case "bb": resposta = bancoDoBrasil.Atender(pedido); break;
                             case "caixa": resposta = caixa.Atender(pedido); break;
+                            case "bradesco": resposta = bradesco.Atender(pedido); break;
+                            case "sicoob": resposta = sicoob.Atender(pedido); break;
                             default: resposta = new Resposta(404, string.Empty); break;
                         }
                     }
