@@ -13,7 +13,7 @@ fi
 
 if ! rabbitmqctl -q status >/dev/null 2>&1; then
   RABBITMQ_NODE_IP_ADDRESS=127.0.0.1 ERL_EPMD_ADDRESS=127.0.0.1 rabbitmq-server -detached >/tmp/rabbitmq.log 2>&1
-  rabbitmqctl -q await_startup >/dev/null
+  for i in $(seq 60); do rabbitmqctl -q await_startup >/dev/null 2>&1 && break; sleep 1; done
 fi
 
 DB=${DALMERA_DB:-dalmera}
