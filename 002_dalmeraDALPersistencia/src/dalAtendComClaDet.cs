@@ -32,67 +32,7 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Insert(entidadeAtendComClaDet objAtendComClaDet)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER += "ID                             = ?ID                             , ";
-                    vFILTER += "IDATEND_COM_CLA_GRU            = ?IDATEND_COM_CLA_GRU            , ";
-                    vFILTER += "DESCRICAO                      = ?DESCRICAO                      , ";
-                    vFILTER += "PRAZO_HORAS_URBANO             = ?PRAZO_HORAS_URBANO             , ";
-                    vFILTER += "PRAZO_HORAS_NAO_URBANO         = ?PRAZO_HORAS_NAO_URBANO         , ";
-                    vFILTER += "PRAZO_HORAS_URGENTE_URBANO     = ?PRAZO_HORAS_URGENTE_URBANO     , ";
-                    vFILTER += "PRAZO_HORAS_URGENTE_NAO_URBANO = ?PRAZO_HORAS_URGENTE_NAO_URBANO , ";
-                    vFILTER += "DIAS_HORAS_UTEIS               = ?DIAS_HORAS_UTEIS               , ";
-                    vFILTER += "NIVEL_GRAVIDADE                = ?NIVEL_GRAVIDADE                , ";
-                    vFILTER += "REGRA_SITUACAO                 = ?REGRA_SITUACAO                 , ";
-                    vFILTER += "REGRA_PROCESSO                 = ?REGRA_PROCESSO                 , ";
-                    vFILTER += "REGRA_CROQUI                   = ?REGRA_CROQUI                   , ";
-                    vFILTER += "REGRA_MEDIDOR                  = ?REGRA_MEDIDOR                  , ";
-                    vFILTER += "REGRA_RAMAL                    = ?REGRA_RAMAL                    , ";
-                    vFILTER += "REGRA_VERIFICAMEDIDOR          = ?REGRA_VERIFICAMEDIDOR          , ";
-                    vFILTER += "REGRA_ATENDIMENTO              = ?REGRA_ATENDIMENTO              , ";
-                    vFILTER += "SITUACAO                       = ?SITUACAO                       , ";
-                    vFILTER += "IDUSUARIOS                     = ?IDUSUARIOS                       ";
-
-                    cmd = new MySqlCommand(QueryInsert);
-                    cmd.Parameters.AddWithValue("?ID", objAtendComClaDet.ID);
-                    cmd.Parameters.AddWithValue("?IDATEND_COM_CLA_GRU", objAtendComClaDet.IDATEND_COM_CLA_GRU);
-                    cmd.Parameters.AddWithValue("?DESCRICAO", objAtendComClaDet.DESCRICAO);
-                    cmd.Parameters.AddWithValue("?PRAZO_HORAS_URBANO", objAtendComClaDet.PRAZO_HORAS_URBANO);
-                    cmd.Parameters.AddWithValue("?PRAZO_HORAS_NAO_URBANO", objAtendComClaDet.PRAZO_HORAS_NAO_URBANO);
-                    cmd.Parameters.AddWithValue("?PRAZO_HORAS_URGENTE_URBANO", objAtendComClaDet.PRAZO_HORAS_URGENTE_URBANO);
-                    cmd.Parameters.AddWithValue("?PRAZO_HORAS_URGENTE_NAO_URBANO", objAtendComClaDet.PRAZO_HORAS_URGENTE_NAO_URBANO);
-                    cmd.Parameters.AddWithValue("?DIAS_HORAS_UTEIS", objAtendComClaDet.DIAS_HORAS_UTEIS);
-                    cmd.Parameters.AddWithValue("?NIVEL_GRAVIDADE", objAtendComClaDet.NIVEL_GRAVIDADE);
-                    cmd.Parameters.AddWithValue("?REGRA_SITUACAO", objAtendComClaDet.REGRA_SITUACAO);
-                    cmd.Parameters.AddWithValue("?REGRA_PROCESSO", objAtendComClaDet.REGRA_PROCESSO);
-                    cmd.Parameters.AddWithValue("?REGRA_CROQUI", objAtendComClaDet.REGRA_CROQUI);
-                    cmd.Parameters.AddWithValue("?REGRA_MEDIDOR", objAtendComClaDet.REGRA_MEDIDOR);
-                    cmd.Parameters.AddWithValue("?REGRA_RAMAL", objAtendComClaDet.REGRA_RAMAL);
-                    cmd.Parameters.AddWithValue("?REGRA_VERIFICAMEDIDOR", objAtendComClaDet.REGRA_VERIFICAMEDIDOR);
-                    cmd.Parameters.AddWithValue("?REGRA_ATENDIMENTO", objAtendComClaDet.REGRA_ATENDIMENTO);
-                    cmd.Parameters.AddWithValue("?SITUACAO", objAtendComClaDet.SITUACAO);
-                    cmd.Parameters.AddWithValue("?IDUSUARIOS", objAtendComClaDet.IDUSUARIOS);
-
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            Gravar(objAtendComClaDet, true);
         }
 
         /// <summary>
@@ -100,68 +40,7 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Update(entidadeAtendComClaDet objAtendComClaDet)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER += "IDATEND_COM_CLA_GRU            = ?IDATEND_COM_CLA_GRU            , ";
-                    vFILTER += "DESCRICAO                      = ?DESCRICAO                      , ";
-                    vFILTER += "PRAZO_HORAS_URBANO             = ?PRAZO_HORAS_URBANO             , ";
-                    vFILTER += "PRAZO_HORAS_NAO_URBANO         = ?PRAZO_HORAS_NAO_URBANO         , ";
-                    vFILTER += "PRAZO_HORAS_URGENTE_URBANO     = ?PRAZO_HORAS_URGENTE_URBANO     , ";
-                    vFILTER += "PRAZO_HORAS_URGENTE_NAO_URBANO = ?PRAZO_HORAS_URGENTE_NAO_URBANO , ";
-                    vFILTER += "DIAS_HORAS_UTEIS               = ?DIAS_HORAS_UTEIS               , ";
-                    vFILTER += "NIVEL_GRAVIDADE                = ?NIVEL_GRAVIDADE                , ";
-                    vFILTER += "REGRA_SITUACAO                 = ?REGRA_SITUACAO                 , ";
-                    vFILTER += "REGRA_PROCESSO                 = ?REGRA_PROCESSO                 , ";
-                    vFILTER += "REGRA_CROQUI                   = ?REGRA_CROQUI                   , ";
-                    vFILTER += "REGRA_MEDIDOR                  = ?REGRA_MEDIDOR                  , ";
-                    vFILTER += "REGRA_RAMAL                    = ?REGRA_RAMAL                    , ";
-                    vFILTER += "REGRA_VERIFICAMEDIDOR          = ?REGRA_VERIFICAMEDIDOR          , ";
-                    vFILTER += "REGRA_ATENDIMENTO              = ?REGRA_ATENDIMENTO              , ";
-                    vFILTER += "SITUACAO                       = ?SITUACAO                       , ";
-                    vFILTER += "IDUSUARIOS                     = ?IDUSUARIOS                       ";
-
-                    vAND += "AND ID = ?ID ";
-
-                    cmd = new MySqlCommand(QueryUpdate);
-                    cmd.Parameters.AddWithValue("?IDATEND_COM_CLA_GRU", objAtendComClaDet.IDATEND_COM_CLA_GRU);
-                    cmd.Parameters.AddWithValue("?DESCRICAO", objAtendComClaDet.DESCRICAO);
-                    cmd.Parameters.AddWithValue("?PRAZO_HORAS_URBANO", objAtendComClaDet.PRAZO_HORAS_URBANO);
-                    cmd.Parameters.AddWithValue("?PRAZO_HORAS_NAO_URBANO", objAtendComClaDet.PRAZO_HORAS_NAO_URBANO);
-                    cmd.Parameters.AddWithValue("?PRAZO_HORAS_URGENTE_URBANO", objAtendComClaDet.PRAZO_HORAS_URGENTE_URBANO);
-                    cmd.Parameters.AddWithValue("?PRAZO_HORAS_URGENTE_NAO_URBANO", objAtendComClaDet.PRAZO_HORAS_URGENTE_NAO_URBANO);
-                    cmd.Parameters.AddWithValue("?DIAS_HORAS_UTEIS", objAtendComClaDet.DIAS_HORAS_UTEIS);
-                    cmd.Parameters.AddWithValue("?NIVEL_GRAVIDADE", objAtendComClaDet.NIVEL_GRAVIDADE);
-                    cmd.Parameters.AddWithValue("?REGRA_SITUACAO", objAtendComClaDet.REGRA_SITUACAO);
-                    cmd.Parameters.AddWithValue("?REGRA_PROCESSO", objAtendComClaDet.REGRA_PROCESSO);
-                    cmd.Parameters.AddWithValue("?REGRA_CROQUI", objAtendComClaDet.REGRA_CROQUI);
-                    cmd.Parameters.AddWithValue("?REGRA_MEDIDOR", objAtendComClaDet.REGRA_MEDIDOR);
-                    cmd.Parameters.AddWithValue("?REGRA_RAMAL", objAtendComClaDet.REGRA_RAMAL);
-                    cmd.Parameters.AddWithValue("?REGRA_VERIFICAMEDIDOR", objAtendComClaDet.REGRA_VERIFICAMEDIDOR);
-                    cmd.Parameters.AddWithValue("?REGRA_ATENDIMENTO", objAtendComClaDet.REGRA_ATENDIMENTO);
-                    cmd.Parameters.AddWithValue("?SITUACAO", objAtendComClaDet.SITUACAO);
-                    cmd.Parameters.AddWithValue("?IDUSUARIOS", objAtendComClaDet.IDUSUARIOS);
-                    cmd.Parameters.AddWithValue("?ID", objAtendComClaDet.ID);
-
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            Gravar(objAtendComClaDet, false);
         }
 
         /// <summary>
@@ -329,6 +208,76 @@ namespace dalmera.DAL.Persistencia
                 }
 
                 return dt;
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// INSERT (com o ID informado) ou UPDATE pelo ID de todos os campos gravados
+        /// </summary>
+        private void Gravar(entidadeAtendComClaDet objAtendComClaDet, bool blnInsert)
+        {
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    if (blnInsert) { vFILTER += "ID                             = ?ID                             , "; }
+                    vFILTER += "IDATEND_COM_CLA_GRU            = ?IDATEND_COM_CLA_GRU            , ";
+                    vFILTER += "DESCRICAO                      = ?DESCRICAO                      , ";
+                    vFILTER += "PRAZO_HORAS_URBANO             = ?PRAZO_HORAS_URBANO             , ";
+                    vFILTER += "PRAZO_HORAS_NAO_URBANO         = ?PRAZO_HORAS_NAO_URBANO         , ";
+                    vFILTER += "PRAZO_HORAS_URGENTE_URBANO     = ?PRAZO_HORAS_URGENTE_URBANO     , ";
+                    vFILTER += "PRAZO_HORAS_URGENTE_NAO_URBANO = ?PRAZO_HORAS_URGENTE_NAO_URBANO , ";
+                    vFILTER += "DIAS_HORAS_UTEIS               = ?DIAS_HORAS_UTEIS               , ";
+                    vFILTER += "NIVEL_GRAVIDADE                = ?NIVEL_GRAVIDADE                , ";
+                    vFILTER += "REGRA_SITUACAO                 = ?REGRA_SITUACAO                 , ";
+                    vFILTER += "REGRA_PROCESSO                 = ?REGRA_PROCESSO                 , ";
+                    vFILTER += "REGRA_CROQUI                   = ?REGRA_CROQUI                   , ";
+                    vFILTER += "REGRA_MEDIDOR                  = ?REGRA_MEDIDOR                  , ";
+                    vFILTER += "REGRA_RAMAL                    = ?REGRA_RAMAL                    , ";
+                    vFILTER += "REGRA_VERIFICAMEDIDOR          = ?REGRA_VERIFICAMEDIDOR          , ";
+                    vFILTER += "REGRA_ATENDIMENTO              = ?REGRA_ATENDIMENTO              , ";
+                    vFILTER += "SITUACAO                       = ?SITUACAO                       , ";
+                    vFILTER += "IDUSUARIOS                     = ?IDUSUARIOS                       ";
+
+                    if (!blnInsert) { vAND += "AND ID = ?ID "; }
+
+                    cmd = new MySqlCommand(blnInsert ? QueryInsert : QueryUpdate);
+                    cmd.Parameters.AddWithValue("?IDATEND_COM_CLA_GRU", objAtendComClaDet.IDATEND_COM_CLA_GRU);
+                    cmd.Parameters.AddWithValue("?DESCRICAO", objAtendComClaDet.DESCRICAO);
+                    cmd.Parameters.AddWithValue("?PRAZO_HORAS_URBANO", objAtendComClaDet.PRAZO_HORAS_URBANO);
+                    cmd.Parameters.AddWithValue("?PRAZO_HORAS_NAO_URBANO", objAtendComClaDet.PRAZO_HORAS_NAO_URBANO);
+                    cmd.Parameters.AddWithValue("?PRAZO_HORAS_URGENTE_URBANO", objAtendComClaDet.PRAZO_HORAS_URGENTE_URBANO);
+                    cmd.Parameters.AddWithValue("?PRAZO_HORAS_URGENTE_NAO_URBANO", objAtendComClaDet.PRAZO_HORAS_URGENTE_NAO_URBANO);
+                    cmd.Parameters.AddWithValue("?DIAS_HORAS_UTEIS", objAtendComClaDet.DIAS_HORAS_UTEIS);
+                    cmd.Parameters.AddWithValue("?NIVEL_GRAVIDADE", objAtendComClaDet.NIVEL_GRAVIDADE);
+                    cmd.Parameters.AddWithValue("?REGRA_SITUACAO", objAtendComClaDet.REGRA_SITUACAO);
+                    cmd.Parameters.AddWithValue("?REGRA_PROCESSO", objAtendComClaDet.REGRA_PROCESSO);
+                    cmd.Parameters.AddWithValue("?REGRA_CROQUI", objAtendComClaDet.REGRA_CROQUI);
+                    cmd.Parameters.AddWithValue("?REGRA_MEDIDOR", objAtendComClaDet.REGRA_MEDIDOR);
+                    cmd.Parameters.AddWithValue("?REGRA_RAMAL", objAtendComClaDet.REGRA_RAMAL);
+                    cmd.Parameters.AddWithValue("?REGRA_VERIFICAMEDIDOR", objAtendComClaDet.REGRA_VERIFICAMEDIDOR);
+                    cmd.Parameters.AddWithValue("?REGRA_ATENDIMENTO", objAtendComClaDet.REGRA_ATENDIMENTO);
+                    cmd.Parameters.AddWithValue("?SITUACAO", objAtendComClaDet.SITUACAO);
+                    cmd.Parameters.AddWithValue("?IDUSUARIOS", objAtendComClaDet.IDUSUARIOS);
+                    cmd.Parameters.AddWithValue("?ID", objAtendComClaDet.ID);
+
+                    gerenciador.Execute(cmd);
+                }
             }
             catch (Exception)
             {

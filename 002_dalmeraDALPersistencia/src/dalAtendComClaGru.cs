@@ -32,39 +32,7 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Insert(entidadeAtendComClaGru objAtendComClaGru)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER += "ID         = ?ID         , ";
-                    vFILTER += "DESCRICAO  = ?DESCRICAO  , ";
-                    vFILTER += "SITUACAO   = ?SITUACAO   , ";
-                    vFILTER += "IDUSUARIOS = ?IDUSUARIOS   ";
-
-                    cmd = new MySqlCommand(QueryInsert);
-                    cmd.Parameters.AddWithValue("?ID", objAtendComClaGru.ID);
-                    cmd.Parameters.AddWithValue("?DESCRICAO", objAtendComClaGru.DESCRICAO);
-                    cmd.Parameters.AddWithValue("?SITUACAO", objAtendComClaGru.SITUACAO);
-                    cmd.Parameters.AddWithValue("?IDUSUARIOS", objAtendComClaGru.IDUSUARIOS);
-
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            Gravar(objAtendComClaGru, true);
         }
 
         /// <summary>
@@ -72,40 +40,7 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Update(entidadeAtendComClaGru objAtendComClaGru)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER += "DESCRICAO  = ?DESCRICAO  , ";
-                    vFILTER += "SITUACAO   = ?SITUACAO   , ";
-                    vFILTER += "IDUSUARIOS = ?IDUSUARIOS   ";
-
-                    vAND += "AND ID = ?ID ";
-
-                    cmd = new MySqlCommand(QueryUpdate);
-                    cmd.Parameters.AddWithValue("?DESCRICAO", objAtendComClaGru.DESCRICAO);
-                    cmd.Parameters.AddWithValue("?SITUACAO", objAtendComClaGru.SITUACAO);
-                    cmd.Parameters.AddWithValue("?IDUSUARIOS", objAtendComClaGru.IDUSUARIOS);
-                    cmd.Parameters.AddWithValue("?ID", objAtendComClaGru.ID);
-
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            Gravar(objAtendComClaGru, false);
         }
 
         /// <summary>
@@ -257,6 +192,48 @@ namespace dalmera.DAL.Persistencia
                 }
 
                 return dt;
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// INSERT (com o ID informado) ou UPDATE pelo ID de todos os campos gravados
+        /// </summary>
+        private void Gravar(entidadeAtendComClaGru objAtendComClaGru, bool blnInsert)
+        {
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    if (blnInsert) { vFILTER += "ID         = ?ID         , "; }
+                    vFILTER += "DESCRICAO  = ?DESCRICAO  , ";
+                    vFILTER += "SITUACAO   = ?SITUACAO   , ";
+                    vFILTER += "IDUSUARIOS = ?IDUSUARIOS   ";
+
+                    if (!blnInsert) { vAND += "AND ID = ?ID "; }
+
+                    cmd = new MySqlCommand(blnInsert ? QueryInsert : QueryUpdate);
+                    cmd.Parameters.AddWithValue("?DESCRICAO", objAtendComClaGru.DESCRICAO);
+                    cmd.Parameters.AddWithValue("?SITUACAO", objAtendComClaGru.SITUACAO);
+                    cmd.Parameters.AddWithValue("?IDUSUARIOS", objAtendComClaGru.IDUSUARIOS);
+                    cmd.Parameters.AddWithValue("?ID", objAtendComClaGru.ID);
+
+                    gerenciador.Execute(cmd);
+                }
             }
             catch (Exception)
             {

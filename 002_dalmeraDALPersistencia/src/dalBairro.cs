@@ -29,37 +29,7 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Insert(entidadeBairro objBairro)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER += "COD     = ?COD, ";
-                    vFILTER += "NOME    = ?NOME, ";
-                    vFILTER += "CODDIST = ?CODDIST ";
-
-                    cmd = new MySqlCommand(QueryInsert);
-                    cmd.Parameters.AddWithValue("?COD", objBairro.COD);
-                    cmd.Parameters.AddWithValue("?NOME", objBairro.NOME);
-                    cmd.Parameters.AddWithValue("?CODDIST", objBairro.CODDIST);
-
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            Gravar(objBairro, true, false);
         }
 
         /// <summary>
@@ -67,39 +37,7 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Insert2(entidadeBairro objBairro)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER += "CODNUM  = ?CODNUM, ";
-                    vFILTER += "COD     = ?COD, ";
-                    vFILTER += "NOME    = ?NOME, ";
-                    vFILTER += "CODDIST = ?CODDIST ";
-
-                    cmd = new MySqlCommand(QueryInsert);
-                    cmd.Parameters.AddWithValue("?CODNUM", objBairro.CODNUM);
-                    cmd.Parameters.AddWithValue("?COD", objBairro.COD);
-                    cmd.Parameters.AddWithValue("?NOME", objBairro.NOME);
-                    cmd.Parameters.AddWithValue("?CODDIST", objBairro.CODDIST);
-
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            Gravar(objBairro, true, true);
         }
 
         /// <summary>
@@ -107,40 +45,7 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Update(entidadeBairro objBairro)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER += "COD     = ?COD, ";
-                    vFILTER += "NOME    = ?NOME, ";
-                    vFILTER += "CODDIST = ?CODDIST ";
-
-                    vAND += "AND CODNUM = ?CODNUM ";
-
-                    cmd = new MySqlCommand(QueryUpdate);
-                    cmd.Parameters.AddWithValue("?COD", objBairro.COD);
-                    cmd.Parameters.AddWithValue("?NOME", objBairro.NOME);
-                    cmd.Parameters.AddWithValue("?CODDIST", objBairro.CODDIST);
-                    cmd.Parameters.AddWithValue("?CODNUM", objBairro.CODNUM);
-
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            Gravar(objBairro, false, false);
         }
 
         /// <summary>
@@ -210,19 +115,11 @@ namespace dalmera.DAL.Persistencia
                     vINNERJOIN += "LEFT JOIN MUNIC ON MUNIC.CODNUM = DISTRITO.CODCID ";
                     vINNERJOIN += "LEFT JOIN UF ON UF.CODNUM = MUNIC.CODUF ";
 
-                    //condições
-                    if (!string.IsNullOrEmpty(objBairro.COD)) { vAND += "AND BAIRRO.COD = ?COD "; }
-                    if (!string.IsNullOrEmpty(objBairro.NOME)) { vAND += "AND BAIRRO.NOME = ?NOME "; }
-                    if (objBairro.CODNUM != 0) { vAND += "AND BAIRRO.CODNUM = ?CODNUM "; }
-                    if (objBairro.CODDIST != 0) { vAND += "AND BAIRRO.CODDIST = ?CODDIST "; }
-
                     vORDERBY = "ORDER BY BAIRRO.NOME ";
 
-                    cmd = new MySqlCommand(QuerySelect);
-                    if (!string.IsNullOrEmpty(objBairro.COD)) { cmd.Parameters.AddWithValue("?COD", objBairro.COD); }
-                    if (!string.IsNullOrEmpty(objBairro.NOME)) { cmd.Parameters.AddWithValue("?NOME", objBairro.NOME); }
-                    if (objBairro.CODNUM != 0) { cmd.Parameters.AddWithValue("?CODNUM", objBairro.CODNUM); }
-                    if (objBairro.CODDIST != 0) { cmd.Parameters.AddWithValue("?CODDIST", objBairro.CODDIST); }
+                    cmd = new MySqlCommand();
+                    FiltrarCamposInformados(cmd, objBairro, true);
+                    cmd.CommandText = QuerySelect;
 
                     dtRetorno = gerenciador.GetDataTable(cmd);
                 }
@@ -262,17 +159,11 @@ namespace dalmera.DAL.Persistencia
                     //junções
                     vINNERJOIN = " ";
 
-                    //condições
-                    if (!string.IsNullOrEmpty(objBairro.COD)) { vAND += "AND COD = ?COD "; }
-                    if (!string.IsNullOrEmpty(objBairro.NOME)) { vAND += "AND NOME = ?NOME "; }
-                    if (objBairro.CODDIST != 0) { vAND += "AND CODDIST = ?CODDIST "; }
-
                     vORDERBY = " ";
 
-                    cmd = new MySqlCommand(QuerySelect);
-                    if (!string.IsNullOrEmpty(objBairro.COD)) { cmd.Parameters.AddWithValue("?COD", objBairro.COD); }
-                    if (!string.IsNullOrEmpty(objBairro.NOME)) { cmd.Parameters.AddWithValue("?NOME", objBairro.NOME); }
-                    if (objBairro.CODDIST != 0) { cmd.Parameters.AddWithValue("?CODDIST", objBairro.CODDIST); }
+                    cmd = new MySqlCommand();
+                    FiltrarCamposInformados(cmd, objBairro, false);
+                    cmd.CommandText = QuerySelect;
 
                     dtRetorno = gerenciador.GetDataTable(cmd);
                 }
@@ -476,6 +367,59 @@ namespace dalmera.DAL.Persistencia
                 if (cmd != null)
                     cmd.Dispose();
             }
+        }
+
+        /// <summary>
+        /// INSERT (com o CODNUM informado quando blnCODNUM) ou UPDATE pelo CODNUM dos campos do bairro
+        /// </summary>
+        private void Gravar(entidadeBairro objBairro, bool blnInsert, bool blnCODNUM)
+        {
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    if (blnCODNUM) { vFILTER += "CODNUM  = ?CODNUM, "; }
+                    vFILTER += "COD     = ?COD, ";
+                    vFILTER += "NOME    = ?NOME, ";
+                    vFILTER += "CODDIST = ?CODDIST ";
+
+                    if (!blnInsert) { vAND += "AND CODNUM = ?CODNUM "; }
+
+                    cmd = new MySqlCommand(blnInsert ? QueryInsert : QueryUpdate);
+                    cmd.Parameters.AddWithValue("?CODNUM", objBairro.CODNUM);
+                    cmd.Parameters.AddWithValue("?COD", objBairro.COD);
+                    cmd.Parameters.AddWithValue("?NOME", objBairro.NOME);
+                    cmd.Parameters.AddWithValue("?CODDIST", objBairro.CODDIST);
+
+                    gerenciador.Execute(cmd);
+                }
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Acrescenta a vAND uma condição para cada campo informado (COD, NOME, CODNUM quando blnCODNUM, CODDIST) e passa os valores ao comando
+        /// </summary>
+        private void FiltrarCamposInformados(MySqlCommand cmd, entidadeBairro objBairro, bool blnCODNUM)
+        {
+            if (!string.IsNullOrEmpty(objBairro.COD)) { vAND += "AND BAIRRO.COD = ?COD "; cmd.Parameters.AddWithValue("?COD", objBairro.COD); }
+            if (!string.IsNullOrEmpty(objBairro.NOME)) { vAND += "AND BAIRRO.NOME = ?NOME "; cmd.Parameters.AddWithValue("?NOME", objBairro.NOME); }
+            if (blnCODNUM && objBairro.CODNUM != 0) { vAND += "AND BAIRRO.CODNUM = ?CODNUM "; cmd.Parameters.AddWithValue("?CODNUM", objBairro.CODNUM); }
+            if (objBairro.CODDIST != 0) { vAND += "AND BAIRRO.CODDIST = ?CODDIST "; cmd.Parameters.AddWithValue("?CODDIST", objBairro.CODDIST); }
         }
     }
 }

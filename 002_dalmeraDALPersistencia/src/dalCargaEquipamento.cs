@@ -28,35 +28,7 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Insert(entidadeCargaEquipamento objCargaEquipamento)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER += "EQUIPAMENTO = ?EQUIPAMENTO , ";
-                    vFILTER += "CARGA       = ?CARGA ";
-
-                    cmd = new MySqlCommand(this.QueryInsert);
-                    cmd.Parameters.AddWithValue("?EQUIPAMENTO", objCargaEquipamento.EQUIPAMENTO);
-                    cmd.Parameters.AddWithValue("?CARGA"      , objCargaEquipamento.CARGA);
-
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            Gravar(objCargaEquipamento, true);
         }
 
         /// <summary>
@@ -64,38 +36,7 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Update(entidadeCargaEquipamento objCargaEquipamento)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER += "EQUIPAMENTO = ?EQUIPAMENTO , ";
-                    vFILTER += "CARGA       = ?CARGA ";
-
-                    vAND += "AND COD_EQUIPAMENTO = ?COD_EQUIPAMENTO ";
-
-                    cmd = new MySqlCommand(this.QueryUpdate);
-                    cmd.Parameters.AddWithValue("?EQUIPAMENTO"    , objCargaEquipamento.EQUIPAMENTO);
-                    cmd.Parameters.AddWithValue("?CARGA"          , objCargaEquipamento.CARGA);
-                    cmd.Parameters.AddWithValue("?COD_EQUIPAMENTO", objCargaEquipamento.COD_EQUIPAMENTO);
-
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            Gravar(objCargaEquipamento, false);
         }
 
         /// <summary>
@@ -212,6 +153,45 @@ namespace dalmera.DAL.Persistencia
                 }
 
                 return dt;
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// INSERT ou UPDATE pelo COD_EQUIPAMENTO de todos os campos gravados
+        /// </summary>
+        private void Gravar(entidadeCargaEquipamento objCargaEquipamento, bool blnInsert)
+        {
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    vFILTER += "EQUIPAMENTO = ?EQUIPAMENTO , ";
+                    vFILTER += "CARGA       = ?CARGA ";
+
+                    if (!blnInsert) { vAND += "AND COD_EQUIPAMENTO = ?COD_EQUIPAMENTO "; }
+
+                    cmd = new MySqlCommand(blnInsert ? this.QueryInsert : this.QueryUpdate);
+                    cmd.Parameters.AddWithValue("?EQUIPAMENTO"    , objCargaEquipamento.EQUIPAMENTO);
+                    cmd.Parameters.AddWithValue("?CARGA"          , objCargaEquipamento.CARGA);
+                    cmd.Parameters.AddWithValue("?COD_EQUIPAMENTO", objCargaEquipamento.COD_EQUIPAMENTO);
+
+                    gerenciador.Execute(cmd);
+                }
             }
             catch (Exception)
             {

@@ -29,43 +29,7 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Insert(entidadeClasse objClasse)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER += "CODIGO                 = ?CODIGO, ";
-                    vFILTER += "DESCRICAO              = ?DESCRICAO, ";
-                    vFILTER += "GRUPOTAR               = ?GRUPOTAR, ";
-                    vFILTER += "TCLA_SUBCLA            = ?TCLA_SUBCLA, ";
-                    vFILTER += "CONTA_FATURAMENTO      = ?CONTA_FATURAMENTO, ";
-                    vFILTER += "CONTA_FATURAMENTO_PARC = ?CONTA_FATURAMENTO_PARC ";
-
-                    cmd = new MySqlCommand(QueryInsert);
-                    cmd.Parameters.AddWithValue("?CODIGO", objClasse.CODIGO);
-                    cmd.Parameters.AddWithValue("?DESCRICAO", objClasse.DESCRICAO);
-                    cmd.Parameters.AddWithValue("?GRUPOTAR", objClasse.GRUPOTAR);
-                    cmd.Parameters.AddWithValue("?TCLA_SUBCLA", objClasse.TCLA_SUBCLA);
-                    cmd.Parameters.AddWithValue("?CONTA_FATURAMENTO", objClasse.CONTA_FATURAMENTO);
-                    cmd.Parameters.AddWithValue("?CONTA_FATURAMENTO_PARC", objClasse.CONTA_FATURAMENTO_PARC);
-
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            Gravar(objClasse, true);
         }
 
         /// <summary>
@@ -73,44 +37,7 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Update(entidadeClasse objClasse)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER += "DESCRICAO              = ?DESCRICAO, ";
-                    vFILTER += "GRUPOTAR               = ?GRUPOTAR, ";
-                    vFILTER += "TCLA_SUBCLA            = ?TCLA_SUBCLA, ";
-                    vFILTER += "CONTA_FATURAMENTO      = ?CONTA_FATURAMENTO, ";
-                    vFILTER += "CONTA_FATURAMENTO_PARC = ?CONTA_FATURAMENTO_PARC ";
-
-                    vAND += "AND CODIGO = ?CODIGO ";
-
-                    cmd = new MySqlCommand(QueryUpdate);
-                    cmd.Parameters.AddWithValue("?DESCRICAO", objClasse.DESCRICAO);
-                    cmd.Parameters.AddWithValue("?GRUPOTAR", objClasse.GRUPOTAR);
-                    cmd.Parameters.AddWithValue("?TCLA_SUBCLA", objClasse.TCLA_SUBCLA);
-                    cmd.Parameters.AddWithValue("?CONTA_FATURAMENTO", objClasse.CONTA_FATURAMENTO);
-                    cmd.Parameters.AddWithValue("?CONTA_FATURAMENTO_PARC", objClasse.CONTA_FATURAMENTO_PARC);
-                    cmd.Parameters.AddWithValue("?CODIGO", objClasse.CODIGO);
-
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            Gravar(objClasse, false);
         }
 
         /// <summary>
@@ -274,6 +201,52 @@ namespace dalmera.DAL.Persistencia
                 }
 
                 return dtRetorno;
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// INSERT (com o CODIGO informado) ou UPDATE pelo CODIGO de todos os campos gravados
+        /// </summary>
+        private void Gravar(entidadeClasse objClasse, bool blnInsert)
+        {
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    if (blnInsert) { vFILTER += "CODIGO                 = ?CODIGO, "; }
+                    vFILTER += "DESCRICAO              = ?DESCRICAO, ";
+                    vFILTER += "GRUPOTAR               = ?GRUPOTAR, ";
+                    vFILTER += "TCLA_SUBCLA            = ?TCLA_SUBCLA, ";
+                    vFILTER += "CONTA_FATURAMENTO      = ?CONTA_FATURAMENTO, ";
+                    vFILTER += "CONTA_FATURAMENTO_PARC = ?CONTA_FATURAMENTO_PARC ";
+
+                    if (!blnInsert) { vAND += "AND CODIGO = ?CODIGO "; }
+
+                    cmd = new MySqlCommand(blnInsert ? QueryInsert : QueryUpdate);
+                    cmd.Parameters.AddWithValue("?DESCRICAO", objClasse.DESCRICAO);
+                    cmd.Parameters.AddWithValue("?GRUPOTAR", objClasse.GRUPOTAR);
+                    cmd.Parameters.AddWithValue("?TCLA_SUBCLA", objClasse.TCLA_SUBCLA);
+                    cmd.Parameters.AddWithValue("?CONTA_FATURAMENTO", objClasse.CONTA_FATURAMENTO);
+                    cmd.Parameters.AddWithValue("?CONTA_FATURAMENTO_PARC", objClasse.CONTA_FATURAMENTO_PARC);
+                    cmd.Parameters.AddWithValue("?CODIGO", objClasse.CODIGO);
+
+                    gerenciador.Execute(cmd);
+                }
             }
             catch (Exception)
             {

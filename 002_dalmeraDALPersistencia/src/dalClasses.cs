@@ -29,47 +29,7 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Insert(entidadeClasses objClasses)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER += "DESCRICAO                   = ?DESCRICAO, ";
-                    vFILTER += "CONTROLE                    = ?CONTROLE, ";
-                    vFILTER += "ORD_CTA                     = ?ORD_CTA, ";
-                    vFILTER += "IDPRODIST_MOD06_TCLA_SUBCLA = ?IDPRODIST_MOD06_TCLA_SUBCLA, ";
-                    vFILTER += "SITUACAO                    = ?SITUACAO, ";
-                    vFILTER += "EXTRAS                      = ?EXTRAS, ";
-                    vFILTER += "IDUSUARIO                   = ?IDUSUARIO, ";
-                    vFILTER += "DATAINCLUSAO                = ?DATAINCLUSAO ";
-
-                    cmd = new MySqlCommand(QueryInsert);
-                    cmd.Parameters.AddWithValue("?DESCRICAO", objClasses.DESCRICAO);
-                    cmd.Parameters.AddWithValue("?CONTROLE", objClasses.CONTROLE);
-                    cmd.Parameters.AddWithValue("?ORD_CTA", objClasses.ORD_CTA);
-                    cmd.Parameters.AddWithValue("?IDPRODIST_MOD06_TCLA_SUBCLA", objClasses.IDPRODIST_MOD06_TCLA_SUBCLA);
-                    cmd.Parameters.AddWithValue("?SITUACAO", objClasses.SITUACAO);
-                    cmd.Parameters.AddWithValue("?EXTRAS", objClasses.EXTRAS);
-                    cmd.Parameters.AddWithValue("?IDUSUARIO", objClasses.IDUSUARIO);
-                    cmd.Parameters.AddWithValue("?DATAINCLUSAO", objClasses.DATAINCLUSAO);
-
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            Gravar(objClasses, true);
         }
 
         /// <summary>
@@ -77,50 +37,7 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Update(entidadeClasses objClasses)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER += "DESCRICAO                   = ?DESCRICAO, ";
-                    vFILTER += "CONTROLE                    = ?CONTROLE, ";
-                    vFILTER += "ORD_CTA                     = ?ORD_CTA, ";
-                    vFILTER += "IDPRODIST_MOD06_TCLA_SUBCLA = ?IDPRODIST_MOD06_TCLA_SUBCLA, ";
-                    vFILTER += "SITUACAO                    = ?SITUACAO, ";
-                    vFILTER += "EXTRAS                      = ?EXTRAS, ";
-                    vFILTER += "IDUSUARIO                   = ?IDUSUARIO, ";
-                    vFILTER += "DATAINCLUSAO                = ?DATAINCLUSAO ";
-
-                    vAND += "AND ID = ?ID ";
-
-                    cmd = new MySqlCommand(QueryUpdate);
-                    cmd.Parameters.AddWithValue("?DESCRICAO", objClasses.DESCRICAO);
-                    cmd.Parameters.AddWithValue("?CONTROLE", objClasses.CONTROLE);
-                    cmd.Parameters.AddWithValue("?ORD_CTA", objClasses.ORD_CTA);
-                    cmd.Parameters.AddWithValue("?IDPRODIST_MOD06_TCLA_SUBCLA", objClasses.IDPRODIST_MOD06_TCLA_SUBCLA);
-                    cmd.Parameters.AddWithValue("?SITUACAO", objClasses.SITUACAO);
-                    cmd.Parameters.AddWithValue("?EXTRAS", objClasses.EXTRAS);
-                    cmd.Parameters.AddWithValue("?IDUSUARIO", objClasses.IDUSUARIO);
-                    cmd.Parameters.AddWithValue("?DATAINCLUSAO", objClasses.DATAINCLUSAO);
-                    cmd.Parameters.AddWithValue("?ID", objClasses.ID);
-
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            Gravar(objClasses, false);
         }
 
         /// <summary>
@@ -249,6 +166,57 @@ namespace dalmera.DAL.Persistencia
                 }
 
                 return dtRetorno;
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// INSERT ou UPDATE pelo ID de todos os campos gravados
+        /// </summary>
+        private void Gravar(entidadeClasses objClasses, bool blnInsert)
+        {
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    vFILTER += "DESCRICAO                   = ?DESCRICAO, ";
+                    vFILTER += "CONTROLE                    = ?CONTROLE, ";
+                    vFILTER += "ORD_CTA                     = ?ORD_CTA, ";
+                    vFILTER += "IDPRODIST_MOD06_TCLA_SUBCLA = ?IDPRODIST_MOD06_TCLA_SUBCLA, ";
+                    vFILTER += "SITUACAO                    = ?SITUACAO, ";
+                    vFILTER += "EXTRAS                      = ?EXTRAS, ";
+                    vFILTER += "IDUSUARIO                   = ?IDUSUARIO, ";
+                    vFILTER += "DATAINCLUSAO                = ?DATAINCLUSAO ";
+
+                    if (!blnInsert) { vAND += "AND ID = ?ID "; }
+
+                    cmd = new MySqlCommand(blnInsert ? QueryInsert : QueryUpdate);
+                    cmd.Parameters.AddWithValue("?DESCRICAO", objClasses.DESCRICAO);
+                    cmd.Parameters.AddWithValue("?CONTROLE", objClasses.CONTROLE);
+                    cmd.Parameters.AddWithValue("?ORD_CTA", objClasses.ORD_CTA);
+                    cmd.Parameters.AddWithValue("?IDPRODIST_MOD06_TCLA_SUBCLA", objClasses.IDPRODIST_MOD06_TCLA_SUBCLA);
+                    cmd.Parameters.AddWithValue("?SITUACAO", objClasses.SITUACAO);
+                    cmd.Parameters.AddWithValue("?EXTRAS", objClasses.EXTRAS);
+                    cmd.Parameters.AddWithValue("?IDUSUARIO", objClasses.IDUSUARIO);
+                    cmd.Parameters.AddWithValue("?DATAINCLUSAO", objClasses.DATAINCLUSAO);
+                    cmd.Parameters.AddWithValue("?ID", objClasses.ID);
+
+                    gerenciador.Execute(cmd);
+                }
             }
             catch (Exception)
             {

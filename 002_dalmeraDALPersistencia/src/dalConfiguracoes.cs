@@ -30,43 +30,7 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Insert(entidadeConfiguracoes objConfiguracoes)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER += "NOME         = ?NOME         , ";
-                    vFILTER += "TIPO         = ?TIPO         , ";
-                    vFILTER += "VALOR        = ?VALOR        , ";
-                    vFILTER += "VALOR_PADRAO = ?VALOR_PADRAO , ";
-                    vFILTER += "DESCRICAO    = ?DESCRICAO    , ";
-                    vFILTER += "ACESSO       = ?ACESSO         ";
-
-                    cmd = new MySqlCommand(QueryInsert);
-                    cmd.Parameters.AddWithValue("?NOME", objConfiguracoes.NOME);
-                    cmd.Parameters.AddWithValue("?TIPO", objConfiguracoes.TIPO);
-                    cmd.Parameters.AddWithValue("?VALOR", objConfiguracoes.VALOR);
-                    cmd.Parameters.AddWithValue("?VALOR_PADRAO", objConfiguracoes.VALOR_PADRAO);
-                    cmd.Parameters.AddWithValue("?DESCRICAO", objConfiguracoes.DESCRICAO);
-                    cmd.Parameters.AddWithValue("?ACESSO", objConfiguracoes.ACESSO);
-
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            Gravar(objConfiguracoes, true);
         }
 
         /// <summary>
@@ -74,44 +38,7 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Update(entidadeConfiguracoes objConfiguracoes)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER += "TIPO         = ?TIPO         , ";
-                    vFILTER += "VALOR        = ?VALOR        , ";
-                    vFILTER += "VALOR_PADRAO = ?VALOR_PADRAO , ";
-                    vFILTER += "DESCRICAO    = ?DESCRICAO    , ";
-                    vFILTER += "ACESSO       = ?ACESSO         ";
-
-                    vAND += "AND NOME = ?NOME ";
-
-                    cmd = new MySqlCommand(QueryUpdate);
-                    cmd.Parameters.AddWithValue("?TIPO", objConfiguracoes.TIPO);
-                    cmd.Parameters.AddWithValue("?VALOR", objConfiguracoes.VALOR);
-                    cmd.Parameters.AddWithValue("?VALOR_PADRAO", objConfiguracoes.VALOR_PADRAO);
-                    cmd.Parameters.AddWithValue("?DESCRICAO", objConfiguracoes.DESCRICAO);
-                    cmd.Parameters.AddWithValue("?ACESSO", objConfiguracoes.ACESSO);
-                    cmd.Parameters.AddWithValue("?NOME", objConfiguracoes.NOME);
-
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            Gravar(objConfiguracoes, false);
         }
 
         /// <summary>
@@ -156,41 +83,9 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable SelectCount(entidadeConfiguracoes objConfiguracoes)
         {
-            DataTable dt = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            vFILTER += "COUNT(*) AS QTDE ";
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER += "COUNT(*) AS QTDE ";
-
-                    vINNERJOIN = " ";
-                    vORDERBY = " ";
-
-                    if (!string.IsNullOrEmpty(objConfiguracoes.NOME)) { vAND += "AND NOME = ?NOME "; }
-
-                    cmd = new MySqlCommand(QuerySelect);
-                    cmd.Parameters.AddWithValue("?NOME", objConfiguracoes.NOME);
-
-                    dt = gerenciador.GetDataTable(cmd);
-                }
-
-                return dt;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            return ConsultarPeloNome(objConfiguracoes);
         }
 
         /// <summary>
@@ -198,42 +93,10 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable Select(entidadeConfiguracoes objConfiguracoes)
         {
-            DataTable dt = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            vFILTER += "TIPO, ";
+            vFILTER += "VALOR ";
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER += "TIPO, ";
-                    vFILTER += "VALOR ";
-
-                    vINNERJOIN = " ";
-                    vORDERBY = " ";
-
-                    if (!string.IsNullOrEmpty(objConfiguracoes.NOME)) { vAND += "AND NOME = ?NOME "; }
-
-                    cmd = new MySqlCommand(QuerySelect);
-                    cmd.Parameters.AddWithValue("?NOME", objConfiguracoes.NOME);
-
-                    dt = gerenciador.GetDataTable(cmd);
-                }
-
-                return dt;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            return ConsultarPeloNome(objConfiguracoes);
         }
 
         /// <summary>
@@ -290,6 +153,63 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable Select_2(entidadeConfiguracoes objConfiguracoes)
         {
+            vFILTER += "TIPO, ";
+            vFILTER += "VALOR_PADRAO AS VALOR ";
+
+            return ConsultarPeloNome(objConfiguracoes);
+        }
+
+        /// <summary>
+        /// INSERT (com o NOME informado) ou UPDATE pelo NOME de todos os campos gravados
+        /// </summary>
+        private void Gravar(entidadeConfiguracoes objConfiguracoes, bool blnInsert)
+        {
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    if (blnInsert) { vFILTER += "NOME         = ?NOME         , "; }
+                    vFILTER += "TIPO         = ?TIPO         , ";
+                    vFILTER += "VALOR        = ?VALOR        , ";
+                    vFILTER += "VALOR_PADRAO = ?VALOR_PADRAO , ";
+                    vFILTER += "DESCRICAO    = ?DESCRICAO    , ";
+                    vFILTER += "ACESSO       = ?ACESSO         ";
+
+                    if (!blnInsert) { vAND += "AND NOME = ?NOME "; }
+
+                    cmd = new MySqlCommand(blnInsert ? QueryInsert : QueryUpdate);
+                    cmd.Parameters.AddWithValue("?TIPO", objConfiguracoes.TIPO);
+                    cmd.Parameters.AddWithValue("?VALOR", objConfiguracoes.VALOR);
+                    cmd.Parameters.AddWithValue("?VALOR_PADRAO", objConfiguracoes.VALOR_PADRAO);
+                    cmd.Parameters.AddWithValue("?DESCRICAO", objConfiguracoes.DESCRICAO);
+                    cmd.Parameters.AddWithValue("?ACESSO", objConfiguracoes.ACESSO);
+                    cmd.Parameters.AddWithValue("?NOME", objConfiguracoes.NOME);
+
+                    gerenciador.Execute(cmd);
+                }
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Consulta as colunas montadas em vFILTER da configuração de NOME informado (todas, quando NOME não é informado)
+        /// </summary>
+        private DataTable ConsultarPeloNome(entidadeConfiguracoes objConfiguracoes)
+        {
             DataTable dt = null;
             MySqlCommand cmd = null;
             IGerenciadorTransacao gerenciador = null;
@@ -301,9 +221,6 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
-                    vFILTER += "TIPO, ";
-                    vFILTER += "VALOR_PADRAO AS VALOR ";
-
                     vINNERJOIN = " ";
                     vORDERBY = " ";
 

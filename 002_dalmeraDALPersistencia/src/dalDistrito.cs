@@ -29,37 +29,7 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Insert(entidadeDistrito objDistrito)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER += "COD    = ?COD, ";
-                    vFILTER += "NOME   = ?NOME, ";
-                    vFILTER += "CODCID = ?CODCID ";
-
-                    cmd = new MySqlCommand(QueryInsert);
-                    cmd.Parameters.AddWithValue("?COD", objDistrito.COD);
-                    cmd.Parameters.AddWithValue("?NOME", objDistrito.NOME);
-                    cmd.Parameters.AddWithValue("?CODCID", objDistrito.CODCID);
-
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            Gravar(objDistrito, true, false);
         }
 
         /// <summary>
@@ -67,39 +37,7 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Insert2(entidadeDistrito objDistrito)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER += "CODNUM = ?CODNUM, ";
-                    vFILTER += "COD    = ?COD, ";
-                    vFILTER += "NOME   = ?NOME, ";
-                    vFILTER += "CODCID = ?CODCID ";
-
-                    cmd = new MySqlCommand(QueryInsert);
-                    cmd.Parameters.AddWithValue("?CODNUM", objDistrito.CODNUM);
-                    cmd.Parameters.AddWithValue("?COD", objDistrito.COD);
-                    cmd.Parameters.AddWithValue("?NOME", objDistrito.NOME);
-                    cmd.Parameters.AddWithValue("?CODCID", objDistrito.CODCID);
-
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            Gravar(objDistrito, true, true);
         }
 
         /// <summary>
@@ -107,40 +45,7 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Update(entidadeDistrito objDistrito)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER += "COD    = ?COD, ";
-                    vFILTER += "NOME   = ?NOME, ";
-                    vFILTER += "CODCID = ?CODCID ";
-
-                    vAND += "AND CODNUM = ?CODNUM ";
-
-                    cmd = new MySqlCommand(QueryUpdate);
-                    cmd.Parameters.AddWithValue("?COD", objDistrito.COD);
-                    cmd.Parameters.AddWithValue("?NOME", objDistrito.NOME);
-                    cmd.Parameters.AddWithValue("?CODCID", objDistrito.CODCID);
-                    cmd.Parameters.AddWithValue("?CODNUM", objDistrito.CODNUM);
-
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            Gravar(objDistrito, false, false);
         }
 
         /// <summary>
@@ -182,59 +87,11 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable Select(entidadeDistrito objDistrito)
         {
-            DataTable dtRetorno = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            MySqlCommand cmd = new MySqlCommand();
+            FiltrarCamposInformados(cmd, objDistrito, true);
+            vORDERBY = "ORDER BY DISTRITO.NOME ";
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    //campos da consulta
-                    vFILTER += "DISTRITO.COD AS CODEND, ";
-                    vFILTER += "DISTRITO.NOME AS NOMDIS, ";
-                    vFILTER += "DISTRITO.CODNUM AS IDDIS, ";
-                    vFILTER += "MUNIC.NOME AS NOMCID, ";
-                    vFILTER += "MUNIC.CODNUM AS IDCID, ";
-                    vFILTER += "UF.UF AS NOMUF, ";
-                    vFILTER += "UF.CODNUM AS IDUF ";
-
-                    //junções
-                    vINNERJOIN = " ";
-                    vINNERJOIN += "LEFT JOIN MUNIC ON MUNIC.CODNUM = DISTRITO.CODCID ";
-                    vINNERJOIN += "LEFT JOIN UF ON UF.CODNUM = MUNIC.CODUF ";
-
-                    //condições
-                    if (!string.IsNullOrEmpty(objDistrito.COD)) { vAND += "AND DISTRITO.COD = ?COD "; }
-                    if (!string.IsNullOrEmpty(objDistrito.NOME)) { vAND += "AND DISTRITO.NOME = ?NOME "; }
-                    if (objDistrito.CODNUM != 0) { vAND += "AND DISTRITO.CODNUM = ?CODNUM "; }
-                    if (objDistrito.CODCID != 0) { vAND += "AND DISTRITO.CODCID = ?CODCID "; }
-
-                    vORDERBY = "ORDER BY DISTRITO.NOME ";
-
-                    cmd = new MySqlCommand(QuerySelect);
-                    if (!string.IsNullOrEmpty(objDistrito.COD)) { cmd.Parameters.AddWithValue("?COD", objDistrito.COD); }
-                    if (!string.IsNullOrEmpty(objDistrito.NOME)) { cmd.Parameters.AddWithValue("?NOME", objDistrito.NOME); }
-                    if (objDistrito.CODNUM != 0) { cmd.Parameters.AddWithValue("?CODNUM", objDistrito.CODNUM); }
-                    if (objDistrito.CODCID != 0) { cmd.Parameters.AddWithValue("?CODCID", objDistrito.CODCID); }
-
-                    dtRetorno = gerenciador.GetDataTable(cmd);
-                }
-
-                return dtRetorno;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            return ConsultarComMunicipioUF(cmd);
         }
 
         /// <summary>
@@ -242,53 +99,11 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable Select2(entidadeDistrito objDistrito)
         {
-            DataTable dtRetorno = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            MySqlCommand cmd = new MySqlCommand();
+            if (objDistrito.entidadeUF != null && objDistrito.entidadeUF.CODNUM != 0) { vAND += "AND MUNIC.CODUF = ?CODUF "; cmd.Parameters.AddWithValue("?CODUF", objDistrito.entidadeUF.CODNUM); }
+            vORDERBY = "ORDER BY MUNIC.NOME, DISTRITO.NOME ";
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    //campos da consulta
-                    vFILTER += "DISTRITO.COD AS CODEND, ";
-                    vFILTER += "DISTRITO.NOME AS NOMDIS, ";
-                    vFILTER += "DISTRITO.CODNUM AS IDDIS, ";
-                    vFILTER += "MUNIC.NOME AS NOMCID, ";
-                    vFILTER += "MUNIC.CODNUM AS IDCID, ";
-                    vFILTER += "UF.UF AS NOMUF, ";
-                    vFILTER += "UF.CODNUM AS IDUF ";
-
-                    //junções
-                    vINNERJOIN = " ";
-                    vINNERJOIN += "LEFT JOIN MUNIC ON MUNIC.CODNUM = DISTRITO.CODCID ";
-                    vINNERJOIN += "LEFT JOIN UF ON UF.CODNUM = MUNIC.CODUF ";
-
-                    //condições
-                    if (objDistrito.entidadeUF != null && objDistrito.entidadeUF.CODNUM != 0) { vAND += "AND MUNIC.CODUF = ?CODUF "; }
-
-                    vORDERBY = "ORDER BY MUNIC.NOME, DISTRITO.NOME ";
-
-                    cmd = new MySqlCommand(QuerySelect);
-                    if (objDistrito.entidadeUF != null && objDistrito.entidadeUF.CODNUM != 0) { cmd.Parameters.AddWithValue("?CODUF", objDistrito.entidadeUF.CODNUM); }
-
-                    dtRetorno = gerenciador.GetDataTable(cmd);
-                }
-
-                return dtRetorno;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            return ConsultarComMunicipioUF(cmd);
         }
 
         /// <summary>
@@ -313,17 +128,11 @@ namespace dalmera.DAL.Persistencia
                     //junções
                     vINNERJOIN = " ";
 
-                    //condições
-                    if (!string.IsNullOrEmpty(objDistrito.COD)) { vAND += "AND COD = ?COD "; }
-                    if (!string.IsNullOrEmpty(objDistrito.NOME)) { vAND += "AND NOME = ?NOME "; }
-                    if (objDistrito.CODCID != 0) { vAND += "AND CODCID = ?CODCID "; }
-
                     vORDERBY = " ";
 
-                    cmd = new MySqlCommand(QuerySelect);
-                    if (!string.IsNullOrEmpty(objDistrito.COD)) { cmd.Parameters.AddWithValue("?COD", objDistrito.COD); }
-                    if (!string.IsNullOrEmpty(objDistrito.NOME)) { cmd.Parameters.AddWithValue("?NOME", objDistrito.NOME); }
-                    if (objDistrito.CODCID != 0) { cmd.Parameters.AddWithValue("?CODCID", objDistrito.CODCID); }
+                    cmd = new MySqlCommand();
+                    FiltrarCamposInformados(cmd, objDistrito, false);
+                    cmd.CommandText = QuerySelect;
 
                     dtRetorno = gerenciador.GetDataTable(cmd);
                 }
@@ -530,6 +339,106 @@ namespace dalmera.DAL.Persistencia
             {
                 if (cmd != null)
                     cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// INSERT (com o CODNUM informado quando blnCODNUM) ou UPDATE pelo CODNUM dos campos do distrito
+        /// </summary>
+        private void Gravar(entidadeDistrito objDistrito, bool blnInsert, bool blnCODNUM)
+        {
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    if (blnCODNUM) { vFILTER += "CODNUM = ?CODNUM, "; }
+                    vFILTER += "COD    = ?COD, ";
+                    vFILTER += "NOME   = ?NOME, ";
+                    vFILTER += "CODCID = ?CODCID ";
+
+                    if (!blnInsert) { vAND += "AND CODNUM = ?CODNUM "; }
+
+                    cmd = new MySqlCommand(blnInsert ? QueryInsert : QueryUpdate);
+                    cmd.Parameters.AddWithValue("?CODNUM", objDistrito.CODNUM);
+                    cmd.Parameters.AddWithValue("?COD", objDistrito.COD);
+                    cmd.Parameters.AddWithValue("?NOME", objDistrito.NOME);
+                    cmd.Parameters.AddWithValue("?CODCID", objDistrito.CODCID);
+
+                    gerenciador.Execute(cmd);
+                }
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Acrescenta a vAND uma condição para cada campo informado (COD, NOME, CODNUM quando blnCODNUM, CODCID) e passa os valores ao comando
+        /// </summary>
+        private void FiltrarCamposInformados(MySqlCommand cmd, entidadeDistrito objDistrito, bool blnCODNUM)
+        {
+            if (!string.IsNullOrEmpty(objDistrito.COD)) { vAND += "AND DISTRITO.COD = ?COD "; cmd.Parameters.AddWithValue("?COD", objDistrito.COD); }
+            if (!string.IsNullOrEmpty(objDistrito.NOME)) { vAND += "AND DISTRITO.NOME = ?NOME "; cmd.Parameters.AddWithValue("?NOME", objDistrito.NOME); }
+            if (blnCODNUM && objDistrito.CODNUM != 0) { vAND += "AND DISTRITO.CODNUM = ?CODNUM "; cmd.Parameters.AddWithValue("?CODNUM", objDistrito.CODNUM); }
+            if (objDistrito.CODCID != 0) { vAND += "AND DISTRITO.CODCID = ?CODCID "; cmd.Parameters.AddWithValue("?CODCID", objDistrito.CODCID); }
+        }
+
+        /// <summary>
+        /// Distritos com município e UF (CODEND, NOMDIS, IDDIS, NOMCID, IDCID, NOMUF, IDUF), com as condições e a ordem
+        /// montadas em vAND e vORDERBY e os valores delas já passados ao comando
+        /// </summary>
+        private DataTable ConsultarComMunicipioUF(MySqlCommand cmd)
+        {
+            DataTable dtRetorno = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    //campos da consulta
+                    vFILTER += "DISTRITO.COD AS CODEND, ";
+                    vFILTER += "DISTRITO.NOME AS NOMDIS, ";
+                    vFILTER += "DISTRITO.CODNUM AS IDDIS, ";
+                    vFILTER += "MUNIC.NOME AS NOMCID, ";
+                    vFILTER += "MUNIC.CODNUM AS IDCID, ";
+                    vFILTER += "UF.UF AS NOMUF, ";
+                    vFILTER += "UF.CODNUM AS IDUF ";
+
+                    //junções
+                    vINNERJOIN = " ";
+                    vINNERJOIN += "LEFT JOIN MUNIC ON MUNIC.CODNUM = DISTRITO.CODCID ";
+                    vINNERJOIN += "LEFT JOIN UF ON UF.CODNUM = MUNIC.CODUF ";
+
+                    cmd.CommandText = QuerySelect;
+
+                    dtRetorno = gerenciador.GetDataTable(cmd);
+                }
+
+                return dtRetorno;
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                cmd.Dispose();
             }
         }
     }

@@ -29,35 +29,7 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Insert(entidadeExecutor objExecutor)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER += "MATRICULA = ?MATRICULA, ";
-                    vFILTER += "DESCRICAO = ?DESCRICAO ";
-
-                    cmd = new MySqlCommand(QueryInsert);
-                    cmd.Parameters.AddWithValue("?MATRICULA", objExecutor.MATRICULA);
-                    cmd.Parameters.AddWithValue("?DESCRICAO", objExecutor.DESCRICAO);
-
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            Gravar(objExecutor, true);
         }
 
         /// <summary>
@@ -65,38 +37,7 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Update(entidadeExecutor objExecutor)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER += "MATRICULA = ?MATRICULA, ";
-                    vFILTER += "DESCRICAO = ?DESCRICAO ";
-
-                    vAND += "AND COD = ?COD ";
-
-                    cmd = new MySqlCommand(QueryUpdate);
-                    cmd.Parameters.AddWithValue("?MATRICULA", objExecutor.MATRICULA);
-                    cmd.Parameters.AddWithValue("?DESCRICAO", objExecutor.DESCRICAO);
-                    cmd.Parameters.AddWithValue("?COD", objExecutor.COD);
-
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            Gravar(objExecutor, false);
         }
 
         /// <summary>
@@ -171,6 +112,45 @@ namespace dalmera.DAL.Persistencia
                 }
 
                 return dtRetorno;
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// INSERT ou UPDATE pelo COD de todos os campos gravados
+        /// </summary>
+        private void Gravar(entidadeExecutor objExecutor, bool blnInsert)
+        {
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    vFILTER += "MATRICULA = ?MATRICULA, ";
+                    vFILTER += "DESCRICAO = ?DESCRICAO ";
+
+                    if (!blnInsert) { vAND += "AND COD = ?COD "; }
+
+                    cmd = new MySqlCommand(blnInsert ? QueryInsert : QueryUpdate);
+                    cmd.Parameters.AddWithValue("?MATRICULA", objExecutor.MATRICULA);
+                    cmd.Parameters.AddWithValue("?DESCRICAO", objExecutor.DESCRICAO);
+                    cmd.Parameters.AddWithValue("?COD", objExecutor.COD);
+
+                    gerenciador.Execute(cmd);
+                }
             }
             catch (Exception)
             {

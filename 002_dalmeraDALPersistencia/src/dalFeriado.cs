@@ -29,39 +29,7 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Insert(entidadeFeriado objFeriado)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER += "DATA      = ?DATA, ";
-                    vFILTER += "DESCRICAO = ?DESCRICAO, ";
-                    vFILTER += "TIPO      = ?TIPO, ";
-                    vFILTER += "MUNICIPIO = ?MUNICIPIO ";
-
-                    cmd = new MySqlCommand(QueryInsert);
-                    cmd.Parameters.AddWithValue("?DATA", objFeriado.DATA);
-                    cmd.Parameters.AddWithValue("?DESCRICAO", objFeriado.DESCRICAO);
-                    cmd.Parameters.AddWithValue("?TIPO", objFeriado.TIPO);
-                    cmd.Parameters.AddWithValue("?MUNICIPIO", objFeriado.MUNICIPIO);
-
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            Gravar(objFeriado, true);
         }
 
         /// <summary>
@@ -111,42 +79,7 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Update(entidadeFeriado objFeriado)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER += "DATA      = ?DATA, ";
-                    vFILTER += "DESCRICAO = ?DESCRICAO, ";
-                    vFILTER += "TIPO      = ?TIPO, ";
-                    vFILTER += "MUNICIPIO = ?MUNICIPIO ";
-
-                    vAND += "AND COD = ?COD ";
-
-                    cmd = new MySqlCommand(QueryUpdate);
-                    cmd.Parameters.AddWithValue("?DATA", objFeriado.DATA);
-                    cmd.Parameters.AddWithValue("?DESCRICAO", objFeriado.DESCRICAO);
-                    cmd.Parameters.AddWithValue("?TIPO", objFeriado.TIPO);
-                    cmd.Parameters.AddWithValue("?MUNICIPIO", objFeriado.MUNICIPIO);
-                    cmd.Parameters.AddWithValue("?COD", objFeriado.COD);
-
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            Gravar(objFeriado, false);
         }
 
         /// <summary>
@@ -355,6 +288,49 @@ namespace dalmera.DAL.Persistencia
                 }
 
                 return dtRetorno;
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// INSERT ou UPDATE pelo COD de todos os campos gravados
+        /// </summary>
+        private void Gravar(entidadeFeriado objFeriado, bool blnInsert)
+        {
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    vFILTER += "DATA      = ?DATA, ";
+                    vFILTER += "DESCRICAO = ?DESCRICAO, ";
+                    vFILTER += "TIPO      = ?TIPO, ";
+                    vFILTER += "MUNICIPIO = ?MUNICIPIO ";
+
+                    if (!blnInsert) { vAND += "AND COD = ?COD "; }
+
+                    cmd = new MySqlCommand(blnInsert ? QueryInsert : QueryUpdate);
+                    cmd.Parameters.AddWithValue("?DATA", objFeriado.DATA);
+                    cmd.Parameters.AddWithValue("?DESCRICAO", objFeriado.DESCRICAO);
+                    cmd.Parameters.AddWithValue("?TIPO", objFeriado.TIPO);
+                    cmd.Parameters.AddWithValue("?MUNICIPIO", objFeriado.MUNICIPIO);
+                    cmd.Parameters.AddWithValue("?COD", objFeriado.COD);
+
+                    gerenciador.Execute(cmd);
+                }
             }
             catch (Exception)
             {

@@ -28,85 +28,7 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Insert(entidadeMedidores objMedidores)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER += "ID                     = ?ID                     , ";
-                    vFILTER += "NUMERO                 = ?NUMERO                 , ";
-                    vFILTER += "IDTIPO_MEDIDOR         = ?IDTIPO_MEDIDOR         , ";
-                    vFILTER += "IDTRANSFORMADOR        = ?IDTRANSFORMADOR        , ";
-                    vFILTER += "IDTIPO_FASES           = ?IDTIPO_FASES           , ";
-                    vFILTER += "IDTIPO_GRANDEZA_MEDIDA = ?IDTIPO_GRANDEZA_MEDIDA , ";
-                    vFILTER += "IDTIPO_PADRAO_MEDICAO  = ?IDTIPO_PADRAO_MEDICAO  , ";
-                    vFILTER += "IDFABRICANTES          = ?IDFABRICANTES          , ";
-                    vFILTER += "IDDISJUNTOR            = ?IDDISJUNTOR            , ";
-                    vFILTER += "IDBOBINA_TENSAO        = ?IDBOBINA_TENSAO        , ";
-                    vFILTER += "IDBOBINA_CORRENTE      = ?IDBOBINA_CORRENTE      , ";
-                    vFILTER += "IDSITUACAO             = ?IDSITUACAO             , ";
-                    vFILTER += "FASE_LIGACAO           = ?FASE_LIGACAO           , ";
-                    vFILTER += "MODELO                 = ?MODELO                 , ";
-                    vFILTER += "FABRICACAO             = ?FABRICACAO             , ";
-                    vFILTER += "NUMERO_DIGITOS         = ?NUMERO_DIGITOS         , ";
-                    vFILTER += "CONST_KWH              = ?CONST_KWH              , ";
-                    vFILTER += "CONST_KW               = ?CONST_KW               , ";
-                    vFILTER += "CONST_KVARH            = ?CONST_KVARH            , ";
-                    vFILTER += "CONST_KWH_P            = ?CONST_KWH_P            , ";
-                    vFILTER += "CONST_KWH_FP           = ?CONST_KWH_FP           , ";
-                    vFILTER += "CONST_KW_P             = ?CONST_KW_P             , ";
-                    vFILTER += "CONST_KW_FP            = ?CONST_KW_FP            , ";
-                    vFILTER += "CONST_KVARH_P          = ?CONST_KVARH_P          , ";
-                    vFILTER += "CONST_KVARH_FP         = ?CONST_KVARH_FP         , ";
-                    vFILTER += "SITUACAO               = ?SITUACAO               , ";
-                    vFILTER += "IDUSUARIOS             = ?IDUSUARIOS ";
-
-                    cmd = new MySqlCommand(this.QueryInsert);
-                    cmd.Parameters.AddWithValue("?ID"                    , objMedidores.ID);
-                    cmd.Parameters.AddWithValue("?NUMERO"                , objMedidores.NUMERO);
-                    cmd.Parameters.AddWithValue("?IDTIPO_MEDIDOR"        , objMedidores.IDTIPO_MEDIDOR);
-                    cmd.Parameters.AddWithValue("?IDTRANSFORMADOR"       , objMedidores.IDTRANSFORMADOR);
-                    cmd.Parameters.AddWithValue("?IDTIPO_FASES"          , objMedidores.IDTIPO_FASES);
-                    cmd.Parameters.AddWithValue("?IDTIPO_GRANDEZA_MEDIDA", objMedidores.IDTIPO_GRANDEZA_MEDIDA);
-                    cmd.Parameters.AddWithValue("?IDTIPO_PADRAO_MEDICAO" , objMedidores.IDTIPO_PADRAO_MEDICAO);
-                    cmd.Parameters.AddWithValue("?IDFABRICANTES"         , objMedidores.IDFABRICANTES);
-                    cmd.Parameters.AddWithValue("?IDDISJUNTOR"           , objMedidores.IDDISJUNTOR);
-                    cmd.Parameters.AddWithValue("?IDBOBINA_TENSAO"       , objMedidores.IDBOBINA_TENSAO);
-                    cmd.Parameters.AddWithValue("?IDBOBINA_CORRENTE"     , objMedidores.IDBOBINA_CORRENTE);
-                    cmd.Parameters.AddWithValue("?IDSITUACAO"            , objMedidores.IDSITUACAO);
-                    cmd.Parameters.AddWithValue("?FASE_LIGACAO"          , objMedidores.FASE_LIGACAO);
-                    cmd.Parameters.AddWithValue("?MODELO"                , objMedidores.MODELO);
-                    cmd.Parameters.AddWithValue("?FABRICACAO"            , objMedidores.FABRICACAO);
-                    cmd.Parameters.AddWithValue("?NUMERO_DIGITOS"        , objMedidores.NUMERO_DIGITOS);
-                    cmd.Parameters.AddWithValue("?CONST_KWH"             , objMedidores.CONST_KWH);
-                    cmd.Parameters.AddWithValue("?CONST_KW"              , objMedidores.CONST_KW);
-                    cmd.Parameters.AddWithValue("?CONST_KVARH"           , objMedidores.CONST_KVARH);
-                    cmd.Parameters.AddWithValue("?CONST_KWH_P"           , objMedidores.CONST_KWH_P);
-                    cmd.Parameters.AddWithValue("?CONST_KWH_FP"          , objMedidores.CONST_KWH_FP);
-                    cmd.Parameters.AddWithValue("?CONST_KW_P"            , objMedidores.CONST_KW_P);
-                    cmd.Parameters.AddWithValue("?CONST_KW_FP"           , objMedidores.CONST_KW_FP);
-                    cmd.Parameters.AddWithValue("?CONST_KVARH_P"         , objMedidores.CONST_KVARH_P);
-                    cmd.Parameters.AddWithValue("?CONST_KVARH_FP"        , objMedidores.CONST_KVARH_FP);
-                    cmd.Parameters.AddWithValue("?SITUACAO"              , objMedidores.SITUACAO);
-                    cmd.Parameters.AddWithValue("?IDUSUARIOS"            , objMedidores.IDUSUARIOS);
-
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            Gravar(objMedidores, true);
         }
 
         /// <summary>
@@ -114,86 +36,7 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Update(entidadeMedidores objMedidores)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER += "NUMERO                 = ?NUMERO                 , ";
-                    vFILTER += "IDTIPO_MEDIDOR         = ?IDTIPO_MEDIDOR         , ";
-                    vFILTER += "IDTRANSFORMADOR        = ?IDTRANSFORMADOR        , ";
-                    vFILTER += "IDTIPO_FASES           = ?IDTIPO_FASES           , ";
-                    vFILTER += "IDTIPO_GRANDEZA_MEDIDA = ?IDTIPO_GRANDEZA_MEDIDA , ";
-                    vFILTER += "IDTIPO_PADRAO_MEDICAO  = ?IDTIPO_PADRAO_MEDICAO  , ";
-                    vFILTER += "IDFABRICANTES          = ?IDFABRICANTES          , ";
-                    vFILTER += "IDDISJUNTOR            = ?IDDISJUNTOR            , ";
-                    vFILTER += "IDBOBINA_TENSAO        = ?IDBOBINA_TENSAO        , ";
-                    vFILTER += "IDBOBINA_CORRENTE      = ?IDBOBINA_CORRENTE      , ";
-                    vFILTER += "IDSITUACAO             = ?IDSITUACAO             , ";
-                    vFILTER += "FASE_LIGACAO           = ?FASE_LIGACAO           , ";
-                    vFILTER += "MODELO                 = ?MODELO                 , ";
-                    vFILTER += "FABRICACAO             = ?FABRICACAO             , ";
-                    vFILTER += "NUMERO_DIGITOS         = ?NUMERO_DIGITOS         , ";
-                    vFILTER += "CONST_KWH              = ?CONST_KWH              , ";
-                    vFILTER += "CONST_KW               = ?CONST_KW               , ";
-                    vFILTER += "CONST_KVARH            = ?CONST_KVARH            , ";
-                    vFILTER += "CONST_KWH_P            = ?CONST_KWH_P            , ";
-                    vFILTER += "CONST_KWH_FP           = ?CONST_KWH_FP           , ";
-                    vFILTER += "CONST_KW_P             = ?CONST_KW_P             , ";
-                    vFILTER += "CONST_KW_FP            = ?CONST_KW_FP            , ";
-                    vFILTER += "CONST_KVARH_P          = ?CONST_KVARH_P          , ";
-                    vFILTER += "CONST_KVARH_FP         = ?CONST_KVARH_FP         , ";
-                    vFILTER += "SITUACAO               = ?SITUACAO               , ";
-                    vFILTER += "IDUSUARIOS             = ?IDUSUARIOS ";
-
-                    vAND += "AND ID = ?ID ";
-
-                    cmd = new MySqlCommand(this.QueryUpdate);
-                    cmd.Parameters.AddWithValue("?NUMERO"                , objMedidores.NUMERO);
-                    cmd.Parameters.AddWithValue("?IDTIPO_MEDIDOR"        , objMedidores.IDTIPO_MEDIDOR);
-                    cmd.Parameters.AddWithValue("?IDTRANSFORMADOR"       , objMedidores.IDTRANSFORMADOR);
-                    cmd.Parameters.AddWithValue("?IDTIPO_FASES"          , objMedidores.IDTIPO_FASES);
-                    cmd.Parameters.AddWithValue("?IDTIPO_GRANDEZA_MEDIDA", objMedidores.IDTIPO_GRANDEZA_MEDIDA);
-                    cmd.Parameters.AddWithValue("?IDTIPO_PADRAO_MEDICAO" , objMedidores.IDTIPO_PADRAO_MEDICAO);
-                    cmd.Parameters.AddWithValue("?IDFABRICANTES"         , objMedidores.IDFABRICANTES);
-                    cmd.Parameters.AddWithValue("?IDDISJUNTOR"           , objMedidores.IDDISJUNTOR);
-                    cmd.Parameters.AddWithValue("?IDBOBINA_TENSAO"       , objMedidores.IDBOBINA_TENSAO);
-                    cmd.Parameters.AddWithValue("?IDBOBINA_CORRENTE"     , objMedidores.IDBOBINA_CORRENTE);
-                    cmd.Parameters.AddWithValue("?IDSITUACAO"            , objMedidores.IDSITUACAO);
-                    cmd.Parameters.AddWithValue("?FASE_LIGACAO"          , objMedidores.FASE_LIGACAO);
-                    cmd.Parameters.AddWithValue("?MODELO"                , objMedidores.MODELO);
-                    cmd.Parameters.AddWithValue("?FABRICACAO"            , objMedidores.FABRICACAO);
-                    cmd.Parameters.AddWithValue("?NUMERO_DIGITOS"        , objMedidores.NUMERO_DIGITOS);
-                    cmd.Parameters.AddWithValue("?CONST_KWH"             , objMedidores.CONST_KWH);
-                    cmd.Parameters.AddWithValue("?CONST_KW"              , objMedidores.CONST_KW);
-                    cmd.Parameters.AddWithValue("?CONST_KVARH"           , objMedidores.CONST_KVARH);
-                    cmd.Parameters.AddWithValue("?CONST_KWH_P"           , objMedidores.CONST_KWH_P);
-                    cmd.Parameters.AddWithValue("?CONST_KWH_FP"          , objMedidores.CONST_KWH_FP);
-                    cmd.Parameters.AddWithValue("?CONST_KW_P"            , objMedidores.CONST_KW_P);
-                    cmd.Parameters.AddWithValue("?CONST_KW_FP"           , objMedidores.CONST_KW_FP);
-                    cmd.Parameters.AddWithValue("?CONST_KVARH_P"         , objMedidores.CONST_KVARH_P);
-                    cmd.Parameters.AddWithValue("?CONST_KVARH_FP"        , objMedidores.CONST_KVARH_FP);
-                    cmd.Parameters.AddWithValue("?SITUACAO"              , objMedidores.SITUACAO);
-                    cmd.Parameters.AddWithValue("?IDUSUARIOS"            , objMedidores.IDUSUARIOS);
-                    cmd.Parameters.AddWithValue("?ID"                    , objMedidores.ID);
-
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            Gravar(objMedidores, false);
         }
 
         /// <summary>
@@ -315,26 +158,11 @@ namespace dalmera.DAL.Persistencia
 
                     vINNERJOIN = " ";
 
-                    if (objMedidores.ID != 0)
-                        vAND += "AND ID = ?ID ";
-                    if (!string.IsNullOrEmpty(objMedidores.NUMERO))
-                        vAND += "AND NUMERO = ?NUMERO ";
-                    if (objMedidores.IDSITUACAO != 0)
-                        vAND += "AND IDSITUACAO = ?IDSITUACAO ";
-                    if (!string.IsNullOrEmpty(objMedidores.SITUACAO))
-                        vAND += "AND SITUACAO = ?SITUACAO ";
-
                     vORDERBY = "ORDER BY NUMERO ";
 
-                    cmd = new MySqlCommand(this.QuerySelect);
-                    if (objMedidores.ID != 0)
-                        cmd.Parameters.AddWithValue("?ID", objMedidores.ID);
-                    if (!string.IsNullOrEmpty(objMedidores.NUMERO))
-                        cmd.Parameters.AddWithValue("?NUMERO", objMedidores.NUMERO);
-                    if (objMedidores.IDSITUACAO != 0)
-                        cmd.Parameters.AddWithValue("?IDSITUACAO", objMedidores.IDSITUACAO);
-                    if (!string.IsNullOrEmpty(objMedidores.SITUACAO))
-                        cmd.Parameters.AddWithValue("?SITUACAO", objMedidores.SITUACAO);
+                    cmd = new MySqlCommand();
+                    FiltrarCamposInformados(cmd, objMedidores);
+                    cmd.CommandText = this.QuerySelect;
 
                     dt = gerenciador.GetDataTable(cmd);
                 }
@@ -405,26 +233,11 @@ namespace dalmera.DAL.Persistencia
                     vINNERJOIN += "LEFT JOIN BOBINA_CORRENTE ON BOBINA_CORRENTE.ID = MEDIDORES.IDBOBINA_CORRENTE ";
                     vINNERJOIN += "LEFT JOIN SITUACAO ON SITUACAO.ID = MEDIDORES.IDSITUACAO ";
 
-                    if (objMedidores.ID != 0)
-                        vAND += "AND MEDIDORES.ID = ?ID ";
-                    if (!string.IsNullOrEmpty(objMedidores.NUMERO))
-                        vAND += "AND MEDIDORES.NUMERO = ?NUMERO ";
-                    if (objMedidores.IDSITUACAO != 0)
-                        vAND += "AND MEDIDORES.IDSITUACAO = ?IDSITUACAO ";
-                    if (!string.IsNullOrEmpty(objMedidores.SITUACAO))
-                        vAND += "AND MEDIDORES.SITUACAO = ?SITUACAO ";
-
                     vORDERBY = "ORDER BY MEDIDORES.NUMERO ";
 
-                    cmd = new MySqlCommand(this.QuerySelect);
-                    if (objMedidores.ID != 0)
-                        cmd.Parameters.AddWithValue("?ID", objMedidores.ID);
-                    if (!string.IsNullOrEmpty(objMedidores.NUMERO))
-                        cmd.Parameters.AddWithValue("?NUMERO", objMedidores.NUMERO);
-                    if (objMedidores.IDSITUACAO != 0)
-                        cmd.Parameters.AddWithValue("?IDSITUACAO", objMedidores.IDSITUACAO);
-                    if (!string.IsNullOrEmpty(objMedidores.SITUACAO))
-                        cmd.Parameters.AddWithValue("?SITUACAO", objMedidores.SITUACAO);
+                    cmd = new MySqlCommand();
+                    FiltrarCamposInformados(cmd, objMedidores);
+                    cmd.CommandText = this.QuerySelect;
 
                     dt = gerenciador.GetDataTable(cmd);
                 }
@@ -478,6 +291,121 @@ namespace dalmera.DAL.Persistencia
             {
                 if (cmd != null)
                     cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// INSERT (com o ID informado) ou UPDATE pelo ID de todos os campos do medidor
+        /// </summary>
+        private void Gravar(entidadeMedidores objMedidores, bool blnInsert)
+        {
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    if (blnInsert) { vFILTER += "ID                     = ?ID                     , "; }
+                    vFILTER += "NUMERO                 = ?NUMERO                 , ";
+                    vFILTER += "IDTIPO_MEDIDOR         = ?IDTIPO_MEDIDOR         , ";
+                    vFILTER += "IDTRANSFORMADOR        = ?IDTRANSFORMADOR        , ";
+                    vFILTER += "IDTIPO_FASES           = ?IDTIPO_FASES           , ";
+                    vFILTER += "IDTIPO_GRANDEZA_MEDIDA = ?IDTIPO_GRANDEZA_MEDIDA , ";
+                    vFILTER += "IDTIPO_PADRAO_MEDICAO  = ?IDTIPO_PADRAO_MEDICAO  , ";
+                    vFILTER += "IDFABRICANTES          = ?IDFABRICANTES          , ";
+                    vFILTER += "IDDISJUNTOR            = ?IDDISJUNTOR            , ";
+                    vFILTER += "IDBOBINA_TENSAO        = ?IDBOBINA_TENSAO        , ";
+                    vFILTER += "IDBOBINA_CORRENTE      = ?IDBOBINA_CORRENTE      , ";
+                    vFILTER += "IDSITUACAO             = ?IDSITUACAO             , ";
+                    vFILTER += "FASE_LIGACAO           = ?FASE_LIGACAO           , ";
+                    vFILTER += "MODELO                 = ?MODELO                 , ";
+                    vFILTER += "FABRICACAO             = ?FABRICACAO             , ";
+                    vFILTER += "NUMERO_DIGITOS         = ?NUMERO_DIGITOS         , ";
+                    vFILTER += "CONST_KWH              = ?CONST_KWH              , ";
+                    vFILTER += "CONST_KW               = ?CONST_KW               , ";
+                    vFILTER += "CONST_KVARH            = ?CONST_KVARH            , ";
+                    vFILTER += "CONST_KWH_P            = ?CONST_KWH_P            , ";
+                    vFILTER += "CONST_KWH_FP           = ?CONST_KWH_FP           , ";
+                    vFILTER += "CONST_KW_P             = ?CONST_KW_P             , ";
+                    vFILTER += "CONST_KW_FP            = ?CONST_KW_FP            , ";
+                    vFILTER += "CONST_KVARH_P          = ?CONST_KVARH_P          , ";
+                    vFILTER += "CONST_KVARH_FP         = ?CONST_KVARH_FP         , ";
+                    vFILTER += "SITUACAO               = ?SITUACAO               , ";
+                    vFILTER += "IDUSUARIOS             = ?IDUSUARIOS ";
+
+                    if (!blnInsert) { vAND += "AND ID = ?ID "; }
+
+                    cmd = new MySqlCommand(blnInsert ? this.QueryInsert : this.QueryUpdate);
+                    cmd.Parameters.AddWithValue("?ID"                    , objMedidores.ID);
+                    cmd.Parameters.AddWithValue("?NUMERO"                , objMedidores.NUMERO);
+                    cmd.Parameters.AddWithValue("?IDTIPO_MEDIDOR"        , objMedidores.IDTIPO_MEDIDOR);
+                    cmd.Parameters.AddWithValue("?IDTRANSFORMADOR"       , objMedidores.IDTRANSFORMADOR);
+                    cmd.Parameters.AddWithValue("?IDTIPO_FASES"          , objMedidores.IDTIPO_FASES);
+                    cmd.Parameters.AddWithValue("?IDTIPO_GRANDEZA_MEDIDA", objMedidores.IDTIPO_GRANDEZA_MEDIDA);
+                    cmd.Parameters.AddWithValue("?IDTIPO_PADRAO_MEDICAO" , objMedidores.IDTIPO_PADRAO_MEDICAO);
+                    cmd.Parameters.AddWithValue("?IDFABRICANTES"         , objMedidores.IDFABRICANTES);
+                    cmd.Parameters.AddWithValue("?IDDISJUNTOR"           , objMedidores.IDDISJUNTOR);
+                    cmd.Parameters.AddWithValue("?IDBOBINA_TENSAO"       , objMedidores.IDBOBINA_TENSAO);
+                    cmd.Parameters.AddWithValue("?IDBOBINA_CORRENTE"     , objMedidores.IDBOBINA_CORRENTE);
+                    cmd.Parameters.AddWithValue("?IDSITUACAO"            , objMedidores.IDSITUACAO);
+                    cmd.Parameters.AddWithValue("?FASE_LIGACAO"          , objMedidores.FASE_LIGACAO);
+                    cmd.Parameters.AddWithValue("?MODELO"                , objMedidores.MODELO);
+                    cmd.Parameters.AddWithValue("?FABRICACAO"            , objMedidores.FABRICACAO);
+                    cmd.Parameters.AddWithValue("?NUMERO_DIGITOS"        , objMedidores.NUMERO_DIGITOS);
+                    cmd.Parameters.AddWithValue("?CONST_KWH"             , objMedidores.CONST_KWH);
+                    cmd.Parameters.AddWithValue("?CONST_KW"              , objMedidores.CONST_KW);
+                    cmd.Parameters.AddWithValue("?CONST_KVARH"           , objMedidores.CONST_KVARH);
+                    cmd.Parameters.AddWithValue("?CONST_KWH_P"           , objMedidores.CONST_KWH_P);
+                    cmd.Parameters.AddWithValue("?CONST_KWH_FP"          , objMedidores.CONST_KWH_FP);
+                    cmd.Parameters.AddWithValue("?CONST_KW_P"            , objMedidores.CONST_KW_P);
+                    cmd.Parameters.AddWithValue("?CONST_KW_FP"           , objMedidores.CONST_KW_FP);
+                    cmd.Parameters.AddWithValue("?CONST_KVARH_P"         , objMedidores.CONST_KVARH_P);
+                    cmd.Parameters.AddWithValue("?CONST_KVARH_FP"        , objMedidores.CONST_KVARH_FP);
+                    cmd.Parameters.AddWithValue("?SITUACAO"              , objMedidores.SITUACAO);
+                    cmd.Parameters.AddWithValue("?IDUSUARIOS"            , objMedidores.IDUSUARIOS);
+
+                    gerenciador.Execute(cmd);
+                }
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Acrescenta a vAND uma condição para cada campo informado (ID, NUMERO, IDSITUACAO, SITUACAO) e passa os valores ao comando
+        /// </summary>
+        private void FiltrarCamposInformados(MySqlCommand cmd, entidadeMedidores objMedidores)
+        {
+            if (objMedidores.ID != 0)
+            {
+                vAND += "AND MEDIDORES.ID = ?ID ";
+                cmd.Parameters.AddWithValue("?ID", objMedidores.ID);
+            }
+            if (!string.IsNullOrEmpty(objMedidores.NUMERO))
+            {
+                vAND += "AND MEDIDORES.NUMERO = ?NUMERO ";
+                cmd.Parameters.AddWithValue("?NUMERO", objMedidores.NUMERO);
+            }
+            if (objMedidores.IDSITUACAO != 0)
+            {
+                vAND += "AND MEDIDORES.IDSITUACAO = ?IDSITUACAO ";
+                cmd.Parameters.AddWithValue("?IDSITUACAO", objMedidores.IDSITUACAO);
+            }
+            if (!string.IsNullOrEmpty(objMedidores.SITUACAO))
+            {
+                vAND += "AND MEDIDORES.SITUACAO = ?SITUACAO ";
+                cmd.Parameters.AddWithValue("?SITUACAO", objMedidores.SITUACAO);
             }
         }
     }

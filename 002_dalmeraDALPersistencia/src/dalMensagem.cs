@@ -32,39 +32,7 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Insert(entidadeMensagem objMensagem)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER += "DIA       = ?DIA       , ";
-                    vFILTER += "MES       = ?MES       , ";
-                    vFILTER += "TITULO    = ?TITULO    , ";
-                    vFILTER += "DESCRICAO = ?DESCRICAO   ";
-
-                    cmd = new MySqlCommand(QueryInsert);
-                    cmd.Parameters.AddWithValue("?DIA", objMensagem.DIA);
-                    cmd.Parameters.AddWithValue("?MES", objMensagem.MES);
-                    cmd.Parameters.AddWithValue("?TITULO", objMensagem.TITULO);
-                    cmd.Parameters.AddWithValue("?DESCRICAO", objMensagem.DESCRICAO);
-
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            Gravar(objMensagem, true);
         }
 
         /// <summary>
@@ -72,42 +40,7 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Update(entidadeMensagem objMensagem)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER += "DIA       = ?DIA       , ";
-                    vFILTER += "MES       = ?MES       , ";
-                    vFILTER += "TITULO    = ?TITULO    , ";
-                    vFILTER += "DESCRICAO = ?DESCRICAO   ";
-
-                    vAND += "AND ID = ?ID ";
-
-                    cmd = new MySqlCommand(QueryUpdate);
-                    cmd.Parameters.AddWithValue("?DIA", objMensagem.DIA);
-                    cmd.Parameters.AddWithValue("?MES", objMensagem.MES);
-                    cmd.Parameters.AddWithValue("?TITULO", objMensagem.TITULO);
-                    cmd.Parameters.AddWithValue("?DESCRICAO", objMensagem.DESCRICAO);
-                    cmd.Parameters.AddWithValue("?ID", objMensagem.ID);
-
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            Gravar(objMensagem, false);
         }
 
         /// <summary>
@@ -228,6 +161,49 @@ namespace dalmera.DAL.Persistencia
                 }
 
                 return dt;
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// INSERT ou UPDATE pelo ID de todos os campos gravados
+        /// </summary>
+        private void Gravar(entidadeMensagem objMensagem, bool blnInsert)
+        {
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    vFILTER += "DIA       = ?DIA       , ";
+                    vFILTER += "MES       = ?MES       , ";
+                    vFILTER += "TITULO    = ?TITULO    , ";
+                    vFILTER += "DESCRICAO = ?DESCRICAO   ";
+
+                    if (!blnInsert) { vAND += "AND ID = ?ID "; }
+
+                    cmd = new MySqlCommand(blnInsert ? QueryInsert : QueryUpdate);
+                    cmd.Parameters.AddWithValue("?DIA", objMensagem.DIA);
+                    cmd.Parameters.AddWithValue("?MES", objMensagem.MES);
+                    cmd.Parameters.AddWithValue("?TITULO", objMensagem.TITULO);
+                    cmd.Parameters.AddWithValue("?DESCRICAO", objMensagem.DESCRICAO);
+                    cmd.Parameters.AddWithValue("?ID", objMensagem.ID);
+
+                    gerenciador.Execute(cmd);
+                }
             }
             catch (Exception)
             {

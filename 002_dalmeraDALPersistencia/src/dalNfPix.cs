@@ -27,49 +27,7 @@ namespace dalmera.DAL.Persistencia
         /// <param name="objNfPix">objeto de entidadeNfPix</param>
         public void Insert(entidadeNfPix objNfPix)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER += "NUMNF = ?NUMNF, ";
-                    vFILTER += "MESANO = ?MESANO, ";
-                    vFILTER += "GRUPO = ?GRUPO, ";
-                    vFILTER += "PIXLEITURA = ?PIXLEITURA, ";
-                    vFILTER += "ROTA = ?ROTA, ";
-                    vFILTER += "NOSSONUMERO = ?NOSSONUMERO, ";
-                    vFILTER += "BANARREC = ?BANARREC, ";
-                    vFILTER += "BANIDENT = ?BANIDENT, ";
-                    vFILTER += "TYPESCOPE = ?TYPESCOPE ";
-
-                    cmd = new MySqlCommand(QueryInsert);
-                    cmd.Parameters.AddWithValue("?NUMNF", objNfPix.NUMNF);
-                    cmd.Parameters.AddWithValue("?MESANO", objNfPix.MESANO);
-                    cmd.Parameters.AddWithValue("?GRUPO", objNfPix.GRUPO);
-                    cmd.Parameters.AddWithValue("?PIXLEITURA", objNfPix.PIXLEITURA);
-                    cmd.Parameters.AddWithValue("?ROTA", objNfPix.ROTA);
-                    cmd.Parameters.AddWithValue("?NOSSONUMERO", objNfPix.NOSSONUMERO);
-                    cmd.Parameters.AddWithValue("?BANARREC", objNfPix.BANARREC);
-                    cmd.Parameters.AddWithValue("?BANIDENT", objNfPix.BANIDENT);
-                    cmd.Parameters.AddWithValue("?TYPESCOPE", objNfPix.TYPESCOPE);
-
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            Gravar(objNfPix, true);
         }
 
         /// <summary>
@@ -78,50 +36,7 @@ namespace dalmera.DAL.Persistencia
         /// <param name="objNfPix">objeto de entidadeNfPix</param>
         public void Update(entidadeNfPix objNfPix)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER += "GRUPO = ?GRUPO, ";
-                    vFILTER += "PIXLEITURA = ?PIXLEITURA, ";
-                    vFILTER += "ROTA = ?ROTA, ";
-                    vFILTER += "NOSSONUMERO = ?NOSSONUMERO, ";
-                    vFILTER += "BANARREC = ?BANARREC, ";
-                    vFILTER += "BANIDENT = ?BANIDENT, ";
-                    vFILTER += "TYPESCOPE = ?TYPESCOPE ";
-
-                    vAND += "AND NUMNF = ?NUMNF ";
-                    vAND += "AND MESANO = ?MESANO ";
-
-                    cmd = new MySqlCommand(QueryUpdate);
-                    cmd.Parameters.AddWithValue("?GRUPO", objNfPix.GRUPO);
-                    cmd.Parameters.AddWithValue("?PIXLEITURA", objNfPix.PIXLEITURA);
-                    cmd.Parameters.AddWithValue("?ROTA", objNfPix.ROTA);
-                    cmd.Parameters.AddWithValue("?NOSSONUMERO", objNfPix.NOSSONUMERO);
-                    cmd.Parameters.AddWithValue("?BANARREC", objNfPix.BANARREC);
-                    cmd.Parameters.AddWithValue("?BANIDENT", objNfPix.BANIDENT);
-                    cmd.Parameters.AddWithValue("?TYPESCOPE", objNfPix.TYPESCOPE);
-                    cmd.Parameters.AddWithValue("?NUMNF", objNfPix.NUMNF);
-                    cmd.Parameters.AddWithValue("?MESANO", objNfPix.MESANO);
-
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            Gravar(objNfPix, false);
         }
 
         /// <summary>
@@ -206,6 +121,65 @@ namespace dalmera.DAL.Persistencia
                 }
 
                 return dtRetorno;
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// INSERT (com NUMNF e MESANO informados) ou UPDATE pelo NUMNF e MESANO de todos os campos gravados
+        /// </summary>
+        private void Gravar(entidadeNfPix objNfPix, bool blnInsert)
+        {
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    if (blnInsert)
+                    {
+                        vFILTER += "NUMNF = ?NUMNF, ";
+                        vFILTER += "MESANO = ?MESANO, ";
+                    }
+                    vFILTER += "GRUPO = ?GRUPO, ";
+                    vFILTER += "PIXLEITURA = ?PIXLEITURA, ";
+                    vFILTER += "ROTA = ?ROTA, ";
+                    vFILTER += "NOSSONUMERO = ?NOSSONUMERO, ";
+                    vFILTER += "BANARREC = ?BANARREC, ";
+                    vFILTER += "BANIDENT = ?BANIDENT, ";
+                    vFILTER += "TYPESCOPE = ?TYPESCOPE ";
+
+                    if (!blnInsert)
+                    {
+                        vAND += "AND NUMNF = ?NUMNF ";
+                        vAND += "AND MESANO = ?MESANO ";
+                    }
+
+                    cmd = new MySqlCommand(blnInsert ? QueryInsert : QueryUpdate);
+                    cmd.Parameters.AddWithValue("?GRUPO", objNfPix.GRUPO);
+                    cmd.Parameters.AddWithValue("?PIXLEITURA", objNfPix.PIXLEITURA);
+                    cmd.Parameters.AddWithValue("?ROTA", objNfPix.ROTA);
+                    cmd.Parameters.AddWithValue("?NOSSONUMERO", objNfPix.NOSSONUMERO);
+                    cmd.Parameters.AddWithValue("?BANARREC", objNfPix.BANARREC);
+                    cmd.Parameters.AddWithValue("?BANIDENT", objNfPix.BANIDENT);
+                    cmd.Parameters.AddWithValue("?TYPESCOPE", objNfPix.TYPESCOPE);
+                    cmd.Parameters.AddWithValue("?NUMNF", objNfPix.NUMNF);
+                    cmd.Parameters.AddWithValue("?MESANO", objNfPix.MESANO);
+
+                    gerenciador.Execute(cmd);
+                }
             }
             catch (Exception)
             {

@@ -29,35 +29,7 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Insert(entidadeRegiao objRegiao)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER += "DESCRICAO = ?DESCRICAO, ";
-                    vFILTER += "SIGLA     = ?SIGLA ";
-
-                    cmd = new MySqlCommand(QueryInsert);
-                    cmd.Parameters.AddWithValue("?DESCRICAO", objRegiao.DESCRICAO);
-                    cmd.Parameters.AddWithValue("?SIGLA", objRegiao.SIGLA);
-
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            Gravar(objRegiao, true);
         }
 
         /// <summary>
@@ -65,38 +37,7 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Update(entidadeRegiao objRegiao)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER += "DESCRICAO = ?DESCRICAO, ";
-                    vFILTER += "SIGLA     = ?SIGLA ";
-
-                    vAND += "AND ID = ?ID ";
-
-                    cmd = new MySqlCommand(QueryUpdate);
-                    cmd.Parameters.AddWithValue("?DESCRICAO", objRegiao.DESCRICAO);
-                    cmd.Parameters.AddWithValue("?SIGLA", objRegiao.SIGLA);
-                    cmd.Parameters.AddWithValue("?ID", objRegiao.ID);
-
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            Gravar(objRegiao, false);
         }
 
         /// <summary>
@@ -219,6 +160,45 @@ namespace dalmera.DAL.Persistencia
                 }
 
                 return dtRetorno;
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// INSERT ou UPDATE pelo ID de todos os campos gravados
+        /// </summary>
+        private void Gravar(entidadeRegiao objRegiao, bool blnInsert)
+        {
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    vFILTER += "DESCRICAO = ?DESCRICAO, ";
+                    vFILTER += "SIGLA     = ?SIGLA ";
+
+                    if (!blnInsert) { vAND += "AND ID = ?ID "; }
+
+                    cmd = new MySqlCommand(blnInsert ? QueryInsert : QueryUpdate);
+                    cmd.Parameters.AddWithValue("?DESCRICAO", objRegiao.DESCRICAO);
+                    cmd.Parameters.AddWithValue("?SIGLA", objRegiao.SIGLA);
+                    cmd.Parameters.AddWithValue("?ID", objRegiao.ID);
+
+                    gerenciador.Execute(cmd);
+                }
             }
             catch (Exception)
             {

@@ -259,55 +259,14 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable Select(entidadeServicos objServicos)
         {
-            DataTable dtRetorno = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            MySqlCommand cmd = new MySqlCommand();
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+            //condições
+            if (objServicos.ID != 0) { vAND += "AND ID = ?ID "; cmd.Parameters.AddWithValue("?ID", objServicos.ID); }
+            if (objServicos.IDSERVICO != 0) { vAND += "AND IDSERVICO = ?IDSERVICO "; cmd.Parameters.AddWithValue("?IDSERVICO", objServicos.IDSERVICO); }
+            if (!string.IsNullOrEmpty(objServicos.NOME)) { vAND += "AND NOME = ?NOME "; cmd.Parameters.AddWithValue("?NOME", objServicos.NOME); }
 
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    //campos da consulta
-                    vFILTER += "ID, ";
-                    vFILTER += "IDSERVICO, ";
-                    vFILTER += "NOME, ";
-                    vFILTER += "DATA, ";
-                    vFILTER += "EXECUTADO, ";
-                    vFILTER += "QTDTOTAL, ";
-                    vFILTER += "QTDEXECUTADO ";
-
-                    //junções
-                    vINNERJOIN = " ";
-
-                    //condições
-                    if (objServicos.ID != 0) { vAND += "AND ID = ?ID "; }
-                    if (objServicos.IDSERVICO != 0) { vAND += "AND IDSERVICO = ?IDSERVICO "; }
-                    if (!string.IsNullOrEmpty(objServicos.NOME)) { vAND += "AND NOME = ?NOME "; }
-
-                    vORDERBY = "ORDER BY DATA, ID ";
-
-                    cmd = new MySqlCommand(QuerySelect);
-                    if (objServicos.ID != 0) { cmd.Parameters.AddWithValue("?ID", objServicos.ID); }
-                    if (objServicos.IDSERVICO != 0) { cmd.Parameters.AddWithValue("?IDSERVICO", objServicos.IDSERVICO); }
-                    if (!string.IsNullOrEmpty(objServicos.NOME)) { cmd.Parameters.AddWithValue("?NOME", objServicos.NOME); }
-
-                    dtRetorno = gerenciador.GetDataTable(cmd);
-                }
-
-                return dtRetorno;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            return Consultar(cmd);
         }
 
         /// <summary>
@@ -315,52 +274,15 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable Select_1(entidadeServicos objServicos)
         {
-            DataTable dtRetorno = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            MySqlCommand cmd = new MySqlCommand();
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+            //condições
+            vAND += "AND IDSERVICO = ?IDSERVICO ";
+            vAND += "AND EXECUTADO = 0 ";
 
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    //campos da consulta
-                    vFILTER += "ID, ";
-                    vFILTER += "IDSERVICO, ";
-                    vFILTER += "NOME, ";
-                    vFILTER += "DATA, ";
-                    vFILTER += "EXECUTADO, ";
-                    vFILTER += "QTDTOTAL, ";
-                    vFILTER += "QTDEXECUTADO ";
+            cmd.Parameters.AddWithValue("?IDSERVICO", objServicos.IDSERVICO);
 
-                    //junções
-                    vINNERJOIN = " ";
-
-                    //condições
-                    vAND += "AND IDSERVICO = ?IDSERVICO ";
-                    vAND += "AND EXECUTADO = 0 ";
-
-                    vORDERBY = "ORDER BY DATA, ID ";
-
-                    cmd = new MySqlCommand(QuerySelect);
-                    cmd.Parameters.AddWithValue("?IDSERVICO", objServicos.IDSERVICO);
-
-                    dtRetorno = gerenciador.GetDataTable(cmd);
-                }
-
-                return dtRetorno;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            return Consultar(cmd);
         }
 
         /// <summary>
@@ -368,54 +290,17 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable Select_2(DateTime datainicio, DateTime datafim)
         {
-            DataTable dtRetorno = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            MySqlCommand cmd = new MySqlCommand();
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+            //condições
+            vAND += "AND DATA >= ?DATAINICIO ";
+            vAND += "AND DATA <= ?DATAFIM ";
+            vAND += "AND EXECUTADO = 0 ";
 
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    //campos da consulta
-                    vFILTER += "ID, ";
-                    vFILTER += "IDSERVICO, ";
-                    vFILTER += "NOME, ";
-                    vFILTER += "DATA, ";
-                    vFILTER += "EXECUTADO, ";
-                    vFILTER += "QTDTOTAL, ";
-                    vFILTER += "QTDEXECUTADO ";
+            cmd.Parameters.AddWithValue("?DATAINICIO", datainicio);
+            cmd.Parameters.AddWithValue("?DATAFIM", datafim);
 
-                    //junções
-                    vINNERJOIN = " ";
-
-                    //condições
-                    vAND += "AND DATA >= ?DATAINICIO ";
-                    vAND += "AND DATA <= ?DATAFIM ";
-                    vAND += "AND EXECUTADO = 0 ";
-
-                    vORDERBY = "ORDER BY DATA, ID ";
-
-                    cmd = new MySqlCommand(QuerySelect);
-                    cmd.Parameters.AddWithValue("?DATAINICIO", datainicio);
-                    cmd.Parameters.AddWithValue("?DATAFIM", datafim);
-
-                    dtRetorno = gerenciador.GetDataTable(cmd);
-                }
-
-                return dtRetorno;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            return Consultar(cmd);
         }
 
         /// <summary>
@@ -423,8 +308,22 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable Select_Verifica_Erro(entidadeServicos objServicos)
         {
+            MySqlCommand cmd = new MySqlCommand();
+
+            //condições
+            vAND += "AND ERRO = 1 ";
+            if (objServicos.IDSERVICO != 0) { vAND += "AND IDSERVICO = ?IDSERVICO "; cmd.Parameters.AddWithValue("?IDSERVICO", objServicos.IDSERVICO); }
+
+            return Consultar(cmd);
+        }
+
+        /// <summary>
+        /// Serviços (ID, IDSERVICO, NOME, DATA, EXECUTADO, QTDTOTAL, QTDEXECUTADO) por DATA e ID, com as condições
+        /// montadas em vAND e os valores delas já passados ao comando
+        /// </summary>
+        private DataTable Consultar(MySqlCommand cmd)
+        {
             DataTable dtRetorno = null;
-            MySqlCommand cmd = null;
             IGerenciadorTransacao gerenciador = null;
 
             try
@@ -446,14 +345,9 @@ namespace dalmera.DAL.Persistencia
                     //junções
                     vINNERJOIN = " ";
 
-                    //condições
-                    vAND += "AND ERRO = 1 ";
-                    if (objServicos.IDSERVICO != 0) { vAND += "AND IDSERVICO = ?IDSERVICO "; }
-
                     vORDERBY = "ORDER BY DATA, ID ";
 
-                    cmd = new MySqlCommand(QuerySelect);
-                    if (objServicos.IDSERVICO != 0) { cmd.Parameters.AddWithValue("?IDSERVICO", objServicos.IDSERVICO); }
+                    cmd.CommandText = QuerySelect;
 
                     dtRetorno = gerenciador.GetDataTable(cmd);
                 }
@@ -466,8 +360,7 @@ namespace dalmera.DAL.Persistencia
             }
             finally
             {
-                if (cmd != null)
-                    cmd.Dispose();
+                cmd.Dispose();
             }
         }
     }

@@ -32,41 +32,7 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Insert(entidadeSetoresDet objSetoresDet)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER += "ID            = ?ID            , ";
-                    vFILTER += "IDSETORES_GRU = ?IDSETORES_GRU , ";
-                    vFILTER += "DESCRICAO     = ?DESCRICAO     , ";
-                    vFILTER += "SITUACAO      = ?SITUACAO      , ";
-                    vFILTER += "IDUSUARIOS    = ?IDUSUARIOS      ";
-
-                    cmd = new MySqlCommand(QueryInsert);
-                    cmd.Parameters.AddWithValue("?ID", objSetoresDet.ID);
-                    cmd.Parameters.AddWithValue("?IDSETORES_GRU", objSetoresDet.IDSETORES_GRU);
-                    cmd.Parameters.AddWithValue("?DESCRICAO", objSetoresDet.DESCRICAO);
-                    cmd.Parameters.AddWithValue("?SITUACAO", objSetoresDet.SITUACAO);
-                    cmd.Parameters.AddWithValue("?IDUSUARIOS", objSetoresDet.IDUSUARIOS);
-
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            Gravar(objSetoresDet, true);
         }
 
         /// <summary>
@@ -74,42 +40,7 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Update(entidadeSetoresDet objSetoresDet)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER += "IDSETORES_GRU = ?IDSETORES_GRU , ";
-                    vFILTER += "DESCRICAO     = ?DESCRICAO     , ";
-                    vFILTER += "SITUACAO      = ?SITUACAO      , ";
-                    vFILTER += "IDUSUARIOS    = ?IDUSUARIOS      ";
-
-                    vAND += "AND ID = ?ID ";
-
-                    cmd = new MySqlCommand(QueryUpdate);
-                    cmd.Parameters.AddWithValue("?IDSETORES_GRU", objSetoresDet.IDSETORES_GRU);
-                    cmd.Parameters.AddWithValue("?DESCRICAO", objSetoresDet.DESCRICAO);
-                    cmd.Parameters.AddWithValue("?SITUACAO", objSetoresDet.SITUACAO);
-                    cmd.Parameters.AddWithValue("?IDUSUARIOS", objSetoresDet.IDUSUARIOS);
-                    cmd.Parameters.AddWithValue("?ID", objSetoresDet.ID);
-
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            Gravar(objSetoresDet, false);
         }
 
         /// <summary>
@@ -264,6 +195,50 @@ namespace dalmera.DAL.Persistencia
                 }
 
                 return dt;
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// INSERT (com o ID informado) ou UPDATE pelo ID de todos os campos gravados
+        /// </summary>
+        private void Gravar(entidadeSetoresDet objSetoresDet, bool blnInsert)
+        {
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    if (blnInsert) { vFILTER += "ID            = ?ID            , "; }
+                    vFILTER += "IDSETORES_GRU = ?IDSETORES_GRU , ";
+                    vFILTER += "DESCRICAO     = ?DESCRICAO     , ";
+                    vFILTER += "SITUACAO      = ?SITUACAO      , ";
+                    vFILTER += "IDUSUARIOS    = ?IDUSUARIOS      ";
+
+                    if (!blnInsert) { vAND += "AND ID = ?ID "; }
+
+                    cmd = new MySqlCommand(blnInsert ? QueryInsert : QueryUpdate);
+                    cmd.Parameters.AddWithValue("?IDSETORES_GRU", objSetoresDet.IDSETORES_GRU);
+                    cmd.Parameters.AddWithValue("?DESCRICAO", objSetoresDet.DESCRICAO);
+                    cmd.Parameters.AddWithValue("?SITUACAO", objSetoresDet.SITUACAO);
+                    cmd.Parameters.AddWithValue("?IDUSUARIOS", objSetoresDet.IDUSUARIOS);
+                    cmd.Parameters.AddWithValue("?ID", objSetoresDet.ID);
+
+                    gerenciador.Execute(cmd);
+                }
             }
             catch (Exception)
             {

@@ -32,39 +32,7 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Insert(entidadeSetoresGru objSetoresGru)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER += "ID         = ?ID         , ";
-                    vFILTER += "DESCRICAO  = ?DESCRICAO  , ";
-                    vFILTER += "SITUACAO   = ?SITUACAO   , ";
-                    vFILTER += "IDUSUARIOS = ?IDUSUARIOS   ";
-
-                    cmd = new MySqlCommand(QueryInsert);
-                    cmd.Parameters.AddWithValue("?ID", objSetoresGru.ID);
-                    cmd.Parameters.AddWithValue("?DESCRICAO", objSetoresGru.DESCRICAO);
-                    cmd.Parameters.AddWithValue("?SITUACAO", objSetoresGru.SITUACAO);
-                    cmd.Parameters.AddWithValue("?IDUSUARIOS", objSetoresGru.IDUSUARIOS);
-
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            Gravar(objSetoresGru, true);
         }
 
         /// <summary>
@@ -72,40 +40,7 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Update(entidadeSetoresGru objSetoresGru)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER += "DESCRICAO  = ?DESCRICAO  , ";
-                    vFILTER += "SITUACAO   = ?SITUACAO   , ";
-                    vFILTER += "IDUSUARIOS = ?IDUSUARIOS   ";
-
-                    vAND += "AND ID = ?ID ";
-
-                    cmd = new MySqlCommand(QueryUpdate);
-                    cmd.Parameters.AddWithValue("?DESCRICAO", objSetoresGru.DESCRICAO);
-                    cmd.Parameters.AddWithValue("?SITUACAO", objSetoresGru.SITUACAO);
-                    cmd.Parameters.AddWithValue("?IDUSUARIOS", objSetoresGru.IDUSUARIOS);
-                    cmd.Parameters.AddWithValue("?ID", objSetoresGru.ID);
-
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            Gravar(objSetoresGru, false);
         }
 
         /// <summary>
@@ -257,6 +192,48 @@ namespace dalmera.DAL.Persistencia
                 }
 
                 return dt;
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// INSERT (com o ID informado) ou UPDATE pelo ID de todos os campos gravados
+        /// </summary>
+        private void Gravar(entidadeSetoresGru objSetoresGru, bool blnInsert)
+        {
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    if (blnInsert) { vFILTER += "ID         = ?ID         , "; }
+                    vFILTER += "DESCRICAO  = ?DESCRICAO  , ";
+                    vFILTER += "SITUACAO   = ?SITUACAO   , ";
+                    vFILTER += "IDUSUARIOS = ?IDUSUARIOS   ";
+
+                    if (!blnInsert) { vAND += "AND ID = ?ID "; }
+
+                    cmd = new MySqlCommand(blnInsert ? QueryInsert : QueryUpdate);
+                    cmd.Parameters.AddWithValue("?DESCRICAO", objSetoresGru.DESCRICAO);
+                    cmd.Parameters.AddWithValue("?SITUACAO", objSetoresGru.SITUACAO);
+                    cmd.Parameters.AddWithValue("?IDUSUARIOS", objSetoresGru.IDUSUARIOS);
+                    cmd.Parameters.AddWithValue("?ID", objSetoresGru.ID);
+
+                    gerenciador.Execute(cmd);
+                }
             }
             catch (Exception)
             {

@@ -32,43 +32,7 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Insert(entidadeSetoresUsu objSetoresUsu)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER += "ID             = ?ID             , ";
-                    vFILTER += "IDSETORES_DET  = ?IDSETORES_DET  , ";
-                    vFILTER += "IDUSUARIOS_SET = ?IDUSUARIOS_SET , ";
-                    vFILTER += "DESCRICAO      = ?DESCRICAO      , ";
-                    vFILTER += "SITUACAO       = ?SITUACAO       , ";
-                    vFILTER += "IDUSUARIOS     = ?IDUSUARIOS       ";
-
-                    cmd = new MySqlCommand(QueryInsert);
-                    cmd.Parameters.AddWithValue("?ID", objSetoresUsu.ID);
-                    cmd.Parameters.AddWithValue("?IDSETORES_DET", objSetoresUsu.IDSETORES_DET);
-                    cmd.Parameters.AddWithValue("?IDUSUARIOS_SET", objSetoresUsu.IDUSUARIOS_SET);
-                    cmd.Parameters.AddWithValue("?DESCRICAO", objSetoresUsu.DESCRICAO);
-                    cmd.Parameters.AddWithValue("?SITUACAO", objSetoresUsu.SITUACAO);
-                    cmd.Parameters.AddWithValue("?IDUSUARIOS", objSetoresUsu.IDUSUARIOS);
-
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            Gravar(objSetoresUsu, true);
         }
 
         /// <summary>
@@ -76,44 +40,7 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Update(entidadeSetoresUsu objSetoresUsu)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER += "IDSETORES_DET  = ?IDSETORES_DET  , ";
-                    vFILTER += "IDUSUARIOS_SET = ?IDUSUARIOS_SET , ";
-                    vFILTER += "DESCRICAO      = ?DESCRICAO      , ";
-                    vFILTER += "SITUACAO       = ?SITUACAO       , ";
-                    vFILTER += "IDUSUARIOS     = ?IDUSUARIOS       ";
-
-                    vAND += "AND ID = ?ID ";
-
-                    cmd = new MySqlCommand(QueryUpdate);
-                    cmd.Parameters.AddWithValue("?IDSETORES_DET", objSetoresUsu.IDSETORES_DET);
-                    cmd.Parameters.AddWithValue("?IDUSUARIOS_SET", objSetoresUsu.IDUSUARIOS_SET);
-                    cmd.Parameters.AddWithValue("?DESCRICAO", objSetoresUsu.DESCRICAO);
-                    cmd.Parameters.AddWithValue("?SITUACAO", objSetoresUsu.SITUACAO);
-                    cmd.Parameters.AddWithValue("?IDUSUARIOS", objSetoresUsu.IDUSUARIOS);
-                    cmd.Parameters.AddWithValue("?ID", objSetoresUsu.ID);
-
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            Gravar(objSetoresUsu, false);
         }
 
         /// <summary>
@@ -269,6 +196,52 @@ namespace dalmera.DAL.Persistencia
                 }
 
                 return dt;
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// INSERT (com o ID informado) ou UPDATE pelo ID de todos os campos gravados
+        /// </summary>
+        private void Gravar(entidadeSetoresUsu objSetoresUsu, bool blnInsert)
+        {
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    if (blnInsert) { vFILTER += "ID             = ?ID             , "; }
+                    vFILTER += "IDSETORES_DET  = ?IDSETORES_DET  , ";
+                    vFILTER += "IDUSUARIOS_SET = ?IDUSUARIOS_SET , ";
+                    vFILTER += "DESCRICAO      = ?DESCRICAO      , ";
+                    vFILTER += "SITUACAO       = ?SITUACAO       , ";
+                    vFILTER += "IDUSUARIOS     = ?IDUSUARIOS       ";
+
+                    if (!blnInsert) { vAND += "AND ID = ?ID "; }
+
+                    cmd = new MySqlCommand(blnInsert ? QueryInsert : QueryUpdate);
+                    cmd.Parameters.AddWithValue("?IDSETORES_DET", objSetoresUsu.IDSETORES_DET);
+                    cmd.Parameters.AddWithValue("?IDUSUARIOS_SET", objSetoresUsu.IDUSUARIOS_SET);
+                    cmd.Parameters.AddWithValue("?DESCRICAO", objSetoresUsu.DESCRICAO);
+                    cmd.Parameters.AddWithValue("?SITUACAO", objSetoresUsu.SITUACAO);
+                    cmd.Parameters.AddWithValue("?IDUSUARIOS", objSetoresUsu.IDUSUARIOS);
+                    cmd.Parameters.AddWithValue("?ID", objSetoresUsu.ID);
+
+                    gerenciador.Execute(cmd);
+                }
             }
             catch (Exception)
             {

@@ -29,41 +29,7 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Insert(entidadeSituacao objSituacao)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER += "ID          = ?ID, ";
-                    vFILTER += "DESCRICAO   = ?DESCRICAO, ";
-                    vFILTER += "REGRA_RAMAL = ?REGRA_RAMAL, ";
-                    vFILTER += "SITUACAO    = ?SITUACAO, ";
-                    vFILTER += "IDUSUARIOS  = ?IDUSUARIOS ";
-
-                    cmd = new MySqlCommand(QueryInsert);
-                    cmd.Parameters.AddWithValue("?ID", objSituacao.ID);
-                    cmd.Parameters.AddWithValue("?DESCRICAO", objSituacao.DESCRICAO);
-                    cmd.Parameters.AddWithValue("?REGRA_RAMAL", objSituacao.REGRA_RAMAL);
-                    cmd.Parameters.AddWithValue("?SITUACAO", objSituacao.SITUACAO);
-                    cmd.Parameters.AddWithValue("?IDUSUARIOS", objSituacao.IDUSUARIOS);
-
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            Gravar(objSituacao, true);
         }
 
         /// <summary>
@@ -71,42 +37,7 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Update(entidadeSituacao objSituacao)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER += "DESCRICAO   = ?DESCRICAO, ";
-                    vFILTER += "REGRA_RAMAL = ?REGRA_RAMAL, ";
-                    vFILTER += "SITUACAO    = ?SITUACAO, ";
-                    vFILTER += "IDUSUARIOS  = ?IDUSUARIOS ";
-
-                    vAND += "AND ID = ?ID ";
-
-                    cmd = new MySqlCommand(QueryUpdate);
-                    cmd.Parameters.AddWithValue("?DESCRICAO", objSituacao.DESCRICAO);
-                    cmd.Parameters.AddWithValue("?REGRA_RAMAL", objSituacao.REGRA_RAMAL);
-                    cmd.Parameters.AddWithValue("?SITUACAO", objSituacao.SITUACAO);
-                    cmd.Parameters.AddWithValue("?IDUSUARIOS", objSituacao.IDUSUARIOS);
-                    cmd.Parameters.AddWithValue("?ID", objSituacao.ID);
-
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            Gravar(objSituacao, false);
         }
 
         /// <summary>
@@ -263,6 +194,50 @@ namespace dalmera.DAL.Persistencia
                 }
 
                 return dtRetorno;
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// INSERT (com o ID informado) ou UPDATE pelo ID de todos os campos gravados
+        /// </summary>
+        private void Gravar(entidadeSituacao objSituacao, bool blnInsert)
+        {
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    if (blnInsert) { vFILTER += "ID          = ?ID, "; }
+                    vFILTER += "DESCRICAO   = ?DESCRICAO, ";
+                    vFILTER += "REGRA_RAMAL = ?REGRA_RAMAL, ";
+                    vFILTER += "SITUACAO    = ?SITUACAO, ";
+                    vFILTER += "IDUSUARIOS  = ?IDUSUARIOS ";
+
+                    if (!blnInsert) { vAND += "AND ID = ?ID "; }
+
+                    cmd = new MySqlCommand(blnInsert ? QueryInsert : QueryUpdate);
+                    cmd.Parameters.AddWithValue("?DESCRICAO", objSituacao.DESCRICAO);
+                    cmd.Parameters.AddWithValue("?REGRA_RAMAL", objSituacao.REGRA_RAMAL);
+                    cmd.Parameters.AddWithValue("?SITUACAO", objSituacao.SITUACAO);
+                    cmd.Parameters.AddWithValue("?IDUSUARIOS", objSituacao.IDUSUARIOS);
+                    cmd.Parameters.AddWithValue("?ID", objSituacao.ID);
+
+                    gerenciador.Execute(cmd);
+                }
             }
             catch (Exception)
             {

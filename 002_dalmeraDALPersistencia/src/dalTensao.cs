@@ -28,43 +28,7 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Insert(entidadeTensao objTensao)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER += "DESCRICAO = ?DESCRICAO , ";
-                    vFILTER += "SIGLA     = ?SIGLA     , ";
-                    vFILTER += "VALOR     = ?VALOR     , ";
-                    vFILTER += "KEI       = ?KEI       , ";
-                    vFILTER += "KEI1      = ?KEI1      , ";
-                    vFILTER += "KEI2      = ?KEI2 ";
-
-                    cmd = new MySqlCommand(this.QueryInsert);
-                    cmd.Parameters.AddWithValue("?DESCRICAO", objTensao.DESCRICAO);
-                    cmd.Parameters.AddWithValue("?SIGLA"    , objTensao.SIGLA);
-                    cmd.Parameters.AddWithValue("?VALOR"    , objTensao.VALOR);
-                    cmd.Parameters.AddWithValue("?KEI"      , objTensao.KEI);
-                    cmd.Parameters.AddWithValue("?KEI1"     , objTensao.KEI1);
-                    cmd.Parameters.AddWithValue("?KEI2"     , objTensao.KEI2);
-
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            Gravar(objTensao, true);
         }
 
         /// <summary>
@@ -72,46 +36,7 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Update(entidadeTensao objTensao)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER += "DESCRICAO = ?DESCRICAO , ";
-                    vFILTER += "SIGLA     = ?SIGLA     , ";
-                    vFILTER += "VALOR     = ?VALOR     , ";
-                    vFILTER += "KEI       = ?KEI       , ";
-                    vFILTER += "KEI1      = ?KEI1      , ";
-                    vFILTER += "KEI2      = ?KEI2 ";
-
-                    vAND += "AND ID = ?ID ";
-
-                    cmd = new MySqlCommand(this.QueryUpdate);
-                    cmd.Parameters.AddWithValue("?DESCRICAO", objTensao.DESCRICAO);
-                    cmd.Parameters.AddWithValue("?SIGLA"    , objTensao.SIGLA);
-                    cmd.Parameters.AddWithValue("?VALOR"    , objTensao.VALOR);
-                    cmd.Parameters.AddWithValue("?KEI"      , objTensao.KEI);
-                    cmd.Parameters.AddWithValue("?KEI1"     , objTensao.KEI1);
-                    cmd.Parameters.AddWithValue("?KEI2"     , objTensao.KEI2);
-                    cmd.Parameters.AddWithValue("?ID"       , objTensao.ID);
-
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            Gravar(objTensao, false);
         }
 
         /// <summary>
@@ -205,7 +130,34 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable Select_1(entidadeTensao objTensao)
         {
-            DataTable dt = null;
+            MySqlCommand cmd = new MySqlCommand();
+
+            vAND += "AND SIGLA = ?SIGLA ";
+
+            cmd.Parameters.AddWithValue("?SIGLA", objTensao.SIGLA);
+
+            return ConsultarComFatoresKEI(cmd);
+        }
+
+        /// <summary>
+        /// Seleciona a tensão pelo valor, com os fatores KEI
+        /// </summary>
+        public DataTable Select_2(entidadeTensao objTensao)
+        {
+            MySqlCommand cmd = new MySqlCommand();
+
+            vAND += "AND VALOR = ?VALOR ";
+
+            cmd.Parameters.AddWithValue("?VALOR", objTensao.VALOR);
+
+            return ConsultarComFatoresKEI(cmd);
+        }
+
+        /// <summary>
+        /// INSERT ou UPDATE pelo ID de todos os campos gravados
+        /// </summary>
+        private void Gravar(entidadeTensao objTensao, bool blnInsert)
+        {
             MySqlCommand cmd = null;
             IGerenciadorTransacao gerenciador = null;
 
@@ -216,27 +168,26 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
-                    vFILTER += "ID, ";
-                    vFILTER += "DESCRICAO, ";
-                    vFILTER += "SIGLA, ";
-                    vFILTER += "KEI, ";
-                    vFILTER += "KEI1, ";
-                    vFILTER += "KEI2, ";
-                    vFILTER += "VALOR ";
+                    vFILTER += "DESCRICAO = ?DESCRICAO , ";
+                    vFILTER += "SIGLA     = ?SIGLA     , ";
+                    vFILTER += "VALOR     = ?VALOR     , ";
+                    vFILTER += "KEI       = ?KEI       , ";
+                    vFILTER += "KEI1      = ?KEI1      , ";
+                    vFILTER += "KEI2      = ?KEI2 ";
 
-                    vINNERJOIN = " ";
+                    if (!blnInsert) { vAND += "AND ID = ?ID "; }
 
-                    vAND += "AND SIGLA = ?SIGLA ";
+                    cmd = new MySqlCommand(blnInsert ? this.QueryInsert : this.QueryUpdate);
+                    cmd.Parameters.AddWithValue("?DESCRICAO", objTensao.DESCRICAO);
+                    cmd.Parameters.AddWithValue("?SIGLA"    , objTensao.SIGLA);
+                    cmd.Parameters.AddWithValue("?VALOR"    , objTensao.VALOR);
+                    cmd.Parameters.AddWithValue("?KEI"      , objTensao.KEI);
+                    cmd.Parameters.AddWithValue("?KEI1"     , objTensao.KEI1);
+                    cmd.Parameters.AddWithValue("?KEI2"     , objTensao.KEI2);
+                    cmd.Parameters.AddWithValue("?ID"       , objTensao.ID);
 
-                    vORDERBY = " ";
-
-                    cmd = new MySqlCommand(this.QuerySelect);
-                    cmd.Parameters.AddWithValue("?SIGLA", objTensao.SIGLA);
-
-                    dt = gerenciador.GetDataTable(cmd);
+                    gerenciador.Execute(cmd);
                 }
-
-                return dt;
             }
             catch (Exception)
             {
@@ -250,12 +201,12 @@ namespace dalmera.DAL.Persistencia
         }
 
         /// <summary>
-        /// Seleciona a tensão pelo valor, com os fatores KEI
+        /// Tensões com os fatores KEI (ID, DESCRICAO, SIGLA, KEI, KEI1, KEI2, VALOR), com as condições montadas
+        /// em vAND e os valores delas já passados ao comando
         /// </summary>
-        public DataTable Select_2(entidadeTensao objTensao)
+        private DataTable ConsultarComFatoresKEI(MySqlCommand cmd)
         {
             DataTable dt = null;
-            MySqlCommand cmd = null;
             IGerenciadorTransacao gerenciador = null;
 
             try
@@ -275,12 +226,9 @@ namespace dalmera.DAL.Persistencia
 
                     vINNERJOIN = " ";
 
-                    vAND += "AND VALOR = ?VALOR ";
-
                     vORDERBY = " ";
 
-                    cmd = new MySqlCommand(this.QuerySelect);
-                    cmd.Parameters.AddWithValue("?VALOR", objTensao.VALOR);
+                    cmd.CommandText = this.QuerySelect;
 
                     dt = gerenciador.GetDataTable(cmd);
                 }
@@ -293,8 +241,7 @@ namespace dalmera.DAL.Persistencia
             }
             finally
             {
-                if (cmd != null)
-                    cmd.Dispose();
+                cmd.Dispose();
             }
         }
     }

@@ -28,39 +28,7 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Insert(entidadeTipoMedidor objTipoMedidor)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER += "ID         = ?ID         , ";
-                    vFILTER += "DESCRICAO  = ?DESCRICAO  , ";
-                    vFILTER += "SITUACAO   = ?SITUACAO   , ";
-                    vFILTER += "IDUSUARIOS = ?IDUSUARIOS ";
-
-                    cmd = new MySqlCommand(this.QueryInsert);
-                    cmd.Parameters.AddWithValue("?ID"        , objTipoMedidor.ID);
-                    cmd.Parameters.AddWithValue("?DESCRICAO" , objTipoMedidor.DESCRICAO);
-                    cmd.Parameters.AddWithValue("?SITUACAO"  , objTipoMedidor.SITUACAO);
-                    cmd.Parameters.AddWithValue("?IDUSUARIOS", objTipoMedidor.IDUSUARIOS);
-
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            Gravar(objTipoMedidor, true);
         }
 
         /// <summary>
@@ -68,40 +36,7 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Update(entidadeTipoMedidor objTipoMedidor)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER += "DESCRICAO  = ?DESCRICAO  , ";
-                    vFILTER += "SITUACAO   = ?SITUACAO   , ";
-                    vFILTER += "IDUSUARIOS = ?IDUSUARIOS ";
-
-                    vAND += "AND ID = ?ID ";
-
-                    cmd = new MySqlCommand(this.QueryUpdate);
-                    cmd.Parameters.AddWithValue("?DESCRICAO" , objTipoMedidor.DESCRICAO);
-                    cmd.Parameters.AddWithValue("?SITUACAO"  , objTipoMedidor.SITUACAO);
-                    cmd.Parameters.AddWithValue("?IDUSUARIOS", objTipoMedidor.IDUSUARIOS);
-                    cmd.Parameters.AddWithValue("?ID"        , objTipoMedidor.ID);
-
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            Gravar(objTipoMedidor, false);
         }
 
         /// <summary>
@@ -307,6 +242,48 @@ namespace dalmera.DAL.Persistencia
                 }
 
                 return dt;
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// INSERT (com o ID informado) ou UPDATE pelo ID de todos os campos gravados
+        /// </summary>
+        private void Gravar(entidadeTipoMedidor objTipoMedidor, bool blnInsert)
+        {
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    if (blnInsert) { vFILTER += "ID         = ?ID         , "; }
+                    vFILTER += "DESCRICAO  = ?DESCRICAO  , ";
+                    vFILTER += "SITUACAO   = ?SITUACAO   , ";
+                    vFILTER += "IDUSUARIOS = ?IDUSUARIOS ";
+
+                    if (!blnInsert) { vAND += "AND ID = ?ID "; }
+
+                    cmd = new MySqlCommand(blnInsert ? this.QueryInsert : this.QueryUpdate);
+                    cmd.Parameters.AddWithValue("?DESCRICAO" , objTipoMedidor.DESCRICAO);
+                    cmd.Parameters.AddWithValue("?SITUACAO"  , objTipoMedidor.SITUACAO);
+                    cmd.Parameters.AddWithValue("?IDUSUARIOS", objTipoMedidor.IDUSUARIOS);
+                    cmd.Parameters.AddWithValue("?ID"        , objTipoMedidor.ID);
+
+                    gerenciador.Execute(cmd);
+                }
             }
             catch (Exception)
             {

@@ -32,43 +32,7 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Insert(entidadeUsuario objUsuario)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER += "NOME          = ?NOME          , ";
-                    vFILTER += "LOGIN         = ?LOGIN         , ";
-                    vFILTER += "SENHA         = ?SENHA         , ";
-                    vFILTER += "ADMINISTRADOR = ?ADMINISTRADOR , ";
-                    vFILTER += "ULTIMO_ACESSO = ?ULTIMO_ACESSO , ";
-                    vFILTER += "PERFIL_MENU   = ?PERFIL_MENU     ";
-
-                    cmd = new MySqlCommand(QueryInsert);
-                    cmd.Parameters.AddWithValue("?NOME", objUsuario.NOME);
-                    cmd.Parameters.AddWithValue("?LOGIN", objUsuario.LOGIN);
-                    cmd.Parameters.AddWithValue("?SENHA", objUsuario.SENHA);
-                    cmd.Parameters.AddWithValue("?ADMINISTRADOR", objUsuario.ADMINISTRADOR);
-                    cmd.Parameters.AddWithValue("?ULTIMO_ACESSO", objUsuario.ULTIMO_ACESSO);
-                    cmd.Parameters.AddWithValue("?PERFIL_MENU", objUsuario.PERFIL_MENU);
-
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            Gravar(objUsuario, true);
         }
 
         /// <summary>
@@ -76,44 +40,7 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Update(entidadeUsuario objUsuario)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER += "NOME          = ?NOME          , ";
-                    vFILTER += "LOGIN         = ?LOGIN         , ";
-                    vFILTER += "SENHA         = ?SENHA         , ";
-                    vFILTER += "ADMINISTRADOR = ?ADMINISTRADOR , ";
-                    vFILTER += "PERFIL_MENU   = ?PERFIL_MENU     ";
-
-                    vAND += "AND ID = ?ID ";
-
-                    cmd = new MySqlCommand(QueryUpdate);
-                    cmd.Parameters.AddWithValue("?NOME", objUsuario.NOME);
-                    cmd.Parameters.AddWithValue("?LOGIN", objUsuario.LOGIN);
-                    cmd.Parameters.AddWithValue("?SENHA", objUsuario.SENHA);
-                    cmd.Parameters.AddWithValue("?ADMINISTRADOR", objUsuario.ADMINISTRADOR);
-                    cmd.Parameters.AddWithValue("?PERFIL_MENU", objUsuario.PERFIL_MENU);
-                    cmd.Parameters.AddWithValue("?ID", objUsuario.ID);
-
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            Gravar(objUsuario, false);
         }
 
         /// <summary>
@@ -192,53 +119,19 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable Select(entidadeUsuario objUsuario)
         {
-            DataTable dt = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            MySqlCommand cmd = new MySqlCommand();
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+            if (objUsuario.ID != 0) { vAND += "AND ID = ?ID "; }
+            if (!string.IsNullOrEmpty(objUsuario.LOGIN)) { vAND += "AND LOGIN = ?LOGIN "; }
+            if (!string.IsNullOrEmpty(objUsuario.SENHA)) { vAND += "AND SENHA = ?SENHA "; }
+            if (objUsuario.PERFIL_MENU != 0) { vAND += "AND PERFIL_MENU = ?PERFIL_MENU "; }
 
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER += "ID, ";
-                    vFILTER += "NOME, ";
-                    vFILTER += "LOGIN, ";
-                    vFILTER += "SENHA, ";
-                    vFILTER += "ADMINISTRADOR, ";
-                    vFILTER += "ULTIMO_ACESSO, ";
-                    vFILTER += "PERFIL_MENU ";
+            cmd.Parameters.AddWithValue("?ID", objUsuario.ID);
+            cmd.Parameters.AddWithValue("?LOGIN", objUsuario.LOGIN);
+            cmd.Parameters.AddWithValue("?SENHA", objUsuario.SENHA);
+            cmd.Parameters.AddWithValue("?PERFIL_MENU", objUsuario.PERFIL_MENU);
 
-                    vINNERJOIN = " ";
-                    vORDERBY = "ORDER BY NOME";
-
-                    if (objUsuario.ID != 0) { vAND += "AND ID = ?ID "; }
-                    if (!string.IsNullOrEmpty(objUsuario.LOGIN)) { vAND += "AND LOGIN = ?LOGIN "; }
-                    if (!string.IsNullOrEmpty(objUsuario.SENHA)) { vAND += "AND SENHA = ?SENHA "; }
-                    if (objUsuario.PERFIL_MENU != 0) { vAND += "AND PERFIL_MENU = ?PERFIL_MENU "; }
-
-                    cmd = new MySqlCommand(QuerySelect);
-                    cmd.Parameters.AddWithValue("?ID", objUsuario.ID);
-                    cmd.Parameters.AddWithValue("?LOGIN", objUsuario.LOGIN);
-                    cmd.Parameters.AddWithValue("?SENHA", objUsuario.SENHA);
-                    cmd.Parameters.AddWithValue("?PERFIL_MENU", objUsuario.PERFIL_MENU);
-
-                    dt = gerenciador.GetDataTable(cmd);
-                }
-
-                return dt;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            return Consultar(cmd);
         }
 
         /// <summary>
@@ -246,47 +139,13 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable Select_1(entidadeUsuario objUsuario)
         {
-            DataTable dt = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            MySqlCommand cmd = new MySqlCommand();
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+            if (!string.IsNullOrEmpty(objUsuario.NOME)) { vAND += "AND NOME LIKE ?NOME "; }
 
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER += "ID, ";
-                    vFILTER += "NOME, ";
-                    vFILTER += "LOGIN, ";
-                    vFILTER += "SENHA, ";
-                    vFILTER += "ADMINISTRADOR, ";
-                    vFILTER += "ULTIMO_ACESSO, ";
-                    vFILTER += "PERFIL_MENU ";
+            cmd.Parameters.AddWithValue("?NOME", "%" + objUsuario.NOME + "%");
 
-                    vINNERJOIN = " ";
-                    vORDERBY = "ORDER BY NOME";
-
-                    if (!string.IsNullOrEmpty(objUsuario.NOME)) { vAND += "AND NOME LIKE ?NOME "; }
-
-                    cmd = new MySqlCommand(QuerySelect);
-                    cmd.Parameters.AddWithValue("?NOME", "%" + objUsuario.NOME + "%");
-
-                    dt = gerenciador.GetDataTable(cmd);
-                }
-
-                return dt;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            return Consultar(cmd);
         }
 
         /// <summary>
@@ -319,6 +178,98 @@ namespace dalmera.DAL.Persistencia
                 }
 
                 return dt;
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Usuários (ID, NOME, LOGIN, SENHA, ADMINISTRADOR, ULTIMO_ACESSO, PERFIL_MENU) por NOME, com as condições
+        /// montadas em vAND e os valores delas já passados ao comando
+        /// </summary>
+        private DataTable Consultar(MySqlCommand cmd)
+        {
+            DataTable dt = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    vFILTER += "ID, ";
+                    vFILTER += "NOME, ";
+                    vFILTER += "LOGIN, ";
+                    vFILTER += "SENHA, ";
+                    vFILTER += "ADMINISTRADOR, ";
+                    vFILTER += "ULTIMO_ACESSO, ";
+                    vFILTER += "PERFIL_MENU ";
+
+                    vINNERJOIN = " ";
+
+                    vORDERBY = "ORDER BY NOME";
+
+                    cmd.CommandText = QuerySelect;
+
+                    dt = gerenciador.GetDataTable(cmd);
+                }
+
+                return dt;
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// INSERT (com o último acesso) ou UPDATE pelo ID do cadastro do usuário
+        /// </summary>
+        private void Gravar(entidadeUsuario objUsuario, bool blnInsert)
+        {
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    vFILTER += "NOME          = ?NOME          , ";
+                    vFILTER += "LOGIN         = ?LOGIN         , ";
+                    vFILTER += "SENHA         = ?SENHA         , ";
+                    vFILTER += "ADMINISTRADOR = ?ADMINISTRADOR , ";
+                    if (blnInsert) { vFILTER += "ULTIMO_ACESSO = ?ULTIMO_ACESSO , "; }
+                    vFILTER += "PERFIL_MENU   = ?PERFIL_MENU     ";
+
+                    if (!blnInsert) { vAND += "AND ID = ?ID "; }
+
+                    cmd = new MySqlCommand(blnInsert ? QueryInsert : QueryUpdate);
+                    cmd.Parameters.AddWithValue("?NOME", objUsuario.NOME);
+                    cmd.Parameters.AddWithValue("?LOGIN", objUsuario.LOGIN);
+                    cmd.Parameters.AddWithValue("?SENHA", objUsuario.SENHA);
+                    cmd.Parameters.AddWithValue("?ADMINISTRADOR", objUsuario.ADMINISTRADOR);
+                    cmd.Parameters.AddWithValue("?ULTIMO_ACESSO", objUsuario.ULTIMO_ACESSO);
+                    cmd.Parameters.AddWithValue("?PERFIL_MENU", objUsuario.PERFIL_MENU);
+                    cmd.Parameters.AddWithValue("?ID", objUsuario.ID);
+
+                    gerenciador.Execute(cmd);
+                }
             }
             catch (Exception)
             {
