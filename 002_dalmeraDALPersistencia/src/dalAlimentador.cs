@@ -33,6 +33,8 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
+                    cmd = new MySqlCommand();
+
                     vFILTER += "ID, ";
                     vFILTER += "DESCRICAO ";
 
@@ -40,13 +42,14 @@ namespace dalmera.DAL.Persistencia
 
                     vAND += "AND SITUACAO = 'V' ";
                     if (objAlimentador.ID != 0)
+                    {
                         vAND += "AND ID = ?ID ";
+                        cmd.Parameters.AddWithValue("?ID", objAlimentador.ID);
+                    }
 
                     vORDERBY = "ORDER BY DESCRICAO ";
 
-                    cmd = new MySqlCommand(this.QuerySelect);
-                    if (objAlimentador.ID != 0)
-                        cmd.Parameters.AddWithValue("?ID", objAlimentador.ID);
+                    cmd.CommandText = this.QuerySelect;
 
                     dt = gerenciador.GetDataTable(cmd);
                 }

@@ -33,23 +33,27 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
+                    cmd = new MySqlCommand();
+
                     vFILTER += "IDROTA, ";
                     vFILTER += "IDALIMENTADOR ";
 
                     vINNERJOIN = " ";
 
                     if (objAlimentadorLigacao.IDROTA != 0)
+                    {
                         vAND += "AND IDROTA = ?IDROTA ";
+                        cmd.Parameters.AddWithValue("?IDROTA", objAlimentadorLigacao.IDROTA);
+                    }
                     if (objAlimentadorLigacao.IDALIMENTADOR != 0)
+                    {
                         vAND += "AND IDALIMENTADOR = ?IDALIMENTADOR ";
+                        cmd.Parameters.AddWithValue("?IDALIMENTADOR", objAlimentadorLigacao.IDALIMENTADOR);
+                    }
 
                     vORDERBY = "ORDER BY IDROTA ";
 
-                    cmd = new MySqlCommand(this.QuerySelect);
-                    if (objAlimentadorLigacao.IDROTA != 0)
-                        cmd.Parameters.AddWithValue("?IDROTA", objAlimentadorLigacao.IDROTA);
-                    if (objAlimentadorLigacao.IDALIMENTADOR != 0)
-                        cmd.Parameters.AddWithValue("?IDALIMENTADOR", objAlimentadorLigacao.IDALIMENTADOR);
+                    cmd.CommandText = this.QuerySelect;
 
                     dt = gerenciador.GetDataTable(cmd);
                 }

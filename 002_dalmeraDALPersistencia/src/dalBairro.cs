@@ -233,46 +233,16 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable SelectOthersTables_1(entidadeBairro objBairro)
         {
-            DataTable dtRetorno = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            MySqlCommand cmd = new MySqlCommand();
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+            //condições
+            vAND += "AND LEFT(COD, CHAR_LENGTH(?COD)) = ?COD ";
 
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    //campos da consulta
-                    vFILTER += "COD, ";
-                    vFILTER += "NOME ";
+            vORDERBY = "ORDER BY COD ";
 
-                    //junções
-                    vINNERJOIN = " ";
+            cmd.Parameters.AddWithValue("?COD", objBairro.COD);
 
-                    //condições
-                    vAND += "AND LEFT(COD, CHAR_LENGTH(?COD)) = ?COD ";
-
-                    vORDERBY = "ORDER BY COD ";
-
-                    cmd = new MySqlCommand(QuerySelect);
-                    cmd.Parameters.AddWithValue("?COD", objBairro.COD);
-
-                    dtRetorno = gerenciador.GetDataTable(cmd);
-                }
-
-                return dtRetorno;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            return ConsultarCodigoNome(cmd);
         }
 
         /// <summary>
@@ -280,46 +250,16 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable SelectOthersTables_2(entidadeBairro objBairro)
         {
-            DataTable dtRetorno = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            MySqlCommand cmd = new MySqlCommand();
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+            //condições
+            vAND += "AND NOME LIKE ?NOME ";
 
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    //campos da consulta
-                    vFILTER += "COD, ";
-                    vFILTER += "NOME ";
+            vORDERBY = "ORDER BY NOME ";
 
-                    //junções
-                    vINNERJOIN = " ";
+            cmd.Parameters.AddWithValue("?NOME", "%" + objBairro.NOME + "%");
 
-                    //condições
-                    vAND += "AND NOME LIKE ?NOME ";
-
-                    vORDERBY = "ORDER BY NOME ";
-
-                    cmd = new MySqlCommand(QuerySelect);
-                    cmd.Parameters.AddWithValue("?NOME", "%" + objBairro.NOME + "%");
-
-                    dtRetorno = gerenciador.GetDataTable(cmd);
-                }
-
-                return dtRetorno;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            return ConsultarCodigoNome(cmd);
         }
 
         /// <summary>
@@ -420,6 +360,46 @@ namespace dalmera.DAL.Persistencia
             if (!string.IsNullOrEmpty(objBairro.NOME)) { vAND += "AND BAIRRO.NOME = ?NOME "; cmd.Parameters.AddWithValue("?NOME", objBairro.NOME); }
             if (blnCODNUM && objBairro.CODNUM != 0) { vAND += "AND BAIRRO.CODNUM = ?CODNUM "; cmd.Parameters.AddWithValue("?CODNUM", objBairro.CODNUM); }
             if (objBairro.CODDIST != 0) { vAND += "AND BAIRRO.CODDIST = ?CODDIST "; cmd.Parameters.AddWithValue("?CODDIST", objBairro.CODDIST); }
+        }
+
+        /// <summary>
+        /// Bairros (COD, NOME), com as condições e a ordem montadas em vAND e vORDERBY e os valores delas já
+        /// passados ao comando
+        /// </summary>
+        private DataTable ConsultarCodigoNome(MySqlCommand cmd)
+        {
+            DataTable dtRetorno = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    //campos da consulta
+                    vFILTER += "COD, ";
+                    vFILTER += "NOME ";
+
+                    //junções
+                    vINNERJOIN = " ";
+
+                    cmd.CommandText = QuerySelect;
+
+                    dtRetorno = gerenciador.GetDataTable(cmd);
+                }
+
+                return dtRetorno;
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                cmd.Dispose();
+            }
         }
     }
 }

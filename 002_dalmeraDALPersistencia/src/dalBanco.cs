@@ -115,46 +115,12 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable SelectOthersTables(entidadeBanco objBanco)
         {
-            DataTable dtRetorno = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            MySqlCommand cmd = new MySqlCommand();
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+            //condições
+            if (!string.IsNullOrEmpty(objBanco.ATIVO)) { vAND += "AND ATIVO = ?ATIVO "; cmd.Parameters.AddWithValue("?ATIVO", objBanco.ATIVO); }
 
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    //campos da consulta
-                    vFILTER += "BAN_ID, ";
-                    vFILTER += "NMBCO ";
-
-                    //junções
-                    vINNERJOIN = " ";
-
-                    //condições
-                    if (!string.IsNullOrEmpty(objBanco.ATIVO)) { vAND += "AND ATIVO = ?ATIVO "; }
-
-                    vORDERBY = "ORDER BY NMBCO ";
-
-                    cmd = new MySqlCommand(QuerySelect);
-                    if (!string.IsNullOrEmpty(objBanco.ATIVO)) { cmd.Parameters.AddWithValue("?ATIVO", objBanco.ATIVO); }
-
-                    dtRetorno = gerenciador.GetDataTable(cmd);
-                }
-
-                return dtRetorno;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            return ConsultarIdNome(cmd);
         }
 
         /// <summary>
@@ -162,46 +128,14 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable SelectOthersTables_1(entidadeBanco objBanco)
         {
-            DataTable dtRetorno = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            MySqlCommand cmd = new MySqlCommand();
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+            //condições
+            vAND += "AND TIPO = ?TIPO ";
 
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    //campos da consulta
-                    vFILTER += "BAN_ID, ";
-                    vFILTER += "NMBCO ";
+            cmd.Parameters.AddWithValue("?TIPO", objBanco.TIPO);
 
-                    //junções
-                    vINNERJOIN = " ";
-
-                    //condições
-                    vAND += "AND TIPO = ?TIPO ";
-
-                    vORDERBY = "ORDER BY NMBCO ";
-
-                    cmd = new MySqlCommand(QuerySelect);
-                    cmd.Parameters.AddWithValue("?TIPO", objBanco.TIPO);
-
-                    dtRetorno = gerenciador.GetDataTable(cmd);
-                }
-
-                return dtRetorno;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            return ConsultarIdNome(cmd);
         }
 
         /// <summary>
@@ -356,6 +290,48 @@ namespace dalmera.DAL.Persistencia
             {
                 if (cmd != null)
                     cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Lista de bancos (BAN_ID, NMBCO) por NMBCO, com as condições montadas em vAND e os valores delas já
+        /// passados ao comando
+        /// </summary>
+        private DataTable ConsultarIdNome(MySqlCommand cmd)
+        {
+            DataTable dtRetorno = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    //campos da consulta
+                    vFILTER += "BAN_ID, ";
+                    vFILTER += "NMBCO ";
+
+                    //junções
+                    vINNERJOIN = " ";
+
+                    vORDERBY = "ORDER BY NMBCO ";
+
+                    cmd.CommandText = QuerySelect;
+
+                    dtRetorno = gerenciador.GetDataTable(cmd);
+                }
+
+                return dtRetorno;
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                cmd.Dispose();
             }
         }
     }

@@ -128,6 +128,8 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
+                    cmd = new MySqlCommand();
+
                     vFILTER += "ID, ";
                     vFILTER += "DESCRICAO, ";
                     vFILTER += "SITUACAO, ";
@@ -136,21 +138,24 @@ namespace dalmera.DAL.Persistencia
                     vINNERJOIN = " ";
 
                     if (objBobinaCorrente.ID != 0)
+                    {
                         vAND += "AND ID = ?ID ";
+                        cmd.Parameters.AddWithValue("?ID", objBobinaCorrente.ID);
+                    }
                     if (!string.IsNullOrEmpty(objBobinaCorrente.DESCRICAO))
+                    {
                         vAND += "AND DESCRICAO = ?DESCRICAO ";
+                        cmd.Parameters.AddWithValue("?DESCRICAO", objBobinaCorrente.DESCRICAO);
+                    }
                     if (!string.IsNullOrEmpty(objBobinaCorrente.SITUACAO))
+                    {
                         vAND += "AND SITUACAO = ?SITUACAO ";
+                        cmd.Parameters.AddWithValue("?SITUACAO", objBobinaCorrente.SITUACAO);
+                    }
 
                     vORDERBY = "ORDER BY DESCRICAO ";
 
-                    cmd = new MySqlCommand(this.QuerySelect);
-                    if (objBobinaCorrente.ID != 0)
-                        cmd.Parameters.AddWithValue("?ID", objBobinaCorrente.ID);
-                    if (!string.IsNullOrEmpty(objBobinaCorrente.DESCRICAO))
-                        cmd.Parameters.AddWithValue("?DESCRICAO", objBobinaCorrente.DESCRICAO);
-                    if (!string.IsNullOrEmpty(objBobinaCorrente.SITUACAO))
-                        cmd.Parameters.AddWithValue("?SITUACAO", objBobinaCorrente.SITUACAO);
+                    cmd.CommandText = this.QuerySelect;
 
                     dt = gerenciador.GetDataTable(cmd);
                 }

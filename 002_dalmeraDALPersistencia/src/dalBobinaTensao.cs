@@ -128,6 +128,8 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
+                    cmd = new MySqlCommand();
+
                     vFILTER += "ID, ";
                     vFILTER += "DESCRICAO, ";
                     vFILTER += "SITUACAO, ";
@@ -136,21 +138,24 @@ namespace dalmera.DAL.Persistencia
                     vINNERJOIN = " ";
 
                     if (objBobinaTensao.ID != 0)
+                    {
                         vAND += "AND ID = ?ID ";
+                        cmd.Parameters.AddWithValue("?ID", objBobinaTensao.ID);
+                    }
                     if (!string.IsNullOrEmpty(objBobinaTensao.DESCRICAO))
+                    {
                         vAND += "AND DESCRICAO = ?DESCRICAO ";
+                        cmd.Parameters.AddWithValue("?DESCRICAO", objBobinaTensao.DESCRICAO);
+                    }
                     if (!string.IsNullOrEmpty(objBobinaTensao.SITUACAO))
+                    {
                         vAND += "AND SITUACAO = ?SITUACAO ";
+                        cmd.Parameters.AddWithValue("?SITUACAO", objBobinaTensao.SITUACAO);
+                    }
 
                     vORDERBY = "ORDER BY DESCRICAO ";
 
-                    cmd = new MySqlCommand(this.QuerySelect);
-                    if (objBobinaTensao.ID != 0)
-                        cmd.Parameters.AddWithValue("?ID", objBobinaTensao.ID);
-                    if (!string.IsNullOrEmpty(objBobinaTensao.DESCRICAO))
-                        cmd.Parameters.AddWithValue("?DESCRICAO", objBobinaTensao.DESCRICAO);
-                    if (!string.IsNullOrEmpty(objBobinaTensao.SITUACAO))
-                        cmd.Parameters.AddWithValue("?SITUACAO", objBobinaTensao.SITUACAO);
+                    cmd.CommandText = this.QuerySelect;
 
                     dt = gerenciador.GetDataTable(cmd);
                 }

@@ -78,46 +78,17 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable Select(entidadeCargaEquipamento objCargaEquipamento)
         {
-            DataTable dt = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            MySqlCommand cmd = new MySqlCommand();
 
-            try
+            if (objCargaEquipamento.COD_EQUIPAMENTO != 0)
             {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER += "COD_EQUIPAMENTO, ";
-                    vFILTER += "EQUIPAMENTO, ";
-                    vFILTER += "CARGA ";
-
-                    vINNERJOIN = " ";
-
-                    if (objCargaEquipamento.COD_EQUIPAMENTO != 0)
-                        vAND += "AND COD_EQUIPAMENTO = ?COD_EQUIPAMENTO ";
-
-                    vORDERBY = "ORDER BY EQUIPAMENTO ";
-
-                    cmd = new MySqlCommand(this.QuerySelect);
-                    if (objCargaEquipamento.COD_EQUIPAMENTO != 0)
-                        cmd.Parameters.AddWithValue("?COD_EQUIPAMENTO", objCargaEquipamento.COD_EQUIPAMENTO);
-
-                    dt = gerenciador.GetDataTable(cmd);
-                }
-
-                return dt;
+                vAND += "AND COD_EQUIPAMENTO = ?COD_EQUIPAMENTO ";
+                cmd.Parameters.AddWithValue("?COD_EQUIPAMENTO", objCargaEquipamento.COD_EQUIPAMENTO);
             }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+
+            vORDERBY = "ORDER BY EQUIPAMENTO ";
+
+            return Consultar(cmd);
         }
 
         /// <summary>
@@ -125,44 +96,15 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable Select_1(entidadeCargaEquipamento objCargaEquipamento)
         {
-            DataTable dt = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            MySqlCommand cmd = new MySqlCommand();
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+            vAND += "AND EQUIPAMENTO = ?EQUIPAMENTO ";
 
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER += "COD_EQUIPAMENTO, ";
-                    vFILTER += "EQUIPAMENTO, ";
-                    vFILTER += "CARGA ";
+            vORDERBY = "ORDER BY COD_EQUIPAMENTO ";
 
-                    vINNERJOIN = " ";
+            cmd.Parameters.AddWithValue("?EQUIPAMENTO", objCargaEquipamento.EQUIPAMENTO);
 
-                    vAND += "AND EQUIPAMENTO = ?EQUIPAMENTO ";
-
-                    vORDERBY = "ORDER BY COD_EQUIPAMENTO ";
-
-                    cmd = new MySqlCommand(this.QuerySelect);
-                    cmd.Parameters.AddWithValue("?EQUIPAMENTO", objCargaEquipamento.EQUIPAMENTO);
-
-                    dt = gerenciador.GetDataTable(cmd);
-                }
-
-                return dt;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            return Consultar(cmd);
         }
 
         /// <summary>
@@ -201,6 +143,45 @@ namespace dalmera.DAL.Persistencia
             {
                 if (cmd != null)
                     cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Equipamentos de carga (COD_EQUIPAMENTO, EQUIPAMENTO, CARGA), com as condições e a ordem montadas em
+        /// vAND e vORDERBY e os valores delas já passados ao comando
+        /// </summary>
+        private DataTable Consultar(MySqlCommand cmd)
+        {
+            DataTable dt = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    vFILTER += "COD_EQUIPAMENTO, ";
+                    vFILTER += "EQUIPAMENTO, ";
+                    vFILTER += "CARGA ";
+
+                    vINNERJOIN = " ";
+
+                    cmd.CommandText = this.QuerySelect;
+
+                    dt = gerenciador.GetDataTable(cmd);
+                }
+
+                return dt;
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                cmd.Dispose();
             }
         }
     }

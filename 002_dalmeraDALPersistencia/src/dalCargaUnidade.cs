@@ -76,14 +76,17 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
+                    cmd = new MySqlCommand();
+
                     vAND += "AND UNID_ID = ?UNID_ID ";
                     if (objCargaUnidade.COD_EQUIPAMENTO != 0)
+                    {
                         vAND += "AND COD_EQUIPAMENTO = ?COD_EQUIPAMENTO ";
-
-                    cmd = new MySqlCommand(this.QueryDelete);
-                    cmd.Parameters.AddWithValue("?UNID_ID", objCargaUnidade.UNID_ID);
-                    if (objCargaUnidade.COD_EQUIPAMENTO != 0)
                         cmd.Parameters.AddWithValue("?COD_EQUIPAMENTO", objCargaUnidade.COD_EQUIPAMENTO);
+                    }
+
+                    cmd.CommandText = this.QueryDelete;
+                    cmd.Parameters.AddWithValue("?UNID_ID", objCargaUnidade.UNID_ID);
 
                     gerenciador.Execute(cmd);
                 }
@@ -115,6 +118,8 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
+                    cmd = new MySqlCommand();
+
                     vFILTER += "UNID_ID, ";
                     vFILTER += "GRUPO, ";
                     vFILTER += "COD_EQUIPAMENTO, ";
@@ -123,17 +128,19 @@ namespace dalmera.DAL.Persistencia
                     vINNERJOIN = " ";
 
                     if (objCargaUnidade.UNID_ID != 0)
+                    {
                         vAND += "AND UNID_ID = ?UNID_ID ";
+                        cmd.Parameters.AddWithValue("?UNID_ID", objCargaUnidade.UNID_ID);
+                    }
                     if (objCargaUnidade.COD_EQUIPAMENTO != 0)
+                    {
                         vAND += "AND COD_EQUIPAMENTO = ?COD_EQUIPAMENTO ";
+                        cmd.Parameters.AddWithValue("?COD_EQUIPAMENTO", objCargaUnidade.COD_EQUIPAMENTO);
+                    }
 
                     vORDERBY = "ORDER BY UNID_ID, COD_EQUIPAMENTO ";
 
-                    cmd = new MySqlCommand(this.QuerySelect);
-                    if (objCargaUnidade.UNID_ID != 0)
-                        cmd.Parameters.AddWithValue("?UNID_ID", objCargaUnidade.UNID_ID);
-                    if (objCargaUnidade.COD_EQUIPAMENTO != 0)
-                        cmd.Parameters.AddWithValue("?COD_EQUIPAMENTO", objCargaUnidade.COD_EQUIPAMENTO);
+                    cmd.CommandText = this.QuerySelect;
 
                     dt = gerenciador.GetDataTable(cmd);
                 }

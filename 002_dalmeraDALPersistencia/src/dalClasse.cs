@@ -90,6 +90,8 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
+                    cmd = new MySqlCommand();
+
                     //campos da consulta
                     vFILTER += "CODIGO, ";
                     vFILTER += "DESCRICAO, ";
@@ -100,12 +102,11 @@ namespace dalmera.DAL.Persistencia
                     vINNERJOIN = " ";
 
                     //condições
-                    if (!string.IsNullOrEmpty(objClasse.CODIGO)) { vAND += "AND CODIGO = ?CODIGO "; }
+                    if (!string.IsNullOrEmpty(objClasse.CODIGO)) { vAND += "AND CODIGO = ?CODIGO "; cmd.Parameters.AddWithValue("?CODIGO", objClasse.CODIGO); }
 
                     vORDERBY = "ORDER BY CODIGO ";
 
-                    cmd = new MySqlCommand(QuerySelect);
-                    if (!string.IsNullOrEmpty(objClasse.CODIGO)) { cmd.Parameters.AddWithValue("?CODIGO", objClasse.CODIGO); }
+                    cmd.CommandText = QuerySelect;
 
                     dtRetorno = gerenciador.GetDataTable(cmd);
                 }

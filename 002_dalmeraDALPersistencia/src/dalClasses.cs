@@ -90,6 +90,8 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
+                    cmd = new MySqlCommand();
+
                     //campos da consulta
                     vFILTER += "ID, ";
                     vFILTER += "DESCRICAO, ";
@@ -105,16 +107,13 @@ namespace dalmera.DAL.Persistencia
                     vINNERJOIN = " ";
 
                     //condições
-                    if (objClasses.ID != 0) { vAND += "AND ID = ?ID "; }
-                    if (!string.IsNullOrEmpty(objClasses.CONTROLE)) { vAND += "AND CONTROLE = ?CONTROLE "; }
-                    if (!string.IsNullOrEmpty(objClasses.SITUACAO)) { vAND += "AND SITUACAO = ?SITUACAO "; }
+                    if (objClasses.ID != 0) { vAND += "AND ID = ?ID "; cmd.Parameters.AddWithValue("?ID", objClasses.ID); }
+                    if (!string.IsNullOrEmpty(objClasses.CONTROLE)) { vAND += "AND CONTROLE = ?CONTROLE "; cmd.Parameters.AddWithValue("?CONTROLE", objClasses.CONTROLE); }
+                    if (!string.IsNullOrEmpty(objClasses.SITUACAO)) { vAND += "AND SITUACAO = ?SITUACAO "; cmd.Parameters.AddWithValue("?SITUACAO", objClasses.SITUACAO); }
 
                     vORDERBY = "ORDER BY ORD_CTA, ID ";
 
-                    cmd = new MySqlCommand(QuerySelect);
-                    if (objClasses.ID != 0) { cmd.Parameters.AddWithValue("?ID", objClasses.ID); }
-                    if (!string.IsNullOrEmpty(objClasses.CONTROLE)) { cmd.Parameters.AddWithValue("?CONTROLE", objClasses.CONTROLE); }
-                    if (!string.IsNullOrEmpty(objClasses.SITUACAO)) { cmd.Parameters.AddWithValue("?SITUACAO", objClasses.SITUACAO); }
+                    cmd.CommandText = QuerySelect;
 
                     dtRetorno = gerenciador.GetDataTable(cmd);
                 }

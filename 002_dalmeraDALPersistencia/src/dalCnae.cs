@@ -23,62 +23,15 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable Select(entidadeCnae objCnae)
         {
-            DataTable dtRetorno = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            MySqlCommand cmd = new MySqlCommand();
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+            //condições
+            if (objCnae.ID != 0) { vAND += "AND ID = ?ID "; cmd.Parameters.AddWithValue("?ID", objCnae.ID); }
+            if (!string.IsNullOrEmpty(objCnae.CODIGO)) { vAND += "AND CODIGO = ?CODIGO "; cmd.Parameters.AddWithValue("?CODIGO", objCnae.CODIGO); }
+            if (objCnae.IDCLASSES != 0) { vAND += "AND IDCLASSES = ?IDCLASSES "; cmd.Parameters.AddWithValue("?IDCLASSES", objCnae.IDCLASSES); }
+            if (!string.IsNullOrEmpty(objCnae.SITUACAO)) { vAND += "AND SITUACAO = ?SITUACAO "; cmd.Parameters.AddWithValue("?SITUACAO", objCnae.SITUACAO); }
 
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    //campos da consulta
-                    vFILTER += "ID, ";
-                    vFILTER += "CODIGO, ";
-                    vFILTER += "DESCRICAO, ";
-                    vFILTER += "SECAO, ";
-                    vFILTER += "DIVISAO, ";
-                    vFILTER += "GRUPO, ";
-                    vFILTER += "CLASSE, ";
-                    vFILTER += "SUBCLASSE, ";
-                    vFILTER += "CONTROLE, ";
-                    vFILTER += "IDCLASSES, ";
-                    vFILTER += "SITUACAO, ";
-                    vFILTER += "IDUSUARIOS ";
-
-                    //junções
-                    vINNERJOIN = " ";
-
-                    //condições
-                    if (objCnae.ID != 0) { vAND += "AND ID = ?ID "; }
-                    if (!string.IsNullOrEmpty(objCnae.CODIGO)) { vAND += "AND CODIGO = ?CODIGO "; }
-                    if (objCnae.IDCLASSES != 0) { vAND += "AND IDCLASSES = ?IDCLASSES "; }
-                    if (!string.IsNullOrEmpty(objCnae.SITUACAO)) { vAND += "AND SITUACAO = ?SITUACAO "; }
-
-                    vORDERBY = "ORDER BY CODIGO ";
-
-                    cmd = new MySqlCommand(QuerySelect);
-                    if (objCnae.ID != 0) { cmd.Parameters.AddWithValue("?ID", objCnae.ID); }
-                    if (!string.IsNullOrEmpty(objCnae.CODIGO)) { cmd.Parameters.AddWithValue("?CODIGO", objCnae.CODIGO); }
-                    if (objCnae.IDCLASSES != 0) { cmd.Parameters.AddWithValue("?IDCLASSES", objCnae.IDCLASSES); }
-                    if (!string.IsNullOrEmpty(objCnae.SITUACAO)) { cmd.Parameters.AddWithValue("?SITUACAO", objCnae.SITUACAO); }
-
-                    dtRetorno = gerenciador.GetDataTable(cmd);
-                }
-
-                return dtRetorno;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            return Consultar(cmd);
         }
 
         /// <summary>
@@ -86,8 +39,23 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable Select_1(entidadeCnae objCnae)
         {
+            MySqlCommand cmd = new MySqlCommand();
+
+            //condições
+            vAND += "AND DESCRICAO LIKE ?DESCRICAO ";
+
+            cmd.Parameters.AddWithValue("?DESCRICAO", "%" + objCnae.DESCRICAO + "%");
+
+            return Consultar(cmd);
+        }
+
+        /// <summary>
+        /// CNAEs com todas as colunas por CODIGO, com as condições montadas em vAND e os valores delas já
+        /// passados ao comando
+        /// </summary>
+        private DataTable Consultar(MySqlCommand cmd)
+        {
             DataTable dtRetorno = null;
-            MySqlCommand cmd = null;
             IGerenciadorTransacao gerenciador = null;
 
             try
@@ -114,13 +82,9 @@ namespace dalmera.DAL.Persistencia
                     //junções
                     vINNERJOIN = " ";
 
-                    //condições
-                    vAND += "AND DESCRICAO LIKE ?DESCRICAO ";
-
                     vORDERBY = "ORDER BY CODIGO ";
 
-                    cmd = new MySqlCommand(QuerySelect);
-                    cmd.Parameters.AddWithValue("?DESCRICAO", "%" + objCnae.DESCRICAO + "%");
+                    cmd.CommandText = QuerySelect;
 
                     dtRetorno = gerenciador.GetDataTable(cmd);
                 }
@@ -133,8 +97,7 @@ namespace dalmera.DAL.Persistencia
             }
             finally
             {
-                if (cmd != null)
-                    cmd.Dispose();
+                cmd.Dispose();
             }
         }
     }

@@ -22,61 +22,27 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable Select(entidadeComposicao objComposicao)
         {
-            DataTable dt = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            MySqlCommand cmd = new MySqlCommand();
 
-            try
+            if (!string.IsNullOrEmpty(objComposicao.MESANO))
             {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER += "MESANO, ";
-                    vFILTER += "TA, ";
-                    vFILTER += "CODIGO, ";
-                    vFILTER += "DESCR, ";
-                    vFILTER += "ENERGIA, ";
-                    vFILTER += "TRANSMISSAO, ";
-                    vFILTER += "DISTRIBUICAO, ";
-                    vFILTER += "ENC_SETORIAIS, ";
-                    vFILTER += "PERDAS, ";
-                    vFILTER += "REFERENCIA ";
-
-                    vINNERJOIN = " ";
-
-                    if (!string.IsNullOrEmpty(objComposicao.MESANO))
-                        vAND += "AND MESANO = ?MESANO ";
-                    if (!string.IsNullOrEmpty(objComposicao.TA))
-                        vAND += "AND TA = ?TA ";
-                    if (!string.IsNullOrEmpty(objComposicao.CODIGO))
-                        vAND += "AND CODIGO = ?CODIGO ";
-
-                    vORDERBY = "ORDER BY CODIGO ";
-
-                    cmd = new MySqlCommand(this.QuerySelect);
-                    if (!string.IsNullOrEmpty(objComposicao.MESANO))
-                        cmd.Parameters.AddWithValue("?MESANO", objComposicao.MESANO);
-                    if (!string.IsNullOrEmpty(objComposicao.TA))
-                        cmd.Parameters.AddWithValue("?TA", objComposicao.TA);
-                    if (!string.IsNullOrEmpty(objComposicao.CODIGO))
-                        cmd.Parameters.AddWithValue("?CODIGO", objComposicao.CODIGO);
-
-                    dt = gerenciador.GetDataTable(cmd);
-                }
-
-                return dt;
+                vAND += "AND MESANO = ?MESANO ";
+                cmd.Parameters.AddWithValue("?MESANO", objComposicao.MESANO);
             }
-            catch (Exception)
+            if (!string.IsNullOrEmpty(objComposicao.TA))
             {
-                throw;
+                vAND += "AND TA = ?TA ";
+                cmd.Parameters.AddWithValue("?TA", objComposicao.TA);
             }
-            finally
+            if (!string.IsNullOrEmpty(objComposicao.CODIGO))
             {
-                if (cmd != null)
-                    cmd.Dispose();
+                vAND += "AND CODIGO = ?CODIGO ";
+                cmd.Parameters.AddWithValue("?CODIGO", objComposicao.CODIGO);
             }
+
+            vORDERBY = "ORDER BY CODIGO ";
+
+            return Consultar(cmd);
         }
 
         /// <summary>
@@ -84,8 +50,28 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable Select_1(entidadeComposicao objComposicao)
         {
+            MySqlCommand cmd = new MySqlCommand();
+
+            vAND += "AND REFERENCIA = ?REFERENCIA ";
+            cmd.Parameters.AddWithValue("?REFERENCIA", objComposicao.REFERENCIA);
+            if (!string.IsNullOrEmpty(objComposicao.TA))
+            {
+                vAND += "AND TA = ?TA ";
+                cmd.Parameters.AddWithValue("?TA", objComposicao.TA);
+            }
+
+            vORDERBY = "ORDER BY TA, CODIGO ";
+
+            return Consultar(cmd);
+        }
+
+        /// <summary>
+        /// Composição da tarifa com todas as colunas, com as condições e a ordem montadas em vAND e vORDERBY e os
+        /// valores delas já passados ao comando
+        /// </summary>
+        private DataTable Consultar(MySqlCommand cmd)
+        {
             DataTable dt = null;
-            MySqlCommand cmd = null;
             IGerenciadorTransacao gerenciador = null;
 
             try
@@ -108,16 +94,7 @@ namespace dalmera.DAL.Persistencia
 
                     vINNERJOIN = " ";
 
-                    vAND += "AND REFERENCIA = ?REFERENCIA ";
-                    if (!string.IsNullOrEmpty(objComposicao.TA))
-                        vAND += "AND TA = ?TA ";
-
-                    vORDERBY = "ORDER BY TA, CODIGO ";
-
-                    cmd = new MySqlCommand(this.QuerySelect);
-                    cmd.Parameters.AddWithValue("?REFERENCIA", objComposicao.REFERENCIA);
-                    if (!string.IsNullOrEmpty(objComposicao.TA))
-                        cmd.Parameters.AddWithValue("?TA", objComposicao.TA);
+                    cmd.CommandText = this.QuerySelect;
 
                     dt = gerenciador.GetDataTable(cmd);
                 }
@@ -130,8 +107,7 @@ namespace dalmera.DAL.Persistencia
             }
             finally
             {
-                if (cmd != null)
-                    cmd.Dispose();
+                cmd.Dispose();
             }
         }
     }

@@ -33,19 +33,22 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
+                    cmd = new MySqlCommand();
+
                     vFILTER += "ID_CONJUNTO, ";
                     vFILTER += "NOME ";
 
                     vINNERJOIN = " ";
 
                     if (objConjunto.ID_CONJUNTO != 0)
+                    {
                         vAND += "AND ID_CONJUNTO = ?ID_CONJUNTO ";
+                        cmd.Parameters.AddWithValue("?ID_CONJUNTO", objConjunto.ID_CONJUNTO);
+                    }
 
                     vORDERBY = "ORDER BY NOME ";
 
-                    cmd = new MySqlCommand(this.QuerySelect);
-                    if (objConjunto.ID_CONJUNTO != 0)
-                        cmd.Parameters.AddWithValue("?ID_CONJUNTO", objConjunto.ID_CONJUNTO);
+                    cmd.CommandText = this.QuerySelect;
 
                     dt = gerenciador.GetDataTable(cmd);
                 }

@@ -128,6 +128,8 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
+                    cmd = new MySqlCommand();
+
                     vFILTER += "ID, ";
                     vFILTER += "DESCRICAO, ";
                     vFILTER += "SITUACAO, ";
@@ -136,21 +138,24 @@ namespace dalmera.DAL.Persistencia
                     vINNERJOIN = " ";
 
                     if (objDisjuntor.ID != 0)
+                    {
                         vAND += "AND ID = ?ID ";
+                        cmd.Parameters.AddWithValue("?ID", objDisjuntor.ID);
+                    }
                     if (!string.IsNullOrEmpty(objDisjuntor.DESCRICAO))
+                    {
                         vAND += "AND DESCRICAO = ?DESCRICAO ";
+                        cmd.Parameters.AddWithValue("?DESCRICAO", objDisjuntor.DESCRICAO);
+                    }
                     if (!string.IsNullOrEmpty(objDisjuntor.SITUACAO))
+                    {
                         vAND += "AND SITUACAO = ?SITUACAO ";
+                        cmd.Parameters.AddWithValue("?SITUACAO", objDisjuntor.SITUACAO);
+                    }
 
                     vORDERBY = "ORDER BY DESCRICAO ";
 
-                    cmd = new MySqlCommand(this.QuerySelect);
-                    if (objDisjuntor.ID != 0)
-                        cmd.Parameters.AddWithValue("?ID", objDisjuntor.ID);
-                    if (!string.IsNullOrEmpty(objDisjuntor.DESCRICAO))
-                        cmd.Parameters.AddWithValue("?DESCRICAO", objDisjuntor.DESCRICAO);
-                    if (!string.IsNullOrEmpty(objDisjuntor.SITUACAO))
-                        cmd.Parameters.AddWithValue("?SITUACAO", objDisjuntor.SITUACAO);
+                    cmd.CommandText = this.QuerySelect;
 
                     dt = gerenciador.GetDataTable(cmd);
                 }

@@ -202,46 +202,16 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable SelectOthersTables_1(entidadeDistrito objDistrito)
         {
-            DataTable dtRetorno = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            MySqlCommand cmd = new MySqlCommand();
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+            //condições
+            vAND += "AND LEFT(COD, CHAR_LENGTH(?COD)) = ?COD ";
 
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    //campos da consulta
-                    vFILTER += "COD, ";
-                    vFILTER += "NOME ";
+            vORDERBY = "ORDER BY COD ";
 
-                    //junções
-                    vINNERJOIN = " ";
+            cmd.Parameters.AddWithValue("?COD", objDistrito.COD);
 
-                    //condições
-                    vAND += "AND LEFT(COD, CHAR_LENGTH(?COD)) = ?COD ";
-
-                    vORDERBY = "ORDER BY COD ";
-
-                    cmd = new MySqlCommand(QuerySelect);
-                    cmd.Parameters.AddWithValue("?COD", objDistrito.COD);
-
-                    dtRetorno = gerenciador.GetDataTable(cmd);
-                }
-
-                return dtRetorno;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            return ConsultarCodigoNome(cmd);
         }
 
         /// <summary>
@@ -249,46 +219,16 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable SelectOthersTables_2(entidadeDistrito objDistrito)
         {
-            DataTable dtRetorno = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            MySqlCommand cmd = new MySqlCommand();
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+            //condições
+            vAND += "AND NOME LIKE ?NOME ";
 
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    //campos da consulta
-                    vFILTER += "COD, ";
-                    vFILTER += "NOME ";
+            vORDERBY = "ORDER BY NOME ";
 
-                    //junções
-                    vINNERJOIN = " ";
+            cmd.Parameters.AddWithValue("?NOME", "%" + objDistrito.NOME + "%");
 
-                    //condições
-                    vAND += "AND NOME LIKE ?NOME ";
-
-                    vORDERBY = "ORDER BY NOME ";
-
-                    cmd = new MySqlCommand(QuerySelect);
-                    cmd.Parameters.AddWithValue("?NOME", "%" + objDistrito.NOME + "%");
-
-                    dtRetorno = gerenciador.GetDataTable(cmd);
-                }
-
-                return dtRetorno;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            return ConsultarCodigoNome(cmd);
         }
 
         /// <summary>
@@ -424,6 +364,46 @@ namespace dalmera.DAL.Persistencia
                     vINNERJOIN = " ";
                     vINNERJOIN += "LEFT JOIN MUNIC ON MUNIC.CODNUM = DISTRITO.CODCID ";
                     vINNERJOIN += "LEFT JOIN UF ON UF.CODNUM = MUNIC.CODUF ";
+
+                    cmd.CommandText = QuerySelect;
+
+                    dtRetorno = gerenciador.GetDataTable(cmd);
+                }
+
+                return dtRetorno;
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Distritos (COD, NOME), com as condições e a ordem montadas em vAND e vORDERBY e os valores delas já
+        /// passados ao comando
+        /// </summary>
+        private DataTable ConsultarCodigoNome(MySqlCommand cmd)
+        {
+            DataTable dtRetorno = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    //campos da consulta
+                    vFILTER += "COD, ";
+                    vFILTER += "NOME ";
+
+                    //junções
+                    vINNERJOIN = " ";
 
                     cmd.CommandText = QuerySelect;
 

@@ -26,45 +26,11 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable Select(entidadeEmpresa objEmpresa)
         {
-            DataTable dt = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            vFILTER += "ID_EMPRESA, ";
+            vFILTER += "RAZAO_SOCIAL, ";
+            vFILTER += "LOGOTIPO ";
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER += "ID_EMPRESA, ";
-                    vFILTER += "RAZAO_SOCIAL, ";
-                    vFILTER += "LOGOTIPO ";
-
-                    vINNERJOIN = " ";
-                    vORDERBY = "ORDER BY ID_EMPRESA";
-
-                    if (objEmpresa.CODIGO != 0) { vAND += "AND ID_EMPRESA = ?CODIGO "; }
-                    if (!string.IsNullOrEmpty(objEmpresa.NOME)) { vAND += "AND RAZAO_SOCIAL = ?NOME "; }
-
-                    cmd = new MySqlCommand(QuerySelect);
-                    cmd.Parameters.AddWithValue("?CODIGO", objEmpresa.CODIGO);
-                    cmd.Parameters.AddWithValue("?NOME", objEmpresa.NOME);
-
-                    dt = gerenciador.GetDataTable(cmd);
-                }
-
-                return dt;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            return Consultar(objEmpresa);
         }
 
         /// <summary>
@@ -72,57 +38,23 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable Select_1(entidadeEmpresa objEmpresa)
         {
-            DataTable dt = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            vFILTER += "ID_EMPRESA AS CODIGO, ";
+            vFILTER += "RAZAO_SOCIAL AS NOME, ";
+            vFILTER += "CNPJ, ";
+            vFILTER += "INSC, ";
+            vFILTER += "ENDERECO, ";
+            vFILTER += "NUMERO, ";
+            vFILTER += "BAIRRO, ";
+            vFILTER += "MUNICIPIO, ";
+            vFILTER += "UF, ";
+            vFILTER += "CEP, ";
+            vFILTER += "FONE, ";
+            vFILTER += "FAX, ";
+            vFILTER += "FONE2, ";
+            vFILTER += "WEBSITE, ";
+            vFILTER += "LOGOTIPO ";
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER += "ID_EMPRESA AS CODIGO, ";
-                    vFILTER += "RAZAO_SOCIAL AS NOME, ";
-                    vFILTER += "CNPJ, ";
-                    vFILTER += "INSC, ";
-                    vFILTER += "ENDERECO, ";
-                    vFILTER += "NUMERO, ";
-                    vFILTER += "BAIRRO, ";
-                    vFILTER += "MUNICIPIO, ";
-                    vFILTER += "UF, ";
-                    vFILTER += "CEP, ";
-                    vFILTER += "FONE, ";
-                    vFILTER += "FAX, ";
-                    vFILTER += "FONE2, ";
-                    vFILTER += "WEBSITE, ";
-                    vFILTER += "LOGOTIPO ";
-
-                    vINNERJOIN = " ";
-                    vORDERBY = "ORDER BY ID_EMPRESA";
-
-                    if (objEmpresa.CODIGO != 0) { vAND += "AND ID_EMPRESA = ?CODIGO "; }
-                    if (!string.IsNullOrEmpty(objEmpresa.NOME)) { vAND += "AND RAZAO_SOCIAL = ?NOME "; }
-
-                    cmd = new MySqlCommand(QuerySelect);
-                    cmd.Parameters.AddWithValue("?CODIGO", objEmpresa.CODIGO);
-                    cmd.Parameters.AddWithValue("?NOME", objEmpresa.NOME);
-
-                    dt = gerenciador.GetDataTable(cmd);
-                }
-
-                return dt;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            return Consultar(objEmpresa);
         }
 
         /// <summary>
@@ -148,6 +80,48 @@ namespace dalmera.DAL.Persistencia
                     if (!string.IsNullOrEmpty(objEmpresa.NOME)) { vAND += "AND SCHEMA_NAME LIKE ?NOME "; }
 
                     cmd = new MySqlCommand("SELECT " + vFILTER + " FROM information_schema.SCHEMATA WHERE 1 = 1 " + vAND + " " + vORDERBY);
+                    cmd.Parameters.AddWithValue("?NOME", objEmpresa.NOME);
+
+                    dt = gerenciador.GetDataTable(cmd);
+                }
+
+                return dt;
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Consulta as colunas montadas em vFILTER da empresa, filtrada por CODIGO e NOME quando informados
+        /// </summary>
+        private DataTable Consultar(entidadeEmpresa objEmpresa)
+        {
+            DataTable dt = null;
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    vINNERJOIN = " ";
+                    vORDERBY = "ORDER BY ID_EMPRESA";
+
+                    if (objEmpresa.CODIGO != 0) { vAND += "AND ID_EMPRESA = ?CODIGO "; }
+                    if (!string.IsNullOrEmpty(objEmpresa.NOME)) { vAND += "AND RAZAO_SOCIAL = ?NOME "; }
+
+                    cmd = new MySqlCommand(QuerySelect);
+                    cmd.Parameters.AddWithValue("?CODIGO", objEmpresa.CODIGO);
                     cmd.Parameters.AddWithValue("?NOME", objEmpresa.NOME);
 
                     dt = gerenciador.GetDataTable(cmd);

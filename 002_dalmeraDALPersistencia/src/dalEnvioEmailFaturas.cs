@@ -85,28 +85,22 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
+                    cmd = new MySqlCommand();
+
                     vFILTER += "NUMNF, ZONA, LIVRO, CONTA, DATAENVIO, ROTA, EMAIL, ENVIOEMAIL ";
 
-                    if (objEnvioEmailFaturas.NUMNF != 0) { vAND += "AND NUMNF = ?NUMNF "; }
-                    if (!string.IsNullOrEmpty(objEnvioEmailFaturas.ZONA)) { vAND += "AND ZONA = ?ZONA "; }
-                    if (!string.IsNullOrEmpty(objEnvioEmailFaturas.LIVRO)) { vAND += "AND LIVRO = ?LIVRO "; }
-                    if (!string.IsNullOrEmpty(objEnvioEmailFaturas.CONTA)) { vAND += "AND CONTA = ?CONTA "; }
-                    if (objEnvioEmailFaturas.DATAENVIO != DateTime.MinValue) { vAND += "AND DATE(DATAENVIO) = DATE(?DATAENVIO) "; }
-                    if (!string.IsNullOrEmpty(objEnvioEmailFaturas.ROTA)) { vAND += "AND ROTA = ?ROTA "; }
-                    if (!string.IsNullOrEmpty(objEnvioEmailFaturas.EMAIL)) { vAND += "AND EMAIL = ?EMAIL "; }
-                    if (objEnvioEmailFaturas.ENVIOEMAIL) { vAND += "AND ENVIOEMAIL = ?ENVIOEMAIL "; }
+                    if (objEnvioEmailFaturas.NUMNF != 0) { vAND += "AND NUMNF = ?NUMNF "; cmd.Parameters.AddWithValue("?NUMNF", objEnvioEmailFaturas.NUMNF); }
+                    if (!string.IsNullOrEmpty(objEnvioEmailFaturas.ZONA)) { vAND += "AND ZONA = ?ZONA "; cmd.Parameters.AddWithValue("?ZONA", objEnvioEmailFaturas.ZONA); }
+                    if (!string.IsNullOrEmpty(objEnvioEmailFaturas.LIVRO)) { vAND += "AND LIVRO = ?LIVRO "; cmd.Parameters.AddWithValue("?LIVRO", objEnvioEmailFaturas.LIVRO); }
+                    if (!string.IsNullOrEmpty(objEnvioEmailFaturas.CONTA)) { vAND += "AND CONTA = ?CONTA "; cmd.Parameters.AddWithValue("?CONTA", objEnvioEmailFaturas.CONTA); }
+                    if (objEnvioEmailFaturas.DATAENVIO != DateTime.MinValue) { vAND += "AND DATE(DATAENVIO) = DATE(?DATAENVIO) "; cmd.Parameters.AddWithValue("?DATAENVIO", objEnvioEmailFaturas.DATAENVIO); }
+                    if (!string.IsNullOrEmpty(objEnvioEmailFaturas.ROTA)) { vAND += "AND ROTA = ?ROTA "; cmd.Parameters.AddWithValue("?ROTA", objEnvioEmailFaturas.ROTA); }
+                    if (!string.IsNullOrEmpty(objEnvioEmailFaturas.EMAIL)) { vAND += "AND EMAIL = ?EMAIL "; cmd.Parameters.AddWithValue("?EMAIL", objEnvioEmailFaturas.EMAIL); }
+                    if (objEnvioEmailFaturas.ENVIOEMAIL) { vAND += "AND ENVIOEMAIL = ?ENVIOEMAIL "; cmd.Parameters.AddWithValue("?ENVIOEMAIL", objEnvioEmailFaturas.ENVIOEMAIL); }
 
                     vORDERBY = "ORDER BY DATAENVIO, ZONA, LIVRO, CONTA ";
 
-                    cmd = new MySqlCommand(QuerySelect);
-                    if (objEnvioEmailFaturas.NUMNF != 0) { cmd.Parameters.AddWithValue("?NUMNF", objEnvioEmailFaturas.NUMNF); }
-                    if (!string.IsNullOrEmpty(objEnvioEmailFaturas.ZONA)) { cmd.Parameters.AddWithValue("?ZONA", objEnvioEmailFaturas.ZONA); }
-                    if (!string.IsNullOrEmpty(objEnvioEmailFaturas.LIVRO)) { cmd.Parameters.AddWithValue("?LIVRO", objEnvioEmailFaturas.LIVRO); }
-                    if (!string.IsNullOrEmpty(objEnvioEmailFaturas.CONTA)) { cmd.Parameters.AddWithValue("?CONTA", objEnvioEmailFaturas.CONTA); }
-                    if (objEnvioEmailFaturas.DATAENVIO != DateTime.MinValue) { cmd.Parameters.AddWithValue("?DATAENVIO", objEnvioEmailFaturas.DATAENVIO); }
-                    if (!string.IsNullOrEmpty(objEnvioEmailFaturas.ROTA)) { cmd.Parameters.AddWithValue("?ROTA", objEnvioEmailFaturas.ROTA); }
-                    if (!string.IsNullOrEmpty(objEnvioEmailFaturas.EMAIL)) { cmd.Parameters.AddWithValue("?EMAIL", objEnvioEmailFaturas.EMAIL); }
-                    if (objEnvioEmailFaturas.ENVIOEMAIL) { cmd.Parameters.AddWithValue("?ENVIOEMAIL", objEnvioEmailFaturas.ENVIOEMAIL); }
+                    cmd.CommandText = QuerySelect;
 
                     dtRetorno = gerenciador.GetDataTable(cmd);
                 }

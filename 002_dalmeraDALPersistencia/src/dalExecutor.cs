@@ -90,6 +90,8 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
+                    cmd = new MySqlCommand();
+
                     //campos da consulta
                     vFILTER += "COD, ";
                     vFILTER += "MATRICULA, ";
@@ -99,14 +101,12 @@ namespace dalmera.DAL.Persistencia
                     vINNERJOIN = " ";
 
                     //condições
-                    if (objExecutor.COD != 0) { vAND += "AND COD = ?COD "; }
-                    if (objExecutor.MATRICULA != 0) { vAND += "AND MATRICULA = ?MATRICULA "; }
+                    if (objExecutor.COD != 0) { vAND += "AND COD = ?COD "; cmd.Parameters.AddWithValue("?COD", objExecutor.COD); }
+                    if (objExecutor.MATRICULA != 0) { vAND += "AND MATRICULA = ?MATRICULA "; cmd.Parameters.AddWithValue("?MATRICULA", objExecutor.MATRICULA); }
 
                     vORDERBY = "ORDER BY DESCRICAO ";
 
-                    cmd = new MySqlCommand(QuerySelect);
-                    if (objExecutor.COD != 0) { cmd.Parameters.AddWithValue("?COD", objExecutor.COD); }
-                    if (objExecutor.MATRICULA != 0) { cmd.Parameters.AddWithValue("?MATRICULA", objExecutor.MATRICULA); }
+                    cmd.CommandText = QuerySelect;
 
                     dtRetorno = gerenciador.GetDataTable(cmd);
                 }

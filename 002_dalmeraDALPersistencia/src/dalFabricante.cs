@@ -128,6 +128,8 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
+                    cmd = new MySqlCommand();
+
                     vFILTER += "ID, ";
                     vFILTER += "DESCRICAO, ";
                     vFILTER += "SITUACAO, ";
@@ -136,21 +138,24 @@ namespace dalmera.DAL.Persistencia
                     vINNERJOIN = " ";
 
                     if (objFabricante.ID != 0)
+                    {
                         vAND += "AND ID = ?ID ";
+                        cmd.Parameters.AddWithValue("?ID", objFabricante.ID);
+                    }
                     if (!string.IsNullOrEmpty(objFabricante.DESCRICAO))
+                    {
                         vAND += "AND DESCRICAO = ?DESCRICAO ";
+                        cmd.Parameters.AddWithValue("?DESCRICAO", objFabricante.DESCRICAO);
+                    }
                     if (!string.IsNullOrEmpty(objFabricante.SITUACAO))
+                    {
                         vAND += "AND SITUACAO = ?SITUACAO ";
+                        cmd.Parameters.AddWithValue("?SITUACAO", objFabricante.SITUACAO);
+                    }
 
                     vORDERBY = "ORDER BY DESCRICAO ";
 
-                    cmd = new MySqlCommand(this.QuerySelect);
-                    if (objFabricante.ID != 0)
-                        cmd.Parameters.AddWithValue("?ID", objFabricante.ID);
-                    if (!string.IsNullOrEmpty(objFabricante.DESCRICAO))
-                        cmd.Parameters.AddWithValue("?DESCRICAO", objFabricante.DESCRICAO);
-                    if (!string.IsNullOrEmpty(objFabricante.SITUACAO))
-                        cmd.Parameters.AddWithValue("?SITUACAO", objFabricante.SITUACAO);
+                    cmd.CommandText = this.QuerySelect;
 
                     dt = gerenciador.GetDataTable(cmd);
                 }

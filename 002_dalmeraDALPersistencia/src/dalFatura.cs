@@ -294,6 +294,47 @@ namespace dalmera.DAL.Persistencia
         /// <returns>DataTable</returns>
         public DataTable Select(entidadeFatura objFatura)
         {
+            vFILTER += "CLASSE, QKWH_CONS, QKWH_FAT, QKW_CONTR, QKW_FAT, VKWH_CONS, VKWH_FAT, VKW_FAT, VCONREAT, VDEMREAT, ";
+            vFILTER += "QKWH_FAT_P, QKWH_FAT_FP, QKWH_DEV_P, QKWH_DEV_FP, QKWH_UTR_P, QKWH_UTR_FP, QKW_CONTR_P, QKW_CONTR_FP, ";
+            vFILTER += "QKW_FAT_P, QKW_FAT_FP, QKW_FATU_P, QKW_FATU_FP, VKWH_FAT_P, VKWH_FAT_FP, VKWH_DEV_P, VKWH_DEV_FP, ";
+            vFILTER += "VKWH_UTR_P, VKWH_UTR_FP, VKW_FAT_P, VKW_FAT_FP, VKW_FATU_P, VKW_FATU_FP, VKW_DSC_PROV, VKW_DSC_REAL, ";
+            vFILTER += "VKW_DEV_CCEE, VKW_COB_CCEE, VCONREAT_P, VCONREAT_FP, VDEMREAT_P, VDEMREAT_FP, TIP, SLD_ARRED, ";
+            vFILTER += "ENC_FINAN, ICMS, PIS, COFINS, BASEICMS, BASEPIS, BASECOFINS, ICMSPISCOF, DIF_ELTRBR, JUROS, MULTA, ";
+            vFILTER += "ENCARGO, MUST, TOTAL, TAXADOS, DIVERSOS, CONVENIOS, DESCONTOS, RETENCAO, FASE, GRUPO, ZONA, LIVRO, ";
+            vFILTER += "CONTA, NOME, GRUPOT, IDUSUARIO, DATAINCLUSAO ";
+
+            vORDERBY = "ORDER BY ZONA, LIVRO, CONTA ";
+
+            return Consultar(objFatura);
+        }
+
+        /// <summary>
+        /// Totais das faturas por classe, pelos campos preenchidos na entidade
+        /// </summary>
+        /// <param name="objFatura">objeto de entidadeFatura</param>
+        /// <returns>DataTable</returns>
+        public DataTable Select_1(entidadeFatura objFatura)
+        {
+            vFILTER += "CLASSE, ";
+            vFILTER += "COUNT(*) AS QUANTIDADE, ";
+            vFILTER += "SUM(QKWH_CONS) AS QKWH_CONS, ";
+            vFILTER += "SUM(QKWH_FAT) AS QKWH_FAT, ";
+            vFILTER += "SUM(VKWH_FAT) AS VKWH_FAT, ";
+            vFILTER += "SUM(ICMS) AS ICMS, ";
+            vFILTER += "SUM(PIS) AS PIS, ";
+            vFILTER += "SUM(COFINS) AS COFINS, ";
+            vFILTER += "SUM(TOTAL) AS TOTAL ";
+
+            vORDERBY = "GROUP BY CLASSE ORDER BY CLASSE ";
+
+            return Consultar(objFatura);
+        }
+
+        /// <summary>
+        /// Consulta as faturas com as colunas e a ordem montadas em vFILTER e vORDERBY, pelos campos preenchidos na entidade
+        /// </summary>
+        private DataTable Consultar(entidadeFatura objFatura)
+        {
             DataTable dtRetorno = null;
             MySqlCommand cmd = null;
             IGerenciadorTransacao gerenciador = null;
@@ -305,21 +346,9 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
-                    vFILTER += "CLASSE, QKWH_CONS, QKWH_FAT, QKW_CONTR, QKW_FAT, VKWH_CONS, VKWH_FAT, VKW_FAT, VCONREAT, VDEMREAT, ";
-                    vFILTER += "QKWH_FAT_P, QKWH_FAT_FP, QKWH_DEV_P, QKWH_DEV_FP, QKWH_UTR_P, QKWH_UTR_FP, QKW_CONTR_P, QKW_CONTR_FP, ";
-                    vFILTER += "QKW_FAT_P, QKW_FAT_FP, QKW_FATU_P, QKW_FATU_FP, VKWH_FAT_P, VKWH_FAT_FP, VKWH_DEV_P, VKWH_DEV_FP, ";
-                    vFILTER += "VKWH_UTR_P, VKWH_UTR_FP, VKW_FAT_P, VKW_FAT_FP, VKW_FATU_P, VKW_FATU_FP, VKW_DSC_PROV, VKW_DSC_REAL, ";
-                    vFILTER += "VKW_DEV_CCEE, VKW_COB_CCEE, VCONREAT_P, VCONREAT_FP, VDEMREAT_P, VDEMREAT_FP, TIP, SLD_ARRED, ";
-                    vFILTER += "ENC_FINAN, ICMS, PIS, COFINS, BASEICMS, BASEPIS, BASECOFINS, ICMSPISCOF, DIF_ELTRBR, JUROS, MULTA, ";
-                    vFILTER += "ENCARGO, MUST, TOTAL, TAXADOS, DIVERSOS, CONVENIOS, DESCONTOS, RETENCAO, FASE, GRUPO, ZONA, LIVRO, ";
-                    vFILTER += "CONTA, NOME, GRUPOT, IDUSUARIO, DATAINCLUSAO ";
-
-
-                    MontarFiltro(objFatura);
-                    vORDERBY = "ORDER BY ZONA, LIVRO, CONTA ";
-
-                    cmd = new MySqlCommand(QuerySelect);
-                    AdicionarParametrosFiltro(cmd, objFatura);
+                    cmd = new MySqlCommand();
+                    FiltrarCamposInformados(cmd, objFatura);
+                    cmd.CommandText = QuerySelect;
 
                     dtRetorno = gerenciador.GetDataTable(cmd);
                 }
@@ -338,78 +367,21 @@ namespace dalmera.DAL.Persistencia
         }
 
         /// <summary>
-        /// Totais das faturas por classe, pelos campos preenchidos na entidade
+        /// Acrescenta a vAND uma condição para cada campo informado (IDUSUARIO, MESANO, CLASSE, GRUPO, ZONA, LIVRO, CONTA
+        /// e a faixa VALORINI a VALORFIM do TOTAL) e passa os valores ao comando
         /// </summary>
-        /// <param name="objFatura">objeto de entidadeFatura</param>
-        /// <returns>DataTable</returns>
-        public DataTable Select_1(entidadeFatura objFatura)
+        private void FiltrarCamposInformados(MySqlCommand cmd, entidadeFatura objFatura)
         {
-            DataTable dtRetorno = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER += "CLASSE, ";
-                    vFILTER += "COUNT(*) AS QUANTIDADE, ";
-                    vFILTER += "SUM(QKWH_CONS) AS QKWH_CONS, ";
-                    vFILTER += "SUM(QKWH_FAT) AS QKWH_FAT, ";
-                    vFILTER += "SUM(VKWH_FAT) AS VKWH_FAT, ";
-                    vFILTER += "SUM(ICMS) AS ICMS, ";
-                    vFILTER += "SUM(PIS) AS PIS, ";
-                    vFILTER += "SUM(COFINS) AS COFINS, ";
-                    vFILTER += "SUM(TOTAL) AS TOTAL ";
-
-                    MontarFiltro(objFatura);
-                    vORDERBY = "GROUP BY CLASSE ORDER BY CLASSE ";
-
-                    cmd = new MySqlCommand(QuerySelect);
-                    AdicionarParametrosFiltro(cmd, objFatura);
-
-                    dtRetorno = gerenciador.GetDataTable(cmd);
-                }
-
-                return dtRetorno;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
-        }
-
-        private void MontarFiltro(entidadeFatura objFatura)
-        {
-            if (objFatura.IDUSUARIO != 0) { vAND += "AND IDUSUARIO = ?IDUSUARIO "; }
-            if (!string.IsNullOrEmpty(objFatura.MESANO)) { vAND += "AND MESANO = ?MESANO "; }
-            if (!string.IsNullOrEmpty(objFatura.CLASSE)) { vAND += "AND CLASSE = ?CLASSE "; }
-            if (!string.IsNullOrEmpty(objFatura.GRUPO)) { vAND += "AND GRUPO = ?GRUPO "; }
-            if (!string.IsNullOrEmpty(objFatura.ZONA)) { vAND += "AND ZONA = ?ZONA "; }
-            if (!string.IsNullOrEmpty(objFatura.LIVRO)) { vAND += "AND LIVRO = ?LIVRO "; }
-            if (!string.IsNullOrEmpty(objFatura.CONTA)) { vAND += "AND CONTA = ?CONTA "; }
-            if (objFatura.VALORFIM != 0) { vAND += "AND TOTAL BETWEEN ?VALORINI AND ?VALORFIM "; }
-        }
-
-        private void AdicionarParametrosFiltro(MySqlCommand cmd, entidadeFatura objFatura)
-        {
-            if (objFatura.IDUSUARIO != 0) { cmd.Parameters.AddWithValue("?IDUSUARIO", objFatura.IDUSUARIO); }
-            if (!string.IsNullOrEmpty(objFatura.MESANO)) { cmd.Parameters.AddWithValue("?MESANO", objFatura.MESANO); }
-            if (!string.IsNullOrEmpty(objFatura.CLASSE)) { cmd.Parameters.AddWithValue("?CLASSE", objFatura.CLASSE); }
-            if (!string.IsNullOrEmpty(objFatura.GRUPO)) { cmd.Parameters.AddWithValue("?GRUPO", objFatura.GRUPO); }
-            if (!string.IsNullOrEmpty(objFatura.ZONA)) { cmd.Parameters.AddWithValue("?ZONA", objFatura.ZONA); }
-            if (!string.IsNullOrEmpty(objFatura.LIVRO)) { cmd.Parameters.AddWithValue("?LIVRO", objFatura.LIVRO); }
-            if (!string.IsNullOrEmpty(objFatura.CONTA)) { cmd.Parameters.AddWithValue("?CONTA", objFatura.CONTA); }
+            if (objFatura.IDUSUARIO != 0) { vAND += "AND IDUSUARIO = ?IDUSUARIO "; cmd.Parameters.AddWithValue("?IDUSUARIO", objFatura.IDUSUARIO); }
+            if (!string.IsNullOrEmpty(objFatura.MESANO)) { vAND += "AND MESANO = ?MESANO "; cmd.Parameters.AddWithValue("?MESANO", objFatura.MESANO); }
+            if (!string.IsNullOrEmpty(objFatura.CLASSE)) { vAND += "AND CLASSE = ?CLASSE "; cmd.Parameters.AddWithValue("?CLASSE", objFatura.CLASSE); }
+            if (!string.IsNullOrEmpty(objFatura.GRUPO)) { vAND += "AND GRUPO = ?GRUPO "; cmd.Parameters.AddWithValue("?GRUPO", objFatura.GRUPO); }
+            if (!string.IsNullOrEmpty(objFatura.ZONA)) { vAND += "AND ZONA = ?ZONA "; cmd.Parameters.AddWithValue("?ZONA", objFatura.ZONA); }
+            if (!string.IsNullOrEmpty(objFatura.LIVRO)) { vAND += "AND LIVRO = ?LIVRO "; cmd.Parameters.AddWithValue("?LIVRO", objFatura.LIVRO); }
+            if (!string.IsNullOrEmpty(objFatura.CONTA)) { vAND += "AND CONTA = ?CONTA "; cmd.Parameters.AddWithValue("?CONTA", objFatura.CONTA); }
             if (objFatura.VALORFIM != 0)
             {
+                vAND += "AND TOTAL BETWEEN ?VALORINI AND ?VALORFIM ";
                 cmd.Parameters.AddWithValue("?VALORINI", objFatura.VALORINI);
                 cmd.Parameters.AddWithValue("?VALORFIM", objFatura.VALORFIM);
             }

@@ -82,20 +82,18 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
+                    cmd = new MySqlCommand();
+
                     vFILTER += "CODIGO, NOME, VALOR, GRUPO, ZONA, IDUSUARIO ";
 
-                    if (!string.IsNullOrEmpty(objFaturaItens.CODIGO)) { vAND += "AND CODIGO = ?CODIGO "; }
-                    if (!string.IsNullOrEmpty(objFaturaItens.GRUPO)) { vAND += "AND GRUPO = ?GRUPO "; }
-                    if (!string.IsNullOrEmpty(objFaturaItens.ZONA)) { vAND += "AND ZONA = ?ZONA "; }
-                    if (objFaturaItens.IDUSUARIO != 0) { vAND += "AND IDUSUARIO = ?IDUSUARIO "; }
+                    if (!string.IsNullOrEmpty(objFaturaItens.CODIGO)) { vAND += "AND CODIGO = ?CODIGO "; cmd.Parameters.AddWithValue("?CODIGO", objFaturaItens.CODIGO); }
+                    if (!string.IsNullOrEmpty(objFaturaItens.GRUPO)) { vAND += "AND GRUPO = ?GRUPO "; cmd.Parameters.AddWithValue("?GRUPO", objFaturaItens.GRUPO); }
+                    if (!string.IsNullOrEmpty(objFaturaItens.ZONA)) { vAND += "AND ZONA = ?ZONA "; cmd.Parameters.AddWithValue("?ZONA", objFaturaItens.ZONA); }
+                    if (objFaturaItens.IDUSUARIO != 0) { vAND += "AND IDUSUARIO = ?IDUSUARIO "; cmd.Parameters.AddWithValue("?IDUSUARIO", objFaturaItens.IDUSUARIO); }
 
                     vORDERBY = "ORDER BY CODIGO ";
 
-                    cmd = new MySqlCommand(QuerySelect);
-                    if (!string.IsNullOrEmpty(objFaturaItens.CODIGO)) { cmd.Parameters.AddWithValue("?CODIGO", objFaturaItens.CODIGO); }
-                    if (!string.IsNullOrEmpty(objFaturaItens.GRUPO)) { cmd.Parameters.AddWithValue("?GRUPO", objFaturaItens.GRUPO); }
-                    if (!string.IsNullOrEmpty(objFaturaItens.ZONA)) { cmd.Parameters.AddWithValue("?ZONA", objFaturaItens.ZONA); }
-                    if (objFaturaItens.IDUSUARIO != 0) { cmd.Parameters.AddWithValue("?IDUSUARIO", objFaturaItens.IDUSUARIO); }
+                    cmd.CommandText = QuerySelect;
 
                     dtRetorno = gerenciador.GetDataTable(cmd);
                 }

@@ -166,6 +166,8 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
+                    cmd = new MySqlCommand();
+
                     //campos da consulta
                     vFILTER += "COD, ";
                     vFILTER += "DATA, ";
@@ -177,18 +179,14 @@ namespace dalmera.DAL.Persistencia
                     vINNERJOIN = " ";
 
                     //condições
-                    if (objFeriado.COD != 0) { vAND += "AND COD = ?COD "; }
-                    if (objFeriado.DATA != DateTime.MinValue) { vAND += "AND DATE(DATA) = DATE(?DATA) "; }
-                    if (!string.IsNullOrEmpty(objFeriado.TIPO)) { vAND += "AND TIPO = ?TIPO "; }
-                    if (objFeriado.MUNICIPIO != 0) { vAND += "AND MUNICIPIO = ?MUNICIPIO "; }
+                    if (objFeriado.COD != 0) { vAND += "AND COD = ?COD "; cmd.Parameters.AddWithValue("?COD", objFeriado.COD); }
+                    if (objFeriado.DATA != DateTime.MinValue) { vAND += "AND DATE(DATA) = DATE(?DATA) "; cmd.Parameters.AddWithValue("?DATA", objFeriado.DATA); }
+                    if (!string.IsNullOrEmpty(objFeriado.TIPO)) { vAND += "AND TIPO = ?TIPO "; cmd.Parameters.AddWithValue("?TIPO", objFeriado.TIPO); }
+                    if (objFeriado.MUNICIPIO != 0) { vAND += "AND MUNICIPIO = ?MUNICIPIO "; cmd.Parameters.AddWithValue("?MUNICIPIO", objFeriado.MUNICIPIO); }
 
                     vORDERBY = "ORDER BY DATA ";
 
-                    cmd = new MySqlCommand(QuerySelect);
-                    if (objFeriado.COD != 0) { cmd.Parameters.AddWithValue("?COD", objFeriado.COD); }
-                    if (objFeriado.DATA != DateTime.MinValue) { cmd.Parameters.AddWithValue("?DATA", objFeriado.DATA); }
-                    if (!string.IsNullOrEmpty(objFeriado.TIPO)) { cmd.Parameters.AddWithValue("?TIPO", objFeriado.TIPO); }
-                    if (objFeriado.MUNICIPIO != 0) { cmd.Parameters.AddWithValue("?MUNICIPIO", objFeriado.MUNICIPIO); }
+                    cmd.CommandText = QuerySelect;
 
                     dtRetorno = gerenciador.GetDataTable(cmd);
                 }
@@ -211,45 +209,14 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable SelectCount(entidadeFeriado objFeriado)
         {
-            DataTable dtRetorno = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            MySqlCommand cmd = new MySqlCommand();
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+            //condições
+            vAND += "AND DATE(DATA) = DATE(?DATA) ";
 
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    //campos da consulta
-                    vFILTER += "COUNT(*) AS COUNT ";
+            cmd.Parameters.AddWithValue("?DATA", objFeriado.DATA);
 
-                    //junções
-                    vINNERJOIN = " ";
-
-                    //condições
-                    vAND += "AND DATE(DATA) = DATE(?DATA) ";
-
-                    vORDERBY = " ";
-
-                    cmd = new MySqlCommand(QuerySelect);
-                    cmd.Parameters.AddWithValue("?DATA", objFeriado.DATA);
-
-                    dtRetorno = gerenciador.GetDataTable(cmd);
-                }
-
-                return dtRetorno;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            return Contar(cmd);
         }
 
         /// <summary>
@@ -257,47 +224,16 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable SelectCount_1(entidadeFeriado objFeriado)
         {
-            DataTable dtRetorno = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            MySqlCommand cmd = new MySqlCommand();
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+            //condições
+            vAND += "AND DATE(DATA) = DATE(?DATA) ";
+            vAND += "AND MUNICIPIO = ?MUNICIPIO ";
 
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    //campos da consulta
-                    vFILTER += "COUNT(*) AS COUNT ";
+            cmd.Parameters.AddWithValue("?DATA", objFeriado.DATA);
+            cmd.Parameters.AddWithValue("?MUNICIPIO", objFeriado.MUNICIPIO);
 
-                    //junções
-                    vINNERJOIN = " ";
-
-                    //condições
-                    vAND += "AND DATE(DATA) = DATE(?DATA) ";
-                    vAND += "AND MUNICIPIO = ?MUNICIPIO ";
-
-                    vORDERBY = " ";
-
-                    cmd = new MySqlCommand(QuerySelect);
-                    cmd.Parameters.AddWithValue("?DATA", objFeriado.DATA);
-                    cmd.Parameters.AddWithValue("?MUNICIPIO", objFeriado.MUNICIPIO);
-
-                    dtRetorno = gerenciador.GetDataTable(cmd);
-                }
-
-                return dtRetorno;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            return Contar(cmd);
         }
 
         /// <summary>
@@ -340,6 +276,46 @@ namespace dalmera.DAL.Persistencia
             {
                 if (cmd != null)
                     cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Quantidade de feriados (COUNT) com as condições montadas em vAND e os valores delas já passados ao comando
+        /// </summary>
+        private DataTable Contar(MySqlCommand cmd)
+        {
+            DataTable dtRetorno = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    //campos da consulta
+                    vFILTER += "COUNT(*) AS COUNT ";
+
+                    //junções
+                    vINNERJOIN = " ";
+
+                    vORDERBY = " ";
+
+                    cmd.CommandText = QuerySelect;
+
+                    dtRetorno = gerenciador.GetDataTable(cmd);
+                }
+
+                return dtRetorno;
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                cmd.Dispose();
             }
         }
     }

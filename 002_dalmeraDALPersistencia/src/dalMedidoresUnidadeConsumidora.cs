@@ -48,18 +48,11 @@ namespace dalmera.DAL.Persistencia
                     vINNERJOIN += "INNER JOIN MEDIDORES ON MEDIDORES.ID = MEDIDORES_UNIDADE_CONSUMIDORA.IDMEDIDOR ";
                     vINNERJOIN += "LEFT JOIN SITUACAO ON SITUACAO.ID = MEDIDORES_UNIDADE_CONSUMIDORA.IDSITUACAO ";
 
-                    if (objMedidoresUnidadeConsumidora.IDUNIDADE_CONSUMIDORA != 0)
-                        vAND += "AND MEDIDORES_UNIDADE_CONSUMIDORA.IDUNIDADE_CONSUMIDORA = ?IDUNIDADE_CONSUMIDORA ";
-                    if (objMedidoresUnidadeConsumidora.IDMEDIDOR != 0)
-                        vAND += "AND MEDIDORES_UNIDADE_CONSUMIDORA.IDMEDIDOR = ?IDMEDIDOR ";
-
                     vORDERBY = "ORDER BY MEDIDORES_UNIDADE_CONSUMIDORA.LANCAMENTO DESC ";
 
-                    cmd = new MySqlCommand(this.QuerySelect);
-                    if (objMedidoresUnidadeConsumidora.IDUNIDADE_CONSUMIDORA != 0)
-                        cmd.Parameters.AddWithValue("?IDUNIDADE_CONSUMIDORA", objMedidoresUnidadeConsumidora.IDUNIDADE_CONSUMIDORA);
-                    if (objMedidoresUnidadeConsumidora.IDMEDIDOR != 0)
-                        cmd.Parameters.AddWithValue("?IDMEDIDOR", objMedidoresUnidadeConsumidora.IDMEDIDOR);
+                    cmd = new MySqlCommand();
+                    FiltrarCamposInformados(cmd, objMedidoresUnidadeConsumidora, false);
+                    cmd.CommandText = this.QuerySelect;
 
                     dt = gerenciador.GetDataTable(cmd);
                 }
@@ -112,26 +105,11 @@ namespace dalmera.DAL.Persistencia
                     vINNERJOIN += "INNER JOIN UNIDADE_CONSUMIDORA ON UNIDADE_CONSUMIDORA.ID = MEDIDORES_UNIDADE_CONSUMIDORA.IDUNIDADE_CONSUMIDORA ";
                     vINNERJOIN += "LEFT JOIN SITUACAO ON SITUACAO.ID = MEDIDORES_UNIDADE_CONSUMIDORA.IDSITUACAO ";
 
-                    if (objMedidoresUnidadeConsumidora.ID != 0)
-                        vAND += "AND MEDIDORES_UNIDADE_CONSUMIDORA.ID = ?ID ";
-                    if (objMedidoresUnidadeConsumidora.IDUNIDADE_CONSUMIDORA != 0)
-                        vAND += "AND MEDIDORES_UNIDADE_CONSUMIDORA.IDUNIDADE_CONSUMIDORA = ?IDUNIDADE_CONSUMIDORA ";
-                    if (objMedidoresUnidadeConsumidora.IDMEDIDOR != 0)
-                        vAND += "AND MEDIDORES_UNIDADE_CONSUMIDORA.IDMEDIDOR = ?IDMEDIDOR ";
-                    if (objMedidoresUnidadeConsumidora.IDSITUACAO != 0)
-                        vAND += "AND MEDIDORES_UNIDADE_CONSUMIDORA.IDSITUACAO = ?IDSITUACAO ";
-
                     vORDERBY = "ORDER BY MEDIDORES_UNIDADE_CONSUMIDORA.LANCAMENTO DESC ";
 
-                    cmd = new MySqlCommand(this.QuerySelect);
-                    if (objMedidoresUnidadeConsumidora.ID != 0)
-                        cmd.Parameters.AddWithValue("?ID", objMedidoresUnidadeConsumidora.ID);
-                    if (objMedidoresUnidadeConsumidora.IDUNIDADE_CONSUMIDORA != 0)
-                        cmd.Parameters.AddWithValue("?IDUNIDADE_CONSUMIDORA", objMedidoresUnidadeConsumidora.IDUNIDADE_CONSUMIDORA);
-                    if (objMedidoresUnidadeConsumidora.IDMEDIDOR != 0)
-                        cmd.Parameters.AddWithValue("?IDMEDIDOR", objMedidoresUnidadeConsumidora.IDMEDIDOR);
-                    if (objMedidoresUnidadeConsumidora.IDSITUACAO != 0)
-                        cmd.Parameters.AddWithValue("?IDSITUACAO", objMedidoresUnidadeConsumidora.IDSITUACAO);
+                    cmd = new MySqlCommand();
+                    FiltrarCamposInformados(cmd, objMedidoresUnidadeConsumidora, true);
+                    cmd.CommandText = this.QuerySelect;
 
                     dt = gerenciador.GetDataTable(cmd);
                 }
@@ -146,6 +124,34 @@ namespace dalmera.DAL.Persistencia
             {
                 if (cmd != null)
                     cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Acrescenta a vAND uma condição para cada campo informado (ID e IDSITUACAO só quando blnIdSituacao,
+        /// IDUNIDADE_CONSUMIDORA, IDMEDIDOR) e passa os valores ao comando
+        /// </summary>
+        private void FiltrarCamposInformados(MySqlCommand cmd, entidadeMedidoresUnidadeConsumidora objMedidoresUnidadeConsumidora, bool blnIdSituacao)
+        {
+            if (blnIdSituacao && objMedidoresUnidadeConsumidora.ID != 0)
+            {
+                vAND += "AND MEDIDORES_UNIDADE_CONSUMIDORA.ID = ?ID ";
+                cmd.Parameters.AddWithValue("?ID", objMedidoresUnidadeConsumidora.ID);
+            }
+            if (objMedidoresUnidadeConsumidora.IDUNIDADE_CONSUMIDORA != 0)
+            {
+                vAND += "AND MEDIDORES_UNIDADE_CONSUMIDORA.IDUNIDADE_CONSUMIDORA = ?IDUNIDADE_CONSUMIDORA ";
+                cmd.Parameters.AddWithValue("?IDUNIDADE_CONSUMIDORA", objMedidoresUnidadeConsumidora.IDUNIDADE_CONSUMIDORA);
+            }
+            if (objMedidoresUnidadeConsumidora.IDMEDIDOR != 0)
+            {
+                vAND += "AND MEDIDORES_UNIDADE_CONSUMIDORA.IDMEDIDOR = ?IDMEDIDOR ";
+                cmd.Parameters.AddWithValue("?IDMEDIDOR", objMedidoresUnidadeConsumidora.IDMEDIDOR);
+            }
+            if (blnIdSituacao && objMedidoresUnidadeConsumidora.IDSITUACAO != 0)
+            {
+                vAND += "AND MEDIDORES_UNIDADE_CONSUMIDORA.IDSITUACAO = ?IDSITUACAO ";
+                cmd.Parameters.AddWithValue("?IDSITUACAO", objMedidoresUnidadeConsumidora.IDSITUACAO);
             }
         }
     }

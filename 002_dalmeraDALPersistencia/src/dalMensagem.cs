@@ -82,49 +82,19 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable Select(entidadeMensagem objMensagem)
         {
-            DataTable dt = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            MySqlCommand cmd = new MySqlCommand();
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+            if (objMensagem.ID != 0) { vAND += "AND ID = ?ID "; }
+            if (objMensagem.DIA != 0) { vAND += "AND DIA = ?DIA "; }
+            if (!string.IsNullOrEmpty(objMensagem.MES)) { vAND += "AND MES = ?MES "; }
 
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER += "ID, ";
-                    vFILTER += "DIA, ";
-                    vFILTER += "MES, ";
-                    vFILTER += "TITULO, ";
-                    vFILTER += "DESCRICAO ";
+            vORDERBY = "ORDER BY MES, DIA";
 
-                    vINNERJOIN = " ";
-                    vORDERBY = "ORDER BY MES, DIA";
+            cmd.Parameters.AddWithValue("?ID", objMensagem.ID);
+            cmd.Parameters.AddWithValue("?DIA", objMensagem.DIA);
+            cmd.Parameters.AddWithValue("?MES", objMensagem.MES);
 
-                    if (objMensagem.ID != 0) { vAND += "AND ID = ?ID "; }
-                    if (objMensagem.DIA != 0) { vAND += "AND DIA = ?DIA "; }
-                    if (!string.IsNullOrEmpty(objMensagem.MES)) { vAND += "AND MES = ?MES "; }
-
-                    cmd = new MySqlCommand(QuerySelect);
-                    cmd.Parameters.AddWithValue("?ID", objMensagem.ID);
-                    cmd.Parameters.AddWithValue("?DIA", objMensagem.DIA);
-                    cmd.Parameters.AddWithValue("?MES", objMensagem.MES);
-
-                    dt = gerenciador.GetDataTable(cmd);
-                }
-
-                return dt;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            return Consultar(cmd);
         }
 
         /// <summary>
@@ -132,45 +102,15 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable Select_1(entidadeMensagem objMensagem)
         {
-            DataTable dt = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            MySqlCommand cmd = new MySqlCommand();
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+            if (!string.IsNullOrEmpty(objMensagem.TITULO)) { vAND += "AND TITULO LIKE ?TITULO "; }
 
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER += "ID, ";
-                    vFILTER += "DIA, ";
-                    vFILTER += "MES, ";
-                    vFILTER += "TITULO, ";
-                    vFILTER += "DESCRICAO ";
+            vORDERBY = "ORDER BY TITULO";
 
-                    vINNERJOIN = " ";
-                    vORDERBY = "ORDER BY TITULO";
+            cmd.Parameters.AddWithValue("?TITULO", "%" + objMensagem.TITULO + "%");
 
-                    if (!string.IsNullOrEmpty(objMensagem.TITULO)) { vAND += "AND TITULO LIKE ?TITULO "; }
-
-                    cmd = new MySqlCommand(QuerySelect);
-                    cmd.Parameters.AddWithValue("?TITULO", "%" + objMensagem.TITULO + "%");
-
-                    dt = gerenciador.GetDataTable(cmd);
-                }
-
-                return dt;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            return Consultar(cmd);
         }
 
         /// <summary>
@@ -213,6 +153,47 @@ namespace dalmera.DAL.Persistencia
             {
                 if (cmd != null)
                     cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Mensagens (ID, DIA, MES, TITULO, DESCRICAO), com as condições e a ordem montadas em vAND e vORDERBY
+        /// e os valores delas já passados ao comando
+        /// </summary>
+        private DataTable Consultar(MySqlCommand cmd)
+        {
+            DataTable dt = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    vFILTER += "ID, ";
+                    vFILTER += "DIA, ";
+                    vFILTER += "MES, ";
+                    vFILTER += "TITULO, ";
+                    vFILTER += "DESCRICAO ";
+
+                    vINNERJOIN = " ";
+
+                    cmd.CommandText = QuerySelect;
+
+                    dt = gerenciador.GetDataTable(cmd);
+                }
+
+                return dt;
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                cmd.Dispose();
             }
         }
     }

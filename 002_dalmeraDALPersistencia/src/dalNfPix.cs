@@ -94,28 +94,22 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
+                    cmd = new MySqlCommand();
+
                     vFILTER += "NUMNF, MESANO, GRUPO, PIXLEITURA, ROTA, NOSSONUMERO, BANARREC, BANIDENT, TYPESCOPE ";
 
-                    if (objNfPix.NUMNF != 0) { vAND += "AND NUMNF = ?NUMNF "; }
-                    if (!string.IsNullOrEmpty(objNfPix.MESANO)) { vAND += "AND MESANO = ?MESANO "; }
-                    if (!string.IsNullOrEmpty(objNfPix.GRUPO)) { vAND += "AND GRUPO = ?GRUPO "; }
-                    if (!string.IsNullOrEmpty(objNfPix.ROTA)) { vAND += "AND ROTA = ?ROTA "; }
-                    if (!string.IsNullOrEmpty(objNfPix.NOSSONUMERO)) { vAND += "AND NOSSONUMERO = ?NOSSONUMERO "; }
-                    if (objNfPix.BANARREC != 0) { vAND += "AND BANARREC = ?BANARREC "; }
-                    if (!string.IsNullOrEmpty(objNfPix.BANIDENT)) { vAND += "AND BANIDENT = ?BANIDENT "; }
-                    if (!string.IsNullOrEmpty(objNfPix.TYPESCOPE)) { vAND += "AND TYPESCOPE = ?TYPESCOPE "; }
+                    if (objNfPix.NUMNF != 0) { vAND += "AND NUMNF = ?NUMNF "; cmd.Parameters.AddWithValue("?NUMNF", objNfPix.NUMNF); }
+                    if (!string.IsNullOrEmpty(objNfPix.MESANO)) { vAND += "AND MESANO = ?MESANO "; cmd.Parameters.AddWithValue("?MESANO", objNfPix.MESANO); }
+                    if (!string.IsNullOrEmpty(objNfPix.GRUPO)) { vAND += "AND GRUPO = ?GRUPO "; cmd.Parameters.AddWithValue("?GRUPO", objNfPix.GRUPO); }
+                    if (!string.IsNullOrEmpty(objNfPix.ROTA)) { vAND += "AND ROTA = ?ROTA "; cmd.Parameters.AddWithValue("?ROTA", objNfPix.ROTA); }
+                    if (!string.IsNullOrEmpty(objNfPix.NOSSONUMERO)) { vAND += "AND NOSSONUMERO = ?NOSSONUMERO "; cmd.Parameters.AddWithValue("?NOSSONUMERO", objNfPix.NOSSONUMERO); }
+                    if (objNfPix.BANARREC != 0) { vAND += "AND BANARREC = ?BANARREC "; cmd.Parameters.AddWithValue("?BANARREC", objNfPix.BANARREC); }
+                    if (!string.IsNullOrEmpty(objNfPix.BANIDENT)) { vAND += "AND BANIDENT = ?BANIDENT "; cmd.Parameters.AddWithValue("?BANIDENT", objNfPix.BANIDENT); }
+                    if (!string.IsNullOrEmpty(objNfPix.TYPESCOPE)) { vAND += "AND TYPESCOPE = ?TYPESCOPE "; cmd.Parameters.AddWithValue("?TYPESCOPE", objNfPix.TYPESCOPE); }
 
                     vORDERBY = "ORDER BY MESANO, NUMNF ";
 
-                    cmd = new MySqlCommand(QuerySelect);
-                    if (objNfPix.NUMNF != 0) { cmd.Parameters.AddWithValue("?NUMNF", objNfPix.NUMNF); }
-                    if (!string.IsNullOrEmpty(objNfPix.MESANO)) { cmd.Parameters.AddWithValue("?MESANO", objNfPix.MESANO); }
-                    if (!string.IsNullOrEmpty(objNfPix.GRUPO)) { cmd.Parameters.AddWithValue("?GRUPO", objNfPix.GRUPO); }
-                    if (!string.IsNullOrEmpty(objNfPix.ROTA)) { cmd.Parameters.AddWithValue("?ROTA", objNfPix.ROTA); }
-                    if (!string.IsNullOrEmpty(objNfPix.NOSSONUMERO)) { cmd.Parameters.AddWithValue("?NOSSONUMERO", objNfPix.NOSSONUMERO); }
-                    if (objNfPix.BANARREC != 0) { cmd.Parameters.AddWithValue("?BANARREC", objNfPix.BANARREC); }
-                    if (!string.IsNullOrEmpty(objNfPix.BANIDENT)) { cmd.Parameters.AddWithValue("?BANIDENT", objNfPix.BANIDENT); }
-                    if (!string.IsNullOrEmpty(objNfPix.TYPESCOPE)) { cmd.Parameters.AddWithValue("?TYPESCOPE", objNfPix.TYPESCOPE); }
+                    cmd.CommandText = QuerySelect;
 
                     dtRetorno = gerenciador.GetDataTable(cmd);
                 }

@@ -94,6 +94,8 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
+                    cmd = new MySqlCommand();
+
                     vFILTER += "NOMEMAQUINA, ";
                     vFILTER += "CDCLAS, ";
                     vFILTER += "DSCLAS, ";
@@ -110,17 +112,19 @@ namespace dalmera.DAL.Persistencia
                     vINNERJOIN = " ";
 
                     if (!string.IsNullOrEmpty(objReativo.NOMEMAQUINA))
+                    {
                         vAND += "AND NOMEMAQUINA = ?NOMEMAQUINA ";
+                        cmd.Parameters.AddWithValue("?NOMEMAQUINA", objReativo.NOMEMAQUINA);
+                    }
                     if (objReativo.IDUSUARIO != 0)
+                    {
                         vAND += "AND IDUSUARIO = ?IDUSUARIO ";
+                        cmd.Parameters.AddWithValue("?IDUSUARIO", objReativo.IDUSUARIO);
+                    }
 
                     vORDERBY = "ORDER BY CDCLAS ";
 
-                    cmd = new MySqlCommand(this.QuerySelect);
-                    if (!string.IsNullOrEmpty(objReativo.NOMEMAQUINA))
-                        cmd.Parameters.AddWithValue("?NOMEMAQUINA", objReativo.NOMEMAQUINA);
-                    if (objReativo.IDUSUARIO != 0)
-                        cmd.Parameters.AddWithValue("?IDUSUARIO", objReativo.IDUSUARIO);
+                    cmd.CommandText = this.QuerySelect;
 
                     dt = gerenciador.GetDataTable(cmd);
                 }

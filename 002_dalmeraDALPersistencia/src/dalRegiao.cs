@@ -79,49 +79,15 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable Select(entidadeRegiao objRegiao)
         {
-            DataTable dtRetorno = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            MySqlCommand cmd = new MySqlCommand();
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+            //condições
+            if (objRegiao.ID != 0) { vAND += "AND ID = ?ID "; cmd.Parameters.AddWithValue("?ID", objRegiao.ID); }
+            if (!string.IsNullOrEmpty(objRegiao.SIGLA)) { vAND += "AND SIGLA = ?SIGLA "; cmd.Parameters.AddWithValue("?SIGLA", objRegiao.SIGLA); }
 
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    //campos da consulta
-                    vFILTER += "ID, ";
-                    vFILTER += "DESCRICAO, ";
-                    vFILTER += "SIGLA ";
+            vORDERBY = "ORDER BY ID ";
 
-                    //junções
-                    vINNERJOIN = " ";
-
-                    //condições
-                    if (objRegiao.ID != 0) { vAND += "AND ID = ?ID "; }
-                    if (!string.IsNullOrEmpty(objRegiao.SIGLA)) { vAND += "AND SIGLA = ?SIGLA "; }
-
-                    vORDERBY = "ORDER BY ID ";
-
-                    cmd = new MySqlCommand(QuerySelect);
-                    if (objRegiao.ID != 0) { cmd.Parameters.AddWithValue("?ID", objRegiao.ID); }
-                    if (!string.IsNullOrEmpty(objRegiao.SIGLA)) { cmd.Parameters.AddWithValue("?SIGLA", objRegiao.SIGLA); }
-
-                    dtRetorno = gerenciador.GetDataTable(cmd);
-                }
-
-                return dtRetorno;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            return Consultar(cmd);
         }
 
         /// <summary>
@@ -129,47 +95,16 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable Select_1(entidadeRegiao objRegiao)
         {
-            DataTable dtRetorno = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            MySqlCommand cmd = new MySqlCommand();
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+            //condições
+            vAND += "AND DESCRICAO LIKE ?DESCRICAO ";
 
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    //campos da consulta
-                    vFILTER += "ID, ";
-                    vFILTER += "DESCRICAO, ";
-                    vFILTER += "SIGLA ";
+            vORDERBY = "ORDER BY DESCRICAO ";
 
-                    //junções
-                    vINNERJOIN = " ";
+            cmd.Parameters.AddWithValue("?DESCRICAO", "%" + objRegiao.DESCRICAO + "%");
 
-                    //condições
-                    vAND += "AND DESCRICAO LIKE ?DESCRICAO ";
-
-                    vORDERBY = "ORDER BY DESCRICAO ";
-
-                    cmd = new MySqlCommand(QuerySelect);
-                    cmd.Parameters.AddWithValue("?DESCRICAO", "%" + objRegiao.DESCRICAO + "%");
-
-                    dtRetorno = gerenciador.GetDataTable(cmd);
-                }
-
-                return dtRetorno;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            return Consultar(cmd);
         }
 
         /// <summary>
@@ -208,6 +143,47 @@ namespace dalmera.DAL.Persistencia
             {
                 if (cmd != null)
                     cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Regiões (ID, DESCRICAO, SIGLA), com as condições e a ordem montadas em vAND e vORDERBY e os valores
+        /// delas já passados ao comando
+        /// </summary>
+        private DataTable Consultar(MySqlCommand cmd)
+        {
+            DataTable dtRetorno = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    //campos da consulta
+                    vFILTER += "ID, ";
+                    vFILTER += "DESCRICAO, ";
+                    vFILTER += "SIGLA ";
+
+                    //junções
+                    vINNERJOIN = " ";
+
+                    cmd.CommandText = QuerySelect;
+
+                    dtRetorno = gerenciador.GetDataTable(cmd);
+                }
+
+                return dtRetorno;
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                cmd.Dispose();
             }
         }
     }

@@ -235,10 +235,11 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
-                    if (objServicos.IDSERVICO != 0) { vAND += "AND IDSERVICO = ?IDSERVICO "; }
+                    cmd = new MySqlCommand();
 
-                    cmd = new MySqlCommand(QueryDelete);
-                    if (objServicos.IDSERVICO != 0) { cmd.Parameters.AddWithValue("?IDSERVICO", objServicos.IDSERVICO); }
+                    if (objServicos.IDSERVICO != 0) { vAND += "AND IDSERVICO = ?IDSERVICO "; cmd.Parameters.AddWithValue("?IDSERVICO", objServicos.IDSERVICO); }
+
+                    cmd.CommandText = QueryDelete;
 
                     gerenciador.Execute(cmd);
                 }

@@ -129,6 +129,8 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
+                    cmd = new MySqlCommand();
+
                     //campos da consulta
                     vFILTER += "ID, ";
                     vFILTER += "DESCRICAO, ";
@@ -139,14 +141,12 @@ namespace dalmera.DAL.Persistencia
                     vINNERJOIN = " ";
 
                     //condições
-                    if (objSituacao.ID != 0) { vAND += "AND ID = ?ID "; }
-                    if (!string.IsNullOrEmpty(objSituacao.SITUACAO)) { vAND += "AND SITUACAO = ?SITUACAO "; }
+                    if (objSituacao.ID != 0) { vAND += "AND ID = ?ID "; cmd.Parameters.AddWithValue("?ID", objSituacao.ID); }
+                    if (!string.IsNullOrEmpty(objSituacao.SITUACAO)) { vAND += "AND SITUACAO = ?SITUACAO "; cmd.Parameters.AddWithValue("?SITUACAO", objSituacao.SITUACAO); }
 
                     vORDERBY = "ORDER BY ID ";
 
-                    cmd = new MySqlCommand(QuerySelect);
-                    if (objSituacao.ID != 0) { cmd.Parameters.AddWithValue("?ID", objSituacao.ID); }
-                    if (!string.IsNullOrEmpty(objSituacao.SITUACAO)) { cmd.Parameters.AddWithValue("?SITUACAO", objSituacao.SITUACAO); }
+                    cmd.CommandText = QuerySelect;
 
                     dtRetorno = gerenciador.GetDataTable(cmd);
                 }

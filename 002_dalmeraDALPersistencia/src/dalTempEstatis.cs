@@ -116,12 +116,12 @@ namespace dalmera.DAL.Persistencia
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
                     vTABELA = NomeTabela(objTempEstatis.TABLE);
-                    MontarFiltro(objTempEstatis);
+                    cmd = new MySqlCommand();
+                    FiltrarCamposInformados(cmd, objTempEstatis);
                     vAND = "INSERT INTO " + vTABELA + " (" + vCAMPOS_FATURA + ") SELECT " + vCAMPOS_FATURA + " FROM FATURA WHERE 1 = 1 " + vAND;
                     vORDERBY = " ";
 
-                    cmd = new MySqlCommand(QueryExecute);
-                    AdicionarParametrosFiltro(cmd, objTempEstatis);
+                    cmd.CommandText = QueryExecute;
 
                     gerenciador.Execute(cmd);
                 }
@@ -210,10 +210,7 @@ namespace dalmera.DAL.Persistencia
         /// <returns>DataTable</returns>
         public DataTable Select_1(entidadeTempEstatis objTempEstatis)
         {
-            vFILTER += "CLASSE, " + Somas();
-            vORDERBY = "GROUP BY CLASSE ORDER BY CLASSE ";
-
-            return Consultar(objTempEstatis);
+            return SomarPor("CLASSE", objTempEstatis);
         }
 
         /// <summary>
@@ -223,10 +220,7 @@ namespace dalmera.DAL.Persistencia
         /// <returns>DataTable</returns>
         public DataTable Select_2(entidadeTempEstatis objTempEstatis)
         {
-            vFILTER += "GRUPO, " + Somas();
-            vORDERBY = "GROUP BY GRUPO ORDER BY GRUPO ";
-
-            return Consultar(objTempEstatis);
+            return SomarPor("GRUPO", objTempEstatis);
         }
 
         /// <summary>
@@ -236,10 +230,7 @@ namespace dalmera.DAL.Persistencia
         /// <returns>DataTable</returns>
         public DataTable Select_3(entidadeTempEstatis objTempEstatis)
         {
-            vFILTER += "FASE, " + Somas();
-            vORDERBY = "GROUP BY FASE ORDER BY FASE ";
-
-            return Consultar(objTempEstatis);
+            return SomarPor("FASE", objTempEstatis);
         }
 
         /// <summary>
@@ -249,10 +240,7 @@ namespace dalmera.DAL.Persistencia
         /// <returns>DataTable</returns>
         public DataTable Select_4(entidadeTempEstatis objTempEstatis)
         {
-            vFILTER += "ZONA, " + Somas();
-            vORDERBY = "GROUP BY ZONA ORDER BY ZONA ";
-
-            return Consultar(objTempEstatis);
+            return SomarPor("ZONA", objTempEstatis);
         }
 
         private DataTable Consultar(entidadeTempEstatis objTempEstatis)
@@ -269,10 +257,9 @@ namespace dalmera.DAL.Persistencia
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
                     vTABELA = NomeTabela(objTempEstatis.TABLE);
-                    MontarFiltro(objTempEstatis);
-
-                    cmd = new MySqlCommand(QuerySelect);
-                    AdicionarParametrosFiltro(cmd, objTempEstatis);
+                    cmd = new MySqlCommand();
+                    FiltrarCamposInformados(cmd, objTempEstatis);
+                    cmd.CommandText = QuerySelect;
 
                     dtRetorno = gerenciador.GetDataTable(cmd);
                 }
@@ -290,6 +277,17 @@ namespace dalmera.DAL.Persistencia
             }
         }
 
+        /// <summary>
+        /// Valores da tabela de trabalho TABLE somados por vCAMPO, pelos campos preenchidos na entidade
+        /// </summary>
+        private DataTable SomarPor(string vCAMPO, entidadeTempEstatis objTempEstatis)
+        {
+            vFILTER += vCAMPO + ", " + Somas();
+            vORDERBY = "GROUP BY " + vCAMPO + " ORDER BY " + vCAMPO + " ";
+
+            return Consultar(objTempEstatis);
+        }
+
         // SUM de cada coluna de valor, com o nome da coluna
         private string Somas()
         {
@@ -301,26 +299,18 @@ namespace dalmera.DAL.Persistencia
             return vSOMAS + " ";
         }
 
-        private void MontarFiltro(entidadeTempEstatis objTempEstatis)
+        /// <summary>
+        /// Acrescenta a vAND uma condição para cada campo informado (MESANO, CLASSE, GRUPO, FASE, ZONA, LIVRO, CONTA) e passa os valores ao comando
+        /// </summary>
+        private void FiltrarCamposInformados(MySqlCommand cmd, entidadeTempEstatis objTempEstatis)
         {
-            if (!string.IsNullOrEmpty(objTempEstatis.MESANO)) { vAND += "AND MESANO = ?MESANO "; }
-            if (!string.IsNullOrEmpty(objTempEstatis.CLASSE)) { vAND += "AND CLASSE = ?CLASSE "; }
-            if (!string.IsNullOrEmpty(objTempEstatis.GRUPO)) { vAND += "AND GRUPO = ?GRUPO "; }
-            if (!string.IsNullOrEmpty(objTempEstatis.FASE)) { vAND += "AND FASE = ?FASE "; }
-            if (!string.IsNullOrEmpty(objTempEstatis.ZONA)) { vAND += "AND ZONA = ?ZONA "; }
-            if (!string.IsNullOrEmpty(objTempEstatis.LIVRO)) { vAND += "AND LIVRO = ?LIVRO "; }
-            if (!string.IsNullOrEmpty(objTempEstatis.CONTA)) { vAND += "AND CONTA = ?CONTA "; }
-        }
-
-        private void AdicionarParametrosFiltro(MySqlCommand cmd, entidadeTempEstatis objTempEstatis)
-        {
-            if (!string.IsNullOrEmpty(objTempEstatis.MESANO)) { cmd.Parameters.AddWithValue("?MESANO", objTempEstatis.MESANO); }
-            if (!string.IsNullOrEmpty(objTempEstatis.CLASSE)) { cmd.Parameters.AddWithValue("?CLASSE", objTempEstatis.CLASSE); }
-            if (!string.IsNullOrEmpty(objTempEstatis.GRUPO)) { cmd.Parameters.AddWithValue("?GRUPO", objTempEstatis.GRUPO); }
-            if (!string.IsNullOrEmpty(objTempEstatis.FASE)) { cmd.Parameters.AddWithValue("?FASE", objTempEstatis.FASE); }
-            if (!string.IsNullOrEmpty(objTempEstatis.ZONA)) { cmd.Parameters.AddWithValue("?ZONA", objTempEstatis.ZONA); }
-            if (!string.IsNullOrEmpty(objTempEstatis.LIVRO)) { cmd.Parameters.AddWithValue("?LIVRO", objTempEstatis.LIVRO); }
-            if (!string.IsNullOrEmpty(objTempEstatis.CONTA)) { cmd.Parameters.AddWithValue("?CONTA", objTempEstatis.CONTA); }
+            if (!string.IsNullOrEmpty(objTempEstatis.MESANO)) { vAND += "AND MESANO = ?MESANO "; cmd.Parameters.AddWithValue("?MESANO", objTempEstatis.MESANO); }
+            if (!string.IsNullOrEmpty(objTempEstatis.CLASSE)) { vAND += "AND CLASSE = ?CLASSE "; cmd.Parameters.AddWithValue("?CLASSE", objTempEstatis.CLASSE); }
+            if (!string.IsNullOrEmpty(objTempEstatis.GRUPO)) { vAND += "AND GRUPO = ?GRUPO "; cmd.Parameters.AddWithValue("?GRUPO", objTempEstatis.GRUPO); }
+            if (!string.IsNullOrEmpty(objTempEstatis.FASE)) { vAND += "AND FASE = ?FASE "; cmd.Parameters.AddWithValue("?FASE", objTempEstatis.FASE); }
+            if (!string.IsNullOrEmpty(objTempEstatis.ZONA)) { vAND += "AND ZONA = ?ZONA "; cmd.Parameters.AddWithValue("?ZONA", objTempEstatis.ZONA); }
+            if (!string.IsNullOrEmpty(objTempEstatis.LIVRO)) { vAND += "AND LIVRO = ?LIVRO "; cmd.Parameters.AddWithValue("?LIVRO", objTempEstatis.LIVRO); }
+            if (!string.IsNullOrEmpty(objTempEstatis.CONTA)) { vAND += "AND CONTA = ?CONTA "; cmd.Parameters.AddWithValue("?CONTA", objTempEstatis.CONTA); }
         }
 
         private string NomeTabela(string vNome)

@@ -72,20 +72,19 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
+                    cmd = new MySqlCommand();
+
                     vTABELA = NomeTabela(objTempEstatisItens.TABLE);
                     vAND += "INSERT INTO " + vTABELA + " (CODIGO, NOME, VALOR, GRUPO, ZONA) ";
                     vAND += "SELECT CODIGO, NOME, SUM(VALOR), GRUPO, ZONA ";
                     vAND += "  FROM FATURAITENS ";
                     vAND += " WHERE 1 = 1 ";
-                    if (!string.IsNullOrEmpty(objTempEstatisItens.CODIGO)) { vAND += "AND CODIGO = ?CODIGO "; }
-                    if (!string.IsNullOrEmpty(objTempEstatisItens.GRUPO)) { vAND += "AND GRUPO = ?GRUPO "; }
-                    if (!string.IsNullOrEmpty(objTempEstatisItens.ZONA)) { vAND += "AND ZONA = ?ZONA "; }
+                    if (!string.IsNullOrEmpty(objTempEstatisItens.CODIGO)) { vAND += "AND CODIGO = ?CODIGO "; cmd.Parameters.AddWithValue("?CODIGO", objTempEstatisItens.CODIGO); }
+                    if (!string.IsNullOrEmpty(objTempEstatisItens.GRUPO)) { vAND += "AND GRUPO = ?GRUPO "; cmd.Parameters.AddWithValue("?GRUPO", objTempEstatisItens.GRUPO); }
+                    if (!string.IsNullOrEmpty(objTempEstatisItens.ZONA)) { vAND += "AND ZONA = ?ZONA "; cmd.Parameters.AddWithValue("?ZONA", objTempEstatisItens.ZONA); }
                     vORDERBY = "GROUP BY CODIGO, NOME, GRUPO, ZONA ";
 
-                    cmd = new MySqlCommand(QueryExecute);
-                    if (!string.IsNullOrEmpty(objTempEstatisItens.CODIGO)) { cmd.Parameters.AddWithValue("?CODIGO", objTempEstatisItens.CODIGO); }
-                    if (!string.IsNullOrEmpty(objTempEstatisItens.GRUPO)) { cmd.Parameters.AddWithValue("?GRUPO", objTempEstatisItens.GRUPO); }
-                    if (!string.IsNullOrEmpty(objTempEstatisItens.ZONA)) { cmd.Parameters.AddWithValue("?ZONA", objTempEstatisItens.ZONA); }
+                    cmd.CommandText = QueryExecute;
 
                     gerenciador.Execute(cmd);
                 }

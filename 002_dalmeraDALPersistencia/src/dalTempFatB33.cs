@@ -175,6 +175,8 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
+                    cmd = new MySqlCommand();
+
                     vTABELA = NomeTabela(objTempFatB33.TABLE);
                     vAND += "INSERT INTO " + vTABELA + " (ZLC, NOME, ENDERECO, MEDIA, ACIMAM, ABAIXOM, CONSUMO, LEITANT, LEITATU, ";
                     vAND += "                          KVARHANT, KVARHATU, CONST, MEDIDOR, OCORRENC, ROTA, SITUACAO) ";
@@ -183,17 +185,14 @@ namespace dalmera.DAL.Persistencia
                     vAND += "       CONSUMO, LEIT_ANT, LEIT_ATUAL, KVARH, KVARHATUAL, CONST, MEDIDOR, OCORRENC, ROTA, SIT ";
                     vAND += "  FROM LEITMENSAL ";
                     vAND += " WHERE (CONSUMO > MEDIA * (1 + ?ACIMAM / 100) OR CONSUMO < MEDIA * (1 - ?ABAIXOM / 100)) ";
-                    if (!string.IsNullOrEmpty(objTempFatB33.ROTA)) { vAND += "AND ROTA = ?ROTA "; }
-                    if (!string.IsNullOrEmpty(objTempFatB33.SITUACAO)) { vAND += "AND SIT = ?SITUACAO "; }
-                    if (!string.IsNullOrEmpty(objTempFatB33.OCORRENC)) { vAND += "AND OCORRENC = ?OCORRENC "; }
+                    if (!string.IsNullOrEmpty(objTempFatB33.ROTA)) { vAND += "AND ROTA = ?ROTA "; cmd.Parameters.AddWithValue("?ROTA", objTempFatB33.ROTA); }
+                    if (!string.IsNullOrEmpty(objTempFatB33.SITUACAO)) { vAND += "AND SIT = ?SITUACAO "; cmd.Parameters.AddWithValue("?SITUACAO", objTempFatB33.SITUACAO); }
+                    if (!string.IsNullOrEmpty(objTempFatB33.OCORRENC)) { vAND += "AND OCORRENC = ?OCORRENC "; cmd.Parameters.AddWithValue("?OCORRENC", objTempFatB33.OCORRENC); }
                     vORDERBY = " ";
 
-                    cmd = new MySqlCommand(QueryExecute);
+                    cmd.CommandText = QueryExecute;
                     cmd.Parameters.AddWithValue("?ACIMAM", objTempFatB33.ACIMAM);
                     cmd.Parameters.AddWithValue("?ABAIXOM", objTempFatB33.ABAIXOM);
-                    if (!string.IsNullOrEmpty(objTempFatB33.ROTA)) { cmd.Parameters.AddWithValue("?ROTA", objTempFatB33.ROTA); }
-                    if (!string.IsNullOrEmpty(objTempFatB33.SITUACAO)) { cmd.Parameters.AddWithValue("?SITUACAO", objTempFatB33.SITUACAO); }
-                    if (!string.IsNullOrEmpty(objTempFatB33.OCORRENC)) { cmd.Parameters.AddWithValue("?OCORRENC", objTempFatB33.OCORRENC); }
 
                     gerenciador.Execute(cmd);
                 }

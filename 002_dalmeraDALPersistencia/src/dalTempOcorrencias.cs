@@ -12,6 +12,9 @@ namespace dalmera.DAL.Persistencia
         string vAND;
         string vORDERBY;
 
+        // Colunas da ocorrência gravadas na tabela do usuário
+        private const string vCAMPOS = "NM_USUARIO, MESANO_REF, ZONA, LIVRO, CONTA, ROTA, NOME, CODOCOR, DESOCOR";
+
         // Query Select
         protected string QuerySelect { get { return "SELECT " + vFILTER + " FROM TEMPOCORRENCIAS WHERE 1 = 1 " + vAND + " " + vORDERBY; } }
         // Query Insert
@@ -88,10 +91,9 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
-                    MontarFiltro(objTempOcorrencias);
-
-                    cmd = new MySqlCommand(QueryDelete);
-                    AdicionarParametrosFiltro(cmd, objTempOcorrencias);
+                    cmd = new MySqlCommand();
+                    FiltrarCamposInformados(cmd, objTempOcorrencias);
+                    cmd.CommandText = QueryDelete;
 
                     gerenciador.Execute(cmd);
                 }
@@ -124,27 +126,24 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
-                    vAND += "INSERT INTO TEMPOCORRENCIAS (NM_USUARIO, MESANO_REF, ZONA, LIVRO, CONTA, ROTA, NOME, CODOCOR, DESOCOR) ";
+                    cmd = new MySqlCommand();
+                    cmd.Parameters.AddWithValue("?NM_USUARIO", objTempOcorrencias.NM_USUARIO);
+                    cmd.Parameters.AddWithValue("?MESANO_REF", objTempOcorrencias.MESANO_REF);
+
+                    vAND += "INSERT INTO TEMPOCORRENCIAS (" + vCAMPOS + ") ";
                     vAND += "SELECT ?NM_USUARIO, ?MESANO_REF, L.ZONA, L.LIVRO, L.CONTA, L.ROTA, L.NOME, L.OCORRENC, O.DESCRICAO ";
                     vAND += "  FROM LEITMENSAL L ";
                     vAND += "  LEFT JOIN OCORRENCIA O ON (O.COD = L.OCORRENC) ";
                     vAND += " WHERE TRIM(LEADING '0' FROM L.OCORRENC) <> '' "; // sem ocorrência: vazio ou zero
-                    if (!string.IsNullOrEmpty(objTempOcorrencias.ROTA)) { vAND += "AND L.ROTA = ?ROTA "; }
-                    if (!string.IsNullOrEmpty(objTempOcorrencias.ZONA)) { vAND += "AND L.ZONA = ?ZONA "; }
-                    if (!string.IsNullOrEmpty(objTempOcorrencias.LIVRO)) { vAND += "AND L.LIVRO = ?LIVRO "; }
-                    if (!string.IsNullOrEmpty(objTempOcorrencias.CONTA)) { vAND += "AND L.CONTA = ?CONTA "; }
-                    if (!string.IsNullOrEmpty(objTempOcorrencias.CODOCOR)) { vAND += "AND L.OCORRENC = ?CODOCOR "; }
+                    if (!string.IsNullOrEmpty(objTempOcorrencias.ROTA)) { vAND += "AND L.ROTA = ?ROTA "; cmd.Parameters.AddWithValue("?ROTA", objTempOcorrencias.ROTA); }
+                    if (!string.IsNullOrEmpty(objTempOcorrencias.ZONA)) { vAND += "AND L.ZONA = ?ZONA "; cmd.Parameters.AddWithValue("?ZONA", objTempOcorrencias.ZONA); }
+                    if (!string.IsNullOrEmpty(objTempOcorrencias.LIVRO)) { vAND += "AND L.LIVRO = ?LIVRO "; cmd.Parameters.AddWithValue("?LIVRO", objTempOcorrencias.LIVRO); }
+                    if (!string.IsNullOrEmpty(objTempOcorrencias.CONTA)) { vAND += "AND L.CONTA = ?CONTA "; cmd.Parameters.AddWithValue("?CONTA", objTempOcorrencias.CONTA); }
+                    if (!string.IsNullOrEmpty(objTempOcorrencias.CODOCOR)) { vAND += "AND L.OCORRENC = ?CODOCOR "; cmd.Parameters.AddWithValue("?CODOCOR", objTempOcorrencias.CODOCOR); }
 
                     vORDERBY = " ";
 
-                    cmd = new MySqlCommand(QueryExecute);
-                    cmd.Parameters.AddWithValue("?NM_USUARIO", objTempOcorrencias.NM_USUARIO);
-                    cmd.Parameters.AddWithValue("?MESANO_REF", objTempOcorrencias.MESANO_REF);
-                    if (!string.IsNullOrEmpty(objTempOcorrencias.ROTA)) { cmd.Parameters.AddWithValue("?ROTA", objTempOcorrencias.ROTA); }
-                    if (!string.IsNullOrEmpty(objTempOcorrencias.ZONA)) { cmd.Parameters.AddWithValue("?ZONA", objTempOcorrencias.ZONA); }
-                    if (!string.IsNullOrEmpty(objTempOcorrencias.LIVRO)) { cmd.Parameters.AddWithValue("?LIVRO", objTempOcorrencias.LIVRO); }
-                    if (!string.IsNullOrEmpty(objTempOcorrencias.CONTA)) { cmd.Parameters.AddWithValue("?CONTA", objTempOcorrencias.CONTA); }
-                    if (!string.IsNullOrEmpty(objTempOcorrencias.CODOCOR)) { cmd.Parameters.AddWithValue("?CODOCOR", objTempOcorrencias.CODOCOR); }
+                    cmd.CommandText = QueryExecute;
 
                     gerenciador.Execute(cmd);
                 }
@@ -167,7 +166,7 @@ namespace dalmera.DAL.Persistencia
         /// <returns>DataTable</returns>
         public DataTable Select(entidadeTempOcorrencias objTempOcorrencias)
         {
-            vFILTER += "NM_USUARIO, MESANO_REF, ZONA, LIVRO, CONTA, ROTA, NOME, CODOCOR, DESOCOR ";
+            vFILTER += vCAMPOS + " ";
             vORDERBY = "ORDER BY ZONA, LIVRO, CONTA ";
 
             return Consultar(objTempOcorrencias);
@@ -206,7 +205,7 @@ namespace dalmera.DAL.Persistencia
         /// <returns>DataTable</returns>
         public DataTable Select_4(entidadeTempOcorrencias objTempOcorrencias)
         {
-            vFILTER += "NM_USUARIO, MESANO_REF, ZONA, LIVRO, CONTA, ROTA, NOME, CODOCOR, DESOCOR ";
+            vFILTER += vCAMPOS + " ";
             vORDERBY = "ORDER BY ROTA, ZONA, LIVRO, CONTA ";
 
             return Consultar(objTempOcorrencias);
@@ -225,10 +224,9 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
-                    MontarFiltro(objTempOcorrencias);
-
-                    cmd = new MySqlCommand(QuerySelect);
-                    AdicionarParametrosFiltro(cmd, objTempOcorrencias);
+                    cmd = new MySqlCommand();
+                    FiltrarCamposInformados(cmd, objTempOcorrencias);
+                    cmd.CommandText = QuerySelect;
 
                     dtRetorno = gerenciador.GetDataTable(cmd);
                 }
@@ -246,26 +244,18 @@ namespace dalmera.DAL.Persistencia
             }
         }
 
-        private void MontarFiltro(entidadeTempOcorrencias objTempOcorrencias)
+        /// <summary>
+        /// Acrescenta a vAND uma condição para cada campo informado (NM_USUARIO, MESANO_REF, ZONA, LIVRO, CONTA, ROTA, CODOCOR) e passa os valores ao comando
+        /// </summary>
+        private void FiltrarCamposInformados(MySqlCommand cmd, entidadeTempOcorrencias objTempOcorrencias)
         {
-            if (!string.IsNullOrEmpty(objTempOcorrencias.NM_USUARIO)) { vAND += "AND NM_USUARIO = ?NM_USUARIO "; }
-            if (objTempOcorrencias.MESANO_REF != 0) { vAND += "AND MESANO_REF = ?MESANO_REF "; }
-            if (!string.IsNullOrEmpty(objTempOcorrencias.ZONA)) { vAND += "AND ZONA = ?ZONA "; }
-            if (!string.IsNullOrEmpty(objTempOcorrencias.LIVRO)) { vAND += "AND LIVRO = ?LIVRO "; }
-            if (!string.IsNullOrEmpty(objTempOcorrencias.CONTA)) { vAND += "AND CONTA = ?CONTA "; }
-            if (!string.IsNullOrEmpty(objTempOcorrencias.ROTA)) { vAND += "AND ROTA = ?ROTA "; }
-            if (!string.IsNullOrEmpty(objTempOcorrencias.CODOCOR)) { vAND += "AND CODOCOR = ?CODOCOR "; }
-        }
-
-        private void AdicionarParametrosFiltro(MySqlCommand cmd, entidadeTempOcorrencias objTempOcorrencias)
-        {
-            if (!string.IsNullOrEmpty(objTempOcorrencias.NM_USUARIO)) { cmd.Parameters.AddWithValue("?NM_USUARIO", objTempOcorrencias.NM_USUARIO); }
-            if (objTempOcorrencias.MESANO_REF != 0) { cmd.Parameters.AddWithValue("?MESANO_REF", objTempOcorrencias.MESANO_REF); }
-            if (!string.IsNullOrEmpty(objTempOcorrencias.ZONA)) { cmd.Parameters.AddWithValue("?ZONA", objTempOcorrencias.ZONA); }
-            if (!string.IsNullOrEmpty(objTempOcorrencias.LIVRO)) { cmd.Parameters.AddWithValue("?LIVRO", objTempOcorrencias.LIVRO); }
-            if (!string.IsNullOrEmpty(objTempOcorrencias.CONTA)) { cmd.Parameters.AddWithValue("?CONTA", objTempOcorrencias.CONTA); }
-            if (!string.IsNullOrEmpty(objTempOcorrencias.ROTA)) { cmd.Parameters.AddWithValue("?ROTA", objTempOcorrencias.ROTA); }
-            if (!string.IsNullOrEmpty(objTempOcorrencias.CODOCOR)) { cmd.Parameters.AddWithValue("?CODOCOR", objTempOcorrencias.CODOCOR); }
+            if (!string.IsNullOrEmpty(objTempOcorrencias.NM_USUARIO)) { vAND += "AND NM_USUARIO = ?NM_USUARIO "; cmd.Parameters.AddWithValue("?NM_USUARIO", objTempOcorrencias.NM_USUARIO); }
+            if (objTempOcorrencias.MESANO_REF != 0) { vAND += "AND MESANO_REF = ?MESANO_REF "; cmd.Parameters.AddWithValue("?MESANO_REF", objTempOcorrencias.MESANO_REF); }
+            if (!string.IsNullOrEmpty(objTempOcorrencias.ZONA)) { vAND += "AND ZONA = ?ZONA "; cmd.Parameters.AddWithValue("?ZONA", objTempOcorrencias.ZONA); }
+            if (!string.IsNullOrEmpty(objTempOcorrencias.LIVRO)) { vAND += "AND LIVRO = ?LIVRO "; cmd.Parameters.AddWithValue("?LIVRO", objTempOcorrencias.LIVRO); }
+            if (!string.IsNullOrEmpty(objTempOcorrencias.CONTA)) { vAND += "AND CONTA = ?CONTA "; cmd.Parameters.AddWithValue("?CONTA", objTempOcorrencias.CONTA); }
+            if (!string.IsNullOrEmpty(objTempOcorrencias.ROTA)) { vAND += "AND ROTA = ?ROTA "; cmd.Parameters.AddWithValue("?ROTA", objTempOcorrencias.ROTA); }
+            if (!string.IsNullOrEmpty(objTempOcorrencias.CODOCOR)) { vAND += "AND CODOCOR = ?CODOCOR "; cmd.Parameters.AddWithValue("?CODOCOR", objTempOcorrencias.CODOCOR); }
         }
     }
 }

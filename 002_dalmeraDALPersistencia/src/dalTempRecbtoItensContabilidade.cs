@@ -143,6 +143,8 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
+                    cmd = new MySqlCommand();
+
                     vTABELA = NomeTabela(objTempRecbtosItensContabilidade.TABLE);
                     vFILTER += "DATA, ";
                     vFILTER += "LOTE, ";
@@ -154,18 +156,14 @@ namespace dalmera.DAL.Persistencia
                     vFILTER += "SUM(CREDITO) AS CREDITO, ";
                     vFILTER += "SUM(VALOR) AS VALOR ";
 
-                    if (objTempRecbtosItensContabilidade.DATA != DateTime.MinValue) { vAND += "AND DATA = ?DATA "; }
-                    if (!string.IsNullOrEmpty(objTempRecbtosItensContabilidade.LOTE)) { vAND += "AND LOTE = ?LOTE "; }
-                    if (!string.IsNullOrEmpty(objTempRecbtosItensContabilidade.CONTA)) { vAND += "AND CONTA = ?CONTA "; }
-                    if (!string.IsNullOrEmpty(objTempRecbtosItensContabilidade.CCUSTO)) { vAND += "AND CCUSTO = ?CCUSTO "; }
+                    if (objTempRecbtosItensContabilidade.DATA != DateTime.MinValue) { vAND += "AND DATA = ?DATA "; cmd.Parameters.AddWithValue("?DATA", objTempRecbtosItensContabilidade.DATA); }
+                    if (!string.IsNullOrEmpty(objTempRecbtosItensContabilidade.LOTE)) { vAND += "AND LOTE = ?LOTE "; cmd.Parameters.AddWithValue("?LOTE", objTempRecbtosItensContabilidade.LOTE); }
+                    if (!string.IsNullOrEmpty(objTempRecbtosItensContabilidade.CONTA)) { vAND += "AND CONTA = ?CONTA "; cmd.Parameters.AddWithValue("?CONTA", objTempRecbtosItensContabilidade.CONTA); }
+                    if (!string.IsNullOrEmpty(objTempRecbtosItensContabilidade.CCUSTO)) { vAND += "AND CCUSTO = ?CCUSTO "; cmd.Parameters.AddWithValue("?CCUSTO", objTempRecbtosItensContabilidade.CCUSTO); }
 
                     vORDERBY = "GROUP BY DATA, LOTE, CONTA, CCUSTO, HISTORICO, REGSOC ORDER BY DATA, LOTE, CONTA, CCUSTO, HISTORICO, REGSOC ";
 
-                    cmd = new MySqlCommand(QuerySelect);
-                    if (objTempRecbtosItensContabilidade.DATA != DateTime.MinValue) { cmd.Parameters.AddWithValue("?DATA", objTempRecbtosItensContabilidade.DATA); }
-                    if (!string.IsNullOrEmpty(objTempRecbtosItensContabilidade.LOTE)) { cmd.Parameters.AddWithValue("?LOTE", objTempRecbtosItensContabilidade.LOTE); }
-                    if (!string.IsNullOrEmpty(objTempRecbtosItensContabilidade.CONTA)) { cmd.Parameters.AddWithValue("?CONTA", objTempRecbtosItensContabilidade.CONTA); }
-                    if (!string.IsNullOrEmpty(objTempRecbtosItensContabilidade.CCUSTO)) { cmd.Parameters.AddWithValue("?CCUSTO", objTempRecbtosItensContabilidade.CCUSTO); }
+                    cmd.CommandText = QuerySelect;
 
                     dtRetorno = gerenciador.GetDataTable(cmd);
                 }

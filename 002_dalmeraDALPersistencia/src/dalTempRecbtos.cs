@@ -175,6 +175,8 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
+                    cmd = new MySqlCommand();
+
                     vTABELA = NomeTabela(objTempRecbtos.TABLE);
                     vFILTER += "TIPO, ";
                     vFILTER += "DATAPAG, ";
@@ -210,20 +212,15 @@ namespace dalmera.DAL.Persistencia
                     vFILTER += "SUM(REVERSOIMPORTE) AS REVERSOIMPORTE, ";
                     vFILTER += "SUM(TOTAL) AS TOTAL ";
 
-                    if (objTempRecbtos.TIPO != 0) { vAND += "AND TIPO = ?TIPO "; }
-                    if (objTempRecbtos.DATAPAG != DateTime.MinValue) { vAND += "AND DATAPAG = ?DATAPAG "; }
-                    if (objTempRecbtos.BANCO != 0) { vAND += "AND BANCO = ?BANCO "; }
-                    if (!string.IsNullOrEmpty(objTempRecbtos.CLASSE)) { vAND += "AND CLASSE = ?CLASSE "; }
-                    if (!string.IsNullOrEmpty(objTempRecbtos.TA)) { vAND += "AND TA = ?TA "; }
+                    if (objTempRecbtos.TIPO != 0) { vAND += "AND TIPO = ?TIPO "; cmd.Parameters.AddWithValue("?TIPO", objTempRecbtos.TIPO); }
+                    if (objTempRecbtos.DATAPAG != DateTime.MinValue) { vAND += "AND DATAPAG = ?DATAPAG "; cmd.Parameters.AddWithValue("?DATAPAG", objTempRecbtos.DATAPAG); }
+                    if (objTempRecbtos.BANCO != 0) { vAND += "AND BANCO = ?BANCO "; cmd.Parameters.AddWithValue("?BANCO", objTempRecbtos.BANCO); }
+                    if (!string.IsNullOrEmpty(objTempRecbtos.CLASSE)) { vAND += "AND CLASSE = ?CLASSE "; cmd.Parameters.AddWithValue("?CLASSE", objTempRecbtos.CLASSE); }
+                    if (!string.IsNullOrEmpty(objTempRecbtos.TA)) { vAND += "AND TA = ?TA "; cmd.Parameters.AddWithValue("?TA", objTempRecbtos.TA); }
 
                     vORDERBY = "GROUP BY TIPO, DATAPAG, BANCO, NMBANCO, CLASSE, TA ORDER BY TIPO, DATAPAG, BANCO, NMBANCO, CLASSE, TA ";
 
-                    cmd = new MySqlCommand(QuerySelect);
-                    if (objTempRecbtos.TIPO != 0) { cmd.Parameters.AddWithValue("?TIPO", objTempRecbtos.TIPO); }
-                    if (objTempRecbtos.DATAPAG != DateTime.MinValue) { cmd.Parameters.AddWithValue("?DATAPAG", objTempRecbtos.DATAPAG); }
-                    if (objTempRecbtos.BANCO != 0) { cmd.Parameters.AddWithValue("?BANCO", objTempRecbtos.BANCO); }
-                    if (!string.IsNullOrEmpty(objTempRecbtos.CLASSE)) { cmd.Parameters.AddWithValue("?CLASSE", objTempRecbtos.CLASSE); }
-                    if (!string.IsNullOrEmpty(objTempRecbtos.TA)) { cmd.Parameters.AddWithValue("?TA", objTempRecbtos.TA); }
+                    cmd.CommandText = QuerySelect;
 
                     dtRetorno = gerenciador.GetDataTable(cmd);
                 }

@@ -135,6 +135,8 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
+                    cmd = new MySqlCommand();
+
                     vTABELA = NomeTabela(objTempRecbtosDiaBanco.TABLE);
                     vFILTER += "DATAPAG, ";
                     vFILTER += "BANCO, ";
@@ -150,14 +152,12 @@ namespace dalmera.DAL.Persistencia
                     vFILTER += "SUM(TAXADOS) AS TAXADOS, ";
                     vFILTER += "SUM(TOTAL) AS TOTAL ";
 
-                    if (objTempRecbtosDiaBanco.DATAPAG != DateTime.MinValue) { vAND += "AND DATAPAG = ?DATAPAG "; }
-                    if (objTempRecbtosDiaBanco.BANCO != 0) { vAND += "AND BANCO = ?BANCO "; }
+                    if (objTempRecbtosDiaBanco.DATAPAG != DateTime.MinValue) { vAND += "AND DATAPAG = ?DATAPAG "; cmd.Parameters.AddWithValue("?DATAPAG", objTempRecbtosDiaBanco.DATAPAG); }
+                    if (objTempRecbtosDiaBanco.BANCO != 0) { vAND += "AND BANCO = ?BANCO "; cmd.Parameters.AddWithValue("?BANCO", objTempRecbtosDiaBanco.BANCO); }
 
                     vORDERBY = "GROUP BY DATAPAG, BANCO, NMBANCO ORDER BY DATAPAG, BANCO, NMBANCO ";
 
-                    cmd = new MySqlCommand(QuerySelect);
-                    if (objTempRecbtosDiaBanco.DATAPAG != DateTime.MinValue) { cmd.Parameters.AddWithValue("?DATAPAG", objTempRecbtosDiaBanco.DATAPAG); }
-                    if (objTempRecbtosDiaBanco.BANCO != 0) { cmd.Parameters.AddWithValue("?BANCO", objTempRecbtosDiaBanco.BANCO); }
+                    cmd.CommandText = QuerySelect;
 
                     dtRetorno = gerenciador.GetDataTable(cmd);
                 }

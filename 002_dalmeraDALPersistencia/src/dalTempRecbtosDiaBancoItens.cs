@@ -113,16 +113,17 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
+                    cmd = new MySqlCommand();
+
                     vTABELA = NomeTabela(objTempRecbtosDiaBancoItens.TABLE);
                     vFILTER += "CODIGO, ";
                     vFILTER += "SUM(VALOR) AS VALOR ";
 
-                    if (!string.IsNullOrEmpty(objTempRecbtosDiaBancoItens.CODIGO)) { vAND += "AND CODIGO = ?CODIGO "; }
+                    if (!string.IsNullOrEmpty(objTempRecbtosDiaBancoItens.CODIGO)) { vAND += "AND CODIGO = ?CODIGO "; cmd.Parameters.AddWithValue("?CODIGO", objTempRecbtosDiaBancoItens.CODIGO); }
 
                     vORDERBY = "GROUP BY CODIGO ORDER BY CODIGO ";
 
-                    cmd = new MySqlCommand(QuerySelect);
-                    if (!string.IsNullOrEmpty(objTempRecbtosDiaBancoItens.CODIGO)) { cmd.Parameters.AddWithValue("?CODIGO", objTempRecbtosDiaBancoItens.CODIGO); }
+                    cmd.CommandText = QuerySelect;
 
                     dtRetorno = gerenciador.GetDataTable(cmd);
                 }

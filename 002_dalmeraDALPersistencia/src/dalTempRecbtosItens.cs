@@ -117,22 +117,21 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
+                    cmd = new MySqlCommand();
+
                     vTABELA = NomeTabela(objTempRecbtosItens.TABLE);
                     vFILTER += "TIPO, ";
                     vFILTER += "DATAPAG, ";
                     vFILTER += "CODIGO, ";
                     vFILTER += "SUM(VALOR) AS VALOR ";
 
-                    if (objTempRecbtosItens.TIPO != 0) { vAND += "AND TIPO = ?TIPO "; }
-                    if (objTempRecbtosItens.DATAPAG != DateTime.MinValue) { vAND += "AND DATAPAG = ?DATAPAG "; }
-                    if (!string.IsNullOrEmpty(objTempRecbtosItens.CODIGO)) { vAND += "AND CODIGO = ?CODIGO "; }
+                    if (objTempRecbtosItens.TIPO != 0) { vAND += "AND TIPO = ?TIPO "; cmd.Parameters.AddWithValue("?TIPO", objTempRecbtosItens.TIPO); }
+                    if (objTempRecbtosItens.DATAPAG != DateTime.MinValue) { vAND += "AND DATAPAG = ?DATAPAG "; cmd.Parameters.AddWithValue("?DATAPAG", objTempRecbtosItens.DATAPAG); }
+                    if (!string.IsNullOrEmpty(objTempRecbtosItens.CODIGO)) { vAND += "AND CODIGO = ?CODIGO "; cmd.Parameters.AddWithValue("?CODIGO", objTempRecbtosItens.CODIGO); }
 
                     vORDERBY = "GROUP BY TIPO, DATAPAG, CODIGO ORDER BY TIPO, DATAPAG, CODIGO ";
 
-                    cmd = new MySqlCommand(QuerySelect);
-                    if (objTempRecbtosItens.TIPO != 0) { cmd.Parameters.AddWithValue("?TIPO", objTempRecbtosItens.TIPO); }
-                    if (objTempRecbtosItens.DATAPAG != DateTime.MinValue) { cmd.Parameters.AddWithValue("?DATAPAG", objTempRecbtosItens.DATAPAG); }
-                    if (!string.IsNullOrEmpty(objTempRecbtosItens.CODIGO)) { cmd.Parameters.AddWithValue("?CODIGO", objTempRecbtosItens.CODIGO); }
+                    cmd.CommandText = QuerySelect;
 
                     dtRetorno = gerenciador.GetDataTable(cmd);
                 }

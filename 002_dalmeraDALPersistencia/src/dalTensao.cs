@@ -89,6 +89,8 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
+                    cmd = new MySqlCommand();
+
                     vFILTER += "ID, ";
                     vFILTER += "DESCRICAO, ";
                     vFILTER += "SIGLA, ";
@@ -97,17 +99,19 @@ namespace dalmera.DAL.Persistencia
                     vINNERJOIN = " ";
 
                     if (objTensao.ID != 0)
+                    {
                         vAND += "AND ID = ?ID ";
+                        cmd.Parameters.AddWithValue("?ID", objTensao.ID);
+                    }
                     if (!string.IsNullOrEmpty(objTensao.DESCRICAO))
+                    {
                         vAND += "AND DESCRICAO = ?DESCRICAO ";
+                        cmd.Parameters.AddWithValue("?DESCRICAO", objTensao.DESCRICAO);
+                    }
 
                     vORDERBY = "ORDER BY VALOR ";
 
-                    cmd = new MySqlCommand(this.QuerySelect);
-                    if (objTensao.ID != 0)
-                        cmd.Parameters.AddWithValue("?ID", objTensao.ID);
-                    if (!string.IsNullOrEmpty(objTensao.DESCRICAO))
-                        cmd.Parameters.AddWithValue("?DESCRICAO", objTensao.DESCRICAO);
+                    cmd.CommandText = this.QuerySelect;
 
                     dt = gerenciador.GetDataTable(cmd);
                 }

@@ -128,6 +128,8 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
+                    cmd = new MySqlCommand();
+
                     vFILTER += "ID, ";
                     vFILTER += "DESCRICAO, ";
                     vFILTER += "SITUACAO, ";
@@ -136,21 +138,24 @@ namespace dalmera.DAL.Persistencia
                     vINNERJOIN = " ";
 
                     if (objTipoFase.ID != 0)
+                    {
                         vAND += "AND ID = ?ID ";
+                        cmd.Parameters.AddWithValue("?ID", objTipoFase.ID);
+                    }
                     if (!string.IsNullOrEmpty(objTipoFase.DESCRICAO))
+                    {
                         vAND += "AND DESCRICAO = ?DESCRICAO ";
+                        cmd.Parameters.AddWithValue("?DESCRICAO", objTipoFase.DESCRICAO);
+                    }
                     if (!string.IsNullOrEmpty(objTipoFase.SITUACAO))
+                    {
                         vAND += "AND SITUACAO = ?SITUACAO ";
+                        cmd.Parameters.AddWithValue("?SITUACAO", objTipoFase.SITUACAO);
+                    }
 
                     vORDERBY = "ORDER BY DESCRICAO ";
 
-                    cmd = new MySqlCommand(this.QuerySelect);
-                    if (objTipoFase.ID != 0)
-                        cmd.Parameters.AddWithValue("?ID", objTipoFase.ID);
-                    if (!string.IsNullOrEmpty(objTipoFase.DESCRICAO))
-                        cmd.Parameters.AddWithValue("?DESCRICAO", objTipoFase.DESCRICAO);
-                    if (!string.IsNullOrEmpty(objTipoFase.SITUACAO))
-                        cmd.Parameters.AddWithValue("?SITUACAO", objTipoFase.SITUACAO);
+                    cmd.CommandText = this.QuerySelect;
 
                     dt = gerenciador.GetDataTable(cmd);
                 }

@@ -128,6 +128,8 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
+                    cmd = new MySqlCommand();
+
                     vFILTER += "ID, ";
                     vFILTER += "DESCRICAO, ";
                     vFILTER += "SITUACAO, ";
@@ -136,21 +138,24 @@ namespace dalmera.DAL.Persistencia
                     vINNERJOIN = " ";
 
                     if (objTipoGrandezaMedida.ID != 0)
+                    {
                         vAND += "AND ID = ?ID ";
+                        cmd.Parameters.AddWithValue("?ID", objTipoGrandezaMedida.ID);
+                    }
                     if (!string.IsNullOrEmpty(objTipoGrandezaMedida.DESCRICAO))
+                    {
                         vAND += "AND DESCRICAO = ?DESCRICAO ";
+                        cmd.Parameters.AddWithValue("?DESCRICAO", objTipoGrandezaMedida.DESCRICAO);
+                    }
                     if (!string.IsNullOrEmpty(objTipoGrandezaMedida.SITUACAO))
+                    {
                         vAND += "AND SITUACAO = ?SITUACAO ";
+                        cmd.Parameters.AddWithValue("?SITUACAO", objTipoGrandezaMedida.SITUACAO);
+                    }
 
                     vORDERBY = "ORDER BY DESCRICAO ";
 
-                    cmd = new MySqlCommand(this.QuerySelect);
-                    if (objTipoGrandezaMedida.ID != 0)
-                        cmd.Parameters.AddWithValue("?ID", objTipoGrandezaMedida.ID);
-                    if (!string.IsNullOrEmpty(objTipoGrandezaMedida.DESCRICAO))
-                        cmd.Parameters.AddWithValue("?DESCRICAO", objTipoGrandezaMedida.DESCRICAO);
-                    if (!string.IsNullOrEmpty(objTipoGrandezaMedida.SITUACAO))
-                        cmd.Parameters.AddWithValue("?SITUACAO", objTipoGrandezaMedida.SITUACAO);
+                    cmd.CommandText = this.QuerySelect;
 
                     dt = gerenciador.GetDataTable(cmd);
                 }

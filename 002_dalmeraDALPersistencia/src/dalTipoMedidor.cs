@@ -128,6 +128,8 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
+                    cmd = new MySqlCommand();
+
                     vFILTER += "ID, ";
                     vFILTER += "DESCRICAO, ";
                     vFILTER += "SITUACAO, ";
@@ -136,21 +138,24 @@ namespace dalmera.DAL.Persistencia
                     vINNERJOIN = " ";
 
                     if (objTipoMedidor.ID != 0)
+                    {
                         vAND += "AND ID = ?ID ";
+                        cmd.Parameters.AddWithValue("?ID", objTipoMedidor.ID);
+                    }
                     if (!string.IsNullOrEmpty(objTipoMedidor.DESCRICAO))
+                    {
                         vAND += "AND DESCRICAO = ?DESCRICAO ";
+                        cmd.Parameters.AddWithValue("?DESCRICAO", objTipoMedidor.DESCRICAO);
+                    }
                     if (!string.IsNullOrEmpty(objTipoMedidor.SITUACAO))
+                    {
                         vAND += "AND SITUACAO = ?SITUACAO ";
+                        cmd.Parameters.AddWithValue("?SITUACAO", objTipoMedidor.SITUACAO);
+                    }
 
                     vORDERBY = "ORDER BY DESCRICAO ";
 
-                    cmd = new MySqlCommand(this.QuerySelect);
-                    if (objTipoMedidor.ID != 0)
-                        cmd.Parameters.AddWithValue("?ID", objTipoMedidor.ID);
-                    if (!string.IsNullOrEmpty(objTipoMedidor.DESCRICAO))
-                        cmd.Parameters.AddWithValue("?DESCRICAO", objTipoMedidor.DESCRICAO);
-                    if (!string.IsNullOrEmpty(objTipoMedidor.SITUACAO))
-                        cmd.Parameters.AddWithValue("?SITUACAO", objTipoMedidor.SITUACAO);
+                    cmd.CommandText = this.QuerySelect;
 
                     dt = gerenciador.GetDataTable(cmd);
                 }
@@ -223,6 +228,8 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
+                    cmd = new MySqlCommand();
+
                     vFILTER += "ID, ";
                     vFILTER += "DESCRICAO ";
 
@@ -230,13 +237,14 @@ namespace dalmera.DAL.Persistencia
 
                     vAND += "AND SITUACAO = 'V' ";
                     if (objTipoMedidor.ID != 0)
+                    {
                         vAND += "AND ID = ?ID ";
+                        cmd.Parameters.AddWithValue("?ID", objTipoMedidor.ID);
+                    }
 
                     vORDERBY = "ORDER BY DESCRICAO ";
 
-                    cmd = new MySqlCommand(this.QuerySelect);
-                    if (objTipoMedidor.ID != 0)
-                        cmd.Parameters.AddWithValue("?ID", objTipoMedidor.ID);
+                    cmd.CommandText = this.QuerySelect;
 
                     dt = gerenciador.GetDataTable(cmd);
                 }

@@ -128,6 +128,8 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
+                    cmd = new MySqlCommand();
+
                     vFILTER += "ID, ";
                     vFILTER += "DESCRICAO, ";
                     vFILTER += "SITUACAO, ";
@@ -136,21 +138,24 @@ namespace dalmera.DAL.Persistencia
                     vINNERJOIN = " ";
 
                     if (objTipoPadraoMedicao.ID != 0)
+                    {
                         vAND += "AND ID = ?ID ";
+                        cmd.Parameters.AddWithValue("?ID", objTipoPadraoMedicao.ID);
+                    }
                     if (!string.IsNullOrEmpty(objTipoPadraoMedicao.DESCRICAO))
+                    {
                         vAND += "AND DESCRICAO = ?DESCRICAO ";
+                        cmd.Parameters.AddWithValue("?DESCRICAO", objTipoPadraoMedicao.DESCRICAO);
+                    }
                     if (!string.IsNullOrEmpty(objTipoPadraoMedicao.SITUACAO))
+                    {
                         vAND += "AND SITUACAO = ?SITUACAO ";
+                        cmd.Parameters.AddWithValue("?SITUACAO", objTipoPadraoMedicao.SITUACAO);
+                    }
 
                     vORDERBY = "ORDER BY DESCRICAO ";
 
-                    cmd = new MySqlCommand(this.QuerySelect);
-                    if (objTipoPadraoMedicao.ID != 0)
-                        cmd.Parameters.AddWithValue("?ID", objTipoPadraoMedicao.ID);
-                    if (!string.IsNullOrEmpty(objTipoPadraoMedicao.DESCRICAO))
-                        cmd.Parameters.AddWithValue("?DESCRICAO", objTipoPadraoMedicao.DESCRICAO);
-                    if (!string.IsNullOrEmpty(objTipoPadraoMedicao.SITUACAO))
-                        cmd.Parameters.AddWithValue("?SITUACAO", objTipoPadraoMedicao.SITUACAO);
+                    cmd.CommandText = this.QuerySelect;
 
                     dt = gerenciador.GetDataTable(cmd);
                 }
@@ -223,6 +228,8 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
+                    cmd = new MySqlCommand();
+
                     vFILTER += "ID, ";
                     vFILTER += "DESCRICAO ";
 
@@ -230,13 +237,14 @@ namespace dalmera.DAL.Persistencia
 
                     vAND += "AND SITUACAO = 'V' ";
                     if (objTipoPadraoMedicao.ID != 0)
+                    {
                         vAND += "AND ID = ?ID ";
+                        cmd.Parameters.AddWithValue("?ID", objTipoPadraoMedicao.ID);
+                    }
 
                     vORDERBY = "ORDER BY DESCRICAO ";
 
-                    cmd = new MySqlCommand(this.QuerySelect);
-                    if (objTipoPadraoMedicao.ID != 0)
-                        cmd.Parameters.AddWithValue("?ID", objTipoPadraoMedicao.ID);
+                    cmd.CommandText = this.QuerySelect;
 
                     dt = gerenciador.GetDataTable(cmd);
                 }

@@ -33,6 +33,8 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
+                    cmd = new MySqlCommand();
+
                     vFILTER += "ID, ";
                     vFILTER += "DESCRICAO, ";
                     vFILTER += "IDTRANSFORMADOR_TIPO_UNIDADE, ";
@@ -46,21 +48,24 @@ namespace dalmera.DAL.Persistencia
                     vINNERJOIN = " ";
 
                     if (objTransformador.ID != 0)
+                    {
                         vAND += "AND ID = ?ID ";
+                        cmd.Parameters.AddWithValue("?ID", objTransformador.ID);
+                    }
                     if (objTransformador.IDALIMENTADOR != 0)
+                    {
                         vAND += "AND IDALIMENTADOR = ?IDALIMENTADOR ";
+                        cmd.Parameters.AddWithValue("?IDALIMENTADOR", objTransformador.IDALIMENTADOR);
+                    }
                     if (!string.IsNullOrEmpty(objTransformador.SITUACAO))
+                    {
                         vAND += "AND SITUACAO = ?SITUACAO ";
+                        cmd.Parameters.AddWithValue("?SITUACAO", objTransformador.SITUACAO);
+                    }
 
                     vORDERBY = "ORDER BY DESCRICAO ";
 
-                    cmd = new MySqlCommand(this.QuerySelect);
-                    if (objTransformador.ID != 0)
-                        cmd.Parameters.AddWithValue("?ID", objTransformador.ID);
-                    if (objTransformador.IDALIMENTADOR != 0)
-                        cmd.Parameters.AddWithValue("?IDALIMENTADOR", objTransformador.IDALIMENTADOR);
-                    if (!string.IsNullOrEmpty(objTransformador.SITUACAO))
-                        cmd.Parameters.AddWithValue("?SITUACAO", objTransformador.SITUACAO);
+                    cmd.CommandText = this.QuerySelect;
 
                     dt = gerenciador.GetDataTable(cmd);
                 }

@@ -34,6 +34,8 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
+                    cmd = new MySqlCommand();
+
                     //campos da consulta
                     vFILTER += "COD, ";
                     vFILTER += "UF, ";
@@ -44,16 +46,13 @@ namespace dalmera.DAL.Persistencia
                     vINNERJOIN = " ";
 
                     //condições
-                    if (!string.IsNullOrEmpty(objUf.COD)) { vAND += "AND COD = ?COD "; }
-                    if (!string.IsNullOrEmpty(objUf.UF)) { vAND += "AND UF = ?UF "; }
-                    if (objUf.CODNUM != 0) { vAND += "AND CODNUM = ?CODNUM "; }
+                    if (!string.IsNullOrEmpty(objUf.COD)) { vAND += "AND COD = ?COD "; cmd.Parameters.AddWithValue("?COD", objUf.COD); }
+                    if (!string.IsNullOrEmpty(objUf.UF)) { vAND += "AND UF = ?UF "; cmd.Parameters.AddWithValue("?UF", objUf.UF); }
+                    if (objUf.CODNUM != 0) { vAND += "AND CODNUM = ?CODNUM "; cmd.Parameters.AddWithValue("?CODNUM", objUf.CODNUM); }
 
                     vORDERBY = "ORDER BY UF ";
 
-                    cmd = new MySqlCommand(QuerySelect);
-                    if (!string.IsNullOrEmpty(objUf.COD)) { cmd.Parameters.AddWithValue("?COD", objUf.COD); }
-                    if (!string.IsNullOrEmpty(objUf.UF)) { cmd.Parameters.AddWithValue("?UF", objUf.UF); }
-                    if (objUf.CODNUM != 0) { cmd.Parameters.AddWithValue("?CODNUM", objUf.CODNUM); }
+                    cmd.CommandText = QuerySelect;
 
                     dtRetorno = gerenciador.GetDataTable(cmd);
                 }
