@@ -87,13 +87,242 @@ namespace dalmera.DAL.Persistencia
             }
         }
 
-        #region Insert
-        /// <summary>
-        /// Inclui a leitura mensal da unidade consumidora
-        /// </summary>
-        public void Insert(entidadeLeitmensal objLeitmensal)
+        // a leitura da unidade consumidora: ZONA, LIVRO, CONTA e UNID_ID
+        private void FiltrarUnidade(MySqlCommand cmd, string strZona, string strLivro, string strConta, object objUnidId)
         {
-            MySqlCommand cmd = null;
+            vAND += " AND ZONA = ?ZONA ";
+            vAND += " AND LIVRO = ?LIVRO ";
+            vAND += " AND CONTA = ?CONTA ";
+            vAND += " AND UNID_ID = ?UNID_ID ";
+            cmd.Parameters.AddWithValue("?ZONA", strZona);
+            cmd.Parameters.AddWithValue("?LIVRO", strLivro);
+            cmd.Parameters.AddWithValue("?CONTA", strConta);
+            cmd.Parameters.AddWithValue("?UNID_ID", objUnidId);
+        }
+
+        // UPDATE dos campos já postos em vFILTER e em cmd, na leitura da unidade consumidora
+        private void AtualizarUnidade(MySqlCommand cmd, entidadeLeitmensal objLeitmensal)
+        {
+            FiltrarUnidade(cmd, objLeitmensal.ZONA, objLeitmensal.LIVRO, objLeitmensal.CONTA, objLeitmensal.UNID_ID);
+            Executar(cmd, QueryUpdate);
+        }
+
+        // INSERT de todos os campos, ou UPDATE na leitura da unidade consumidora de todos menos a chave (ZONA, LIVRO, CONTA, UNID_ID)
+        private void Gravar(entidadeLeitmensal objLeitmensal, bool blnInsert)
+        {
+            MySqlCommand cmd = new MySqlCommand();
+
+            vFILTER += "STATUS                              = ?STATUS, ";
+            if (blnInsert)
+            {
+                vFILTER += "ZONA                                = ?ZONA, ";
+                vFILTER += "LIVRO                               = ?LIVRO, ";
+                vFILTER += "CONTA                               = ?CONTA, ";
+            }
+            vFILTER += "CONS_ID                             = ?CONS_ID, ";
+            if (blnInsert)
+                vFILTER += "UNID_ID                             = ?UNID_ID, ";
+            vFILTER += "ROTA                                = ?ROTA, ";
+            vFILTER += "SEQ                                 = ?SEQ, ";
+            vFILTER += "NOME                                = ?NOME, ";
+            vFILTER += "SIT                                 = ?SIT, ";
+            vFILTER += "FASE                                = ?FASE, ";
+            vFILTER += "CLASSE                              = ?CLASSE, ";
+            vFILTER += "TA                                  = ?TA, ";
+            vFILTER += "DT_APREST                           = ?DT_APREST, ";
+            vFILTER += "DT_FATURAMENTO                      = ?DT_FATURAMENTO, ";
+            vFILTER += "DT_LEITANT                          = ?DT_LEITANT, ";
+            vFILTER += "DT_LEIT                             = ?DT_LEIT, ";
+            vFILTER += "DT_PROXIMA_LEIT                     = ?DT_PROXIMA_LEIT, ";
+            vFILTER += "DT_VCTO                             = ?DT_VCTO, ";
+            vFILTER += "DT_VECTOPP                          = ?DT_VECTOPP, ";
+            vFILTER += "MEDIDOR                             = ?MEDIDOR, ";
+            vFILTER += "MEDKVARH                            = ?MEDKVARH, ";
+            vFILTER += "CONST                               = ?CONST, ";
+            vFILTER += "CONSTFP                             = ?CONSTFP, ";
+            vFILTER += "FP                                  = ?FP, ";
+            vFILTER += "MEDIA                               = ?MEDIA, ";
+            vFILTER += "OCORRENC                            = ?OCORRENC, ";
+            vFILTER += "LEIT_ANT                            = ?LEIT_ANT, ";
+            vFILTER += "LEIT_ATUAL                          = ?LEIT_ATUAL, ";
+            vFILTER += "RESIDUO                             = ?RESIDUO, ";
+            vFILTER += "CONSUMO                             = ?CONSUMO, ";
+            vFILTER += "CONSUMOFAT                          = ?CONSUMOFAT, ";
+            vFILTER += "LEITURA_ANT_PONTA                   = ?LEITURA_ANT_PONTA, ";
+            vFILTER += "LEITURA_ATUAL_PONTA                 = ?LEITURA_ATUAL_PONTA, ";
+            vFILTER += "RESIDUO_PONTA                       = ?RESIDUO_PONTA, ";
+            vFILTER += "KWH_PONTA                           = ?KWH_PONTA, ";
+            vFILTER += "LEITURA_ANT_INTERMEDIARIO           = ?LEITURA_ANT_INTERMEDIARIO, ";
+            vFILTER += "LEITURA_ATUAL_INTERMEDIARIO         = ?LEITURA_ATUAL_INTERMEDIARIO, ";
+            vFILTER += "RESIDUO_INTERMEDIARIO               = ?RESIDUO_INTERMEDIARIO, ";
+            vFILTER += "KWH_INTERMEDIARIO                   = ?KWH_INTERMEDIARIO, ";
+            vFILTER += "LEITURA_ANT_FORA_PONTA              = ?LEITURA_ANT_FORA_PONTA, ";
+            vFILTER += "LEITURA_ATUAL_FORA_PONTA            = ?LEITURA_ATUAL_FORA_PONTA, ";
+            vFILTER += "RESIDUO_FORA_PONTA                  = ?RESIDUO_FORA_PONTA, ";
+            vFILTER += "KWH_FORA_PONTA                      = ?KWH_FORA_PONTA, ";
+            vFILTER += "LEIT_IRRIGANTE_ANT                  = ?LEIT_IRRIGANTE_ANT, ";
+            vFILTER += "LEIT_IRRIGANTE_ATUAL                = ?LEIT_IRRIGANTE_ATUAL, ";
+            vFILTER += "RESIDUO_IRRIGANTE                   = ?RESIDUO_IRRIGANTE, ";
+            vFILTER += "KWH_IRRIGANTE                       = ?KWH_IRRIGANTE, ";
+            vFILTER += "KWH_IRRIGANTE_FAT                   = ?KWH_IRRIGANTE_FAT, ";
+            vFILTER += "LEIT_REVERSO_ANT                    = ?LEIT_REVERSO_ANT, ";
+            vFILTER += "LEIT_REVERSO_ATUAL                  = ?LEIT_REVERSO_ATUAL, ";
+            vFILTER += "KWH_REVERSO_RES                     = ?KWH_REVERSO_RES, ";
+            vFILTER += "KWH_REVERSO                         = ?KWH_REVERSO, ";
+            vFILTER += "KWH_REVERSO_FAT                     = ?KWH_REVERSO_FAT, ";
+            vFILTER += "LEIT_ANTERIOR_REVERSO_PONTA         = ?LEIT_ANTERIOR_REVERSO_PONTA, ";
+            vFILTER += "LEIT_ATUAL_REVERSO_PONTA            = ?LEIT_ATUAL_REVERSO_PONTA, ";
+            vFILTER += "RESIDUO_REVERSO_PONTA               = ?RESIDUO_REVERSO_PONTA, ";
+            vFILTER += "KWH_REVERSO_PONTA                   = ?KWH_REVERSO_PONTA, ";
+            vFILTER += "LEIT_ANTERIOR_REVERSO_INTERMEDIARIO = ?LEIT_ANTERIOR_REVERSO_INTERMEDIARIO, ";
+            vFILTER += "LEIT_ATUAL_REVERSO_INTERMEDIARIO    = ?LEIT_ATUAL_REVERSO_INTERMEDIARIO, ";
+            vFILTER += "RESIDUO_REVERSO_INTERMEDIARIO       = ?RESIDUO_REVERSO_INTERMEDIARIO, ";
+            vFILTER += "KWH_REVERSO_INTERMEDIARIO           = ?KWH_REVERSO_INTERMEDIARIO, ";
+            vFILTER += "LEIT_ANTERIOR_REVERSO_FORA_PONTA    = ?LEIT_ANTERIOR_REVERSO_FORA_PONTA, ";
+            vFILTER += "LEIT_ATUAL_REVERSO_FORA_PONTA       = ?LEIT_ATUAL_REVERSO_FORA_PONTA, ";
+            vFILTER += "RESIDUO_REVERSO_FORA_PONTA          = ?RESIDUO_REVERSO_FORA_PONTA, ";
+            vFILTER += "KWH_REVERSO_FORA_PONTA              = ?KWH_REVERSO_FORA_PONTA, ";
+            vFILTER += "KVARH                               = ?KVARH, ";
+            vFILTER += "KVARHATUAL                          = ?KVARHATUAL, ";
+            vFILTER += "CONSUMOKVARH                        = ?CONSUMOKVARH, ";
+            vFILTER += "VERIFICADO                          = ?VERIFICADO, ";
+            vFILTER += "MEDIA_CRITICA                       = ?MEDIA_CRITICA, ";
+            vFILTER += "INT_MICRO_GERACAO                   = ?INT_MICRO_GERACAO, ";
+            vFILTER += "MICRO_GERACAO_DISTRIBUIDA           = ?MICRO_GERACAO_DISTRIBUIDA, ";
+            vFILTER += "ULT_LEIT_CORTE                      = ?ULT_LEIT_CORTE, ";
+            vFILTER += "KWH_REVERSO_MES_ANT                 = ?KWH_REVERSO_MES_ANT, ";
+            vFILTER += "KWH_IRRIGANTE_RES                   = ?KWH_IRRIGANTE_RES, ";
+            vFILTER += "KWH_RECEBIDO_PONTA                  = ?KWH_RECEBIDO_PONTA, ";
+            vFILTER += "KWH_RECEBIDO_INTERMEDIARIA          = ?KWH_RECEBIDO_INTERMEDIARIA, ";
+            vFILTER += "KWH_RECEBIDO_FORA_PONTA             = ?KWH_RECEBIDO_FORA_PONTA, ";
+            vFILTER += "ENDERECO                            = ?ENDERECO, ";
+            vFILTER += "MUNICIP                             = ?MUNICIP, ";
+            vFILTER += "DIAVENC                             = ?DIAVENC, ";
+            vFILTER += "ARREDONDA                           = ?ARREDONDA, ";
+            vFILTER += "CPOF                                = ?CPOF, ";
+            vFILTER += "TENSAO                              = ?TENSAO, ";
+            vFILTER += "CPFCNPJ                             = ?CPFCNPJ, ";
+            vFILTER += "RGIE                                = ?RGIE, ";
+            vFILTER += "INSC                                = ?INSC, ";
+            vFILTER += "BANCO                               = ?BANCO, ";
+            vFILTER += "AGENCIA                             = ?AGENCIA, ";
+            vFILTER += "CONTACORRENTE                       = ?CONTACORRENTE, ";
+            vFILTER += "BANARREC                            = ?BANARREC, ";
+            vFILTER += "LEIT_AJUST                          = ?LEIT_AJUST, ";
+            vFILTER += "CONSTI                              = ?CONSTI, ";
+            vFILTER += "CUSTO_CONEXAO                       = ?CUSTO_CONEXAO, ";
+            vFILTER += "FOTO_EVIDENCIA                      = ?FOTO_EVIDENCIA, ";
+            vFILTER += "MICRO_GERACAO                       = ?MICRO_GERACAO ";
+
+            cmd.Parameters.AddWithValue("?STATUS", objLeitmensal.STATUS);
+            cmd.Parameters.AddWithValue("?CONS_ID", objLeitmensal.CONS_ID);
+            cmd.Parameters.AddWithValue("?ROTA", objLeitmensal.ROTA);
+            cmd.Parameters.AddWithValue("?SEQ", objLeitmensal.SEQ);
+            cmd.Parameters.AddWithValue("?NOME", objLeitmensal.NOME);
+            cmd.Parameters.AddWithValue("?SIT", objLeitmensal.SIT);
+            cmd.Parameters.AddWithValue("?FASE", objLeitmensal.FASE);
+            cmd.Parameters.AddWithValue("?CLASSE", objLeitmensal.CLASSE);
+            cmd.Parameters.AddWithValue("?TA", objLeitmensal.TA);
+            cmd.Parameters.AddWithValue("?DT_APREST", objLeitmensal.DT_APREST);
+            cmd.Parameters.AddWithValue("?DT_FATURAMENTO", objLeitmensal.DT_FATURAMENTO);
+            cmd.Parameters.AddWithValue("?DT_LEITANT", objLeitmensal.DT_LEITANT);
+            cmd.Parameters.AddWithValue("?DT_LEIT", objLeitmensal.DT_LEIT);
+            cmd.Parameters.AddWithValue("?DT_PROXIMA_LEIT", objLeitmensal.DT_PROXIMA_LEIT);
+            cmd.Parameters.AddWithValue("?DT_VCTO", objLeitmensal.DT_VCTO);
+            cmd.Parameters.AddWithValue("?DT_VECTOPP", objLeitmensal.DT_VECTOPP);
+            cmd.Parameters.AddWithValue("?MEDIDOR", objLeitmensal.MEDIDOR);
+            cmd.Parameters.AddWithValue("?MEDKVARH", objLeitmensal.MEDKVARH);
+            cmd.Parameters.AddWithValue("?CONST", objLeitmensal.CONST);
+            cmd.Parameters.AddWithValue("?CONSTFP", objLeitmensal.CONSTFP);
+            cmd.Parameters.AddWithValue("?FP", objLeitmensal.FP);
+            cmd.Parameters.AddWithValue("?MEDIA", objLeitmensal.MEDIA);
+            cmd.Parameters.AddWithValue("?OCORRENC", objLeitmensal.OCORRENC);
+            cmd.Parameters.AddWithValue("?LEIT_ANT", objLeitmensal.LEIT_ANT);
+            cmd.Parameters.AddWithValue("?LEIT_ATUAL", objLeitmensal.LEIT_ATUAL);
+            cmd.Parameters.AddWithValue("?RESIDUO", objLeitmensal.RESIDUO);
+            cmd.Parameters.AddWithValue("?CONSUMO", objLeitmensal.CONSUMO);
+            cmd.Parameters.AddWithValue("?CONSUMOFAT", objLeitmensal.CONSUMOFAT);
+            cmd.Parameters.AddWithValue("?LEITURA_ANT_PONTA", objLeitmensal.LEITURA_ANT_PONTA);
+            cmd.Parameters.AddWithValue("?LEITURA_ATUAL_PONTA", objLeitmensal.LEITURA_ATUAL_PONTA);
+            cmd.Parameters.AddWithValue("?RESIDUO_PONTA", objLeitmensal.RESIDUO_PONTA);
+            cmd.Parameters.AddWithValue("?KWH_PONTA", objLeitmensal.KWH_PONTA);
+            cmd.Parameters.AddWithValue("?LEITURA_ANT_INTERMEDIARIO", objLeitmensal.LEITURA_ANT_INTERMEDIARIO);
+            cmd.Parameters.AddWithValue("?LEITURA_ATUAL_INTERMEDIARIO", objLeitmensal.LEITURA_ATUAL_INTERMEDIARIO);
+            cmd.Parameters.AddWithValue("?RESIDUO_INTERMEDIARIO", objLeitmensal.RESIDUO_INTERMEDIARIO);
+            cmd.Parameters.AddWithValue("?KWH_INTERMEDIARIO", objLeitmensal.KWH_INTERMEDIARIO);
+            cmd.Parameters.AddWithValue("?LEITURA_ANT_FORA_PONTA", objLeitmensal.LEITURA_ANT_FORA_PONTA);
+            cmd.Parameters.AddWithValue("?LEITURA_ATUAL_FORA_PONTA", objLeitmensal.LEITURA_ATUAL_FORA_PONTA);
+            cmd.Parameters.AddWithValue("?RESIDUO_FORA_PONTA", objLeitmensal.RESIDUO_FORA_PONTA);
+            cmd.Parameters.AddWithValue("?KWH_FORA_PONTA", objLeitmensal.KWH_FORA_PONTA);
+            cmd.Parameters.AddWithValue("?LEIT_IRRIGANTE_ANT", objLeitmensal.LEIT_IRRIGANTE_ANT);
+            cmd.Parameters.AddWithValue("?LEIT_IRRIGANTE_ATUAL", objLeitmensal.LEIT_IRRIGANTE_ATUAL);
+            cmd.Parameters.AddWithValue("?RESIDUO_IRRIGANTE", objLeitmensal.RESIDUO_IRRIGANTE);
+            cmd.Parameters.AddWithValue("?KWH_IRRIGANTE", objLeitmensal.KWH_IRRIGANTE);
+            cmd.Parameters.AddWithValue("?KWH_IRRIGANTE_FAT", objLeitmensal.KWH_IRRIGANTE_FAT);
+            cmd.Parameters.AddWithValue("?LEIT_REVERSO_ANT", objLeitmensal.LEIT_REVERSO_ANT);
+            cmd.Parameters.AddWithValue("?LEIT_REVERSO_ATUAL", objLeitmensal.LEIT_REVERSO_ATUAL);
+            cmd.Parameters.AddWithValue("?KWH_REVERSO_RES", objLeitmensal.KWH_REVERSO_RES);
+            cmd.Parameters.AddWithValue("?KWH_REVERSO", objLeitmensal.KWH_REVERSO);
+            cmd.Parameters.AddWithValue("?KWH_REVERSO_FAT", objLeitmensal.KWH_REVERSO_FAT);
+            cmd.Parameters.AddWithValue("?LEIT_ANTERIOR_REVERSO_PONTA", objLeitmensal.LEIT_ANTERIOR_REVERSO_PONTA);
+            cmd.Parameters.AddWithValue("?LEIT_ATUAL_REVERSO_PONTA", objLeitmensal.LEIT_ATUAL_REVERSO_PONTA);
+            cmd.Parameters.AddWithValue("?RESIDUO_REVERSO_PONTA", objLeitmensal.RESIDUO_REVERSO_PONTA);
+            cmd.Parameters.AddWithValue("?KWH_REVERSO_PONTA", objLeitmensal.KWH_REVERSO_PONTA);
+            cmd.Parameters.AddWithValue("?LEIT_ANTERIOR_REVERSO_INTERMEDIARIO", objLeitmensal.LEIT_ANTERIOR_REVERSO_INTERMEDIARIO);
+            cmd.Parameters.AddWithValue("?LEIT_ATUAL_REVERSO_INTERMEDIARIO", objLeitmensal.LEIT_ATUAL_REVERSO_INTERMEDIARIO);
+            cmd.Parameters.AddWithValue("?RESIDUO_REVERSO_INTERMEDIARIO", objLeitmensal.RESIDUO_REVERSO_INTERMEDIARIO);
+            cmd.Parameters.AddWithValue("?KWH_REVERSO_INTERMEDIARIO", objLeitmensal.KWH_REVERSO_INTERMEDIARIO);
+            cmd.Parameters.AddWithValue("?LEIT_ANTERIOR_REVERSO_FORA_PONTA", objLeitmensal.LEIT_ANTERIOR_REVERSO_FORA_PONTA);
+            cmd.Parameters.AddWithValue("?LEIT_ATUAL_REVERSO_FORA_PONTA", objLeitmensal.LEIT_ATUAL_REVERSO_FORA_PONTA);
+            cmd.Parameters.AddWithValue("?RESIDUO_REVERSO_FORA_PONTA", objLeitmensal.RESIDUO_REVERSO_FORA_PONTA);
+            cmd.Parameters.AddWithValue("?KWH_REVERSO_FORA_PONTA", objLeitmensal.KWH_REVERSO_FORA_PONTA);
+            cmd.Parameters.AddWithValue("?KVARH", objLeitmensal.KVARH);
+            cmd.Parameters.AddWithValue("?KVARHATUAL", objLeitmensal.KVARHATUAL);
+            cmd.Parameters.AddWithValue("?CONSUMOKVARH", objLeitmensal.CONSUMOKVARH);
+            cmd.Parameters.AddWithValue("?VERIFICADO", objLeitmensal.VERIFICADO);
+            cmd.Parameters.AddWithValue("?MEDIA_CRITICA", objLeitmensal.MEDIA_CRITICA);
+            cmd.Parameters.AddWithValue("?INT_MICRO_GERACAO", objLeitmensal.INT_MICRO_GERACAO);
+            cmd.Parameters.AddWithValue("?MICRO_GERACAO_DISTRIBUIDA", objLeitmensal.MICRO_GERACAO_DISTRIBUIDA);
+            cmd.Parameters.AddWithValue("?ULT_LEIT_CORTE", objLeitmensal.ULT_LEIT_CORTE);
+            cmd.Parameters.AddWithValue("?KWH_REVERSO_MES_ANT", objLeitmensal.KWH_REVERSO_MES_ANT);
+            cmd.Parameters.AddWithValue("?KWH_IRRIGANTE_RES", objLeitmensal.KWH_IRRIGANTE_RES);
+            cmd.Parameters.AddWithValue("?KWH_RECEBIDO_PONTA", objLeitmensal.KWH_RECEBIDO_PONTA);
+            cmd.Parameters.AddWithValue("?KWH_RECEBIDO_INTERMEDIARIA", objLeitmensal.KWH_RECEBIDO_INTERMEDIARIA);
+            cmd.Parameters.AddWithValue("?KWH_RECEBIDO_FORA_PONTA", objLeitmensal.KWH_RECEBIDO_FORA_PONTA);
+            cmd.Parameters.AddWithValue("?ENDERECO", objLeitmensal.ENDERECO);
+            cmd.Parameters.AddWithValue("?MUNICIP", objLeitmensal.MUNICIP);
+            cmd.Parameters.AddWithValue("?DIAVENC", objLeitmensal.DIAVENC);
+            cmd.Parameters.AddWithValue("?ARREDONDA", objLeitmensal.ARREDONDA);
+            cmd.Parameters.AddWithValue("?CPOF", objLeitmensal.CPOF);
+            cmd.Parameters.AddWithValue("?TENSAO", objLeitmensal.TENSAO);
+            cmd.Parameters.AddWithValue("?CPFCNPJ", objLeitmensal.CPFCNPJ);
+            cmd.Parameters.AddWithValue("?RGIE", objLeitmensal.RGIE);
+            cmd.Parameters.AddWithValue("?INSC", objLeitmensal.INSC);
+            cmd.Parameters.AddWithValue("?BANCO", objLeitmensal.BANCO);
+            cmd.Parameters.AddWithValue("?AGENCIA", objLeitmensal.AGENCIA);
+            cmd.Parameters.AddWithValue("?CONTACORRENTE", objLeitmensal.CONTACORRENTE);
+            cmd.Parameters.AddWithValue("?BANARREC", objLeitmensal.BANARREC);
+            cmd.Parameters.AddWithValue("?LEIT_AJUST", objLeitmensal.LEIT_AJUST);
+            cmd.Parameters.AddWithValue("?CONSTI", objLeitmensal.CONSTI);
+            cmd.Parameters.AddWithValue("?CUSTO_CONEXAO", objLeitmensal.CUSTO_CONEXAO);
+            cmd.Parameters.AddWithValue("?FOTO_EVIDENCIA", objLeitmensal.FOTO_EVIDENCIA);
+            cmd.Parameters.AddWithValue("?MICRO_GERACAO", objLeitmensal.MICRO_GERACAO);
+
+            if (blnInsert)
+            {
+                cmd.Parameters.AddWithValue("?ZONA", objLeitmensal.ZONA);
+                cmd.Parameters.AddWithValue("?LIVRO", objLeitmensal.LIVRO);
+                cmd.Parameters.AddWithValue("?CONTA", objLeitmensal.CONTA);
+                cmd.Parameters.AddWithValue("?UNID_ID", objLeitmensal.UNID_ID);
+                Executar(cmd, QueryInsert);
+            }
+            else
+                AtualizarUnidade(cmd, objLeitmensal);
+        }
+
+        // executa o comando montado em cmd com o texto strQuery
+        private void Executar(MySqlCommand cmd, string strQuery)
+        {
             IGerenciadorTransacao gerenciador = null;
 
             try
@@ -103,205 +332,7 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
-                    cmd = new MySqlCommand();
-
-                    vFILTER += "STATUS                              = ?STATUS, ";
-                    vFILTER += "ZONA                                = ?ZONA, ";
-                    vFILTER += "LIVRO                               = ?LIVRO, ";
-                    vFILTER += "CONTA                               = ?CONTA, ";
-                    vFILTER += "CONS_ID                             = ?CONS_ID, ";
-                    vFILTER += "UNID_ID                             = ?UNID_ID, ";
-                    vFILTER += "ROTA                                = ?ROTA, ";
-                    vFILTER += "SEQ                                 = ?SEQ, ";
-                    vFILTER += "NOME                                = ?NOME, ";
-                    vFILTER += "SIT                                 = ?SIT, ";
-                    vFILTER += "FASE                                = ?FASE, ";
-                    vFILTER += "CLASSE                              = ?CLASSE, ";
-                    vFILTER += "TA                                  = ?TA, ";
-                    vFILTER += "DT_APREST                           = ?DT_APREST, ";
-                    vFILTER += "DT_FATURAMENTO                      = ?DT_FATURAMENTO, ";
-                    vFILTER += "DT_LEITANT                          = ?DT_LEITANT, ";
-                    vFILTER += "DT_LEIT                             = ?DT_LEIT, ";
-                    vFILTER += "DT_PROXIMA_LEIT                     = ?DT_PROXIMA_LEIT, ";
-                    vFILTER += "DT_VCTO                             = ?DT_VCTO, ";
-                    vFILTER += "DT_VECTOPP                          = ?DT_VECTOPP, ";
-                    vFILTER += "MEDIDOR                             = ?MEDIDOR, ";
-                    vFILTER += "MEDKVARH                            = ?MEDKVARH, ";
-                    vFILTER += "CONST                               = ?CONST, ";
-                    vFILTER += "CONSTFP                             = ?CONSTFP, ";
-                    vFILTER += "FP                                  = ?FP, ";
-                    vFILTER += "MEDIA                               = ?MEDIA, ";
-                    vFILTER += "OCORRENC                            = ?OCORRENC, ";
-                    vFILTER += "LEIT_ANT                            = ?LEIT_ANT, ";
-                    vFILTER += "LEIT_ATUAL                          = ?LEIT_ATUAL, ";
-                    vFILTER += "RESIDUO                             = ?RESIDUO, ";
-                    vFILTER += "CONSUMO                             = ?CONSUMO, ";
-                    vFILTER += "CONSUMOFAT                          = ?CONSUMOFAT, ";
-                    vFILTER += "LEITURA_ANT_PONTA                   = ?LEITURA_ANT_PONTA, ";
-                    vFILTER += "LEITURA_ATUAL_PONTA                 = ?LEITURA_ATUAL_PONTA, ";
-                    vFILTER += "RESIDUO_PONTA                       = ?RESIDUO_PONTA, ";
-                    vFILTER += "KWH_PONTA                           = ?KWH_PONTA, ";
-                    vFILTER += "LEITURA_ANT_INTERMEDIARIO           = ?LEITURA_ANT_INTERMEDIARIO, ";
-                    vFILTER += "LEITURA_ATUAL_INTERMEDIARIO         = ?LEITURA_ATUAL_INTERMEDIARIO, ";
-                    vFILTER += "RESIDUO_INTERMEDIARIO               = ?RESIDUO_INTERMEDIARIO, ";
-                    vFILTER += "KWH_INTERMEDIARIO                   = ?KWH_INTERMEDIARIO, ";
-                    vFILTER += "LEITURA_ANT_FORA_PONTA              = ?LEITURA_ANT_FORA_PONTA, ";
-                    vFILTER += "LEITURA_ATUAL_FORA_PONTA            = ?LEITURA_ATUAL_FORA_PONTA, ";
-                    vFILTER += "RESIDUO_FORA_PONTA                  = ?RESIDUO_FORA_PONTA, ";
-                    vFILTER += "KWH_FORA_PONTA                      = ?KWH_FORA_PONTA, ";
-                    vFILTER += "LEIT_IRRIGANTE_ANT                  = ?LEIT_IRRIGANTE_ANT, ";
-                    vFILTER += "LEIT_IRRIGANTE_ATUAL                = ?LEIT_IRRIGANTE_ATUAL, ";
-                    vFILTER += "RESIDUO_IRRIGANTE                   = ?RESIDUO_IRRIGANTE, ";
-                    vFILTER += "KWH_IRRIGANTE                       = ?KWH_IRRIGANTE, ";
-                    vFILTER += "KWH_IRRIGANTE_FAT                   = ?KWH_IRRIGANTE_FAT, ";
-                    vFILTER += "LEIT_REVERSO_ANT                    = ?LEIT_REVERSO_ANT, ";
-                    vFILTER += "LEIT_REVERSO_ATUAL                  = ?LEIT_REVERSO_ATUAL, ";
-                    vFILTER += "KWH_REVERSO_RES                     = ?KWH_REVERSO_RES, ";
-                    vFILTER += "KWH_REVERSO                         = ?KWH_REVERSO, ";
-                    vFILTER += "KWH_REVERSO_FAT                     = ?KWH_REVERSO_FAT, ";
-                    vFILTER += "LEIT_ANTERIOR_REVERSO_PONTA         = ?LEIT_ANTERIOR_REVERSO_PONTA, ";
-                    vFILTER += "LEIT_ATUAL_REVERSO_PONTA            = ?LEIT_ATUAL_REVERSO_PONTA, ";
-                    vFILTER += "RESIDUO_REVERSO_PONTA               = ?RESIDUO_REVERSO_PONTA, ";
-                    vFILTER += "KWH_REVERSO_PONTA                   = ?KWH_REVERSO_PONTA, ";
-                    vFILTER += "LEIT_ANTERIOR_REVERSO_INTERMEDIARIO = ?LEIT_ANTERIOR_REVERSO_INTERMEDIARIO, ";
-                    vFILTER += "LEIT_ATUAL_REVERSO_INTERMEDIARIO    = ?LEIT_ATUAL_REVERSO_INTERMEDIARIO, ";
-                    vFILTER += "RESIDUO_REVERSO_INTERMEDIARIO       = ?RESIDUO_REVERSO_INTERMEDIARIO, ";
-                    vFILTER += "KWH_REVERSO_INTERMEDIARIO           = ?KWH_REVERSO_INTERMEDIARIO, ";
-                    vFILTER += "LEIT_ANTERIOR_REVERSO_FORA_PONTA    = ?LEIT_ANTERIOR_REVERSO_FORA_PONTA, ";
-                    vFILTER += "LEIT_ATUAL_REVERSO_FORA_PONTA       = ?LEIT_ATUAL_REVERSO_FORA_PONTA, ";
-                    vFILTER += "RESIDUO_REVERSO_FORA_PONTA          = ?RESIDUO_REVERSO_FORA_PONTA, ";
-                    vFILTER += "KWH_REVERSO_FORA_PONTA              = ?KWH_REVERSO_FORA_PONTA, ";
-                    vFILTER += "KVARH                               = ?KVARH, ";
-                    vFILTER += "KVARHATUAL                          = ?KVARHATUAL, ";
-                    vFILTER += "CONSUMOKVARH                        = ?CONSUMOKVARH, ";
-                    vFILTER += "VERIFICADO                          = ?VERIFICADO, ";
-                    vFILTER += "MEDIA_CRITICA                       = ?MEDIA_CRITICA, ";
-                    vFILTER += "INT_MICRO_GERACAO                   = ?INT_MICRO_GERACAO, ";
-                    vFILTER += "MICRO_GERACAO_DISTRIBUIDA           = ?MICRO_GERACAO_DISTRIBUIDA, ";
-                    vFILTER += "ULT_LEIT_CORTE                      = ?ULT_LEIT_CORTE, ";
-                    vFILTER += "KWH_REVERSO_MES_ANT                 = ?KWH_REVERSO_MES_ANT, ";
-                    vFILTER += "KWH_IRRIGANTE_RES                   = ?KWH_IRRIGANTE_RES, ";
-                    vFILTER += "KWH_RECEBIDO_PONTA                  = ?KWH_RECEBIDO_PONTA, ";
-                    vFILTER += "KWH_RECEBIDO_INTERMEDIARIA          = ?KWH_RECEBIDO_INTERMEDIARIA, ";
-                    vFILTER += "KWH_RECEBIDO_FORA_PONTA             = ?KWH_RECEBIDO_FORA_PONTA, ";
-                    vFILTER += "ENDERECO                            = ?ENDERECO, ";
-                    vFILTER += "MUNICIP                             = ?MUNICIP, ";
-                    vFILTER += "DIAVENC                             = ?DIAVENC, ";
-                    vFILTER += "ARREDONDA                           = ?ARREDONDA, ";
-                    vFILTER += "CPOF                                = ?CPOF, ";
-                    vFILTER += "TENSAO                              = ?TENSAO, ";
-                    vFILTER += "CPFCNPJ                             = ?CPFCNPJ, ";
-                    vFILTER += "RGIE                                = ?RGIE, ";
-                    vFILTER += "INSC                                = ?INSC, ";
-                    vFILTER += "BANCO                               = ?BANCO, ";
-                    vFILTER += "AGENCIA                             = ?AGENCIA, ";
-                    vFILTER += "CONTACORRENTE                       = ?CONTACORRENTE, ";
-                    vFILTER += "BANARREC                            = ?BANARREC, ";
-                    vFILTER += "LEIT_AJUST                          = ?LEIT_AJUST, ";
-                    vFILTER += "CONSTI                              = ?CONSTI, ";
-                    vFILTER += "CUSTO_CONEXAO                       = ?CUSTO_CONEXAO, ";
-                    vFILTER += "FOTO_EVIDENCIA                      = ?FOTO_EVIDENCIA, ";
-                    vFILTER += "MICRO_GERACAO                       = ?MICRO_GERACAO ";
-
-                    cmd.Parameters.AddWithValue("?STATUS", objLeitmensal.STATUS);
-                    cmd.Parameters.AddWithValue("?ZONA", objLeitmensal.ZONA);
-                    cmd.Parameters.AddWithValue("?LIVRO", objLeitmensal.LIVRO);
-                    cmd.Parameters.AddWithValue("?CONTA", objLeitmensal.CONTA);
-                    cmd.Parameters.AddWithValue("?CONS_ID", objLeitmensal.CONS_ID);
-                    cmd.Parameters.AddWithValue("?UNID_ID", objLeitmensal.UNID_ID);
-                    cmd.Parameters.AddWithValue("?ROTA", objLeitmensal.ROTA);
-                    cmd.Parameters.AddWithValue("?SEQ", objLeitmensal.SEQ);
-                    cmd.Parameters.AddWithValue("?NOME", objLeitmensal.NOME);
-                    cmd.Parameters.AddWithValue("?SIT", objLeitmensal.SIT);
-                    cmd.Parameters.AddWithValue("?FASE", objLeitmensal.FASE);
-                    cmd.Parameters.AddWithValue("?CLASSE", objLeitmensal.CLASSE);
-                    cmd.Parameters.AddWithValue("?TA", objLeitmensal.TA);
-                    cmd.Parameters.AddWithValue("?DT_APREST", objLeitmensal.DT_APREST);
-                    cmd.Parameters.AddWithValue("?DT_FATURAMENTO", objLeitmensal.DT_FATURAMENTO);
-                    cmd.Parameters.AddWithValue("?DT_LEITANT", objLeitmensal.DT_LEITANT);
-                    cmd.Parameters.AddWithValue("?DT_LEIT", objLeitmensal.DT_LEIT);
-                    cmd.Parameters.AddWithValue("?DT_PROXIMA_LEIT", objLeitmensal.DT_PROXIMA_LEIT);
-                    cmd.Parameters.AddWithValue("?DT_VCTO", objLeitmensal.DT_VCTO);
-                    cmd.Parameters.AddWithValue("?DT_VECTOPP", objLeitmensal.DT_VECTOPP);
-                    cmd.Parameters.AddWithValue("?MEDIDOR", objLeitmensal.MEDIDOR);
-                    cmd.Parameters.AddWithValue("?MEDKVARH", objLeitmensal.MEDKVARH);
-                    cmd.Parameters.AddWithValue("?CONST", objLeitmensal.CONST);
-                    cmd.Parameters.AddWithValue("?CONSTFP", objLeitmensal.CONSTFP);
-                    cmd.Parameters.AddWithValue("?FP", objLeitmensal.FP);
-                    cmd.Parameters.AddWithValue("?MEDIA", objLeitmensal.MEDIA);
-                    cmd.Parameters.AddWithValue("?OCORRENC", objLeitmensal.OCORRENC);
-                    cmd.Parameters.AddWithValue("?LEIT_ANT", objLeitmensal.LEIT_ANT);
-                    cmd.Parameters.AddWithValue("?LEIT_ATUAL", objLeitmensal.LEIT_ATUAL);
-                    cmd.Parameters.AddWithValue("?RESIDUO", objLeitmensal.RESIDUO);
-                    cmd.Parameters.AddWithValue("?CONSUMO", objLeitmensal.CONSUMO);
-                    cmd.Parameters.AddWithValue("?CONSUMOFAT", objLeitmensal.CONSUMOFAT);
-                    cmd.Parameters.AddWithValue("?LEITURA_ANT_PONTA", objLeitmensal.LEITURA_ANT_PONTA);
-                    cmd.Parameters.AddWithValue("?LEITURA_ATUAL_PONTA", objLeitmensal.LEITURA_ATUAL_PONTA);
-                    cmd.Parameters.AddWithValue("?RESIDUO_PONTA", objLeitmensal.RESIDUO_PONTA);
-                    cmd.Parameters.AddWithValue("?KWH_PONTA", objLeitmensal.KWH_PONTA);
-                    cmd.Parameters.AddWithValue("?LEITURA_ANT_INTERMEDIARIO", objLeitmensal.LEITURA_ANT_INTERMEDIARIO);
-                    cmd.Parameters.AddWithValue("?LEITURA_ATUAL_INTERMEDIARIO", objLeitmensal.LEITURA_ATUAL_INTERMEDIARIO);
-                    cmd.Parameters.AddWithValue("?RESIDUO_INTERMEDIARIO", objLeitmensal.RESIDUO_INTERMEDIARIO);
-                    cmd.Parameters.AddWithValue("?KWH_INTERMEDIARIO", objLeitmensal.KWH_INTERMEDIARIO);
-                    cmd.Parameters.AddWithValue("?LEITURA_ANT_FORA_PONTA", objLeitmensal.LEITURA_ANT_FORA_PONTA);
-                    cmd.Parameters.AddWithValue("?LEITURA_ATUAL_FORA_PONTA", objLeitmensal.LEITURA_ATUAL_FORA_PONTA);
-                    cmd.Parameters.AddWithValue("?RESIDUO_FORA_PONTA", objLeitmensal.RESIDUO_FORA_PONTA);
-                    cmd.Parameters.AddWithValue("?KWH_FORA_PONTA", objLeitmensal.KWH_FORA_PONTA);
-                    cmd.Parameters.AddWithValue("?LEIT_IRRIGANTE_ANT", objLeitmensal.LEIT_IRRIGANTE_ANT);
-                    cmd.Parameters.AddWithValue("?LEIT_IRRIGANTE_ATUAL", objLeitmensal.LEIT_IRRIGANTE_ATUAL);
-                    cmd.Parameters.AddWithValue("?RESIDUO_IRRIGANTE", objLeitmensal.RESIDUO_IRRIGANTE);
-                    cmd.Parameters.AddWithValue("?KWH_IRRIGANTE", objLeitmensal.KWH_IRRIGANTE);
-                    cmd.Parameters.AddWithValue("?KWH_IRRIGANTE_FAT", objLeitmensal.KWH_IRRIGANTE_FAT);
-                    cmd.Parameters.AddWithValue("?LEIT_REVERSO_ANT", objLeitmensal.LEIT_REVERSO_ANT);
-                    cmd.Parameters.AddWithValue("?LEIT_REVERSO_ATUAL", objLeitmensal.LEIT_REVERSO_ATUAL);
-                    cmd.Parameters.AddWithValue("?KWH_REVERSO_RES", objLeitmensal.KWH_REVERSO_RES);
-                    cmd.Parameters.AddWithValue("?KWH_REVERSO", objLeitmensal.KWH_REVERSO);
-                    cmd.Parameters.AddWithValue("?KWH_REVERSO_FAT", objLeitmensal.KWH_REVERSO_FAT);
-                    cmd.Parameters.AddWithValue("?LEIT_ANTERIOR_REVERSO_PONTA", objLeitmensal.LEIT_ANTERIOR_REVERSO_PONTA);
-                    cmd.Parameters.AddWithValue("?LEIT_ATUAL_REVERSO_PONTA", objLeitmensal.LEIT_ATUAL_REVERSO_PONTA);
-                    cmd.Parameters.AddWithValue("?RESIDUO_REVERSO_PONTA", objLeitmensal.RESIDUO_REVERSO_PONTA);
-                    cmd.Parameters.AddWithValue("?KWH_REVERSO_PONTA", objLeitmensal.KWH_REVERSO_PONTA);
-                    cmd.Parameters.AddWithValue("?LEIT_ANTERIOR_REVERSO_INTERMEDIARIO", objLeitmensal.LEIT_ANTERIOR_REVERSO_INTERMEDIARIO);
-                    cmd.Parameters.AddWithValue("?LEIT_ATUAL_REVERSO_INTERMEDIARIO", objLeitmensal.LEIT_ATUAL_REVERSO_INTERMEDIARIO);
-                    cmd.Parameters.AddWithValue("?RESIDUO_REVERSO_INTERMEDIARIO", objLeitmensal.RESIDUO_REVERSO_INTERMEDIARIO);
-                    cmd.Parameters.AddWithValue("?KWH_REVERSO_INTERMEDIARIO", objLeitmensal.KWH_REVERSO_INTERMEDIARIO);
-                    cmd.Parameters.AddWithValue("?LEIT_ANTERIOR_REVERSO_FORA_PONTA", objLeitmensal.LEIT_ANTERIOR_REVERSO_FORA_PONTA);
-                    cmd.Parameters.AddWithValue("?LEIT_ATUAL_REVERSO_FORA_PONTA", objLeitmensal.LEIT_ATUAL_REVERSO_FORA_PONTA);
-                    cmd.Parameters.AddWithValue("?RESIDUO_REVERSO_FORA_PONTA", objLeitmensal.RESIDUO_REVERSO_FORA_PONTA);
-                    cmd.Parameters.AddWithValue("?KWH_REVERSO_FORA_PONTA", objLeitmensal.KWH_REVERSO_FORA_PONTA);
-                    cmd.Parameters.AddWithValue("?KVARH", objLeitmensal.KVARH);
-                    cmd.Parameters.AddWithValue("?KVARHATUAL", objLeitmensal.KVARHATUAL);
-                    cmd.Parameters.AddWithValue("?CONSUMOKVARH", objLeitmensal.CONSUMOKVARH);
-                    cmd.Parameters.AddWithValue("?VERIFICADO", objLeitmensal.VERIFICADO);
-                    cmd.Parameters.AddWithValue("?MEDIA_CRITICA", objLeitmensal.MEDIA_CRITICA);
-                    cmd.Parameters.AddWithValue("?INT_MICRO_GERACAO", objLeitmensal.INT_MICRO_GERACAO);
-                    cmd.Parameters.AddWithValue("?MICRO_GERACAO_DISTRIBUIDA", objLeitmensal.MICRO_GERACAO_DISTRIBUIDA);
-                    cmd.Parameters.AddWithValue("?ULT_LEIT_CORTE", objLeitmensal.ULT_LEIT_CORTE);
-                    cmd.Parameters.AddWithValue("?KWH_REVERSO_MES_ANT", objLeitmensal.KWH_REVERSO_MES_ANT);
-                    cmd.Parameters.AddWithValue("?KWH_IRRIGANTE_RES", objLeitmensal.KWH_IRRIGANTE_RES);
-                    cmd.Parameters.AddWithValue("?KWH_RECEBIDO_PONTA", objLeitmensal.KWH_RECEBIDO_PONTA);
-                    cmd.Parameters.AddWithValue("?KWH_RECEBIDO_INTERMEDIARIA", objLeitmensal.KWH_RECEBIDO_INTERMEDIARIA);
-                    cmd.Parameters.AddWithValue("?KWH_RECEBIDO_FORA_PONTA", objLeitmensal.KWH_RECEBIDO_FORA_PONTA);
-                    cmd.Parameters.AddWithValue("?ENDERECO", objLeitmensal.ENDERECO);
-                    cmd.Parameters.AddWithValue("?MUNICIP", objLeitmensal.MUNICIP);
-                    cmd.Parameters.AddWithValue("?DIAVENC", objLeitmensal.DIAVENC);
-                    cmd.Parameters.AddWithValue("?ARREDONDA", objLeitmensal.ARREDONDA);
-                    cmd.Parameters.AddWithValue("?CPOF", objLeitmensal.CPOF);
-                    cmd.Parameters.AddWithValue("?TENSAO", objLeitmensal.TENSAO);
-                    cmd.Parameters.AddWithValue("?CPFCNPJ", objLeitmensal.CPFCNPJ);
-                    cmd.Parameters.AddWithValue("?RGIE", objLeitmensal.RGIE);
-                    cmd.Parameters.AddWithValue("?INSC", objLeitmensal.INSC);
-                    cmd.Parameters.AddWithValue("?BANCO", objLeitmensal.BANCO);
-                    cmd.Parameters.AddWithValue("?AGENCIA", objLeitmensal.AGENCIA);
-                    cmd.Parameters.AddWithValue("?CONTACORRENTE", objLeitmensal.CONTACORRENTE);
-                    cmd.Parameters.AddWithValue("?BANARREC", objLeitmensal.BANARREC);
-                    cmd.Parameters.AddWithValue("?LEIT_AJUST", objLeitmensal.LEIT_AJUST);
-                    cmd.Parameters.AddWithValue("?CONSTI", objLeitmensal.CONSTI);
-                    cmd.Parameters.AddWithValue("?CUSTO_CONEXAO", objLeitmensal.CUSTO_CONEXAO);
-                    cmd.Parameters.AddWithValue("?FOTO_EVIDENCIA", objLeitmensal.FOTO_EVIDENCIA);
-                    cmd.Parameters.AddWithValue("?MICRO_GERACAO", objLeitmensal.MICRO_GERACAO);
-
-                    cmd.CommandText = QueryInsert;
+                    cmd.CommandText = strQuery;
                     gerenciador.Execute(cmd);
                 }
             }
@@ -314,6 +345,60 @@ namespace dalmera.DAL.Persistencia
                 if (cmd != null)
                     cmd.Dispose();
             }
+        }
+
+        // SELECT das colunas postas em vFILTER, com as condições de vAND e os campos informados (Filtrar), na ordem de vORDERBY
+        private DataTable Consultar(entidadeLeitmensal objLeitmensal)
+        {
+            DataTable dtRetorno = null;
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    cmd = new MySqlCommand();
+
+                    Filtrar(cmd, objLeitmensal);
+
+                    cmd.CommandText = QuerySelect;
+                    dtRetorno = gerenciador.GetDataTable(cmd);
+                }
+
+                return dtRetorno;
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+
+        // leituras com todas as colunas (CAMPOS) na ordem da rota: a condição strCondicao e os campos informados
+        private DataTable ConsultarNaOrdemDaRota(entidadeLeitmensal objLeitmensal, string strCondicao)
+        {
+            vFILTER = CAMPOS;
+            vAND += strCondicao;
+            vORDERBY = " ORDER BY ROTA, SEQ ";
+
+            return Consultar(objLeitmensal);
+        }
+
+        #region Insert
+        /// <summary>
+        /// Inclui a leitura mensal da unidade consumidora
+        /// </summary>
+        public void Insert(entidadeLeitmensal objLeitmensal)
+        {
+            Gravar(objLeitmensal, true);
         }
         #endregion
 
@@ -323,68 +408,46 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Insert_1(entidadeLeitmensal objLeitmensal)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            MySqlCommand cmd = new MySqlCommand();
 
-            try
+            vAND += " INSERT INTO LEITMENSAL (STATUS, ZONA, LIVRO, CONTA, CONS_ID, UNID_ID, ROTA, SEQ, NOME, SIT, FASE, CLASSE, TA, MEDIDOR, MEDKVARH, CONST, CONSTFP, LEIT_ANT, KVARH, LEIT_REVERSO_ANT, LEIT_IRRIGANTE_ANT, INT_MICRO_GERACAO, ENDERECO, MUNICIP, DIAVENC, ARREDONDA, TENSAO, CPFCNPJ, RGIE, INSC, BANCO, AGENCIA, CONTACORRENTE, BANARREC, DT_LEITANT, DT_PROXIMA_LEIT, DT_VCTO, DT_APREST, DT_FATURAMENTO) ";
+            vAND += " SELECT 0, ZONA, LIVRO, CONTA, CONS_ID, UNID_ID, MID(ROTA, 1, 4), SEQUENCIA, NOME, SITUACAO, FASE, CLAS, TA, NUM, MEDKVARH, CONST, CONSTFP, ULTLEIT, ULTKVARH, ULTLEIT_REVERSO, ULTLEIT_IRRIGANTE, MICRO_GERACAO, END, CIDADE, DIAVENC, ARREDONDA, TENSAO, CPF_CNPJ, RG, INSC, BANCO, AGENC, CC, BANARREC, ?DT_LEITANT, ?DT_PROXIMA_LEIT, ?DT_VCTO, ?DT_APREST, ?DT_FATURAMENTO ";
+            vAND += " FROM UC_FATURAMENTO ";
+            // a unidade que já tem leitura no mês não é gerada de novo
+            vAND += " WHERE NOT EXISTS (SELECT 1 FROM LEITMENSAL L WHERE L.UNID_ID = UC_FATURAMENTO.UNID_ID AND L.ZONA = UC_FATURAMENTO.ZONA AND L.LIVRO = UC_FATURAMENTO.LIVRO AND L.CONTA = UC_FATURAMENTO.CONTA) ";
+            cmd.Parameters.AddWithValue("?DT_LEITANT", objLeitmensal.DT_LEITANT);
+            cmd.Parameters.AddWithValue("?DT_PROXIMA_LEIT", objLeitmensal.DT_PROXIMA_LEIT);
+            cmd.Parameters.AddWithValue("?DT_VCTO", objLeitmensal.DT_VCTO);
+            cmd.Parameters.AddWithValue("?DT_APREST", objLeitmensal.DT_APREST);
+            cmd.Parameters.AddWithValue("?DT_FATURAMENTO", objLeitmensal.DT_FATURAMENTO);
+            if (!string.IsNullOrEmpty(objLeitmensal.ZONA))
             {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    cmd = new MySqlCommand();
-
-                    vAND += " INSERT INTO LEITMENSAL (STATUS, ZONA, LIVRO, CONTA, CONS_ID, UNID_ID, ROTA, SEQ, NOME, SIT, FASE, CLASSE, TA, MEDIDOR, MEDKVARH, CONST, CONSTFP, LEIT_ANT, KVARH, LEIT_REVERSO_ANT, LEIT_IRRIGANTE_ANT, INT_MICRO_GERACAO, ENDERECO, MUNICIP, DIAVENC, ARREDONDA, TENSAO, CPFCNPJ, RGIE, INSC, BANCO, AGENCIA, CONTACORRENTE, BANARREC, DT_LEITANT, DT_PROXIMA_LEIT, DT_VCTO, DT_APREST, DT_FATURAMENTO) ";
-                    vAND += " SELECT 0, ZONA, LIVRO, CONTA, CONS_ID, UNID_ID, MID(ROTA, 1, 4), SEQUENCIA, NOME, SITUACAO, FASE, CLAS, TA, NUM, MEDKVARH, CONST, CONSTFP, ULTLEIT, ULTKVARH, ULTLEIT_REVERSO, ULTLEIT_IRRIGANTE, MICRO_GERACAO, END, CIDADE, DIAVENC, ARREDONDA, TENSAO, CPF_CNPJ, RG, INSC, BANCO, AGENC, CC, BANARREC, ?DT_LEITANT, ?DT_PROXIMA_LEIT, ?DT_VCTO, ?DT_APREST, ?DT_FATURAMENTO ";
-                    vAND += " FROM UC_FATURAMENTO ";
-                    // a unidade que já tem leitura no mês não é gerada de novo
-                    vAND += " WHERE NOT EXISTS (SELECT 1 FROM LEITMENSAL L WHERE L.UNID_ID = UC_FATURAMENTO.UNID_ID AND L.ZONA = UC_FATURAMENTO.ZONA AND L.LIVRO = UC_FATURAMENTO.LIVRO AND L.CONTA = UC_FATURAMENTO.CONTA) ";
-                    cmd.Parameters.AddWithValue("?DT_LEITANT", objLeitmensal.DT_LEITANT);
-                    cmd.Parameters.AddWithValue("?DT_PROXIMA_LEIT", objLeitmensal.DT_PROXIMA_LEIT);
-                    cmd.Parameters.AddWithValue("?DT_VCTO", objLeitmensal.DT_VCTO);
-                    cmd.Parameters.AddWithValue("?DT_APREST", objLeitmensal.DT_APREST);
-                    cmd.Parameters.AddWithValue("?DT_FATURAMENTO", objLeitmensal.DT_FATURAMENTO);
-                    if (!string.IsNullOrEmpty(objLeitmensal.ZONA))
-                    {
-                        vAND += " AND UC_FATURAMENTO.ZONA = ?ZONA ";
-                        cmd.Parameters.AddWithValue("?ZONA", objLeitmensal.ZONA);
-                    }
-                    if (!string.IsNullOrEmpty(objLeitmensal.LIVRO))
-                    {
-                        vAND += " AND UC_FATURAMENTO.LIVRO = ?LIVRO ";
-                        cmd.Parameters.AddWithValue("?LIVRO", objLeitmensal.LIVRO);
-                    }
-                    if (!string.IsNullOrEmpty(objLeitmensal.CONTA))
-                    {
-                        vAND += " AND UC_FATURAMENTO.CONTA = ?CONTA ";
-                        cmd.Parameters.AddWithValue("?CONTA", objLeitmensal.CONTA);
-                    }
-                    if (!string.IsNullOrEmpty(objLeitmensal.ROTA))
-                    {
-                        vAND += " AND MID(UC_FATURAMENTO.ROTA, 1, 4) = ?ROTA ";
-                        cmd.Parameters.AddWithValue("?ROTA", objLeitmensal.ROTA);
-                    }
-                    if (!string.IsNullOrEmpty(objLeitmensal.ROTA_INICIAL) && !string.IsNullOrEmpty(objLeitmensal.ROTA_FINAL))
-                    {
-                        vAND += " AND CAST(MID(UC_FATURAMENTO.ROTA, 1, 4) AS UNSIGNED) BETWEEN ?ROTA_INICIAL AND ?ROTA_FINAL ";
-                        cmd.Parameters.AddWithValue("?ROTA_INICIAL", objLeitmensal.ROTA_INICIAL);
-                        cmd.Parameters.AddWithValue("?ROTA_FINAL", objLeitmensal.ROTA_FINAL);
-                    }
-
-                    cmd.CommandText = QueryExecute;
-                    gerenciador.Execute(cmd);
-                }
+                vAND += " AND UC_FATURAMENTO.ZONA = ?ZONA ";
+                cmd.Parameters.AddWithValue("?ZONA", objLeitmensal.ZONA);
             }
-            catch (Exception)
+            if (!string.IsNullOrEmpty(objLeitmensal.LIVRO))
             {
-                throw;
+                vAND += " AND UC_FATURAMENTO.LIVRO = ?LIVRO ";
+                cmd.Parameters.AddWithValue("?LIVRO", objLeitmensal.LIVRO);
             }
-            finally
+            if (!string.IsNullOrEmpty(objLeitmensal.CONTA))
             {
-                if (cmd != null)
-                    cmd.Dispose();
+                vAND += " AND UC_FATURAMENTO.CONTA = ?CONTA ";
+                cmd.Parameters.AddWithValue("?CONTA", objLeitmensal.CONTA);
             }
+            if (!string.IsNullOrEmpty(objLeitmensal.ROTA))
+            {
+                vAND += " AND MID(UC_FATURAMENTO.ROTA, 1, 4) = ?ROTA ";
+                cmd.Parameters.AddWithValue("?ROTA", objLeitmensal.ROTA);
+            }
+            if (!string.IsNullOrEmpty(objLeitmensal.ROTA_INICIAL) && !string.IsNullOrEmpty(objLeitmensal.ROTA_FINAL))
+            {
+                vAND += " AND CAST(MID(UC_FATURAMENTO.ROTA, 1, 4) AS UNSIGNED) BETWEEN ?ROTA_INICIAL AND ?ROTA_FINAL ";
+                cmd.Parameters.AddWithValue("?ROTA_INICIAL", objLeitmensal.ROTA_INICIAL);
+                cmd.Parameters.AddWithValue("?ROTA_FINAL", objLeitmensal.ROTA_FINAL);
+            }
+
+            Executar(cmd, QueryExecute);
         }
         #endregion
 
@@ -394,228 +457,7 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Update(entidadeLeitmensal objLeitmensal)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    cmd = new MySqlCommand();
-
-                    vFILTER += "STATUS                              = ?STATUS, ";
-                    vFILTER += "CONS_ID                             = ?CONS_ID, ";
-                    vFILTER += "ROTA                                = ?ROTA, ";
-                    vFILTER += "SEQ                                 = ?SEQ, ";
-                    vFILTER += "NOME                                = ?NOME, ";
-                    vFILTER += "SIT                                 = ?SIT, ";
-                    vFILTER += "FASE                                = ?FASE, ";
-                    vFILTER += "CLASSE                              = ?CLASSE, ";
-                    vFILTER += "TA                                  = ?TA, ";
-                    vFILTER += "DT_APREST                           = ?DT_APREST, ";
-                    vFILTER += "DT_FATURAMENTO                      = ?DT_FATURAMENTO, ";
-                    vFILTER += "DT_LEITANT                          = ?DT_LEITANT, ";
-                    vFILTER += "DT_LEIT                             = ?DT_LEIT, ";
-                    vFILTER += "DT_PROXIMA_LEIT                     = ?DT_PROXIMA_LEIT, ";
-                    vFILTER += "DT_VCTO                             = ?DT_VCTO, ";
-                    vFILTER += "DT_VECTOPP                          = ?DT_VECTOPP, ";
-                    vFILTER += "MEDIDOR                             = ?MEDIDOR, ";
-                    vFILTER += "MEDKVARH                            = ?MEDKVARH, ";
-                    vFILTER += "CONST                               = ?CONST, ";
-                    vFILTER += "CONSTFP                             = ?CONSTFP, ";
-                    vFILTER += "FP                                  = ?FP, ";
-                    vFILTER += "MEDIA                               = ?MEDIA, ";
-                    vFILTER += "OCORRENC                            = ?OCORRENC, ";
-                    vFILTER += "LEIT_ANT                            = ?LEIT_ANT, ";
-                    vFILTER += "LEIT_ATUAL                          = ?LEIT_ATUAL, ";
-                    vFILTER += "RESIDUO                             = ?RESIDUO, ";
-                    vFILTER += "CONSUMO                             = ?CONSUMO, ";
-                    vFILTER += "CONSUMOFAT                          = ?CONSUMOFAT, ";
-                    vFILTER += "LEITURA_ANT_PONTA                   = ?LEITURA_ANT_PONTA, ";
-                    vFILTER += "LEITURA_ATUAL_PONTA                 = ?LEITURA_ATUAL_PONTA, ";
-                    vFILTER += "RESIDUO_PONTA                       = ?RESIDUO_PONTA, ";
-                    vFILTER += "KWH_PONTA                           = ?KWH_PONTA, ";
-                    vFILTER += "LEITURA_ANT_INTERMEDIARIO           = ?LEITURA_ANT_INTERMEDIARIO, ";
-                    vFILTER += "LEITURA_ATUAL_INTERMEDIARIO         = ?LEITURA_ATUAL_INTERMEDIARIO, ";
-                    vFILTER += "RESIDUO_INTERMEDIARIO               = ?RESIDUO_INTERMEDIARIO, ";
-                    vFILTER += "KWH_INTERMEDIARIO                   = ?KWH_INTERMEDIARIO, ";
-                    vFILTER += "LEITURA_ANT_FORA_PONTA              = ?LEITURA_ANT_FORA_PONTA, ";
-                    vFILTER += "LEITURA_ATUAL_FORA_PONTA            = ?LEITURA_ATUAL_FORA_PONTA, ";
-                    vFILTER += "RESIDUO_FORA_PONTA                  = ?RESIDUO_FORA_PONTA, ";
-                    vFILTER += "KWH_FORA_PONTA                      = ?KWH_FORA_PONTA, ";
-                    vFILTER += "LEIT_IRRIGANTE_ANT                  = ?LEIT_IRRIGANTE_ANT, ";
-                    vFILTER += "LEIT_IRRIGANTE_ATUAL                = ?LEIT_IRRIGANTE_ATUAL, ";
-                    vFILTER += "RESIDUO_IRRIGANTE                   = ?RESIDUO_IRRIGANTE, ";
-                    vFILTER += "KWH_IRRIGANTE                       = ?KWH_IRRIGANTE, ";
-                    vFILTER += "KWH_IRRIGANTE_FAT                   = ?KWH_IRRIGANTE_FAT, ";
-                    vFILTER += "LEIT_REVERSO_ANT                    = ?LEIT_REVERSO_ANT, ";
-                    vFILTER += "LEIT_REVERSO_ATUAL                  = ?LEIT_REVERSO_ATUAL, ";
-                    vFILTER += "KWH_REVERSO_RES                     = ?KWH_REVERSO_RES, ";
-                    vFILTER += "KWH_REVERSO                         = ?KWH_REVERSO, ";
-                    vFILTER += "KWH_REVERSO_FAT                     = ?KWH_REVERSO_FAT, ";
-                    vFILTER += "LEIT_ANTERIOR_REVERSO_PONTA         = ?LEIT_ANTERIOR_REVERSO_PONTA, ";
-                    vFILTER += "LEIT_ATUAL_REVERSO_PONTA            = ?LEIT_ATUAL_REVERSO_PONTA, ";
-                    vFILTER += "RESIDUO_REVERSO_PONTA               = ?RESIDUO_REVERSO_PONTA, ";
-                    vFILTER += "KWH_REVERSO_PONTA                   = ?KWH_REVERSO_PONTA, ";
-                    vFILTER += "LEIT_ANTERIOR_REVERSO_INTERMEDIARIO = ?LEIT_ANTERIOR_REVERSO_INTERMEDIARIO, ";
-                    vFILTER += "LEIT_ATUAL_REVERSO_INTERMEDIARIO    = ?LEIT_ATUAL_REVERSO_INTERMEDIARIO, ";
-                    vFILTER += "RESIDUO_REVERSO_INTERMEDIARIO       = ?RESIDUO_REVERSO_INTERMEDIARIO, ";
-                    vFILTER += "KWH_REVERSO_INTERMEDIARIO           = ?KWH_REVERSO_INTERMEDIARIO, ";
-                    vFILTER += "LEIT_ANTERIOR_REVERSO_FORA_PONTA    = ?LEIT_ANTERIOR_REVERSO_FORA_PONTA, ";
-                    vFILTER += "LEIT_ATUAL_REVERSO_FORA_PONTA       = ?LEIT_ATUAL_REVERSO_FORA_PONTA, ";
-                    vFILTER += "RESIDUO_REVERSO_FORA_PONTA          = ?RESIDUO_REVERSO_FORA_PONTA, ";
-                    vFILTER += "KWH_REVERSO_FORA_PONTA              = ?KWH_REVERSO_FORA_PONTA, ";
-                    vFILTER += "KVARH                               = ?KVARH, ";
-                    vFILTER += "KVARHATUAL                          = ?KVARHATUAL, ";
-                    vFILTER += "CONSUMOKVARH                        = ?CONSUMOKVARH, ";
-                    vFILTER += "VERIFICADO                          = ?VERIFICADO, ";
-                    vFILTER += "MEDIA_CRITICA                       = ?MEDIA_CRITICA, ";
-                    vFILTER += "INT_MICRO_GERACAO                   = ?INT_MICRO_GERACAO, ";
-                    vFILTER += "MICRO_GERACAO_DISTRIBUIDA           = ?MICRO_GERACAO_DISTRIBUIDA, ";
-                    vFILTER += "ULT_LEIT_CORTE                      = ?ULT_LEIT_CORTE, ";
-                    vFILTER += "KWH_REVERSO_MES_ANT                 = ?KWH_REVERSO_MES_ANT, ";
-                    vFILTER += "KWH_IRRIGANTE_RES                   = ?KWH_IRRIGANTE_RES, ";
-                    vFILTER += "KWH_RECEBIDO_PONTA                  = ?KWH_RECEBIDO_PONTA, ";
-                    vFILTER += "KWH_RECEBIDO_INTERMEDIARIA          = ?KWH_RECEBIDO_INTERMEDIARIA, ";
-                    vFILTER += "KWH_RECEBIDO_FORA_PONTA             = ?KWH_RECEBIDO_FORA_PONTA, ";
-                    vFILTER += "ENDERECO                            = ?ENDERECO, ";
-                    vFILTER += "MUNICIP                             = ?MUNICIP, ";
-                    vFILTER += "DIAVENC                             = ?DIAVENC, ";
-                    vFILTER += "ARREDONDA                           = ?ARREDONDA, ";
-                    vFILTER += "CPOF                                = ?CPOF, ";
-                    vFILTER += "TENSAO                              = ?TENSAO, ";
-                    vFILTER += "CPFCNPJ                             = ?CPFCNPJ, ";
-                    vFILTER += "RGIE                                = ?RGIE, ";
-                    vFILTER += "INSC                                = ?INSC, ";
-                    vFILTER += "BANCO                               = ?BANCO, ";
-                    vFILTER += "AGENCIA                             = ?AGENCIA, ";
-                    vFILTER += "CONTACORRENTE                       = ?CONTACORRENTE, ";
-                    vFILTER += "BANARREC                            = ?BANARREC, ";
-                    vFILTER += "LEIT_AJUST                          = ?LEIT_AJUST, ";
-                    vFILTER += "CONSTI                              = ?CONSTI, ";
-                    vFILTER += "CUSTO_CONEXAO                       = ?CUSTO_CONEXAO, ";
-                    vFILTER += "FOTO_EVIDENCIA                      = ?FOTO_EVIDENCIA, ";
-                    vFILTER += "MICRO_GERACAO                       = ?MICRO_GERACAO ";
-
-                    cmd.Parameters.AddWithValue("?STATUS", objLeitmensal.STATUS);
-                    cmd.Parameters.AddWithValue("?CONS_ID", objLeitmensal.CONS_ID);
-                    cmd.Parameters.AddWithValue("?ROTA", objLeitmensal.ROTA);
-                    cmd.Parameters.AddWithValue("?SEQ", objLeitmensal.SEQ);
-                    cmd.Parameters.AddWithValue("?NOME", objLeitmensal.NOME);
-                    cmd.Parameters.AddWithValue("?SIT", objLeitmensal.SIT);
-                    cmd.Parameters.AddWithValue("?FASE", objLeitmensal.FASE);
-                    cmd.Parameters.AddWithValue("?CLASSE", objLeitmensal.CLASSE);
-                    cmd.Parameters.AddWithValue("?TA", objLeitmensal.TA);
-                    cmd.Parameters.AddWithValue("?DT_APREST", objLeitmensal.DT_APREST);
-                    cmd.Parameters.AddWithValue("?DT_FATURAMENTO", objLeitmensal.DT_FATURAMENTO);
-                    cmd.Parameters.AddWithValue("?DT_LEITANT", objLeitmensal.DT_LEITANT);
-                    cmd.Parameters.AddWithValue("?DT_LEIT", objLeitmensal.DT_LEIT);
-                    cmd.Parameters.AddWithValue("?DT_PROXIMA_LEIT", objLeitmensal.DT_PROXIMA_LEIT);
-                    cmd.Parameters.AddWithValue("?DT_VCTO", objLeitmensal.DT_VCTO);
-                    cmd.Parameters.AddWithValue("?DT_VECTOPP", objLeitmensal.DT_VECTOPP);
-                    cmd.Parameters.AddWithValue("?MEDIDOR", objLeitmensal.MEDIDOR);
-                    cmd.Parameters.AddWithValue("?MEDKVARH", objLeitmensal.MEDKVARH);
-                    cmd.Parameters.AddWithValue("?CONST", objLeitmensal.CONST);
-                    cmd.Parameters.AddWithValue("?CONSTFP", objLeitmensal.CONSTFP);
-                    cmd.Parameters.AddWithValue("?FP", objLeitmensal.FP);
-                    cmd.Parameters.AddWithValue("?MEDIA", objLeitmensal.MEDIA);
-                    cmd.Parameters.AddWithValue("?OCORRENC", objLeitmensal.OCORRENC);
-                    cmd.Parameters.AddWithValue("?LEIT_ANT", objLeitmensal.LEIT_ANT);
-                    cmd.Parameters.AddWithValue("?LEIT_ATUAL", objLeitmensal.LEIT_ATUAL);
-                    cmd.Parameters.AddWithValue("?RESIDUO", objLeitmensal.RESIDUO);
-                    cmd.Parameters.AddWithValue("?CONSUMO", objLeitmensal.CONSUMO);
-                    cmd.Parameters.AddWithValue("?CONSUMOFAT", objLeitmensal.CONSUMOFAT);
-                    cmd.Parameters.AddWithValue("?LEITURA_ANT_PONTA", objLeitmensal.LEITURA_ANT_PONTA);
-                    cmd.Parameters.AddWithValue("?LEITURA_ATUAL_PONTA", objLeitmensal.LEITURA_ATUAL_PONTA);
-                    cmd.Parameters.AddWithValue("?RESIDUO_PONTA", objLeitmensal.RESIDUO_PONTA);
-                    cmd.Parameters.AddWithValue("?KWH_PONTA", objLeitmensal.KWH_PONTA);
-                    cmd.Parameters.AddWithValue("?LEITURA_ANT_INTERMEDIARIO", objLeitmensal.LEITURA_ANT_INTERMEDIARIO);
-                    cmd.Parameters.AddWithValue("?LEITURA_ATUAL_INTERMEDIARIO", objLeitmensal.LEITURA_ATUAL_INTERMEDIARIO);
-                    cmd.Parameters.AddWithValue("?RESIDUO_INTERMEDIARIO", objLeitmensal.RESIDUO_INTERMEDIARIO);
-                    cmd.Parameters.AddWithValue("?KWH_INTERMEDIARIO", objLeitmensal.KWH_INTERMEDIARIO);
-                    cmd.Parameters.AddWithValue("?LEITURA_ANT_FORA_PONTA", objLeitmensal.LEITURA_ANT_FORA_PONTA);
-                    cmd.Parameters.AddWithValue("?LEITURA_ATUAL_FORA_PONTA", objLeitmensal.LEITURA_ATUAL_FORA_PONTA);
-                    cmd.Parameters.AddWithValue("?RESIDUO_FORA_PONTA", objLeitmensal.RESIDUO_FORA_PONTA);
-                    cmd.Parameters.AddWithValue("?KWH_FORA_PONTA", objLeitmensal.KWH_FORA_PONTA);
-                    cmd.Parameters.AddWithValue("?LEIT_IRRIGANTE_ANT", objLeitmensal.LEIT_IRRIGANTE_ANT);
-                    cmd.Parameters.AddWithValue("?LEIT_IRRIGANTE_ATUAL", objLeitmensal.LEIT_IRRIGANTE_ATUAL);
-                    cmd.Parameters.AddWithValue("?RESIDUO_IRRIGANTE", objLeitmensal.RESIDUO_IRRIGANTE);
-                    cmd.Parameters.AddWithValue("?KWH_IRRIGANTE", objLeitmensal.KWH_IRRIGANTE);
-                    cmd.Parameters.AddWithValue("?KWH_IRRIGANTE_FAT", objLeitmensal.KWH_IRRIGANTE_FAT);
-                    cmd.Parameters.AddWithValue("?LEIT_REVERSO_ANT", objLeitmensal.LEIT_REVERSO_ANT);
-                    cmd.Parameters.AddWithValue("?LEIT_REVERSO_ATUAL", objLeitmensal.LEIT_REVERSO_ATUAL);
-                    cmd.Parameters.AddWithValue("?KWH_REVERSO_RES", objLeitmensal.KWH_REVERSO_RES);
-                    cmd.Parameters.AddWithValue("?KWH_REVERSO", objLeitmensal.KWH_REVERSO);
-                    cmd.Parameters.AddWithValue("?KWH_REVERSO_FAT", objLeitmensal.KWH_REVERSO_FAT);
-                    cmd.Parameters.AddWithValue("?LEIT_ANTERIOR_REVERSO_PONTA", objLeitmensal.LEIT_ANTERIOR_REVERSO_PONTA);
-                    cmd.Parameters.AddWithValue("?LEIT_ATUAL_REVERSO_PONTA", objLeitmensal.LEIT_ATUAL_REVERSO_PONTA);
-                    cmd.Parameters.AddWithValue("?RESIDUO_REVERSO_PONTA", objLeitmensal.RESIDUO_REVERSO_PONTA);
-                    cmd.Parameters.AddWithValue("?KWH_REVERSO_PONTA", objLeitmensal.KWH_REVERSO_PONTA);
-                    cmd.Parameters.AddWithValue("?LEIT_ANTERIOR_REVERSO_INTERMEDIARIO", objLeitmensal.LEIT_ANTERIOR_REVERSO_INTERMEDIARIO);
-                    cmd.Parameters.AddWithValue("?LEIT_ATUAL_REVERSO_INTERMEDIARIO", objLeitmensal.LEIT_ATUAL_REVERSO_INTERMEDIARIO);
-                    cmd.Parameters.AddWithValue("?RESIDUO_REVERSO_INTERMEDIARIO", objLeitmensal.RESIDUO_REVERSO_INTERMEDIARIO);
-                    cmd.Parameters.AddWithValue("?KWH_REVERSO_INTERMEDIARIO", objLeitmensal.KWH_REVERSO_INTERMEDIARIO);
-                    cmd.Parameters.AddWithValue("?LEIT_ANTERIOR_REVERSO_FORA_PONTA", objLeitmensal.LEIT_ANTERIOR_REVERSO_FORA_PONTA);
-                    cmd.Parameters.AddWithValue("?LEIT_ATUAL_REVERSO_FORA_PONTA", objLeitmensal.LEIT_ATUAL_REVERSO_FORA_PONTA);
-                    cmd.Parameters.AddWithValue("?RESIDUO_REVERSO_FORA_PONTA", objLeitmensal.RESIDUO_REVERSO_FORA_PONTA);
-                    cmd.Parameters.AddWithValue("?KWH_REVERSO_FORA_PONTA", objLeitmensal.KWH_REVERSO_FORA_PONTA);
-                    cmd.Parameters.AddWithValue("?KVARH", objLeitmensal.KVARH);
-                    cmd.Parameters.AddWithValue("?KVARHATUAL", objLeitmensal.KVARHATUAL);
-                    cmd.Parameters.AddWithValue("?CONSUMOKVARH", objLeitmensal.CONSUMOKVARH);
-                    cmd.Parameters.AddWithValue("?VERIFICADO", objLeitmensal.VERIFICADO);
-                    cmd.Parameters.AddWithValue("?MEDIA_CRITICA", objLeitmensal.MEDIA_CRITICA);
-                    cmd.Parameters.AddWithValue("?INT_MICRO_GERACAO", objLeitmensal.INT_MICRO_GERACAO);
-                    cmd.Parameters.AddWithValue("?MICRO_GERACAO_DISTRIBUIDA", objLeitmensal.MICRO_GERACAO_DISTRIBUIDA);
-                    cmd.Parameters.AddWithValue("?ULT_LEIT_CORTE", objLeitmensal.ULT_LEIT_CORTE);
-                    cmd.Parameters.AddWithValue("?KWH_REVERSO_MES_ANT", objLeitmensal.KWH_REVERSO_MES_ANT);
-                    cmd.Parameters.AddWithValue("?KWH_IRRIGANTE_RES", objLeitmensal.KWH_IRRIGANTE_RES);
-                    cmd.Parameters.AddWithValue("?KWH_RECEBIDO_PONTA", objLeitmensal.KWH_RECEBIDO_PONTA);
-                    cmd.Parameters.AddWithValue("?KWH_RECEBIDO_INTERMEDIARIA", objLeitmensal.KWH_RECEBIDO_INTERMEDIARIA);
-                    cmd.Parameters.AddWithValue("?KWH_RECEBIDO_FORA_PONTA", objLeitmensal.KWH_RECEBIDO_FORA_PONTA);
-                    cmd.Parameters.AddWithValue("?ENDERECO", objLeitmensal.ENDERECO);
-                    cmd.Parameters.AddWithValue("?MUNICIP", objLeitmensal.MUNICIP);
-                    cmd.Parameters.AddWithValue("?DIAVENC", objLeitmensal.DIAVENC);
-                    cmd.Parameters.AddWithValue("?ARREDONDA", objLeitmensal.ARREDONDA);
-                    cmd.Parameters.AddWithValue("?CPOF", objLeitmensal.CPOF);
-                    cmd.Parameters.AddWithValue("?TENSAO", objLeitmensal.TENSAO);
-                    cmd.Parameters.AddWithValue("?CPFCNPJ", objLeitmensal.CPFCNPJ);
-                    cmd.Parameters.AddWithValue("?RGIE", objLeitmensal.RGIE);
-                    cmd.Parameters.AddWithValue("?INSC", objLeitmensal.INSC);
-                    cmd.Parameters.AddWithValue("?BANCO", objLeitmensal.BANCO);
-                    cmd.Parameters.AddWithValue("?AGENCIA", objLeitmensal.AGENCIA);
-                    cmd.Parameters.AddWithValue("?CONTACORRENTE", objLeitmensal.CONTACORRENTE);
-                    cmd.Parameters.AddWithValue("?BANARREC", objLeitmensal.BANARREC);
-                    cmd.Parameters.AddWithValue("?LEIT_AJUST", objLeitmensal.LEIT_AJUST);
-                    cmd.Parameters.AddWithValue("?CONSTI", objLeitmensal.CONSTI);
-                    cmd.Parameters.AddWithValue("?CUSTO_CONEXAO", objLeitmensal.CUSTO_CONEXAO);
-                    cmd.Parameters.AddWithValue("?FOTO_EVIDENCIA", objLeitmensal.FOTO_EVIDENCIA);
-                    cmd.Parameters.AddWithValue("?MICRO_GERACAO", objLeitmensal.MICRO_GERACAO);
-
-                    vAND += " AND ZONA = ?ZONA ";
-                    vAND += " AND LIVRO = ?LIVRO ";
-                    vAND += " AND CONTA = ?CONTA ";
-                    vAND += " AND UNID_ID = ?UNID_ID ";
-                    cmd.Parameters.AddWithValue("?ZONA", objLeitmensal.ZONA);
-                    cmd.Parameters.AddWithValue("?LIVRO", objLeitmensal.LIVRO);
-                    cmd.Parameters.AddWithValue("?CONTA", objLeitmensal.CONTA);
-                    cmd.Parameters.AddWithValue("?UNID_ID", objLeitmensal.UNID_ID);
-
-                    cmd.CommandText = QueryUpdate;
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            Gravar(objLeitmensal, false);
         }
         #endregion
 
@@ -625,62 +467,31 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Update_1(entidadeLeitmensal objLeitmensal)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            MySqlCommand cmd = new MySqlCommand();
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+            vFILTER += "LEIT_ATUAL                  = ?LEIT_ATUAL, ";
+            vFILTER += "LEITURA_ATUAL_PONTA         = ?LEITURA_ATUAL_PONTA, ";
+            vFILTER += "LEITURA_ATUAL_INTERMEDIARIO = ?LEITURA_ATUAL_INTERMEDIARIO, ";
+            vFILTER += "LEITURA_ATUAL_FORA_PONTA    = ?LEITURA_ATUAL_FORA_PONTA, ";
+            vFILTER += "LEIT_REVERSO_ATUAL          = ?LEIT_REVERSO_ATUAL, ";
+            vFILTER += "LEIT_IRRIGANTE_ATUAL        = ?LEIT_IRRIGANTE_ATUAL, ";
+            vFILTER += "KVARHATUAL                  = ?KVARHATUAL, ";
+            vFILTER += "OCORRENC                    = ?OCORRENC, ";
+            vFILTER += "DT_LEIT                     = ?DT_LEIT, ";
+            vFILTER += "STATUS                      = ?STATUS ";
 
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    cmd = new MySqlCommand();
+            cmd.Parameters.AddWithValue("?LEIT_ATUAL", objLeitmensal.LEIT_ATUAL);
+            cmd.Parameters.AddWithValue("?LEITURA_ATUAL_PONTA", objLeitmensal.LEITURA_ATUAL_PONTA);
+            cmd.Parameters.AddWithValue("?LEITURA_ATUAL_INTERMEDIARIO", objLeitmensal.LEITURA_ATUAL_INTERMEDIARIO);
+            cmd.Parameters.AddWithValue("?LEITURA_ATUAL_FORA_PONTA", objLeitmensal.LEITURA_ATUAL_FORA_PONTA);
+            cmd.Parameters.AddWithValue("?LEIT_REVERSO_ATUAL", objLeitmensal.LEIT_REVERSO_ATUAL);
+            cmd.Parameters.AddWithValue("?LEIT_IRRIGANTE_ATUAL", objLeitmensal.LEIT_IRRIGANTE_ATUAL);
+            cmd.Parameters.AddWithValue("?KVARHATUAL", objLeitmensal.KVARHATUAL);
+            cmd.Parameters.AddWithValue("?OCORRENC", objLeitmensal.OCORRENC);
+            cmd.Parameters.AddWithValue("?DT_LEIT", objLeitmensal.DT_LEIT);
+            cmd.Parameters.AddWithValue("?STATUS", objLeitmensal.STATUS);
 
-                    vFILTER += "LEIT_ATUAL                  = ?LEIT_ATUAL, ";
-                    vFILTER += "LEITURA_ATUAL_PONTA         = ?LEITURA_ATUAL_PONTA, ";
-                    vFILTER += "LEITURA_ATUAL_INTERMEDIARIO = ?LEITURA_ATUAL_INTERMEDIARIO, ";
-                    vFILTER += "LEITURA_ATUAL_FORA_PONTA    = ?LEITURA_ATUAL_FORA_PONTA, ";
-                    vFILTER += "LEIT_REVERSO_ATUAL          = ?LEIT_REVERSO_ATUAL, ";
-                    vFILTER += "LEIT_IRRIGANTE_ATUAL        = ?LEIT_IRRIGANTE_ATUAL, ";
-                    vFILTER += "KVARHATUAL                  = ?KVARHATUAL, ";
-                    vFILTER += "OCORRENC                    = ?OCORRENC, ";
-                    vFILTER += "DT_LEIT                     = ?DT_LEIT, ";
-                    vFILTER += "STATUS                      = ?STATUS ";
-
-                    cmd.Parameters.AddWithValue("?LEIT_ATUAL", objLeitmensal.LEIT_ATUAL);
-                    cmd.Parameters.AddWithValue("?LEITURA_ATUAL_PONTA", objLeitmensal.LEITURA_ATUAL_PONTA);
-                    cmd.Parameters.AddWithValue("?LEITURA_ATUAL_INTERMEDIARIO", objLeitmensal.LEITURA_ATUAL_INTERMEDIARIO);
-                    cmd.Parameters.AddWithValue("?LEITURA_ATUAL_FORA_PONTA", objLeitmensal.LEITURA_ATUAL_FORA_PONTA);
-                    cmd.Parameters.AddWithValue("?LEIT_REVERSO_ATUAL", objLeitmensal.LEIT_REVERSO_ATUAL);
-                    cmd.Parameters.AddWithValue("?LEIT_IRRIGANTE_ATUAL", objLeitmensal.LEIT_IRRIGANTE_ATUAL);
-                    cmd.Parameters.AddWithValue("?KVARHATUAL", objLeitmensal.KVARHATUAL);
-                    cmd.Parameters.AddWithValue("?OCORRENC", objLeitmensal.OCORRENC);
-                    cmd.Parameters.AddWithValue("?DT_LEIT", objLeitmensal.DT_LEIT);
-                    cmd.Parameters.AddWithValue("?STATUS", objLeitmensal.STATUS);
-
-                    vAND += " AND ZONA = ?ZONA ";
-                    vAND += " AND LIVRO = ?LIVRO ";
-                    vAND += " AND CONTA = ?CONTA ";
-                    vAND += " AND UNID_ID = ?UNID_ID ";
-                    cmd.Parameters.AddWithValue("?ZONA", objLeitmensal.ZONA);
-                    cmd.Parameters.AddWithValue("?LIVRO", objLeitmensal.LIVRO);
-                    cmd.Parameters.AddWithValue("?CONTA", objLeitmensal.CONTA);
-                    cmd.Parameters.AddWithValue("?UNID_ID", objLeitmensal.UNID_ID);
-
-                    cmd.CommandText = QueryUpdate;
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            AtualizarUnidade(cmd, objLeitmensal);
         }
         #endregion
 
@@ -690,78 +501,47 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Update_2(entidadeLeitmensal objLeitmensal)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            MySqlCommand cmd = new MySqlCommand();
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+            vFILTER += "CONSUMO               = ?CONSUMO, ";
+            vFILTER += "CONSUMOFAT            = ?CONSUMOFAT, ";
+            vFILTER += "RESIDUO               = ?RESIDUO, ";
+            vFILTER += "MEDIA                 = ?MEDIA, ";
+            vFILTER += "KWH_PONTA             = ?KWH_PONTA, ";
+            vFILTER += "RESIDUO_PONTA         = ?RESIDUO_PONTA, ";
+            vFILTER += "KWH_INTERMEDIARIO     = ?KWH_INTERMEDIARIO, ";
+            vFILTER += "RESIDUO_INTERMEDIARIO = ?RESIDUO_INTERMEDIARIO, ";
+            vFILTER += "KWH_FORA_PONTA        = ?KWH_FORA_PONTA, ";
+            vFILTER += "RESIDUO_FORA_PONTA    = ?RESIDUO_FORA_PONTA, ";
+            vFILTER += "KWH_IRRIGANTE         = ?KWH_IRRIGANTE, ";
+            vFILTER += "RESIDUO_IRRIGANTE     = ?RESIDUO_IRRIGANTE, ";
+            vFILTER += "KWH_IRRIGANTE_FAT     = ?KWH_IRRIGANTE_FAT, ";
+            vFILTER += "KWH_IRRIGANTE_RES     = ?KWH_IRRIGANTE_RES, ";
+            vFILTER += "KWH_REVERSO           = ?KWH_REVERSO, ";
+            vFILTER += "KWH_REVERSO_RES       = ?KWH_REVERSO_RES, ";
+            vFILTER += "KWH_REVERSO_FAT       = ?KWH_REVERSO_FAT, ";
+            vFILTER += "CONSUMOKVARH          = ?CONSUMOKVARH ";
 
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    cmd = new MySqlCommand();
+            cmd.Parameters.AddWithValue("?CONSUMO", objLeitmensal.CONSUMO);
+            cmd.Parameters.AddWithValue("?CONSUMOFAT", objLeitmensal.CONSUMOFAT);
+            cmd.Parameters.AddWithValue("?RESIDUO", objLeitmensal.RESIDUO);
+            cmd.Parameters.AddWithValue("?MEDIA", objLeitmensal.MEDIA);
+            cmd.Parameters.AddWithValue("?KWH_PONTA", objLeitmensal.KWH_PONTA);
+            cmd.Parameters.AddWithValue("?RESIDUO_PONTA", objLeitmensal.RESIDUO_PONTA);
+            cmd.Parameters.AddWithValue("?KWH_INTERMEDIARIO", objLeitmensal.KWH_INTERMEDIARIO);
+            cmd.Parameters.AddWithValue("?RESIDUO_INTERMEDIARIO", objLeitmensal.RESIDUO_INTERMEDIARIO);
+            cmd.Parameters.AddWithValue("?KWH_FORA_PONTA", objLeitmensal.KWH_FORA_PONTA);
+            cmd.Parameters.AddWithValue("?RESIDUO_FORA_PONTA", objLeitmensal.RESIDUO_FORA_PONTA);
+            cmd.Parameters.AddWithValue("?KWH_IRRIGANTE", objLeitmensal.KWH_IRRIGANTE);
+            cmd.Parameters.AddWithValue("?RESIDUO_IRRIGANTE", objLeitmensal.RESIDUO_IRRIGANTE);
+            cmd.Parameters.AddWithValue("?KWH_IRRIGANTE_FAT", objLeitmensal.KWH_IRRIGANTE_FAT);
+            cmd.Parameters.AddWithValue("?KWH_IRRIGANTE_RES", objLeitmensal.KWH_IRRIGANTE_RES);
+            cmd.Parameters.AddWithValue("?KWH_REVERSO", objLeitmensal.KWH_REVERSO);
+            cmd.Parameters.AddWithValue("?KWH_REVERSO_RES", objLeitmensal.KWH_REVERSO_RES);
+            cmd.Parameters.AddWithValue("?KWH_REVERSO_FAT", objLeitmensal.KWH_REVERSO_FAT);
+            cmd.Parameters.AddWithValue("?CONSUMOKVARH", objLeitmensal.CONSUMOKVARH);
 
-                    vFILTER += "CONSUMO               = ?CONSUMO, ";
-                    vFILTER += "CONSUMOFAT            = ?CONSUMOFAT, ";
-                    vFILTER += "RESIDUO               = ?RESIDUO, ";
-                    vFILTER += "MEDIA                 = ?MEDIA, ";
-                    vFILTER += "KWH_PONTA             = ?KWH_PONTA, ";
-                    vFILTER += "RESIDUO_PONTA         = ?RESIDUO_PONTA, ";
-                    vFILTER += "KWH_INTERMEDIARIO     = ?KWH_INTERMEDIARIO, ";
-                    vFILTER += "RESIDUO_INTERMEDIARIO = ?RESIDUO_INTERMEDIARIO, ";
-                    vFILTER += "KWH_FORA_PONTA        = ?KWH_FORA_PONTA, ";
-                    vFILTER += "RESIDUO_FORA_PONTA    = ?RESIDUO_FORA_PONTA, ";
-                    vFILTER += "KWH_IRRIGANTE         = ?KWH_IRRIGANTE, ";
-                    vFILTER += "RESIDUO_IRRIGANTE     = ?RESIDUO_IRRIGANTE, ";
-                    vFILTER += "KWH_IRRIGANTE_FAT     = ?KWH_IRRIGANTE_FAT, ";
-                    vFILTER += "KWH_IRRIGANTE_RES     = ?KWH_IRRIGANTE_RES, ";
-                    vFILTER += "KWH_REVERSO           = ?KWH_REVERSO, ";
-                    vFILTER += "KWH_REVERSO_RES       = ?KWH_REVERSO_RES, ";
-                    vFILTER += "KWH_REVERSO_FAT       = ?KWH_REVERSO_FAT, ";
-                    vFILTER += "CONSUMOKVARH          = ?CONSUMOKVARH ";
-
-                    cmd.Parameters.AddWithValue("?CONSUMO", objLeitmensal.CONSUMO);
-                    cmd.Parameters.AddWithValue("?CONSUMOFAT", objLeitmensal.CONSUMOFAT);
-                    cmd.Parameters.AddWithValue("?RESIDUO", objLeitmensal.RESIDUO);
-                    cmd.Parameters.AddWithValue("?MEDIA", objLeitmensal.MEDIA);
-                    cmd.Parameters.AddWithValue("?KWH_PONTA", objLeitmensal.KWH_PONTA);
-                    cmd.Parameters.AddWithValue("?RESIDUO_PONTA", objLeitmensal.RESIDUO_PONTA);
-                    cmd.Parameters.AddWithValue("?KWH_INTERMEDIARIO", objLeitmensal.KWH_INTERMEDIARIO);
-                    cmd.Parameters.AddWithValue("?RESIDUO_INTERMEDIARIO", objLeitmensal.RESIDUO_INTERMEDIARIO);
-                    cmd.Parameters.AddWithValue("?KWH_FORA_PONTA", objLeitmensal.KWH_FORA_PONTA);
-                    cmd.Parameters.AddWithValue("?RESIDUO_FORA_PONTA", objLeitmensal.RESIDUO_FORA_PONTA);
-                    cmd.Parameters.AddWithValue("?KWH_IRRIGANTE", objLeitmensal.KWH_IRRIGANTE);
-                    cmd.Parameters.AddWithValue("?RESIDUO_IRRIGANTE", objLeitmensal.RESIDUO_IRRIGANTE);
-                    cmd.Parameters.AddWithValue("?KWH_IRRIGANTE_FAT", objLeitmensal.KWH_IRRIGANTE_FAT);
-                    cmd.Parameters.AddWithValue("?KWH_IRRIGANTE_RES", objLeitmensal.KWH_IRRIGANTE_RES);
-                    cmd.Parameters.AddWithValue("?KWH_REVERSO", objLeitmensal.KWH_REVERSO);
-                    cmd.Parameters.AddWithValue("?KWH_REVERSO_RES", objLeitmensal.KWH_REVERSO_RES);
-                    cmd.Parameters.AddWithValue("?KWH_REVERSO_FAT", objLeitmensal.KWH_REVERSO_FAT);
-                    cmd.Parameters.AddWithValue("?CONSUMOKVARH", objLeitmensal.CONSUMOKVARH);
-
-                    vAND += " AND ZONA = ?ZONA ";
-                    vAND += " AND LIVRO = ?LIVRO ";
-                    vAND += " AND CONTA = ?CONTA ";
-                    vAND += " AND UNID_ID = ?UNID_ID ";
-                    cmd.Parameters.AddWithValue("?ZONA", objLeitmensal.ZONA);
-                    cmd.Parameters.AddWithValue("?LIVRO", objLeitmensal.LIVRO);
-                    cmd.Parameters.AddWithValue("?CONTA", objLeitmensal.CONTA);
-                    cmd.Parameters.AddWithValue("?UNID_ID", objLeitmensal.UNID_ID);
-
-                    cmd.CommandText = QueryUpdate;
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            AtualizarUnidade(cmd, objLeitmensal);
         }
         #endregion
 
@@ -771,44 +551,12 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Update_3(entidadeLeitmensal objLeitmensal)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            MySqlCommand cmd = new MySqlCommand();
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+            vFILTER += "VERIFICADO = ?VERIFICADO ";
+            cmd.Parameters.AddWithValue("?VERIFICADO", objLeitmensal.VERIFICADO);
 
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    cmd = new MySqlCommand();
-
-                    vFILTER += "VERIFICADO = ?VERIFICADO ";
-
-                    cmd.Parameters.AddWithValue("?VERIFICADO", objLeitmensal.VERIFICADO);
-
-                    vAND += " AND ZONA = ?ZONA ";
-                    vAND += " AND LIVRO = ?LIVRO ";
-                    vAND += " AND CONTA = ?CONTA ";
-                    vAND += " AND UNID_ID = ?UNID_ID ";
-                    cmd.Parameters.AddWithValue("?ZONA", objLeitmensal.ZONA);
-                    cmd.Parameters.AddWithValue("?LIVRO", objLeitmensal.LIVRO);
-                    cmd.Parameters.AddWithValue("?CONTA", objLeitmensal.CONTA);
-                    cmd.Parameters.AddWithValue("?UNID_ID", objLeitmensal.UNID_ID);
-
-                    cmd.CommandText = QueryUpdate;
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            AtualizarUnidade(cmd, objLeitmensal);
         }
         #endregion
 
@@ -818,44 +566,12 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Update_4(entidadeLeitmensal objLeitmensal)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            MySqlCommand cmd = new MySqlCommand();
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+            vFILTER += "MEDIA_CRITICA = ?MEDIA_CRITICA ";
+            cmd.Parameters.AddWithValue("?MEDIA_CRITICA", objLeitmensal.MEDIA_CRITICA);
 
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    cmd = new MySqlCommand();
-
-                    vFILTER += "MEDIA_CRITICA = ?MEDIA_CRITICA ";
-
-                    cmd.Parameters.AddWithValue("?MEDIA_CRITICA", objLeitmensal.MEDIA_CRITICA);
-
-                    vAND += " AND ZONA = ?ZONA ";
-                    vAND += " AND LIVRO = ?LIVRO ";
-                    vAND += " AND CONTA = ?CONTA ";
-                    vAND += " AND UNID_ID = ?UNID_ID ";
-                    cmd.Parameters.AddWithValue("?ZONA", objLeitmensal.ZONA);
-                    cmd.Parameters.AddWithValue("?LIVRO", objLeitmensal.LIVRO);
-                    cmd.Parameters.AddWithValue("?CONTA", objLeitmensal.CONTA);
-                    cmd.Parameters.AddWithValue("?UNID_ID", objLeitmensal.UNID_ID);
-
-                    cmd.CommandText = QueryUpdate;
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            AtualizarUnidade(cmd, objLeitmensal);
         }
         #endregion
 
@@ -865,44 +581,12 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Update_5(entidadeLeitmensal objLeitmensal)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            MySqlCommand cmd = new MySqlCommand();
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+            vFILTER += "LEIT_AJUST = ?LEIT_AJUST ";
+            cmd.Parameters.AddWithValue("?LEIT_AJUST", objLeitmensal.LEIT_AJUST);
 
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    cmd = new MySqlCommand();
-
-                    vFILTER += "LEIT_AJUST = ?LEIT_AJUST ";
-
-                    cmd.Parameters.AddWithValue("?LEIT_AJUST", objLeitmensal.LEIT_AJUST);
-
-                    vAND += " AND ZONA = ?ZONA ";
-                    vAND += " AND LIVRO = ?LIVRO ";
-                    vAND += " AND CONTA = ?CONTA ";
-                    vAND += " AND UNID_ID = ?UNID_ID ";
-                    cmd.Parameters.AddWithValue("?ZONA", objLeitmensal.ZONA);
-                    cmd.Parameters.AddWithValue("?LIVRO", objLeitmensal.LIVRO);
-                    cmd.Parameters.AddWithValue("?CONTA", objLeitmensal.CONTA);
-                    cmd.Parameters.AddWithValue("?UNID_ID", objLeitmensal.UNID_ID);
-
-                    cmd.CommandText = QueryUpdate;
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            AtualizarUnidade(cmd, objLeitmensal);
         }
         #endregion
 
@@ -912,38 +596,15 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Update_7(entidadeLeitmensal objLeitmensal)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            MySqlCommand cmd = new MySqlCommand();
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+            vFILTER += "STATUS = ?STATUS ";
+            cmd.Parameters.AddWithValue("?STATUS", objLeitmensal.STATUS);
 
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    cmd = new MySqlCommand();
+            vAND += " AND ROTA = ?ROTA ";
+            cmd.Parameters.AddWithValue("?ROTA", objLeitmensal.ROTA);
 
-                    vFILTER += "STATUS = ?STATUS ";
-
-                    cmd.Parameters.AddWithValue("?STATUS", objLeitmensal.STATUS);
-
-                    vAND += " AND ROTA = ?ROTA ";
-                    cmd.Parameters.AddWithValue("?ROTA", objLeitmensal.ROTA);
-
-                    cmd.CommandText = QueryUpdate;
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            Executar(cmd, QueryUpdate);
         }
         #endregion
 
@@ -953,61 +614,34 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void UpdateLeituraAtualAPP(entidadeAgenciaVirtual objAgenciaVirtual)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            MySqlCommand cmd = new MySqlCommand();
 
-            try
+            vFILTER += "LEIT_ATUAL                  = ?LEIT_ATUAL, ";
+            vFILTER += "LEITURA_ATUAL_PONTA         = ?LEITURA_ATUAL_PONTA, ";
+            vFILTER += "LEITURA_ATUAL_INTERMEDIARIO = ?LEITURA_ATUAL_INTERMEDIARIO, ";
+            vFILTER += "LEITURA_ATUAL_FORA_PONTA    = ?LEITURA_ATUAL_FORA_PONTA, ";
+            vFILTER += "LEIT_REVERSO_ATUAL          = ?LEIT_REVERSO_ATUAL, ";
+            vFILTER += "LEIT_IRRIGANTE_ATUAL        = ?LEIT_IRRIGANTE_ATUAL, ";
+            vFILTER += "OCORRENC                    = ?OCORRENC, ";
+            // leitura recebida do aplicativo
+            vFILTER += "STATUS = 1 ";
+
+            cmd.Parameters.AddWithValue("?LEIT_ATUAL", objAgenciaVirtual.canal_003_comum_leitura_atual);
+            cmd.Parameters.AddWithValue("?LEITURA_ATUAL_PONTA", objAgenciaVirtual.canal_004_ponta_leitura_atual);
+            cmd.Parameters.AddWithValue("?LEITURA_ATUAL_INTERMEDIARIO", objAgenciaVirtual.canal_006_intermediario_leitura_atual);
+            cmd.Parameters.AddWithValue("?LEITURA_ATUAL_FORA_PONTA", objAgenciaVirtual.canal_008_foraponta_leitura_atual);
+            cmd.Parameters.AddWithValue("?LEIT_REVERSO_ATUAL", objAgenciaVirtual.canal_103_reverso_leitura_atual);
+            cmd.Parameters.AddWithValue("?LEIT_IRRIGANTE_ATUAL", objAgenciaVirtual.canal_003_irrigante_leitura_atual);
+            cmd.Parameters.AddWithValue("?OCORRENC", objAgenciaVirtual.TipoOcorrenciaId);
+
+            if (objAgenciaVirtual.Atualiza_Data)
             {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    cmd = new MySqlCommand();
-
-                    vFILTER += "LEIT_ATUAL                  = ?LEIT_ATUAL, ";
-                    vFILTER += "LEITURA_ATUAL_PONTA         = ?LEITURA_ATUAL_PONTA, ";
-                    vFILTER += "LEITURA_ATUAL_INTERMEDIARIO = ?LEITURA_ATUAL_INTERMEDIARIO, ";
-                    vFILTER += "LEITURA_ATUAL_FORA_PONTA    = ?LEITURA_ATUAL_FORA_PONTA, ";
-                    vFILTER += "LEIT_REVERSO_ATUAL          = ?LEIT_REVERSO_ATUAL, ";
-                    vFILTER += "LEIT_IRRIGANTE_ATUAL        = ?LEIT_IRRIGANTE_ATUAL, ";
-                    vFILTER += "OCORRENC                    = ?OCORRENC, ";
-                    // leitura recebida do aplicativo
-                    vFILTER += "STATUS = 1 ";
-
-                    cmd.Parameters.AddWithValue("?LEIT_ATUAL", objAgenciaVirtual.canal_003_comum_leitura_atual);
-                    cmd.Parameters.AddWithValue("?LEITURA_ATUAL_PONTA", objAgenciaVirtual.canal_004_ponta_leitura_atual);
-                    cmd.Parameters.AddWithValue("?LEITURA_ATUAL_INTERMEDIARIO", objAgenciaVirtual.canal_006_intermediario_leitura_atual);
-                    cmd.Parameters.AddWithValue("?LEITURA_ATUAL_FORA_PONTA", objAgenciaVirtual.canal_008_foraponta_leitura_atual);
-                    cmd.Parameters.AddWithValue("?LEIT_REVERSO_ATUAL", objAgenciaVirtual.canal_103_reverso_leitura_atual);
-                    cmd.Parameters.AddWithValue("?LEIT_IRRIGANTE_ATUAL", objAgenciaVirtual.canal_003_irrigante_leitura_atual);
-                    cmd.Parameters.AddWithValue("?OCORRENC", objAgenciaVirtual.TipoOcorrenciaId);
-
-                    if (objAgenciaVirtual.Atualiza_Data)
-                    {
-                        vFILTER += ", DT_LEIT = ?DT_LEIT ";
-                        cmd.Parameters.AddWithValue("?DT_LEIT", objAgenciaVirtual.Atualizacao);
-                    }
-
-                    vAND += " AND ZONA = ?ZONA AND LIVRO = ?LIVRO AND CONTA = ?CONTA AND UNID_ID = ?UNID_ID ";
-                    cmd.Parameters.AddWithValue("?ZONA", objAgenciaVirtual.Zona);
-                    cmd.Parameters.AddWithValue("?LIVRO", objAgenciaVirtual.Livro);
-                    cmd.Parameters.AddWithValue("?CONTA", objAgenciaVirtual.Conta);
-                    cmd.Parameters.AddWithValue("?UNID_ID", objAgenciaVirtual.UC);
-
-                    cmd.CommandText = QueryUpdate;
-                    gerenciador.Execute(cmd);
-                }
+                vFILTER += ", DT_LEIT = ?DT_LEIT ";
+                cmd.Parameters.AddWithValue("?DT_LEIT", objAgenciaVirtual.Atualizacao);
             }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+
+            FiltrarUnidade(cmd, objAgenciaVirtual.Zona, objAgenciaVirtual.Livro, objAgenciaVirtual.Conta, objAgenciaVirtual.UC);
+            Executar(cmd, QueryUpdate);
         }
         #endregion
 
@@ -1017,51 +651,22 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable Select(entidadeLeitmensal objLeitmensal)
         {
-            DataTable dtRetorno = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            vFILTER += "LEIT_ATUAL, ";
+            vFILTER += "LEITURA_ATUAL_PONTA, ";
+            vFILTER += "LEITURA_ATUAL_INTERMEDIARIO, ";
+            vFILTER += "LEITURA_ATUAL_FORA_PONTA, ";
+            vFILTER += "LEIT_REVERSO_ATUAL, ";
+            vFILTER += "LEIT_IRRIGANTE_ATUAL, ";
+            vFILTER += "CONSUMO, ";
+            vFILTER += "OCORRENC, ";
+            vFILTER += "MEDIA, ";
+            vFILTER += "KVARHATUAL, ";
+            vFILTER += "KVARH, ";
+            vFILTER += "KWH_PONTA, ";
+            vFILTER += "KWH_INTERMEDIARIO, ";
+            vFILTER += "KWH_FORA_PONTA ";
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    cmd = new MySqlCommand();
-
-                    vFILTER += "LEIT_ATUAL, ";
-                    vFILTER += "LEITURA_ATUAL_PONTA, ";
-                    vFILTER += "LEITURA_ATUAL_INTERMEDIARIO, ";
-                    vFILTER += "LEITURA_ATUAL_FORA_PONTA, ";
-                    vFILTER += "LEIT_REVERSO_ATUAL, ";
-                    vFILTER += "LEIT_IRRIGANTE_ATUAL, ";
-                    vFILTER += "CONSUMO, ";
-                    vFILTER += "OCORRENC, ";
-                    vFILTER += "MEDIA, ";
-                    vFILTER += "KVARHATUAL, ";
-                    vFILTER += "KVARH, ";
-                    vFILTER += "KWH_PONTA, ";
-                    vFILTER += "KWH_INTERMEDIARIO, ";
-                    vFILTER += "KWH_FORA_PONTA ";
-
-                    Filtrar(cmd, objLeitmensal);
-
-                    cmd.CommandText = QuerySelect;
-                    dtRetorno = gerenciador.GetDataTable(cmd);
-                }
-
-                return dtRetorno;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            return Consultar(objLeitmensal);
         }
         #endregion
 
@@ -1071,92 +676,63 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable Select_1(entidadeLeitmensal objLeitmensal)
         {
-            DataTable dtRetorno = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            vFILTER += "STATUS, ";
+            vFILTER += "UNID_ID, ";
+            vFILTER += "ZONA, ";
+            vFILTER += "LIVRO, ";
+            vFILTER += "CONTA, ";
+            vFILTER += "LEIT_ANT, ";
+            vFILTER += "LEIT_ATUAL, ";
+            vFILTER += "KVARH, ";
+            vFILTER += "KVARHATUAL, ";
+            vFILTER += "OCORRENC, ";
+            vFILTER += "MEDIA, ";
+            vFILTER += "RESIDUO, ";
+            vFILTER += "CONSUMO, ";
+            vFILTER += "LEIT_REVERSO_ANT, ";
+            vFILTER += "LEIT_REVERSO_ATUAL, ";
+            vFILTER += "KWH_REVERSO, ";
+            vFILTER += "KWH_REVERSO_RES, ";
+            vFILTER += "LEIT_IRRIGANTE_ANT, ";
+            vFILTER += "LEIT_IRRIGANTE_ATUAL, ";
+            vFILTER += "KWH_IRRIGANTE, ";
+            vFILTER += "KWH_IRRIGANTE_RES, ";
+            vFILTER += "LEITURA_ANT_PONTA, ";
+            vFILTER += "LEITURA_ATUAL_PONTA, ";
+            vFILTER += "LEITURA_ANT_INTERMEDIARIO, ";
+            vFILTER += "LEITURA_ATUAL_INTERMEDIARIO, ";
+            vFILTER += "LEITURA_ANT_FORA_PONTA, ";
+            vFILTER += "LEITURA_ATUAL_FORA_PONTA, ";
+            vFILTER += "KWH_PONTA, ";
+            vFILTER += "KWH_INTERMEDIARIO, ";
+            vFILTER += "KWH_FORA_PONTA, ";
+            vFILTER += "RESIDUO_PONTA, ";
+            vFILTER += "RESIDUO_INTERMEDIARIO, ";
+            vFILTER += "RESIDUO_FORA_PONTA, ";
+            vFILTER += "VERIFICADO, ";
+            vFILTER += "MEDIA_CRITICA, ";
+            vFILTER += "FOTO_EVIDENCIA, ";
+            vFILTER += "MEDIDOR, ";
+            vFILTER += "MEDKVARH, ";
+            vFILTER += "DT_LEIT, ";
+            vFILTER += "DT_LEITANT, ";
+            vFILTER += "INT_MICRO_GERACAO, ";
+            vFILTER += "LEIT_ANTERIOR_REVERSO_PONTA, ";
+            vFILTER += "LEIT_ATUAL_REVERSO_PONTA, ";
+            vFILTER += "RESIDUO_REVERSO_PONTA, ";
+            vFILTER += "KWH_REVERSO_PONTA, ";
+            vFILTER += "LEIT_ANTERIOR_REVERSO_INTERMEDIARIO, ";
+            vFILTER += "LEIT_ATUAL_REVERSO_INTERMEDIARIO, ";
+            vFILTER += "RESIDUO_REVERSO_INTERMEDIARIO, ";
+            vFILTER += "KWH_REVERSO_INTERMEDIARIO, ";
+            vFILTER += "LEIT_ANTERIOR_REVERSO_FORA_PONTA, ";
+            vFILTER += "LEIT_ATUAL_REVERSO_FORA_PONTA, ";
+            vFILTER += "RESIDUO_REVERSO_FORA_PONTA, ";
+            vFILTER += "KWH_REVERSO_FORA_PONTA ";
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+            vORDERBY = " ORDER BY ROTA, SEQ ";
 
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    cmd = new MySqlCommand();
-
-                    vFILTER += "STATUS, ";
-                    vFILTER += "UNID_ID, ";
-                    vFILTER += "ZONA, ";
-                    vFILTER += "LIVRO, ";
-                    vFILTER += "CONTA, ";
-                    vFILTER += "LEIT_ANT, ";
-                    vFILTER += "LEIT_ATUAL, ";
-                    vFILTER += "KVARH, ";
-                    vFILTER += "KVARHATUAL, ";
-                    vFILTER += "OCORRENC, ";
-                    vFILTER += "MEDIA, ";
-                    vFILTER += "RESIDUO, ";
-                    vFILTER += "CONSUMO, ";
-                    vFILTER += "LEIT_REVERSO_ANT, ";
-                    vFILTER += "LEIT_REVERSO_ATUAL, ";
-                    vFILTER += "KWH_REVERSO, ";
-                    vFILTER += "KWH_REVERSO_RES, ";
-                    vFILTER += "LEIT_IRRIGANTE_ANT, ";
-                    vFILTER += "LEIT_IRRIGANTE_ATUAL, ";
-                    vFILTER += "KWH_IRRIGANTE, ";
-                    vFILTER += "KWH_IRRIGANTE_RES, ";
-                    vFILTER += "LEITURA_ANT_PONTA, ";
-                    vFILTER += "LEITURA_ATUAL_PONTA, ";
-                    vFILTER += "LEITURA_ANT_INTERMEDIARIO, ";
-                    vFILTER += "LEITURA_ATUAL_INTERMEDIARIO, ";
-                    vFILTER += "LEITURA_ANT_FORA_PONTA, ";
-                    vFILTER += "LEITURA_ATUAL_FORA_PONTA, ";
-                    vFILTER += "KWH_PONTA, ";
-                    vFILTER += "KWH_INTERMEDIARIO, ";
-                    vFILTER += "KWH_FORA_PONTA, ";
-                    vFILTER += "RESIDUO_PONTA, ";
-                    vFILTER += "RESIDUO_INTERMEDIARIO, ";
-                    vFILTER += "RESIDUO_FORA_PONTA, ";
-                    vFILTER += "VERIFICADO, ";
-                    vFILTER += "MEDIA_CRITICA, ";
-                    vFILTER += "FOTO_EVIDENCIA, ";
-                    vFILTER += "MEDIDOR, ";
-                    vFILTER += "MEDKVARH, ";
-                    vFILTER += "DT_LEIT, ";
-                    vFILTER += "DT_LEITANT, ";
-                    vFILTER += "INT_MICRO_GERACAO, ";
-                    vFILTER += "LEIT_ANTERIOR_REVERSO_PONTA, ";
-                    vFILTER += "LEIT_ATUAL_REVERSO_PONTA, ";
-                    vFILTER += "RESIDUO_REVERSO_PONTA, ";
-                    vFILTER += "KWH_REVERSO_PONTA, ";
-                    vFILTER += "LEIT_ANTERIOR_REVERSO_INTERMEDIARIO, ";
-                    vFILTER += "LEIT_ATUAL_REVERSO_INTERMEDIARIO, ";
-                    vFILTER += "RESIDUO_REVERSO_INTERMEDIARIO, ";
-                    vFILTER += "KWH_REVERSO_INTERMEDIARIO, ";
-                    vFILTER += "LEIT_ANTERIOR_REVERSO_FORA_PONTA, ";
-                    vFILTER += "LEIT_ATUAL_REVERSO_FORA_PONTA, ";
-                    vFILTER += "RESIDUO_REVERSO_FORA_PONTA, ";
-                    vFILTER += "KWH_REVERSO_FORA_PONTA ";
-
-                    Filtrar(cmd, objLeitmensal);
-
-                    vORDERBY = " ORDER BY ROTA, SEQ ";
-
-                    cmd.CommandText = QuerySelect;
-                    dtRetorno = gerenciador.GetDataTable(cmd);
-                }
-
-                return dtRetorno;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            return Consultar(objLeitmensal);
         }
         #endregion
 
@@ -1166,39 +742,10 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable Select_2(entidadeLeitmensal objLeitmensal)
         {
-            DataTable dtRetorno = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            vFILTER += "LEIT_ATUAL, ";
+            vFILTER += "LEIT_AJUST ";
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    cmd = new MySqlCommand();
-
-                    vFILTER += "LEIT_ATUAL, ";
-                    vFILTER += "LEIT_AJUST ";
-
-                    Filtrar(cmd, objLeitmensal);
-
-                    cmd.CommandText = QuerySelect;
-                    dtRetorno = gerenciador.GetDataTable(cmd);
-                }
-
-                return dtRetorno;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            return Consultar(objLeitmensal);
         }
         #endregion
 
@@ -1208,40 +755,7 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable Select_3(entidadeLeitmensal objLeitmensal)
         {
-            DataTable dtRetorno = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    cmd = new MySqlCommand();
-
-                    vFILTER = CAMPOS;
-
-                    Filtrar(cmd, objLeitmensal);
-
-                    vORDERBY = " ORDER BY ROTA, SEQ ";
-
-                    cmd.CommandText = QuerySelect;
-                    dtRetorno = gerenciador.GetDataTable(cmd);
-                }
-
-                return dtRetorno;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            return ConsultarNaOrdemDaRota(objLeitmensal, "");
         }
         #endregion
 
@@ -1251,42 +765,8 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable Select_4(entidadeLeitmensal objLeitmensal)
         {
-            DataTable dtRetorno = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    cmd = new MySqlCommand();
-
-                    vFILTER = CAMPOS;
-
-                    // leituras pendentes
-                    vAND += " AND STATUS = 0 ";
-                    Filtrar(cmd, objLeitmensal);
-
-                    vORDERBY = " ORDER BY ROTA, SEQ ";
-
-                    cmd.CommandText = QuerySelect;
-                    dtRetorno = gerenciador.GetDataTable(cmd);
-                }
-
-                return dtRetorno;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            // leituras pendentes
+            return ConsultarNaOrdemDaRota(objLeitmensal, " AND STATUS = 0 ");
         }
         #endregion
 
@@ -1296,42 +776,8 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable Select_5(entidadeLeitmensal objLeitmensal)
         {
-            DataTable dtRetorno = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    cmd = new MySqlCommand();
-
-                    vFILTER = CAMPOS;
-
-                    // leituras feitas
-                    vAND += " AND STATUS <> 0 ";
-                    Filtrar(cmd, objLeitmensal);
-
-                    vORDERBY = " ORDER BY ROTA, SEQ ";
-
-                    cmd.CommandText = QuerySelect;
-                    dtRetorno = gerenciador.GetDataTable(cmd);
-                }
-
-                return dtRetorno;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            // leituras feitas
+            return ConsultarNaOrdemDaRota(objLeitmensal, " AND STATUS <> 0 ");
         }
         #endregion
 
@@ -1341,42 +787,8 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable Select_6(entidadeLeitmensal objLeitmensal)
         {
-            DataTable dtRetorno = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    cmd = new MySqlCommand();
-
-                    vFILTER = CAMPOS;
-
-                    // leituras com ocorrência informada
-                    vAND += " AND IFNULL(OCORRENC, '') NOT IN ('', '0') ";
-                    Filtrar(cmd, objLeitmensal);
-
-                    vORDERBY = " ORDER BY ROTA, SEQ ";
-
-                    cmd.CommandText = QuerySelect;
-                    dtRetorno = gerenciador.GetDataTable(cmd);
-                }
-
-                return dtRetorno;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            // leituras com ocorrência informada
+            return ConsultarNaOrdemDaRota(objLeitmensal, " AND IFNULL(OCORRENC, '') NOT IN ('', '0') ");
         }
         #endregion
 
@@ -1386,42 +798,8 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable Select_7(entidadeLeitmensal objLeitmensal)
         {
-            DataTable dtRetorno = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    cmd = new MySqlCommand();
-
-                    vFILTER = CAMPOS;
-
-                    // média crítica sem verificação
-                    vAND += " AND MEDIA_CRITICA = 1 AND VERIFICADO = 0 ";
-                    Filtrar(cmd, objLeitmensal);
-
-                    vORDERBY = " ORDER BY ROTA, SEQ ";
-
-                    cmd.CommandText = QuerySelect;
-                    dtRetorno = gerenciador.GetDataTable(cmd);
-                }
-
-                return dtRetorno;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            // média crítica sem verificação
+            return ConsultarNaOrdemDaRota(objLeitmensal, " AND MEDIA_CRITICA = 1 AND VERIFICADO = 0 ");
         }
         #endregion
 
@@ -1431,42 +809,13 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable Select_8(entidadeLeitmensal objLeitmensal)
         {
-            DataTable dtRetorno = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            vFILTER += "ROTA, ";
+            vFILTER += "COUNT(*) AS QTDE, ";
+            vFILTER += "SUM(CONSUMO) AS CONSUMO ";
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+            vORDERBY = " GROUP BY ROTA ORDER BY ROTA ";
 
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    cmd = new MySqlCommand();
-
-                    vFILTER += "ROTA, ";
-                    vFILTER += "COUNT(*) AS QTDE, ";
-                    vFILTER += "SUM(CONSUMO) AS CONSUMO ";
-
-                    Filtrar(cmd, objLeitmensal);
-
-                    vORDERBY = " GROUP BY ROTA ORDER BY ROTA ";
-
-                    cmd.CommandText = QuerySelect;
-                    dtRetorno = gerenciador.GetDataTable(cmd);
-                }
-
-                return dtRetorno;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            return Consultar(objLeitmensal);
         }
         #endregion
 
@@ -1476,49 +825,21 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable Select_9(entidadeLeitmensal objLeitmensal)
         {
-            DataTable dtRetorno = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            vFILTER += "ZONA, ";
+            vFILTER += "LIVRO, ";
+            vFILTER += "CONTA, ";
+            vFILTER += "UNID_ID, ";
+            vFILTER += "ROTA, ";
+            vFILTER += "SEQ, ";
+            vFILTER += "OCORRENC, ";
+            vFILTER += "DT_LEIT ";
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+            // leituras com foto de evidência
+            vAND += " AND FOTO_EVIDENCIA = 1 ";
 
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    cmd = new MySqlCommand();
+            vORDERBY = " ORDER BY ROTA, SEQ ";
 
-                    vFILTER += "ZONA, ";
-                    vFILTER += "LIVRO, ";
-                    vFILTER += "CONTA, ";
-                    vFILTER += "UNID_ID, ";
-                    vFILTER += "ROTA, ";
-                    vFILTER += "SEQ, ";
-                    vFILTER += "OCORRENC, ";
-                    vFILTER += "DT_LEIT ";
-
-                    // leituras com foto de evidência
-                    vAND += " AND FOTO_EVIDENCIA = 1 ";
-                    Filtrar(cmd, objLeitmensal);
-
-                    vORDERBY = " ORDER BY ROTA, SEQ ";
-
-                    cmd.CommandText = QuerySelect;
-                    dtRetorno = gerenciador.GetDataTable(cmd);
-                }
-
-                return dtRetorno;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            return Consultar(objLeitmensal);
         }
         #endregion
 
@@ -1528,42 +849,8 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable Select_10(entidadeLeitmensal objLeitmensal)
         {
-            DataTable dtRetorno = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    cmd = new MySqlCommand();
-
-                    vFILTER = CAMPOS;
-
-                    // unidades com microgeração
-                    vAND += " AND INT_MICRO_GERACAO = 1 ";
-                    Filtrar(cmd, objLeitmensal);
-
-                    vORDERBY = " ORDER BY ROTA, SEQ ";
-
-                    cmd.CommandText = QuerySelect;
-                    dtRetorno = gerenciador.GetDataTable(cmd);
-                }
-
-                return dtRetorno;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            // unidades com microgeração
+            return ConsultarNaOrdemDaRota(objLeitmensal, " AND INT_MICRO_GERACAO = 1 ");
         }
         #endregion
 
@@ -1573,42 +860,8 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable Select_10_1(entidadeLeitmensal objLeitmensal)
         {
-            DataTable dtRetorno = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    cmd = new MySqlCommand();
-
-                    vFILTER = CAMPOS;
-
-                    // unidades com microgeração distribuída
-                    vAND += " AND MICRO_GERACAO_DISTRIBUIDA = 1 ";
-                    Filtrar(cmd, objLeitmensal);
-
-                    vORDERBY = " ORDER BY ROTA, SEQ ";
-
-                    cmd.CommandText = QuerySelect;
-                    dtRetorno = gerenciador.GetDataTable(cmd);
-                }
-
-                return dtRetorno;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            // unidades com microgeração distribuída
+            return ConsultarNaOrdemDaRota(objLeitmensal, " AND MICRO_GERACAO_DISTRIBUIDA = 1 ");
         }
         #endregion
 
@@ -1618,42 +871,8 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable Select_11(entidadeLeitmensal objLeitmensal)
         {
-            DataTable dtRetorno = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    cmd = new MySqlCommand();
-
-                    vFILTER = CAMPOS;
-
-                    // unidades com leitura de irrigante
-                    vAND += " AND IFNULL(LEIT_IRRIGANTE_ANT, '') <> '' ";
-                    Filtrar(cmd, objLeitmensal);
-
-                    vORDERBY = " ORDER BY ROTA, SEQ ";
-
-                    cmd.CommandText = QuerySelect;
-                    dtRetorno = gerenciador.GetDataTable(cmd);
-                }
-
-                return dtRetorno;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            // unidades com leitura de irrigante
+            return ConsultarNaOrdemDaRota(objLeitmensal, " AND IFNULL(LEIT_IRRIGANTE_ANT, '') <> '' ");
         }
         #endregion
 
@@ -1663,42 +882,8 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable Select_12(entidadeLeitmensal objLeitmensal)
         {
-            DataTable dtRetorno = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    cmd = new MySqlCommand();
-
-                    vFILTER = CAMPOS;
-
-                    // unidades com leitura de ponta
-                    vAND += " AND IFNULL(LEITURA_ANT_PONTA, '') <> '' ";
-                    Filtrar(cmd, objLeitmensal);
-
-                    vORDERBY = " ORDER BY ROTA, SEQ ";
-
-                    cmd.CommandText = QuerySelect;
-                    dtRetorno = gerenciador.GetDataTable(cmd);
-                }
-
-                return dtRetorno;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            // unidades com leitura de ponta
+            return ConsultarNaOrdemDaRota(objLeitmensal, " AND IFNULL(LEITURA_ANT_PONTA, '') <> '' ");
         }
         #endregion
 
@@ -1708,38 +893,9 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable SelectCount(entidadeLeitmensal objLeitmensal)
         {
-            DataTable dtRetorno = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            vFILTER += "COUNT(*) AS QTDE ";
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    cmd = new MySqlCommand();
-
-                    vFILTER += "COUNT(*) AS QTDE ";
-
-                    Filtrar(cmd, objLeitmensal);
-
-                    cmd.CommandText = QuerySelect;
-                    dtRetorno = gerenciador.GetDataTable(cmd);
-                }
-
-                return dtRetorno;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            return Consultar(objLeitmensal);
         }
         #endregion
 
@@ -1749,41 +905,12 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable SelectCountRota(entidadeLeitmensal objLeitmensal)
         {
-            DataTable dtRetorno = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            vFILTER += "ROTA, ";
+            vFILTER += "COUNT(*) AS UNID_ID ";
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+            vORDERBY = " GROUP BY ROTA ORDER BY ROTA ";
 
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    cmd = new MySqlCommand();
-
-                    vFILTER += "ROTA, ";
-                    vFILTER += "COUNT(*) AS UNID_ID ";
-
-                    Filtrar(cmd, objLeitmensal);
-
-                    vORDERBY = " GROUP BY ROTA ORDER BY ROTA ";
-
-                    cmd.CommandText = QuerySelect;
-                    dtRetorno = gerenciador.GetDataTable(cmd);
-                }
-
-                return dtRetorno;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            return Consultar(objLeitmensal);
         }
         #endregion
 
@@ -1793,43 +920,15 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable SelectCountRotaRecebida(entidadeLeitmensal objLeitmensal)
         {
-            DataTable dtRetorno = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            vFILTER += "ROTA, ";
+            vFILTER += "COUNT(*) AS UNID_ID ";
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+            // leituras já recebidas
+            vAND += " AND STATUS <> 0 ";
 
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    cmd = new MySqlCommand();
+            vORDERBY = " GROUP BY ROTA ORDER BY ROTA ";
 
-                    vFILTER += "ROTA, ";
-                    vFILTER += "COUNT(*) AS UNID_ID ";
-
-                    // leituras já recebidas
-                    vAND += " AND STATUS <> 0 ";
-                    Filtrar(cmd, objLeitmensal);
-
-                    vORDERBY = " GROUP BY ROTA ORDER BY ROTA ";
-
-                    cmd.CommandText = QuerySelect;
-                    dtRetorno = gerenciador.GetDataTable(cmd);
-                }
-
-                return dtRetorno;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            return Consultar(objLeitmensal);
         }
         #endregion
 
@@ -1839,39 +938,10 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable SelectOthersTables_1(entidadeLeitmensal objLeitmensal)
         {
-            DataTable dtRetorno = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            vFILTER += "DISTINCT DT_LEITANT AS DT_LEITANT, ";
+            vFILTER += "DT_LEIT ";
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    cmd = new MySqlCommand();
-
-                    vFILTER += "DISTINCT DT_LEITANT AS DT_LEITANT, ";
-                    vFILTER += "DT_LEIT ";
-
-                    Filtrar(cmd, objLeitmensal);
-
-                    cmd.CommandText = QuerySelect;
-                    dtRetorno = gerenciador.GetDataTable(cmd);
-                }
-
-                return dtRetorno;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            return Consultar(objLeitmensal);
         }
         #endregion
 
@@ -1881,40 +951,11 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Delete(entidadeLeitmensal objLeitmensal)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            MySqlCommand cmd = new MySqlCommand();
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+            FiltrarUnidade(cmd, objLeitmensal.ZONA, objLeitmensal.LIVRO, objLeitmensal.CONTA, objLeitmensal.UNID_ID);
 
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    cmd = new MySqlCommand();
-
-                    vAND += " AND ZONA = ?ZONA ";
-                    vAND += " AND LIVRO = ?LIVRO ";
-                    vAND += " AND CONTA = ?CONTA ";
-                    vAND += " AND UNID_ID = ?UNID_ID ";
-                    cmd.Parameters.AddWithValue("?ZONA", objLeitmensal.ZONA);
-                    cmd.Parameters.AddWithValue("?LIVRO", objLeitmensal.LIVRO);
-                    cmd.Parameters.AddWithValue("?CONTA", objLeitmensal.CONTA);
-                    cmd.Parameters.AddWithValue("?UNID_ID", objLeitmensal.UNID_ID);
-
-                    cmd.CommandText = QueryDelete;
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            Executar(cmd, QueryDelete);
         }
         #endregion
 
@@ -1924,34 +965,12 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Delete_1(entidadeLeitmensal objLeitmensal)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            MySqlCommand cmd = new MySqlCommand();
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+            vAND += " AND ROTA = ?ROTA ";
+            cmd.Parameters.AddWithValue("?ROTA", objLeitmensal.ROTA);
 
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    cmd = new MySqlCommand();
-
-                    vAND += " AND ROTA = ?ROTA ";
-                    cmd.Parameters.AddWithValue("?ROTA", objLeitmensal.ROTA);
-
-                    cmd.CommandText = QueryDelete;
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            Executar(cmd, QueryDelete);
         }
         #endregion
 
@@ -1961,35 +980,13 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Delete_2(entidadeLeitmensal objLeitmensal)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            MySqlCommand cmd = new MySqlCommand();
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+            vAND += " AND CAST(ROTA AS UNSIGNED) BETWEEN ?ROTA_INICIAL AND ?ROTA_FINAL ";
+            cmd.Parameters.AddWithValue("?ROTA_INICIAL", objLeitmensal.ROTA_INICIAL);
+            cmd.Parameters.AddWithValue("?ROTA_FINAL", objLeitmensal.ROTA_FINAL);
 
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    cmd = new MySqlCommand();
-
-                    vAND += " AND CAST(ROTA AS UNSIGNED) BETWEEN ?ROTA_INICIAL AND ?ROTA_FINAL ";
-                    cmd.Parameters.AddWithValue("?ROTA_INICIAL", objLeitmensal.ROTA_INICIAL);
-                    cmd.Parameters.AddWithValue("?ROTA_FINAL", objLeitmensal.ROTA_FINAL);
-
-                    cmd.CommandText = QueryDelete;
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            Executar(cmd, QueryDelete);
         }
         #endregion
     }
