@@ -21,13 +21,44 @@ namespace dalmera.DAL.Persistencia
         // Query Delete
         protected string QueryDelete { get { return "DELETE FROM CONSUMIPALM WHERE 1 = 1 " + vAND; } }
 
-        #region Insert
-        /// <summary>
-        /// Inclui o registro de leitura do coletor (Palm)
-        /// </summary>
-        public void Insert(entidadeConsumiPalm objConsumiPalm)
+        // colunas do registro de leitura do coletor
+        private const string CAMPOS =
+            "UNIQUEID, CATEGORY, DIRTY, SECRET, STATUS, ROTA, SEQ, ZONA, LIVRO, CONTA, SETOR, LEIT_ANT, LEIT_ATUAL, " +
+            "MEDIDOR, NOME, ENDERECO, MUNICIP, MEDIA, OCORRENC, DATA, MEDKVARH, KVARH, KVARHATUAL, SITUACAO, Z_OUTROS, Z_USUARIO ";
+
+        // filtros: os campos informados na entidade
+        private void FiltrarCamposInformados(MySqlCommand cmd, entidadeConsumiPalm objConsumiPalm)
         {
-            MySqlCommand cmd = null;
+            if (objConsumiPalm.UNIQUEID != 0)
+            {
+                vAND += " AND UNIQUEID = ?UNIQUEID ";
+                cmd.Parameters.AddWithValue("?UNIQUEID", objConsumiPalm.UNIQUEID);
+            }
+            if (!string.IsNullOrEmpty(objConsumiPalm.ROTA))
+            {
+                vAND += " AND ROTA = ?ROTA ";
+                cmd.Parameters.AddWithValue("?ROTA", objConsumiPalm.ROTA);
+            }
+            if (!string.IsNullOrEmpty(objConsumiPalm.ZONA))
+            {
+                vAND += " AND ZONA = ?ZONA ";
+                cmd.Parameters.AddWithValue("?ZONA", objConsumiPalm.ZONA);
+            }
+            if (!string.IsNullOrEmpty(objConsumiPalm.LIVRO))
+            {
+                vAND += " AND LIVRO = ?LIVRO ";
+                cmd.Parameters.AddWithValue("?LIVRO", objConsumiPalm.LIVRO);
+            }
+            if (!string.IsNullOrEmpty(objConsumiPalm.CONTA))
+            {
+                vAND += " AND CONTA = ?CONTA ";
+                cmd.Parameters.AddWithValue("?CONTA", objConsumiPalm.CONTA);
+            }
+        }
+
+        // executa o comando montado em cmd com o texto strQuery
+        private void Executar(MySqlCommand cmd, string strQuery)
+        {
             IGerenciadorTransacao gerenciador = null;
 
             try
@@ -37,63 +68,7 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
-                    cmd = new MySqlCommand();
-
-                    vFILTER += "UNIQUEID   = ?UNIQUEID, ";
-                    vFILTER += "CATEGORY   = ?CATEGORY, ";
-                    vFILTER += "DIRTY      = ?DIRTY, ";
-                    vFILTER += "SECRET     = ?SECRET, ";
-                    vFILTER += "STATUS     = ?STATUS, ";
-                    vFILTER += "ROTA       = ?ROTA, ";
-                    vFILTER += "SEQ        = ?SEQ, ";
-                    vFILTER += "ZONA       = ?ZONA, ";
-                    vFILTER += "LIVRO      = ?LIVRO, ";
-                    vFILTER += "CONTA      = ?CONTA, ";
-                    vFILTER += "SETOR      = ?SETOR, ";
-                    vFILTER += "LEIT_ANT   = ?LEIT_ANT, ";
-                    vFILTER += "LEIT_ATUAL = ?LEIT_ATUAL, ";
-                    vFILTER += "MEDIDOR    = ?MEDIDOR, ";
-                    vFILTER += "NOME       = ?NOME, ";
-                    vFILTER += "ENDERECO   = ?ENDERECO, ";
-                    vFILTER += "MUNICIP    = ?MUNICIP, ";
-                    vFILTER += "MEDIA      = ?MEDIA, ";
-                    vFILTER += "OCORRENC   = ?OCORRENC, ";
-                    vFILTER += "DATA       = ?DATA, ";
-                    vFILTER += "MEDKVARH   = ?MEDKVARH, ";
-                    vFILTER += "KVARH      = ?KVARH, ";
-                    vFILTER += "KVARHATUAL = ?KVARHATUAL, ";
-                    vFILTER += "SITUACAO   = ?SITUACAO, ";
-                    vFILTER += "Z_OUTROS   = ?Z_OUTROS, ";
-                    vFILTER += "Z_USUARIO  = ?Z_USUARIO ";
-
-                    cmd.Parameters.AddWithValue("?UNIQUEID", objConsumiPalm.UNIQUEID);
-                    cmd.Parameters.AddWithValue("?CATEGORY", objConsumiPalm.CATEGORY);
-                    cmd.Parameters.AddWithValue("?DIRTY", objConsumiPalm.DIRTY);
-                    cmd.Parameters.AddWithValue("?SECRET", objConsumiPalm.SECRET);
-                    cmd.Parameters.AddWithValue("?STATUS", objConsumiPalm.STATUS);
-                    cmd.Parameters.AddWithValue("?ROTA", objConsumiPalm.ROTA);
-                    cmd.Parameters.AddWithValue("?SEQ", objConsumiPalm.SEQ);
-                    cmd.Parameters.AddWithValue("?ZONA", objConsumiPalm.ZONA);
-                    cmd.Parameters.AddWithValue("?LIVRO", objConsumiPalm.LIVRO);
-                    cmd.Parameters.AddWithValue("?CONTA", objConsumiPalm.CONTA);
-                    cmd.Parameters.AddWithValue("?SETOR", objConsumiPalm.SETOR);
-                    cmd.Parameters.AddWithValue("?LEIT_ANT", objConsumiPalm.LEIT_ANT);
-                    cmd.Parameters.AddWithValue("?LEIT_ATUAL", objConsumiPalm.LEIT_ATUAL);
-                    cmd.Parameters.AddWithValue("?MEDIDOR", objConsumiPalm.MEDIDOR);
-                    cmd.Parameters.AddWithValue("?NOME", objConsumiPalm.NOME);
-                    cmd.Parameters.AddWithValue("?ENDERECO", objConsumiPalm.ENDERECO);
-                    cmd.Parameters.AddWithValue("?MUNICIP", objConsumiPalm.MUNICIP);
-                    cmd.Parameters.AddWithValue("?MEDIA", objConsumiPalm.MEDIA);
-                    cmd.Parameters.AddWithValue("?OCORRENC", objConsumiPalm.OCORRENC);
-                    cmd.Parameters.AddWithValue("?DATA", objConsumiPalm.DATA);
-                    cmd.Parameters.AddWithValue("?MEDKVARH", objConsumiPalm.MEDKVARH);
-                    cmd.Parameters.AddWithValue("?KVARH", objConsumiPalm.KVARH);
-                    cmd.Parameters.AddWithValue("?KVARHATUAL", objConsumiPalm.KVARHATUAL);
-                    cmd.Parameters.AddWithValue("?SITUACAO", objConsumiPalm.SITUACAO);
-                    cmd.Parameters.AddWithValue("?Z_OUTROS", objConsumiPalm.Z_OUTROS);
-                    cmd.Parameters.AddWithValue("?Z_USUARIO", objConsumiPalm.Z_USUARIO);
-
-                    cmd.CommandText = QueryInsert;
+                    cmd.CommandText = strQuery;
                     gerenciador.Execute(cmd);
                 }
             }
@@ -106,6 +81,111 @@ namespace dalmera.DAL.Persistencia
                 if (cmd != null)
                     cmd.Dispose();
             }
+        }
+
+        // registros do coletor (CAMPOS) na ordem da rota: a condição strCondicao e os campos informados
+        private DataTable Consultar(entidadeConsumiPalm objConsumiPalm, string strCondicao)
+        {
+            DataTable dtRetorno = null;
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    cmd = new MySqlCommand();
+
+                    vFILTER = CAMPOS;
+
+                    vAND += strCondicao;
+                    FiltrarCamposInformados(cmd, objConsumiPalm);
+
+                    vORDERBY = " ORDER BY ROTA, SEQ ";
+
+                    cmd.CommandText = QuerySelect;
+                    dtRetorno = gerenciador.GetDataTable(cmd);
+                }
+
+                return dtRetorno;
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+
+        #region Insert
+        /// <summary>
+        /// Inclui o registro de leitura do coletor (Palm)
+        /// </summary>
+        public void Insert(entidadeConsumiPalm objConsumiPalm)
+        {
+            MySqlCommand cmd = new MySqlCommand();
+
+            vFILTER += "UNIQUEID   = ?UNIQUEID, ";
+            vFILTER += "CATEGORY   = ?CATEGORY, ";
+            vFILTER += "DIRTY      = ?DIRTY, ";
+            vFILTER += "SECRET     = ?SECRET, ";
+            vFILTER += "STATUS     = ?STATUS, ";
+            vFILTER += "ROTA       = ?ROTA, ";
+            vFILTER += "SEQ        = ?SEQ, ";
+            vFILTER += "ZONA       = ?ZONA, ";
+            vFILTER += "LIVRO      = ?LIVRO, ";
+            vFILTER += "CONTA      = ?CONTA, ";
+            vFILTER += "SETOR      = ?SETOR, ";
+            vFILTER += "LEIT_ANT   = ?LEIT_ANT, ";
+            vFILTER += "LEIT_ATUAL = ?LEIT_ATUAL, ";
+            vFILTER += "MEDIDOR    = ?MEDIDOR, ";
+            vFILTER += "NOME       = ?NOME, ";
+            vFILTER += "ENDERECO   = ?ENDERECO, ";
+            vFILTER += "MUNICIP    = ?MUNICIP, ";
+            vFILTER += "MEDIA      = ?MEDIA, ";
+            vFILTER += "OCORRENC   = ?OCORRENC, ";
+            vFILTER += "DATA       = ?DATA, ";
+            vFILTER += "MEDKVARH   = ?MEDKVARH, ";
+            vFILTER += "KVARH      = ?KVARH, ";
+            vFILTER += "KVARHATUAL = ?KVARHATUAL, ";
+            vFILTER += "SITUACAO   = ?SITUACAO, ";
+            vFILTER += "Z_OUTROS   = ?Z_OUTROS, ";
+            vFILTER += "Z_USUARIO  = ?Z_USUARIO ";
+
+            cmd.Parameters.AddWithValue("?UNIQUEID", objConsumiPalm.UNIQUEID);
+            cmd.Parameters.AddWithValue("?CATEGORY", objConsumiPalm.CATEGORY);
+            cmd.Parameters.AddWithValue("?DIRTY", objConsumiPalm.DIRTY);
+            cmd.Parameters.AddWithValue("?SECRET", objConsumiPalm.SECRET);
+            cmd.Parameters.AddWithValue("?STATUS", objConsumiPalm.STATUS);
+            cmd.Parameters.AddWithValue("?ROTA", objConsumiPalm.ROTA);
+            cmd.Parameters.AddWithValue("?SEQ", objConsumiPalm.SEQ);
+            cmd.Parameters.AddWithValue("?ZONA", objConsumiPalm.ZONA);
+            cmd.Parameters.AddWithValue("?LIVRO", objConsumiPalm.LIVRO);
+            cmd.Parameters.AddWithValue("?CONTA", objConsumiPalm.CONTA);
+            cmd.Parameters.AddWithValue("?SETOR", objConsumiPalm.SETOR);
+            cmd.Parameters.AddWithValue("?LEIT_ANT", objConsumiPalm.LEIT_ANT);
+            cmd.Parameters.AddWithValue("?LEIT_ATUAL", objConsumiPalm.LEIT_ATUAL);
+            cmd.Parameters.AddWithValue("?MEDIDOR", objConsumiPalm.MEDIDOR);
+            cmd.Parameters.AddWithValue("?NOME", objConsumiPalm.NOME);
+            cmd.Parameters.AddWithValue("?ENDERECO", objConsumiPalm.ENDERECO);
+            cmd.Parameters.AddWithValue("?MUNICIP", objConsumiPalm.MUNICIP);
+            cmd.Parameters.AddWithValue("?MEDIA", objConsumiPalm.MEDIA);
+            cmd.Parameters.AddWithValue("?OCORRENC", objConsumiPalm.OCORRENC);
+            cmd.Parameters.AddWithValue("?DATA", objConsumiPalm.DATA);
+            cmd.Parameters.AddWithValue("?MEDKVARH", objConsumiPalm.MEDKVARH);
+            cmd.Parameters.AddWithValue("?KVARH", objConsumiPalm.KVARH);
+            cmd.Parameters.AddWithValue("?KVARHATUAL", objConsumiPalm.KVARHATUAL);
+            cmd.Parameters.AddWithValue("?SITUACAO", objConsumiPalm.SITUACAO);
+            cmd.Parameters.AddWithValue("?Z_OUTROS", objConsumiPalm.Z_OUTROS);
+            cmd.Parameters.AddWithValue("?Z_USUARIO", objConsumiPalm.Z_USUARIO);
+
+            Executar(cmd, QueryInsert);
         }
         #endregion
 
@@ -115,89 +195,7 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable Select(entidadeConsumiPalm objConsumiPalm)
         {
-            DataTable dtRetorno = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    cmd = new MySqlCommand();
-
-                    vFILTER += "UNIQUEID, ";
-                    vFILTER += "CATEGORY, ";
-                    vFILTER += "DIRTY, ";
-                    vFILTER += "SECRET, ";
-                    vFILTER += "STATUS, ";
-                    vFILTER += "ROTA, ";
-                    vFILTER += "SEQ, ";
-                    vFILTER += "ZONA, ";
-                    vFILTER += "LIVRO, ";
-                    vFILTER += "CONTA, ";
-                    vFILTER += "SETOR, ";
-                    vFILTER += "LEIT_ANT, ";
-                    vFILTER += "LEIT_ATUAL, ";
-                    vFILTER += "MEDIDOR, ";
-                    vFILTER += "NOME, ";
-                    vFILTER += "ENDERECO, ";
-                    vFILTER += "MUNICIP, ";
-                    vFILTER += "MEDIA, ";
-                    vFILTER += "OCORRENC, ";
-                    vFILTER += "DATA, ";
-                    vFILTER += "MEDKVARH, ";
-                    vFILTER += "KVARH, ";
-                    vFILTER += "KVARHATUAL, ";
-                    vFILTER += "SITUACAO, ";
-                    vFILTER += "Z_OUTROS, ";
-                    vFILTER += "Z_USUARIO ";
-
-                    if (objConsumiPalm.UNIQUEID != 0)
-                    {
-                        vAND += " AND UNIQUEID = ?UNIQUEID ";
-                        cmd.Parameters.AddWithValue("?UNIQUEID", objConsumiPalm.UNIQUEID);
-                    }
-                    if (!string.IsNullOrEmpty(objConsumiPalm.ROTA))
-                    {
-                        vAND += " AND ROTA = ?ROTA ";
-                        cmd.Parameters.AddWithValue("?ROTA", objConsumiPalm.ROTA);
-                    }
-                    if (!string.IsNullOrEmpty(objConsumiPalm.ZONA))
-                    {
-                        vAND += " AND ZONA = ?ZONA ";
-                        cmd.Parameters.AddWithValue("?ZONA", objConsumiPalm.ZONA);
-                    }
-                    if (!string.IsNullOrEmpty(objConsumiPalm.LIVRO))
-                    {
-                        vAND += " AND LIVRO = ?LIVRO ";
-                        cmd.Parameters.AddWithValue("?LIVRO", objConsumiPalm.LIVRO);
-                    }
-                    if (!string.IsNullOrEmpty(objConsumiPalm.CONTA))
-                    {
-                        vAND += " AND CONTA = ?CONTA ";
-                        cmd.Parameters.AddWithValue("?CONTA", objConsumiPalm.CONTA);
-                    }
-
-                    vORDERBY = " ORDER BY ROTA, SEQ ";
-
-                    cmd.CommandText = QuerySelect;
-                    dtRetorno = gerenciador.GetDataTable(cmd);
-                }
-
-                return dtRetorno;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            return Consultar(objConsumiPalm, "");
         }
         #endregion
 
@@ -207,90 +205,7 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable Select_1(entidadeConsumiPalm objConsumiPalm)
         {
-            DataTable dtRetorno = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    cmd = new MySqlCommand();
-
-                    vFILTER += "UNIQUEID, ";
-                    vFILTER += "CATEGORY, ";
-                    vFILTER += "DIRTY, ";
-                    vFILTER += "SECRET, ";
-                    vFILTER += "STATUS, ";
-                    vFILTER += "ROTA, ";
-                    vFILTER += "SEQ, ";
-                    vFILTER += "ZONA, ";
-                    vFILTER += "LIVRO, ";
-                    vFILTER += "CONTA, ";
-                    vFILTER += "SETOR, ";
-                    vFILTER += "LEIT_ANT, ";
-                    vFILTER += "LEIT_ATUAL, ";
-                    vFILTER += "MEDIDOR, ";
-                    vFILTER += "NOME, ";
-                    vFILTER += "ENDERECO, ";
-                    vFILTER += "MUNICIP, ";
-                    vFILTER += "MEDIA, ";
-                    vFILTER += "OCORRENC, ";
-                    vFILTER += "DATA, ";
-                    vFILTER += "MEDKVARH, ";
-                    vFILTER += "KVARH, ";
-                    vFILTER += "KVARHATUAL, ";
-                    vFILTER += "SITUACAO, ";
-                    vFILTER += "Z_OUTROS, ";
-                    vFILTER += "Z_USUARIO ";
-
-                    vAND += " AND DIRTY = 1 ";
-                    if (objConsumiPalm.UNIQUEID != 0)
-                    {
-                        vAND += " AND UNIQUEID = ?UNIQUEID ";
-                        cmd.Parameters.AddWithValue("?UNIQUEID", objConsumiPalm.UNIQUEID);
-                    }
-                    if (!string.IsNullOrEmpty(objConsumiPalm.ROTA))
-                    {
-                        vAND += " AND ROTA = ?ROTA ";
-                        cmd.Parameters.AddWithValue("?ROTA", objConsumiPalm.ROTA);
-                    }
-                    if (!string.IsNullOrEmpty(objConsumiPalm.ZONA))
-                    {
-                        vAND += " AND ZONA = ?ZONA ";
-                        cmd.Parameters.AddWithValue("?ZONA", objConsumiPalm.ZONA);
-                    }
-                    if (!string.IsNullOrEmpty(objConsumiPalm.LIVRO))
-                    {
-                        vAND += " AND LIVRO = ?LIVRO ";
-                        cmd.Parameters.AddWithValue("?LIVRO", objConsumiPalm.LIVRO);
-                    }
-                    if (!string.IsNullOrEmpty(objConsumiPalm.CONTA))
-                    {
-                        vAND += " AND CONTA = ?CONTA ";
-                        cmd.Parameters.AddWithValue("?CONTA", objConsumiPalm.CONTA);
-                    }
-
-                    vORDERBY = " ORDER BY ROTA, SEQ ";
-
-                    cmd.CommandText = QuerySelect;
-                    dtRetorno = gerenciador.GetDataTable(cmd);
-                }
-
-                return dtRetorno;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            return Consultar(objConsumiPalm, " AND DIRTY = 1 ");
         }
         #endregion
 
@@ -300,57 +215,11 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Delete(entidadeConsumiPalm objConsumiPalm)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            MySqlCommand cmd = new MySqlCommand();
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+            FiltrarCamposInformados(cmd, objConsumiPalm);
 
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    cmd = new MySqlCommand();
-
-                    if (objConsumiPalm.UNIQUEID != 0)
-                    {
-                        vAND += " AND UNIQUEID = ?UNIQUEID ";
-                        cmd.Parameters.AddWithValue("?UNIQUEID", objConsumiPalm.UNIQUEID);
-                    }
-                    if (!string.IsNullOrEmpty(objConsumiPalm.ROTA))
-                    {
-                        vAND += " AND ROTA = ?ROTA ";
-                        cmd.Parameters.AddWithValue("?ROTA", objConsumiPalm.ROTA);
-                    }
-                    if (!string.IsNullOrEmpty(objConsumiPalm.ZONA))
-                    {
-                        vAND += " AND ZONA = ?ZONA ";
-                        cmd.Parameters.AddWithValue("?ZONA", objConsumiPalm.ZONA);
-                    }
-                    if (!string.IsNullOrEmpty(objConsumiPalm.LIVRO))
-                    {
-                        vAND += " AND LIVRO = ?LIVRO ";
-                        cmd.Parameters.AddWithValue("?LIVRO", objConsumiPalm.LIVRO);
-                    }
-                    if (!string.IsNullOrEmpty(objConsumiPalm.CONTA))
-                    {
-                        vAND += " AND CONTA = ?CONTA ";
-                        cmd.Parameters.AddWithValue("?CONTA", objConsumiPalm.CONTA);
-                    }
-
-                    cmd.CommandText = QueryDelete;
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            Executar(cmd, QueryDelete);
         }
         #endregion
     }

@@ -17,11 +17,8 @@ namespace dalmera.DAL.Persistencia
         // Query Select
         protected string QuerySelect { get { return "SELECT " + vFILTER + " FROM ICDICFICDMIC " + vINNERJOIN + " WHERE 1 = 1 " + vAND + " " + vORDERBY; } }
 
-        #region Select
-        /// <summary>
-        /// Consulta os limites dos indicadores de continuidade DIC, FIC e DMIC
-        /// </summary>
-        public DataTable Select(entidadeICDicficdmic objICDicficdmic)
+        // SELECT das colunas postas em vFILTER, filtrado pelo ID e pelo ID_CODIGO quando informados, na ordem de vORDERBY
+        private DataTable Consultar(entidadeICDicficdmic objICDicficdmic)
         {
             DataTable dtRetorno = null;
             MySqlCommand cmd = null;
@@ -36,16 +33,6 @@ namespace dalmera.DAL.Persistencia
                 {
                     cmd = new MySqlCommand();
 
-                    vFILTER += "ID, ";
-                    vFILTER += "ID_CODIGO, ";
-                    vFILTER += "DIC_ANUAL, ";
-                    vFILTER += "DIC_TRIMESTRAL, ";
-                    vFILTER += "DIC_MENSAL, ";
-                    vFILTER += "FIC_ANUAL, ";
-                    vFILTER += "FIC_TRIMESTRAL, ";
-                    vFILTER += "FIC_MENSAL, ";
-                    vFILTER += "DMIC_MENSAL ";
-
                     if (objICDicficdmic.ID != 0)
                     {
                         vAND += " AND ID = ?ID ";
@@ -56,8 +43,6 @@ namespace dalmera.DAL.Persistencia
                         vAND += " AND ID_CODIGO = ?ID_CODIGO ";
                         cmd.Parameters.AddWithValue("?ID_CODIGO", objICDicficdmic.ID_CODIGO);
                     }
-
-                    vORDERBY = " ORDER BY ID ";
 
                     cmd.CommandText = QuerySelect;
                     dtRetorno = gerenciador.GetDataTable(cmd);
@@ -74,6 +59,27 @@ namespace dalmera.DAL.Persistencia
                 if (cmd != null)
                     cmd.Dispose();
             }
+        }
+
+        #region Select
+        /// <summary>
+        /// Consulta os limites dos indicadores de continuidade DIC, FIC e DMIC
+        /// </summary>
+        public DataTable Select(entidadeICDicficdmic objICDicficdmic)
+        {
+            vFILTER += "ID, ";
+            vFILTER += "ID_CODIGO, ";
+            vFILTER += "DIC_ANUAL, ";
+            vFILTER += "DIC_TRIMESTRAL, ";
+            vFILTER += "DIC_MENSAL, ";
+            vFILTER += "FIC_ANUAL, ";
+            vFILTER += "FIC_TRIMESTRAL, ";
+            vFILTER += "FIC_MENSAL, ";
+            vFILTER += "DMIC_MENSAL ";
+
+            vORDERBY = " ORDER BY ID ";
+
+            return Consultar(objICDicficdmic);
         }
         #endregion
 
@@ -83,47 +89,9 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable SelectMax(entidadeICDicficdmic objICDicficdmic)
         {
-            DataTable dtRetorno = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            vFILTER += "MAX(DMIC_MENSAL) AS DMIC_MENSAL ";
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    cmd = new MySqlCommand();
-
-                    vFILTER += "MAX(DMIC_MENSAL) AS DMIC_MENSAL ";
-
-                    if (objICDicficdmic.ID != 0)
-                    {
-                        vAND += " AND ID = ?ID ";
-                        cmd.Parameters.AddWithValue("?ID", objICDicficdmic.ID);
-                    }
-                    if (objICDicficdmic.ID_CODIGO != 0)
-                    {
-                        vAND += " AND ID_CODIGO = ?ID_CODIGO ";
-                        cmd.Parameters.AddWithValue("?ID_CODIGO", objICDicficdmic.ID_CODIGO);
-                    }
-
-                    cmd.CommandText = QuerySelect;
-                    dtRetorno = gerenciador.GetDataTable(cmd);
-                }
-
-                return dtRetorno;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            return Consultar(objICDicficdmic);
         }
         #endregion
 
@@ -133,47 +101,9 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable SelectMax_1(entidadeICDicficdmic objICDicficdmic)
         {
-            DataTable dtRetorno = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            vFILTER += "MAX(DIC_MENSAL) AS DIC_MENSAL ";
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    cmd = new MySqlCommand();
-
-                    vFILTER += "MAX(DIC_MENSAL) AS DIC_MENSAL ";
-
-                    if (objICDicficdmic.ID != 0)
-                    {
-                        vAND += " AND ID = ?ID ";
-                        cmd.Parameters.AddWithValue("?ID", objICDicficdmic.ID);
-                    }
-                    if (objICDicficdmic.ID_CODIGO != 0)
-                    {
-                        vAND += " AND ID_CODIGO = ?ID_CODIGO ";
-                        cmd.Parameters.AddWithValue("?ID_CODIGO", objICDicficdmic.ID_CODIGO);
-                    }
-
-                    cmd.CommandText = QuerySelect;
-                    dtRetorno = gerenciador.GetDataTable(cmd);
-                }
-
-                return dtRetorno;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            return Consultar(objICDicficdmic);
         }
         #endregion
 
@@ -183,47 +113,9 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable SelectMax_2(entidadeICDicficdmic objICDicficdmic)
         {
-            DataTable dtRetorno = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            vFILTER += "MAX(FIC_MENSAL) AS FIC_MENSAL ";
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    cmd = new MySqlCommand();
-
-                    vFILTER += "MAX(FIC_MENSAL) AS FIC_MENSAL ";
-
-                    if (objICDicficdmic.ID != 0)
-                    {
-                        vAND += " AND ID = ?ID ";
-                        cmd.Parameters.AddWithValue("?ID", objICDicficdmic.ID);
-                    }
-                    if (objICDicficdmic.ID_CODIGO != 0)
-                    {
-                        vAND += " AND ID_CODIGO = ?ID_CODIGO ";
-                        cmd.Parameters.AddWithValue("?ID_CODIGO", objICDicficdmic.ID_CODIGO);
-                    }
-
-                    cmd.CommandText = QuerySelect;
-                    dtRetorno = gerenciador.GetDataTable(cmd);
-                }
-
-                return dtRetorno;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            return Consultar(objICDicficdmic);
         }
         #endregion
     }

@@ -17,11 +17,8 @@ namespace dalmera.DAL.Persistencia
         // Query Select
         protected string QuerySelect { get { return "SELECT " + vFILTER + " FROM ICDICFICDMIC2 " + vINNERJOIN + " WHERE 1 = 1 " + vAND + " " + vORDERBY; } }
 
-        #region Select
-        /// <summary>
-        /// Consulta os limites dos indicadores de continuidade DIC, FIC e DMIC
-        /// </summary>
-        public DataTable Select(entidadeICDicficdmic2 objICDicficdmic2)
+        // SELECT das colunas postas em vFILTER, filtrado pelo ID e pelo ID_CODIGO quando informados, na ordem de vORDERBY
+        private DataTable Consultar(entidadeICDicficdmic2 objICDicficdmic2)
         {
             DataTable dtRetorno = null;
             MySqlCommand cmd = null;
@@ -36,16 +33,6 @@ namespace dalmera.DAL.Persistencia
                 {
                     cmd = new MySqlCommand();
 
-                    vFILTER += "ID, ";
-                    vFILTER += "ID_CODIGO, ";
-                    vFILTER += "DIC_ANUAL, ";
-                    vFILTER += "DIC_TRIMESTRAL, ";
-                    vFILTER += "DIC_MENSAL, ";
-                    vFILTER += "FIC_ANUAL, ";
-                    vFILTER += "FIC_TRIMESTRAL, ";
-                    vFILTER += "FIC_MENSAL, ";
-                    vFILTER += "DMIC_MENSAL ";
-
                     if (objICDicficdmic2.ID != 0)
                     {
                         vAND += " AND ID = ?ID ";
@@ -56,8 +43,6 @@ namespace dalmera.DAL.Persistencia
                         vAND += " AND ID_CODIGO = ?ID_CODIGO ";
                         cmd.Parameters.AddWithValue("?ID_CODIGO", objICDicficdmic2.ID_CODIGO);
                     }
-
-                    vORDERBY = " ORDER BY ID ";
 
                     cmd.CommandText = QuerySelect;
                     dtRetorno = gerenciador.GetDataTable(cmd);
@@ -74,6 +59,27 @@ namespace dalmera.DAL.Persistencia
                 if (cmd != null)
                     cmd.Dispose();
             }
+        }
+
+        #region Select
+        /// <summary>
+        /// Consulta os limites dos indicadores de continuidade DIC, FIC e DMIC
+        /// </summary>
+        public DataTable Select(entidadeICDicficdmic2 objICDicficdmic2)
+        {
+            vFILTER += "ID, ";
+            vFILTER += "ID_CODIGO, ";
+            vFILTER += "DIC_ANUAL, ";
+            vFILTER += "DIC_TRIMESTRAL, ";
+            vFILTER += "DIC_MENSAL, ";
+            vFILTER += "FIC_ANUAL, ";
+            vFILTER += "FIC_TRIMESTRAL, ";
+            vFILTER += "FIC_MENSAL, ";
+            vFILTER += "DMIC_MENSAL ";
+
+            vORDERBY = " ORDER BY ID ";
+
+            return Consultar(objICDicficdmic2);
         }
         #endregion
 
@@ -83,47 +89,9 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable Select_1(entidadeICDicficdmic2 objICDicficdmic2)
         {
-            DataTable dtRetorno = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            vFILTER += "DICRI_MENSAL ";
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    cmd = new MySqlCommand();
-
-                    vFILTER += "DICRI_MENSAL ";
-
-                    if (objICDicficdmic2.ID != 0)
-                    {
-                        vAND += " AND ID = ?ID ";
-                        cmd.Parameters.AddWithValue("?ID", objICDicficdmic2.ID);
-                    }
-                    if (objICDicficdmic2.ID_CODIGO != 0)
-                    {
-                        vAND += " AND ID_CODIGO = ?ID_CODIGO ";
-                        cmd.Parameters.AddWithValue("?ID_CODIGO", objICDicficdmic2.ID_CODIGO);
-                    }
-
-                    cmd.CommandText = QuerySelect;
-                    dtRetorno = gerenciador.GetDataTable(cmd);
-                }
-
-                return dtRetorno;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            return Consultar(objICDicficdmic2);
         }
         #endregion
 
@@ -133,47 +101,9 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable Select_2(entidadeICDicficdmic2 objICDicficdmic2)
         {
-            DataTable dtRetorno = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            vFILTER += "DIC_MENSAL ";
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    cmd = new MySqlCommand();
-
-                    vFILTER += "DIC_MENSAL ";
-
-                    if (objICDicficdmic2.ID != 0)
-                    {
-                        vAND += " AND ID = ?ID ";
-                        cmd.Parameters.AddWithValue("?ID", objICDicficdmic2.ID);
-                    }
-                    if (objICDicficdmic2.ID_CODIGO != 0)
-                    {
-                        vAND += " AND ID_CODIGO = ?ID_CODIGO ";
-                        cmd.Parameters.AddWithValue("?ID_CODIGO", objICDicficdmic2.ID_CODIGO);
-                    }
-
-                    cmd.CommandText = QuerySelect;
-                    dtRetorno = gerenciador.GetDataTable(cmd);
-                }
-
-                return dtRetorno;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            return Consultar(objICDicficdmic2);
         }
         #endregion
 
@@ -183,47 +113,9 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable Select_3(entidadeICDicficdmic2 objICDicficdmic2)
         {
-            DataTable dtRetorno = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            vFILTER += "FIC_MENSAL ";
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    cmd = new MySqlCommand();
-
-                    vFILTER += "FIC_MENSAL ";
-
-                    if (objICDicficdmic2.ID != 0)
-                    {
-                        vAND += " AND ID = ?ID ";
-                        cmd.Parameters.AddWithValue("?ID", objICDicficdmic2.ID);
-                    }
-                    if (objICDicficdmic2.ID_CODIGO != 0)
-                    {
-                        vAND += " AND ID_CODIGO = ?ID_CODIGO ";
-                        cmd.Parameters.AddWithValue("?ID_CODIGO", objICDicficdmic2.ID_CODIGO);
-                    }
-
-                    cmd.CommandText = QuerySelect;
-                    dtRetorno = gerenciador.GetDataTable(cmd);
-                }
-
-                return dtRetorno;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            return Consultar(objICDicficdmic2);
         }
         #endregion
 
@@ -233,47 +125,9 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable Select_4(entidadeICDicficdmic2 objICDicficdmic2)
         {
-            DataTable dtRetorno = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            vFILTER += "DMIC_MENSAL ";
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    cmd = new MySqlCommand();
-
-                    vFILTER += "DMIC_MENSAL ";
-
-                    if (objICDicficdmic2.ID != 0)
-                    {
-                        vAND += " AND ID = ?ID ";
-                        cmd.Parameters.AddWithValue("?ID", objICDicficdmic2.ID);
-                    }
-                    if (objICDicficdmic2.ID_CODIGO != 0)
-                    {
-                        vAND += " AND ID_CODIGO = ?ID_CODIGO ";
-                        cmd.Parameters.AddWithValue("?ID_CODIGO", objICDicficdmic2.ID_CODIGO);
-                    }
-
-                    cmd.CommandText = QuerySelect;
-                    dtRetorno = gerenciador.GetDataTable(cmd);
-                }
-
-                return dtRetorno;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            return Consultar(objICDicficdmic2);
         }
         #endregion
     }
