@@ -19,13 +19,46 @@ namespace dalmera.DAL.Persistencia
         // Query Update
         protected string QueryUpdate { get { return "UPDATE CONCORTE SET " + vFILTER + " WHERE 1 = 1 " + vAND; } }
 
-        #region Update
-        /// <summary>
-        /// Altera o aviso de corte
-        /// </summary>
-        public void Update(entidadeConcorte objConcorte)
+        // colunas do aviso de corte nas consultas Select e Select_Alternativo
+        private const string CAMPOS = "ZONA, LIVRO, CONTA, UNID_ID, CONS_ID, MESANO, NOME, NUMNF, VALOR, PRAZOREAV, REGNUM, SIT, DATAVENC ";
+
+        // filtro AND strCampo = ?strCampo, com o valor no comando
+        private void FiltrarCampo(MySqlCommand cmd, string strCampo, object objValor)
         {
-            MySqlCommand cmd = null;
+            vAND += " AND " + strCampo + " = ?" + strCampo + " ";
+            cmd.Parameters.AddWithValue("?" + strCampo, objValor);
+        }
+
+        // o filtro do campo, só quando informado (texto não vazio, número diferente de zero)
+        private void FiltrarSeInformado(MySqlCommand cmd, string strCampo, string strValor)
+        {
+            if (!string.IsNullOrEmpty(strValor))
+                FiltrarCampo(cmd, strCampo, strValor);
+        }
+
+        private void FiltrarSeInformado(MySqlCommand cmd, string strCampo, int intValor)
+        {
+            if (intValor != 0)
+                FiltrarCampo(cmd, strCampo, intValor);
+        }
+
+        private void FiltrarSeInformado(MySqlCommand cmd, string strCampo, double dblValor)
+        {
+            if (dblValor != 0)
+                FiltrarCampo(cmd, strCampo, dblValor);
+        }
+
+        // UPDATE dos campos já postos em vFILTER e em cmd, no aviso de corte REGNUM
+        private void AtualizarAviso(MySqlCommand cmd, entidadeConcorte objConcorte)
+        {
+            FiltrarCampo(cmd, "REGNUM", objConcorte.REGNUM);
+
+            Executar(cmd, QueryUpdate);
+        }
+
+        // executa o comando montado em cmd com o texto strQuery
+        private void Executar(MySqlCommand cmd, string strQuery)
+        {
             IGerenciadorTransacao gerenciador = null;
 
             try
@@ -35,80 +68,7 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
-                    cmd = new MySqlCommand();
-
-                    vFILTER += "ZONA           = ?ZONA, ";
-                    vFILTER += "LIVRO          = ?LIVRO, ";
-                    vFILTER += "CONTA          = ?CONTA, ";
-                    vFILTER += "ROTA           = ?ROTA, ";
-                    vFILTER += "NOME           = ?NOME, ";
-                    vFILTER += "NUMNF          = ?NUMNF, ";
-                    vFILTER += "MESANO         = ?MESANO, ";
-                    vFILTER += "DATAREAV       = ?DATAREAV, ";
-                    vFILTER += "SIT            = ?SIT, ";
-                    vFILTER += "PRAZOREAV      = ?PRAZOREAV, ";
-                    vFILTER += "DATAENTREGA    = ?DATAENTREGA, ";
-                    vFILTER += "DATACORTE      = ?DATACORTE, ";
-                    vFILTER += "DATAPAG        = ?DATAPAG, ";
-                    vFILTER += "CONS_ID        = ?CONS_ID, ";
-                    vFILTER += "UNID_ID        = ?UNID_ID, ";
-                    vFILTER += "TA             = ?TA, ";
-                    vFILTER += "CODBARRA       = ?CODBARRA, ";
-                    vFILTER += "DVCODBARRA     = ?DVCODBARRA, ";
-                    vFILTER += "ORDIMP         = ?ORDIMP, ";
-                    vFILTER += "AUXIMP         = ?AUXIMP, ";
-                    vFILTER += "SITUACAO       = ?SITUACAO, ";
-                    vFILTER += "ENDERECO       = ?ENDERECO, ";
-                    vFILTER += "DATAVENC       = ?DATAVENC, ";
-                    vFILTER += "MEDIDOR        = ?MEDIDOR, ";
-                    vFILTER += "VALOR          = ?VALOR, ";
-                    vFILTER += "DATAPRAZO      = ?DATAPRAZO, ";
-                    vFILTER += "CODCLAS        = ?CODCLAS, ";
-                    vFILTER += "GRAFICA        = ?GRAFICA, ";
-                    vFILTER += "IMPRESSAO      = ?IMPRESSAO, ";
-                    vFILTER += "AP_SAUDE       = ?AP_SAUDE, ";
-                    vFILTER += "LEITURA        = ?LEITURA, ";
-                    vFILTER += "FAT_NUMNF      = ?FAT_NUMNF, ";
-                    vFILTER += "FAT_ANOMES_FAT = ?FAT_ANOMES_FAT ";
-
-                    cmd.Parameters.AddWithValue("?ZONA", objConcorte.ZONA);
-                    cmd.Parameters.AddWithValue("?LIVRO", objConcorte.LIVRO);
-                    cmd.Parameters.AddWithValue("?CONTA", objConcorte.CONTA);
-                    cmd.Parameters.AddWithValue("?ROTA", objConcorte.ROTA);
-                    cmd.Parameters.AddWithValue("?NOME", objConcorte.NOME);
-                    cmd.Parameters.AddWithValue("?NUMNF", objConcorte.NUMNF);
-                    cmd.Parameters.AddWithValue("?MESANO", objConcorte.MESANO);
-                    cmd.Parameters.AddWithValue("?DATAREAV", objConcorte.DATAREAV);
-                    cmd.Parameters.AddWithValue("?SIT", objConcorte.SIT);
-                    cmd.Parameters.AddWithValue("?PRAZOREAV", objConcorte.PRAZOREAV);
-                    cmd.Parameters.AddWithValue("?DATAENTREGA", objConcorte.DATAENTREGA);
-                    cmd.Parameters.AddWithValue("?DATACORTE", objConcorte.DATACORTE);
-                    cmd.Parameters.AddWithValue("?DATAPAG", objConcorte.DATAPAG);
-                    cmd.Parameters.AddWithValue("?CONS_ID", objConcorte.CONS_ID);
-                    cmd.Parameters.AddWithValue("?UNID_ID", objConcorte.UNID_ID);
-                    cmd.Parameters.AddWithValue("?TA", objConcorte.TA);
-                    cmd.Parameters.AddWithValue("?CODBARRA", objConcorte.CODBARRA);
-                    cmd.Parameters.AddWithValue("?DVCODBARRA", objConcorte.DVCODBARRA);
-                    cmd.Parameters.AddWithValue("?ORDIMP", objConcorte.ORDIMP);
-                    cmd.Parameters.AddWithValue("?AUXIMP", objConcorte.AUXIMP);
-                    cmd.Parameters.AddWithValue("?SITUACAO", objConcorte.SITUACAO);
-                    cmd.Parameters.AddWithValue("?ENDERECO", objConcorte.ENDERECO);
-                    cmd.Parameters.AddWithValue("?DATAVENC", objConcorte.DATAVENC);
-                    cmd.Parameters.AddWithValue("?MEDIDOR", objConcorte.MEDIDOR);
-                    cmd.Parameters.AddWithValue("?VALOR", objConcorte.VALOR);
-                    cmd.Parameters.AddWithValue("?DATAPRAZO", objConcorte.DATAPRAZO);
-                    cmd.Parameters.AddWithValue("?CODCLAS", objConcorte.CODCLAS);
-                    cmd.Parameters.AddWithValue("?GRAFICA", objConcorte.GRAFICA);
-                    cmd.Parameters.AddWithValue("?IMPRESSAO", objConcorte.IMPRESSAO);
-                    cmd.Parameters.AddWithValue("?AP_SAUDE", objConcorte.AP_SAUDE);
-                    cmd.Parameters.AddWithValue("?LEITURA", objConcorte.LEITURA);
-                    cmd.Parameters.AddWithValue("?FAT_NUMNF", objConcorte.FAT_NUMNF);
-                    cmd.Parameters.AddWithValue("?FAT_ANOMES_FAT", objConcorte.FAT_ANOMES_FAT);
-
-                    vAND += " AND REGNUM = ?REGNUM ";
-                    cmd.Parameters.AddWithValue("?REGNUM", objConcorte.REGNUM);
-
-                    cmd.CommandText = QueryUpdate;
+                    cmd.CommandText = strQuery;
                     gerenciador.Execute(cmd);
                 }
             }
@@ -121,6 +81,115 @@ namespace dalmera.DAL.Persistencia
                 if (cmd != null)
                     cmd.Dispose();
             }
+        }
+
+        // SELECT montado em vFILTER, vAND e vORDERBY, com os parâmetros já postos em cmd
+        private DataTable Consultar(MySqlCommand cmd)
+        {
+            DataTable dtRetorno = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    cmd.CommandText = QuerySelect;
+                    dtRetorno = gerenciador.GetDataTable(cmd);
+                }
+
+                return dtRetorno;
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+
+        #region Update
+        /// <summary>
+        /// Altera o aviso de corte
+        /// </summary>
+        public void Update(entidadeConcorte objConcorte)
+        {
+            MySqlCommand cmd = new MySqlCommand();
+
+            vFILTER += "ZONA           = ?ZONA, ";
+            vFILTER += "LIVRO          = ?LIVRO, ";
+            vFILTER += "CONTA          = ?CONTA, ";
+            vFILTER += "ROTA           = ?ROTA, ";
+            vFILTER += "NOME           = ?NOME, ";
+            vFILTER += "NUMNF          = ?NUMNF, ";
+            vFILTER += "MESANO         = ?MESANO, ";
+            vFILTER += "DATAREAV       = ?DATAREAV, ";
+            vFILTER += "SIT            = ?SIT, ";
+            vFILTER += "PRAZOREAV      = ?PRAZOREAV, ";
+            vFILTER += "DATAENTREGA    = ?DATAENTREGA, ";
+            vFILTER += "DATACORTE      = ?DATACORTE, ";
+            vFILTER += "DATAPAG        = ?DATAPAG, ";
+            vFILTER += "CONS_ID        = ?CONS_ID, ";
+            vFILTER += "UNID_ID        = ?UNID_ID, ";
+            vFILTER += "TA             = ?TA, ";
+            vFILTER += "CODBARRA       = ?CODBARRA, ";
+            vFILTER += "DVCODBARRA     = ?DVCODBARRA, ";
+            vFILTER += "ORDIMP         = ?ORDIMP, ";
+            vFILTER += "AUXIMP         = ?AUXIMP, ";
+            vFILTER += "SITUACAO       = ?SITUACAO, ";
+            vFILTER += "ENDERECO       = ?ENDERECO, ";
+            vFILTER += "DATAVENC       = ?DATAVENC, ";
+            vFILTER += "MEDIDOR        = ?MEDIDOR, ";
+            vFILTER += "VALOR          = ?VALOR, ";
+            vFILTER += "DATAPRAZO      = ?DATAPRAZO, ";
+            vFILTER += "CODCLAS        = ?CODCLAS, ";
+            vFILTER += "GRAFICA        = ?GRAFICA, ";
+            vFILTER += "IMPRESSAO      = ?IMPRESSAO, ";
+            vFILTER += "AP_SAUDE       = ?AP_SAUDE, ";
+            vFILTER += "LEITURA        = ?LEITURA, ";
+            vFILTER += "FAT_NUMNF      = ?FAT_NUMNF, ";
+            vFILTER += "FAT_ANOMES_FAT = ?FAT_ANOMES_FAT ";
+
+            cmd.Parameters.AddWithValue("?ZONA", objConcorte.ZONA);
+            cmd.Parameters.AddWithValue("?LIVRO", objConcorte.LIVRO);
+            cmd.Parameters.AddWithValue("?CONTA", objConcorte.CONTA);
+            cmd.Parameters.AddWithValue("?ROTA", objConcorte.ROTA);
+            cmd.Parameters.AddWithValue("?NOME", objConcorte.NOME);
+            cmd.Parameters.AddWithValue("?NUMNF", objConcorte.NUMNF);
+            cmd.Parameters.AddWithValue("?MESANO", objConcorte.MESANO);
+            cmd.Parameters.AddWithValue("?DATAREAV", objConcorte.DATAREAV);
+            cmd.Parameters.AddWithValue("?SIT", objConcorte.SIT);
+            cmd.Parameters.AddWithValue("?PRAZOREAV", objConcorte.PRAZOREAV);
+            cmd.Parameters.AddWithValue("?DATAENTREGA", objConcorte.DATAENTREGA);
+            cmd.Parameters.AddWithValue("?DATACORTE", objConcorte.DATACORTE);
+            cmd.Parameters.AddWithValue("?DATAPAG", objConcorte.DATAPAG);
+            cmd.Parameters.AddWithValue("?CONS_ID", objConcorte.CONS_ID);
+            cmd.Parameters.AddWithValue("?UNID_ID", objConcorte.UNID_ID);
+            cmd.Parameters.AddWithValue("?TA", objConcorte.TA);
+            cmd.Parameters.AddWithValue("?CODBARRA", objConcorte.CODBARRA);
+            cmd.Parameters.AddWithValue("?DVCODBARRA", objConcorte.DVCODBARRA);
+            cmd.Parameters.AddWithValue("?ORDIMP", objConcorte.ORDIMP);
+            cmd.Parameters.AddWithValue("?AUXIMP", objConcorte.AUXIMP);
+            cmd.Parameters.AddWithValue("?SITUACAO", objConcorte.SITUACAO);
+            cmd.Parameters.AddWithValue("?ENDERECO", objConcorte.ENDERECO);
+            cmd.Parameters.AddWithValue("?DATAVENC", objConcorte.DATAVENC);
+            cmd.Parameters.AddWithValue("?MEDIDOR", objConcorte.MEDIDOR);
+            cmd.Parameters.AddWithValue("?VALOR", objConcorte.VALOR);
+            cmd.Parameters.AddWithValue("?DATAPRAZO", objConcorte.DATAPRAZO);
+            cmd.Parameters.AddWithValue("?CODCLAS", objConcorte.CODCLAS);
+            cmd.Parameters.AddWithValue("?GRAFICA", objConcorte.GRAFICA);
+            cmd.Parameters.AddWithValue("?IMPRESSAO", objConcorte.IMPRESSAO);
+            cmd.Parameters.AddWithValue("?AP_SAUDE", objConcorte.AP_SAUDE);
+            cmd.Parameters.AddWithValue("?LEITURA", objConcorte.LEITURA);
+            cmd.Parameters.AddWithValue("?FAT_NUMNF", objConcorte.FAT_NUMNF);
+            cmd.Parameters.AddWithValue("?FAT_ANOMES_FAT", objConcorte.FAT_ANOMES_FAT);
+
+            AtualizarAviso(cmd, objConcorte);
         }
         #endregion
 
@@ -130,42 +199,17 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Update_1(entidadeConcorte objConcorte)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            MySqlCommand cmd = new MySqlCommand();
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+            vFILTER += "DATAENTREGA = ?DATAENTREGA, ";
+            vFILTER += "PRAZOREAV   = ?PRAZOREAV, ";
+            vFILTER += "SIT         = ?SIT ";
 
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    cmd = new MySqlCommand();
+            cmd.Parameters.AddWithValue("?DATAENTREGA", objConcorte.DATAENTREGA);
+            cmd.Parameters.AddWithValue("?PRAZOREAV", objConcorte.PRAZOREAV);
+            cmd.Parameters.AddWithValue("?SIT", objConcorte.SIT);
 
-                    vFILTER += "DATAENTREGA = ?DATAENTREGA, ";
-                    vFILTER += "PRAZOREAV   = ?PRAZOREAV, ";
-                    vFILTER += "SIT         = ?SIT ";
-
-                    cmd.Parameters.AddWithValue("?DATAENTREGA", objConcorte.DATAENTREGA);
-                    cmd.Parameters.AddWithValue("?PRAZOREAV", objConcorte.PRAZOREAV);
-                    cmd.Parameters.AddWithValue("?SIT", objConcorte.SIT);
-
-                    vAND += " AND REGNUM = ?REGNUM ";
-                    cmd.Parameters.AddWithValue("?REGNUM", objConcorte.REGNUM);
-
-                    cmd.CommandText = QueryUpdate;
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            AtualizarAviso(cmd, objConcorte);
         }
         #endregion
 
@@ -175,42 +219,17 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Update_2(entidadeConcorte objConcorte)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            MySqlCommand cmd = new MySqlCommand();
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+            vFILTER += "DATACORTE = ?DATACORTE, ";
+            vFILTER += "LEITURA   = ?LEITURA, ";
+            vFILTER += "SIT       = ?SIT ";
 
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    cmd = new MySqlCommand();
+            cmd.Parameters.AddWithValue("?DATACORTE", objConcorte.DATACORTE);
+            cmd.Parameters.AddWithValue("?LEITURA", objConcorte.LEITURA);
+            cmd.Parameters.AddWithValue("?SIT", objConcorte.SIT);
 
-                    vFILTER += "DATACORTE = ?DATACORTE, ";
-                    vFILTER += "LEITURA   = ?LEITURA, ";
-                    vFILTER += "SIT       = ?SIT ";
-
-                    cmd.Parameters.AddWithValue("?DATACORTE", objConcorte.DATACORTE);
-                    cmd.Parameters.AddWithValue("?LEITURA", objConcorte.LEITURA);
-                    cmd.Parameters.AddWithValue("?SIT", objConcorte.SIT);
-
-                    vAND += " AND REGNUM = ?REGNUM ";
-                    cmd.Parameters.AddWithValue("?REGNUM", objConcorte.REGNUM);
-
-                    cmd.CommandText = QueryUpdate;
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            AtualizarAviso(cmd, objConcorte);
         }
         #endregion
 
@@ -220,42 +239,18 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Update_3(entidadeConcorte objConcorte)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            MySqlCommand cmd = new MySqlCommand();
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+            vFILTER += "DATAPAG = ?DATAPAG, ";
+            vFILTER += "SIT     = ?SIT ";
 
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    cmd = new MySqlCommand();
+            cmd.Parameters.AddWithValue("?DATAPAG", objConcorte.DATAPAG);
+            cmd.Parameters.AddWithValue("?SIT", objConcorte.SIT);
 
-                    vFILTER += "DATAPAG = ?DATAPAG, ";
-                    vFILTER += "SIT     = ?SIT ";
+            FiltrarCampo(cmd, "NUMNF", objConcorte.NUMNF);
+            FiltrarCampo(cmd, "MESANO", objConcorte.MESANO);
 
-                    cmd.Parameters.AddWithValue("?DATAPAG", objConcorte.DATAPAG);
-                    cmd.Parameters.AddWithValue("?SIT", objConcorte.SIT);
-
-                    vAND += " AND NUMNF = ?NUMNF ";
-                    vAND += " AND MESANO = ?MESANO ";
-                    cmd.Parameters.AddWithValue("?NUMNF", objConcorte.NUMNF);
-                    cmd.Parameters.AddWithValue("?MESANO", objConcorte.MESANO);
-
-                    cmd.CommandText = QueryUpdate;
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            Executar(cmd, QueryUpdate);
         }
         #endregion
 
@@ -265,101 +260,24 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable Select(entidadeConcorte objConcorte)
         {
-            DataTable dtRetorno = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            MySqlCommand cmd = new MySqlCommand();
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+            vFILTER = CAMPOS;
 
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    cmd = new MySqlCommand();
+            FiltrarSeInformado(cmd, "REGNUM", objConcorte.REGNUM);
+            FiltrarSeInformado(cmd, "ZONA", objConcorte.ZONA);
+            FiltrarSeInformado(cmd, "LIVRO", objConcorte.LIVRO);
+            FiltrarSeInformado(cmd, "CONTA", objConcorte.CONTA);
+            FiltrarSeInformado(cmd, "UNID_ID", objConcorte.UNID_ID);
+            FiltrarSeInformado(cmd, "CONS_ID", objConcorte.CONS_ID);
+            FiltrarSeInformado(cmd, "MESANO", objConcorte.MESANO);
+            FiltrarSeInformado(cmd, "NUMNF", objConcorte.NUMNF);
+            FiltrarSeInformado(cmd, "SIT", objConcorte.SIT);
+            FiltrarSeInformado(cmd, "ROTA", objConcorte.ROTA);
 
-                    vFILTER += "ZONA, ";
-                    vFILTER += "LIVRO, ";
-                    vFILTER += "CONTA, ";
-                    vFILTER += "UNID_ID, ";
-                    vFILTER += "CONS_ID, ";
-                    vFILTER += "MESANO, ";
-                    vFILTER += "NOME, ";
-                    vFILTER += "NUMNF, ";
-                    vFILTER += "VALOR, ";
-                    vFILTER += "PRAZOREAV, ";
-                    vFILTER += "REGNUM, ";
-                    vFILTER += "SIT, ";
-                    vFILTER += "DATAVENC ";
+            vORDERBY = " ORDER BY ZONA, LIVRO, CONTA, MESANO ";
 
-                    if (objConcorte.REGNUM != 0)
-                    {
-                        vAND += " AND REGNUM = ?REGNUM ";
-                        cmd.Parameters.AddWithValue("?REGNUM", objConcorte.REGNUM);
-                    }
-                    if (!string.IsNullOrEmpty(objConcorte.ZONA))
-                    {
-                        vAND += " AND ZONA = ?ZONA ";
-                        cmd.Parameters.AddWithValue("?ZONA", objConcorte.ZONA);
-                    }
-                    if (!string.IsNullOrEmpty(objConcorte.LIVRO))
-                    {
-                        vAND += " AND LIVRO = ?LIVRO ";
-                        cmd.Parameters.AddWithValue("?LIVRO", objConcorte.LIVRO);
-                    }
-                    if (!string.IsNullOrEmpty(objConcorte.CONTA))
-                    {
-                        vAND += " AND CONTA = ?CONTA ";
-                        cmd.Parameters.AddWithValue("?CONTA", objConcorte.CONTA);
-                    }
-                    if (objConcorte.UNID_ID != 0)
-                    {
-                        vAND += " AND UNID_ID = ?UNID_ID ";
-                        cmd.Parameters.AddWithValue("?UNID_ID", objConcorte.UNID_ID);
-                    }
-                    if (objConcorte.CONS_ID != 0)
-                    {
-                        vAND += " AND CONS_ID = ?CONS_ID ";
-                        cmd.Parameters.AddWithValue("?CONS_ID", objConcorte.CONS_ID);
-                    }
-                    if (!string.IsNullOrEmpty(objConcorte.MESANO))
-                    {
-                        vAND += " AND MESANO = ?MESANO ";
-                        cmd.Parameters.AddWithValue("?MESANO", objConcorte.MESANO);
-                    }
-                    if (objConcorte.NUMNF != 0)
-                    {
-                        vAND += " AND NUMNF = ?NUMNF ";
-                        cmd.Parameters.AddWithValue("?NUMNF", objConcorte.NUMNF);
-                    }
-                    if (!string.IsNullOrEmpty(objConcorte.SIT))
-                    {
-                        vAND += " AND SIT = ?SIT ";
-                        cmd.Parameters.AddWithValue("?SIT", objConcorte.SIT);
-                    }
-                    if (!string.IsNullOrEmpty(objConcorte.ROTA))
-                    {
-                        vAND += " AND ROTA = ?ROTA ";
-                        cmd.Parameters.AddWithValue("?ROTA", objConcorte.ROTA);
-                    }
-
-                    vORDERBY = " ORDER BY ZONA, LIVRO, CONTA, MESANO ";
-
-                    cmd.CommandText = QuerySelect;
-                    dtRetorno = gerenciador.GetDataTable(cmd);
-                }
-
-                return dtRetorno;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            return Consultar(cmd);
         }
         #endregion
 
@@ -369,72 +287,23 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable Select_Alternativo(entidadeConcorte objConcorte)
         {
-            DataTable dtRetorno = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            MySqlCommand cmd = new MySqlCommand();
 
-            try
+            vFILTER = CAMPOS;
+
+            FiltrarSeInformado(cmd, "ROTA", objConcorte.ROTA);
+            FiltrarSeInformado(cmd, "MESANO", objConcorte.MESANO);
+            FiltrarSeInformado(cmd, "SIT", objConcorte.SIT);
+            // avisos com o prazo de reaviso vencido até a data informada
+            if (objConcorte.PRAZOREAV != DateTime.MinValue)
             {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    cmd = new MySqlCommand();
-
-                    vFILTER += "ZONA, ";
-                    vFILTER += "LIVRO, ";
-                    vFILTER += "CONTA, ";
-                    vFILTER += "UNID_ID, ";
-                    vFILTER += "CONS_ID, ";
-                    vFILTER += "MESANO, ";
-                    vFILTER += "NOME, ";
-                    vFILTER += "NUMNF, ";
-                    vFILTER += "VALOR, ";
-                    vFILTER += "PRAZOREAV, ";
-                    vFILTER += "REGNUM, ";
-                    vFILTER += "SIT, ";
-                    vFILTER += "DATAVENC ";
-
-                    if (!string.IsNullOrEmpty(objConcorte.ROTA))
-                    {
-                        vAND += " AND ROTA = ?ROTA ";
-                        cmd.Parameters.AddWithValue("?ROTA", objConcorte.ROTA);
-                    }
-                    if (!string.IsNullOrEmpty(objConcorte.MESANO))
-                    {
-                        vAND += " AND MESANO = ?MESANO ";
-                        cmd.Parameters.AddWithValue("?MESANO", objConcorte.MESANO);
-                    }
-                    if (!string.IsNullOrEmpty(objConcorte.SIT))
-                    {
-                        vAND += " AND SIT = ?SIT ";
-                        cmd.Parameters.AddWithValue("?SIT", objConcorte.SIT);
-                    }
-                    // avisos com o prazo de reaviso vencido até a data informada
-                    if (objConcorte.PRAZOREAV != DateTime.MinValue)
-                    {
-                        vAND += " AND PRAZOREAV <= ?PRAZOREAV ";
-                        cmd.Parameters.AddWithValue("?PRAZOREAV", objConcorte.PRAZOREAV);
-                    }
-
-                    vORDERBY = " ORDER BY ROTA, ZONA, LIVRO, CONTA ";
-
-                    cmd.CommandText = QuerySelect;
-                    dtRetorno = gerenciador.GetDataTable(cmd);
-                }
-
-                return dtRetorno;
+                vAND += " AND PRAZOREAV <= ?PRAZOREAV ";
+                cmd.Parameters.AddWithValue("?PRAZOREAV", objConcorte.PRAZOREAV);
             }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+
+            vORDERBY = " ORDER BY ROTA, ZONA, LIVRO, CONTA ";
+
+            return Consultar(cmd);
         }
         #endregion
 
@@ -444,100 +313,51 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable Select_1(entidadeConcorte objConcorte)
         {
-            DataTable dtRetorno = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            MySqlCommand cmd = new MySqlCommand();
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+            vFILTER += "ZONA, ";
+            vFILTER += "LIVRO, ";
+            vFILTER += "CONTA, ";
+            vFILTER += "ROTA, ";
+            vFILTER += "NOME, ";
+            vFILTER += "NUMNF, ";
+            vFILTER += "MESANO, ";
+            vFILTER += "DATAREAV, ";
+            vFILTER += "SIT, ";
+            vFILTER += "PRAZOREAV, ";
+            vFILTER += "DATAENTREGA, ";
+            vFILTER += "DATACORTE, ";
+            vFILTER += "DATAPAG, ";
+            vFILTER += "CONS_ID, ";
+            vFILTER += "UNID_ID, ";
+            vFILTER += "TA, ";
+            vFILTER += "REGNUM, ";
+            vFILTER += "CODBARRA, ";
+            vFILTER += "DVCODBARRA, ";
+            vFILTER += "ORDIMP, ";
+            vFILTER += "AUXIMP, ";
+            vFILTER += "SITUACAO, ";
+            vFILTER += "ENDERECO, ";
+            vFILTER += "DATAVENC, ";
+            vFILTER += "MEDIDOR, ";
+            vFILTER += "VALOR, ";
+            vFILTER += "DATAPRAZO, ";
+            vFILTER += "CODCLAS, ";
+            vFILTER += "GRAFICA, ";
+            vFILTER += "IMPRESSAO, ";
+            vFILTER += "AP_SAUDE, ";
+            vFILTER += "LEITURA, ";
+            vFILTER += "FAT_NUMNF, ";
+            vFILTER += "FAT_ANOMES_FAT ";
 
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    cmd = new MySqlCommand();
+            FiltrarSeInformado(cmd, "REGNUM", objConcorte.REGNUM);
+            FiltrarSeInformado(cmd, "NUMNF", objConcorte.NUMNF);
+            FiltrarSeInformado(cmd, "MESANO", objConcorte.MESANO);
+            FiltrarSeInformado(cmd, "ZONA", objConcorte.ZONA);
+            FiltrarSeInformado(cmd, "LIVRO", objConcorte.LIVRO);
+            FiltrarSeInformado(cmd, "CONTA", objConcorte.CONTA);
 
-                    vFILTER += "ZONA, ";
-                    vFILTER += "LIVRO, ";
-                    vFILTER += "CONTA, ";
-                    vFILTER += "ROTA, ";
-                    vFILTER += "NOME, ";
-                    vFILTER += "NUMNF, ";
-                    vFILTER += "MESANO, ";
-                    vFILTER += "DATAREAV, ";
-                    vFILTER += "SIT, ";
-                    vFILTER += "PRAZOREAV, ";
-                    vFILTER += "DATAENTREGA, ";
-                    vFILTER += "DATACORTE, ";
-                    vFILTER += "DATAPAG, ";
-                    vFILTER += "CONS_ID, ";
-                    vFILTER += "UNID_ID, ";
-                    vFILTER += "TA, ";
-                    vFILTER += "REGNUM, ";
-                    vFILTER += "CODBARRA, ";
-                    vFILTER += "DVCODBARRA, ";
-                    vFILTER += "ORDIMP, ";
-                    vFILTER += "AUXIMP, ";
-                    vFILTER += "SITUACAO, ";
-                    vFILTER += "ENDERECO, ";
-                    vFILTER += "DATAVENC, ";
-                    vFILTER += "MEDIDOR, ";
-                    vFILTER += "VALOR, ";
-                    vFILTER += "DATAPRAZO, ";
-                    vFILTER += "CODCLAS, ";
-                    vFILTER += "GRAFICA, ";
-                    vFILTER += "IMPRESSAO, ";
-                    vFILTER += "AP_SAUDE, ";
-                    vFILTER += "LEITURA, ";
-                    vFILTER += "FAT_NUMNF, ";
-                    vFILTER += "FAT_ANOMES_FAT ";
-
-                    if (objConcorte.REGNUM != 0)
-                    {
-                        vAND += " AND REGNUM = ?REGNUM ";
-                        cmd.Parameters.AddWithValue("?REGNUM", objConcorte.REGNUM);
-                    }
-                    if (objConcorte.NUMNF != 0)
-                    {
-                        vAND += " AND NUMNF = ?NUMNF ";
-                        cmd.Parameters.AddWithValue("?NUMNF", objConcorte.NUMNF);
-                    }
-                    if (!string.IsNullOrEmpty(objConcorte.MESANO))
-                    {
-                        vAND += " AND MESANO = ?MESANO ";
-                        cmd.Parameters.AddWithValue("?MESANO", objConcorte.MESANO);
-                    }
-                    if (!string.IsNullOrEmpty(objConcorte.ZONA))
-                    {
-                        vAND += " AND ZONA = ?ZONA ";
-                        cmd.Parameters.AddWithValue("?ZONA", objConcorte.ZONA);
-                    }
-                    if (!string.IsNullOrEmpty(objConcorte.LIVRO))
-                    {
-                        vAND += " AND LIVRO = ?LIVRO ";
-                        cmd.Parameters.AddWithValue("?LIVRO", objConcorte.LIVRO);
-                    }
-                    if (!string.IsNullOrEmpty(objConcorte.CONTA))
-                    {
-                        vAND += " AND CONTA = ?CONTA ";
-                        cmd.Parameters.AddWithValue("?CONTA", objConcorte.CONTA);
-                    }
-
-                    cmd.CommandText = QuerySelect;
-                    dtRetorno = gerenciador.GetDataTable(cmd);
-                }
-
-                return dtRetorno;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            return Consultar(cmd);
         }
         #endregion
 
@@ -547,50 +367,17 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable SelectCount(entidadeConcorte objConcorte)
         {
-            DataTable dtRetorno = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            MySqlCommand cmd = new MySqlCommand();
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+            vFILTER += "SIT, ";
+            vFILTER += "COUNT(*) AS QTDE ";
 
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    cmd = new MySqlCommand();
+            FiltrarSeInformado(cmd, "MESANO", objConcorte.MESANO);
+            FiltrarSeInformado(cmd, "ROTA", objConcorte.ROTA);
 
-                    vFILTER += "SIT, ";
-                    vFILTER += "COUNT(*) AS QTDE ";
+            vORDERBY = " GROUP BY SIT ";
 
-                    if (!string.IsNullOrEmpty(objConcorte.MESANO))
-                    {
-                        vAND += " AND MESANO = ?MESANO ";
-                        cmd.Parameters.AddWithValue("?MESANO", objConcorte.MESANO);
-                    }
-                    if (!string.IsNullOrEmpty(objConcorte.ROTA))
-                    {
-                        vAND += " AND ROTA = ?ROTA ";
-                        cmd.Parameters.AddWithValue("?ROTA", objConcorte.ROTA);
-                    }
-
-                    vORDERBY = " GROUP BY SIT ";
-
-                    cmd.CommandText = QuerySelect;
-                    dtRetorno = gerenciador.GetDataTable(cmd);
-                }
-
-                return dtRetorno;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            return Consultar(cmd);
         }
         #endregion
     }
