@@ -15,15 +15,29 @@ namespace dalmera.DAL.Persistencia
         private string vFILTER;
         private string vAND;
         private string vORDERBY;
+        private readonly string vTABELA;
 
         // Query Select
-        protected string QuerySelect { get { return "SELECT " + vFILTER + "FROM TEMP_FATURA_A_IMAGEPIXBARRAS WHERE 1 = 1 " + vAND + vORDERBY; } }
+        protected string QuerySelect { get { return "SELECT " + vFILTER + "FROM " + vTABELA + " WHERE 1 = 1 " + vAND + vORDERBY; } }
         // Query Insert
-        protected string QueryInsert { get { return "INSERT INTO TEMP_FATURA_A_IMAGEPIXBARRAS SET " + vFILTER; } }
+        protected string QueryInsert { get { return "INSERT INTO " + vTABELA + " SET " + vFILTER; } }
         // Query Update
-        protected string QueryUpdate { get { return "UPDATE TEMP_FATURA_A_IMAGEPIXBARRAS SET " + vFILTER + "WHERE 1 = 1 " + vAND; } }
+        protected string QueryUpdate { get { return "UPDATE " + vTABELA + " SET " + vFILTER + "WHERE 1 = 1 " + vAND; } }
         // Query Delete
-        protected string QueryDelete { get { return "DELETE FROM TEMP_FATURA_A_IMAGEPIXBARRAS WHERE 1 = 1 " + vAND; } }
+        protected string QueryDelete { get { return "DELETE FROM " + vTABELA + " WHERE 1 = 1 " + vAND; } }
+
+        /* Construtores */
+        public dalTempFaturaAImagePixBarras() : this("TEMP_FATURA_A_IMAGEPIXBARRAS")
+        {
+        }
+
+        /// <summary>
+        /// Mesmas operações em outra tabela de mesmas colunas (dalTempFaturaBImagePixBarras usa TEMP_FATURA_B_IMAGEPIXBARRAS)
+        /// </summary>
+        internal dalTempFaturaAImagePixBarras(string tabela)
+        {
+            vTABELA = tabela;
+        }
 
         /* Métodos */
         /// <summary>

@@ -1,29 +1,16 @@
-using System;
 using System.Data;
-using MySql.Data.MySqlClient;
-using dalmera.DAL.Conexao;
 using dalmera.ENTIDADE;
 
 namespace dalmera.DAL.Persistencia
 {
     /// <summary>
-    /// Imagens do código de barras e do PIX das faturas do grupo B (TEMP_FATURA_B_IMAGEPIXBARRAS)
+    /// Imagens do código de barras e do PIX das faturas do grupo B (TEMP_FATURA_B_IMAGEPIXBARRAS):
+    /// as mesmas operações de dalTempFaturaAImagePixBarras, na tabela do grupo B
     /// </summary>
     public class dalTempFaturaBImagePixBarras
     {
         /* Váriaveis*/
-        private string vFILTER;
-        private string vAND;
-        private string vORDERBY;
-
-        // Query Select
-        protected string QuerySelect { get { return "SELECT " + vFILTER + "FROM TEMP_FATURA_B_IMAGEPIXBARRAS WHERE 1 = 1 " + vAND + vORDERBY; } }
-        // Query Insert
-        protected string QueryInsert { get { return "INSERT INTO TEMP_FATURA_B_IMAGEPIXBARRAS SET " + vFILTER; } }
-        // Query Update
-        protected string QueryUpdate { get { return "UPDATE TEMP_FATURA_B_IMAGEPIXBARRAS SET " + vFILTER + "WHERE 1 = 1 " + vAND; } }
-        // Query Delete
-        protected string QueryDelete { get { return "DELETE FROM TEMP_FATURA_B_IMAGEPIXBARRAS WHERE 1 = 1 " + vAND; } }
+        private readonly dalTempFaturaAImagePixBarras objImagens = new dalTempFaturaAImagePixBarras("TEMP_FATURA_B_IMAGEPIXBARRAS");
 
         /* Métodos */
         /// <summary>
@@ -31,33 +18,7 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Insert(entidadeTempFaturaBImagePixBarras objTempFaturaBImagePixBarras)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    MontarCampos();
-
-                    cmd = new MySqlCommand(QueryInsert);
-                    AdicionarParametros(cmd, objTempFaturaBImagePixBarras);
-
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            objImagens.Insert(objTempFaturaBImagePixBarras);
         }
 
         /// <summary>
@@ -65,34 +26,7 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Update(entidadeTempFaturaBImagePixBarras objTempFaturaBImagePixBarras)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    MontarCampos();
-                    vAND = "AND NUMNF = ?NUMNF AND NOMEMAQUINA = ?NOMEMAQUINA ";
-
-                    cmd = new MySqlCommand(QueryUpdate);
-                    AdicionarParametros(cmd, objTempFaturaBImagePixBarras);
-
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            objImagens.Update(objTempFaturaBImagePixBarras);
         }
 
         /// <summary>
@@ -100,32 +34,7 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Delete(entidadeTempFaturaBImagePixBarras objTempFaturaBImagePixBarras)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    cmd = new MySqlCommand();
-                    MontarFiltro(cmd, objTempFaturaBImagePixBarras);
-                    cmd.CommandText = QueryDelete;
-
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            objImagens.Delete(objTempFaturaBImagePixBarras);
         }
 
         /// <summary>
@@ -133,90 +42,7 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable Select(entidadeTempFaturaBImagePixBarras objTempFaturaBImagePixBarras)
         {
-            DataTable dtbRetorno = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER = "NUMNF, GRUPO, IMAGEBARRAS, BARRAS, IMAGEPIX, PIX, NOMEMAQUINA ";
-                    vORDERBY = "ORDER BY NUMNF ";
-
-                    cmd = new MySqlCommand();
-                    MontarFiltro(cmd, objTempFaturaBImagePixBarras);
-                    cmd.CommandText = QuerySelect;
-
-                    dtbRetorno = gerenciador.GetDataTable(cmd);
-                }
-
-                return dtbRetorno;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
-        }
-
-        /// <summary>
-        /// Campos gravados por Insert e Update
-        /// </summary>
-        private void MontarCampos()
-        {
-            vFILTER = "NUMNF = ?NUMNF, ";
-            vFILTER += "GRUPO = ?GRUPO, ";
-            vFILTER += "IMAGEBARRAS = ?IMAGEBARRAS, ";
-            vFILTER += "BARRAS = ?BARRAS, ";
-            vFILTER += "IMAGEPIX = ?IMAGEPIX, ";
-            vFILTER += "PIX = ?PIX, ";
-            vFILTER += "NOMEMAQUINA = ?NOMEMAQUINA ";
-        }
-
-        /// <summary>
-        /// Parâmetros dos campos gravados por Insert e Update
-        /// </summary>
-        private void AdicionarParametros(MySqlCommand cmd, entidadeTempFaturaBImagePixBarras objTempFaturaBImagePixBarras)
-        {
-            cmd.Parameters.AddWithValue("?NUMNF", objTempFaturaBImagePixBarras.NUMNF);
-            cmd.Parameters.AddWithValue("?GRUPO", objTempFaturaBImagePixBarras.GRUPO);
-            cmd.Parameters.AddWithValue("?IMAGEBARRAS", objTempFaturaBImagePixBarras.IMAGEBARRAS);
-            cmd.Parameters.AddWithValue("?BARRAS", objTempFaturaBImagePixBarras.BARRAS);
-            cmd.Parameters.AddWithValue("?IMAGEPIX", objTempFaturaBImagePixBarras.IMAGEPIX);
-            cmd.Parameters.AddWithValue("?PIX", objTempFaturaBImagePixBarras.PIX);
-            cmd.Parameters.AddWithValue("?NOMEMAQUINA", objTempFaturaBImagePixBarras.NOMEMAQUINA);
-        }
-
-        /// <summary>
-        /// Condições pelos campos preenchidos da entidade
-        /// </summary>
-        private void MontarFiltro(MySqlCommand cmd, entidadeTempFaturaBImagePixBarras objTempFaturaBImagePixBarras)
-        {
-            vAND = " ";
-
-            if (!string.IsNullOrEmpty(objTempFaturaBImagePixBarras.NOMEMAQUINA))
-            {
-                vAND += "AND NOMEMAQUINA = ?NOMEMAQUINA ";
-                cmd.Parameters.AddWithValue("?NOMEMAQUINA", objTempFaturaBImagePixBarras.NOMEMAQUINA);
-            }
-            if (objTempFaturaBImagePixBarras.NUMNF != 0)
-            {
-                vAND += "AND NUMNF = ?NUMNF ";
-                cmd.Parameters.AddWithValue("?NUMNF", objTempFaturaBImagePixBarras.NUMNF);
-            }
-            if (!string.IsNullOrEmpty(objTempFaturaBImagePixBarras.GRUPO))
-            {
-                vAND += "AND GRUPO = ?GRUPO ";
-                cmd.Parameters.AddWithValue("?GRUPO", objTempFaturaBImagePixBarras.GRUPO);
-            }
+            return objImagens.Select(objTempFaturaBImagePixBarras);
         }
     }
 }

@@ -15,13 +15,28 @@ namespace dalmera.DAL.Persistencia
         private string vFILTER;
         private string vAND;
         private string vORDERBY;
+        private readonly string vTABELA;
 
         // Query Select
-        protected string QuerySelect { get { return "SELECT " + vFILTER + "FROM TEMP_ITEM_FATURA WHERE 1 = 1 " + vAND + vORDERBY; } }
+        protected string QuerySelect { get { return "SELECT " + vFILTER + "FROM " + vTABELA + " WHERE 1 = 1 " + vAND + vORDERBY; } }
         // Query Insert
-        protected string QueryInsert { get { return "INSERT INTO TEMP_ITEM_FATURA SET " + vFILTER; } }
+        protected string QueryInsert { get { return "INSERT INTO " + vTABELA + " SET " + vFILTER; } }
         // Query Delete
-        protected string QueryDelete { get { return "DELETE FROM TEMP_ITEM_FATURA WHERE 1 = 1 " + vAND; } }
+        protected string QueryDelete { get { return "DELETE FROM " + vTABELA + " WHERE 1 = 1 " + vAND; } }
+
+        /* Construtores */
+        public dalTempItemFatura() : this("TEMP_ITEM_FATURA")
+        {
+        }
+
+        /// <summary>
+        /// Mesmas operações em outra tabela de itens de mesmas colunas
+        /// (TEMP_ITEM_FATURA_A_NF3E, TEMP_ITEM_FATURA_B e TEMP_ITEM_FATURA_B_NF3E)
+        /// </summary>
+        internal dalTempItemFatura(string tabela)
+        {
+            vTABELA = tabela;
+        }
 
         /* Métodos */
         /// <summary>

@@ -1,27 +1,15 @@
-using System;
 using System.Data;
-using MySql.Data.MySqlClient;
-using dalmera.DAL.Conexao;
 using dalmera.ENTIDADE;
 
 namespace dalmera.DAL.Persistencia
 {
     /// <summary>
-    /// Itens das faturas do grupo A no layout NF3e (TEMP_ITEM_FATURA_A_NF3E)
+    /// Itens das faturas do grupo A no layout NF3e (TEMP_ITEM_FATURA_A_NF3E): as mesmas operações de dalTempItemFatura, nesta tabela
     /// </summary>
     public class dalTempItemFaturaA_NF3e
     {
         /* Váriaveis*/
-        private string vFILTER;
-        private string vAND;
-        private string vORDERBY;
-
-        // Query Select
-        protected string QuerySelect { get { return "SELECT " + vFILTER + "FROM TEMP_ITEM_FATURA_A_NF3E WHERE 1 = 1 " + vAND + vORDERBY; } }
-        // Query Insert
-        protected string QueryInsert { get { return "INSERT INTO TEMP_ITEM_FATURA_A_NF3E SET " + vFILTER; } }
-        // Query Delete
-        protected string QueryDelete { get { return "DELETE FROM TEMP_ITEM_FATURA_A_NF3E WHERE 1 = 1 " + vAND; } }
+        private readonly dalTempItemFatura objItens = new dalTempItemFatura("TEMP_ITEM_FATURA_A_NF3E");
 
         /* Métodos */
         /// <summary>
@@ -29,38 +17,7 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable SelectCount(entidadeTempItemFaturaA_NF3e objTempItemFaturaA_NF3e)
         {
-            DataTable dtbRetorno = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER = "COUNT(*) AS QTDE ";
-                    vORDERBY = " ";
-
-                    cmd = new MySqlCommand();
-                    MontarFiltro(cmd, objTempItemFaturaA_NF3e);
-                    cmd.CommandText = QuerySelect;
-
-                    dtbRetorno = gerenciador.GetDataTable(cmd);
-                }
-
-                return dtbRetorno;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            return objItens.SelectCount(Item(objTempItemFaturaA_NF3e));
         }
 
         /// <summary>
@@ -68,33 +25,7 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Execute(entidadeTempItemFaturaA_NF3e objTempItemFaturaA_NF3e)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    MontarCampos();
-
-                    cmd = new MySqlCommand(QueryInsert);
-                    AdicionarParametros(cmd, objTempItemFaturaA_NF3e);
-
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            objItens.Execute(Item(objTempItemFaturaA_NF3e));
         }
 
         /// <summary>
@@ -102,38 +33,7 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable Select(entidadeTempItemFaturaA_NF3e objTempItemFaturaA_NF3e)
         {
-            DataTable dtbRetorno = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER = "* ";
-                    vORDERBY = "ORDER BY NUMNF, COD ";
-
-                    cmd = new MySqlCommand();
-                    MontarFiltro(cmd, objTempItemFaturaA_NF3e);
-                    cmd.CommandText = QuerySelect;
-
-                    dtbRetorno = gerenciador.GetDataTable(cmd);
-                }
-
-                return dtbRetorno;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            return objItens.Select(Item(objTempItemFaturaA_NF3e));
         }
 
         /// <summary>
@@ -141,38 +41,7 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable Select_1(entidadeTempItemFaturaA_NF3e objTempItemFaturaA_NF3e)
         {
-            DataTable dtbRetorno = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER = "CODITEM, DESCR, SUM(VALOR_ITEM) AS VALOR_ITEM ";
-                    vORDERBY = "GROUP BY CODITEM, DESCR ORDER BY CODITEM ";
-
-                    cmd = new MySqlCommand();
-                    MontarFiltro(cmd, objTempItemFaturaA_NF3e);
-                    cmd.CommandText = QuerySelect;
-
-                    dtbRetorno = gerenciador.GetDataTable(cmd);
-                }
-
-                return dtbRetorno;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            return objItens.Select_1(Item(objTempItemFaturaA_NF3e));
         }
 
         /// <summary>
@@ -180,97 +49,28 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Delete(entidadeTempItemFaturaA_NF3e objTempItemFaturaA_NF3e)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    cmd = new MySqlCommand();
-                    MontarFiltro(cmd, objTempItemFaturaA_NF3e);
-                    cmd.CommandText = QueryDelete;
-
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            objItens.Delete(Item(objTempItemFaturaA_NF3e));
         }
 
         /// <summary>
-        /// Campos gravados por Execute
+        /// O item com os mesmos campos, na entidade de dalTempItemFatura
         /// </summary>
-        private void MontarCampos()
+        private static entidadeTempItemFatura Item(entidadeTempItemFaturaA_NF3e objTempItemFaturaA_NF3e)
         {
-            vFILTER = "COD = ?COD, ";
-            vFILTER += "NUMNF = ?NUMNF, ";
-            vFILTER += "DESCR = ?DESCR, ";
-            vFILTER += "VALOR_ITEM = ?VALOR_ITEM, ";
-            vFILTER += "CODITEM = ?CODITEM, ";
-            vFILTER += "TA = ?TA, ";
-            vFILTER += "REF = ?REF, ";
-            vFILTER += "MESANO = ?MESANO, ";
-            vFILTER += "CLASSE = ?CLASSE, ";
-            vFILTER += "ANOMES_FAT = ?ANOMES_FAT, ";
-            vFILTER += "UN = ?UN ";
-        }
-
-        /// <summary>
-        /// Parâmetros dos campos gravados por Execute
-        /// </summary>
-        private void AdicionarParametros(MySqlCommand cmd, entidadeTempItemFaturaA_NF3e objTempItemFaturaA_NF3e)
-        {
-            cmd.Parameters.AddWithValue("?COD", objTempItemFaturaA_NF3e.COD);
-            cmd.Parameters.AddWithValue("?NUMNF", objTempItemFaturaA_NF3e.NUMNF);
-            cmd.Parameters.AddWithValue("?DESCR", objTempItemFaturaA_NF3e.DESCR);
-            cmd.Parameters.AddWithValue("?VALOR_ITEM", objTempItemFaturaA_NF3e.VALOR_ITEM);
-            cmd.Parameters.AddWithValue("?CODITEM", objTempItemFaturaA_NF3e.CODITEM);
-            cmd.Parameters.AddWithValue("?TA", objTempItemFaturaA_NF3e.TA);
-            cmd.Parameters.AddWithValue("?REF", objTempItemFaturaA_NF3e.REF);
-            cmd.Parameters.AddWithValue("?MESANO", objTempItemFaturaA_NF3e.MESANO);
-            cmd.Parameters.AddWithValue("?CLASSE", objTempItemFaturaA_NF3e.CLASSE);
-            cmd.Parameters.AddWithValue("?ANOMES_FAT", objTempItemFaturaA_NF3e.ANOMES_FAT);
-            cmd.Parameters.AddWithValue("?UN", objTempItemFaturaA_NF3e.UN);
-        }
-
-        /// <summary>
-        /// Condições pelos campos preenchidos da entidade
-        /// </summary>
-        private void MontarFiltro(MySqlCommand cmd, entidadeTempItemFaturaA_NF3e objTempItemFaturaA_NF3e)
-        {
-            vAND = " ";
-
-            if (objTempItemFaturaA_NF3e.NUMNF != 0)
+            return new entidadeTempItemFatura
             {
-                vAND += "AND NUMNF = ?NUMNF ";
-                cmd.Parameters.AddWithValue("?NUMNF", objTempItemFaturaA_NF3e.NUMNF);
-            }
-            if (!string.IsNullOrEmpty(objTempItemFaturaA_NF3e.MESANO))
-            {
-                vAND += "AND MESANO = ?MESANO ";
-                cmd.Parameters.AddWithValue("?MESANO", objTempItemFaturaA_NF3e.MESANO);
-            }
-            if (!string.IsNullOrEmpty(objTempItemFaturaA_NF3e.ANOMES_FAT))
-            {
-                vAND += "AND ANOMES_FAT = ?ANOMES_FAT ";
-                cmd.Parameters.AddWithValue("?ANOMES_FAT", objTempItemFaturaA_NF3e.ANOMES_FAT);
-            }
-            if (!string.IsNullOrEmpty(objTempItemFaturaA_NF3e.CODITEM))
-            {
-                vAND += "AND CODITEM = ?CODITEM ";
-                cmd.Parameters.AddWithValue("?CODITEM", objTempItemFaturaA_NF3e.CODITEM);
-            }
+                COD = objTempItemFaturaA_NF3e.COD,
+                NUMNF = objTempItemFaturaA_NF3e.NUMNF,
+                DESCR = objTempItemFaturaA_NF3e.DESCR,
+                VALOR_ITEM = objTempItemFaturaA_NF3e.VALOR_ITEM,
+                CODITEM = objTempItemFaturaA_NF3e.CODITEM,
+                TA = objTempItemFaturaA_NF3e.TA,
+                REF = objTempItemFaturaA_NF3e.REF,
+                MESANO = objTempItemFaturaA_NF3e.MESANO,
+                CLASSE = objTempItemFaturaA_NF3e.CLASSE,
+                ANOMES_FAT = objTempItemFaturaA_NF3e.ANOMES_FAT,
+                UN = objTempItemFaturaA_NF3e.UN
+            };
         }
     }
 }

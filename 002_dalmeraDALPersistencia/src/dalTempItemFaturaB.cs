@@ -1,27 +1,15 @@
-using System;
 using System.Data;
-using MySql.Data.MySqlClient;
-using dalmera.DAL.Conexao;
 using dalmera.ENTIDADE;
 
 namespace dalmera.DAL.Persistencia
 {
     /// <summary>
-    /// Itens das faturas do grupo B (TEMP_ITEM_FATURA_B)
+    /// Itens das faturas do grupo B (TEMP_ITEM_FATURA_B): as mesmas operações de dalTempItemFatura, nesta tabela
     /// </summary>
     public class dalTempItemFaturaB
     {
         /* Váriaveis*/
-        private string vFILTER;
-        private string vAND;
-        private string vORDERBY;
-
-        // Query Select
-        protected string QuerySelect { get { return "SELECT " + vFILTER + "FROM TEMP_ITEM_FATURA_B WHERE 1 = 1 " + vAND + vORDERBY; } }
-        // Query Insert
-        protected string QueryInsert { get { return "INSERT INTO TEMP_ITEM_FATURA_B SET " + vFILTER; } }
-        // Query Delete
-        protected string QueryDelete { get { return "DELETE FROM TEMP_ITEM_FATURA_B WHERE 1 = 1 " + vAND; } }
+        private readonly dalTempItemFatura objItens = new dalTempItemFatura("TEMP_ITEM_FATURA_B");
 
         /* Métodos */
         /// <summary>
@@ -29,38 +17,7 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable SelectCount(entidadeTempItemFaturaB objTempItemFaturaB)
         {
-            DataTable dtbRetorno = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER = "COUNT(*) AS QTDE ";
-                    vORDERBY = " ";
-
-                    cmd = new MySqlCommand();
-                    MontarFiltro(cmd, objTempItemFaturaB);
-                    cmd.CommandText = QuerySelect;
-
-                    dtbRetorno = gerenciador.GetDataTable(cmd);
-                }
-
-                return dtbRetorno;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            return objItens.SelectCount(Item(objTempItemFaturaB));
         }
 
         /// <summary>
@@ -68,33 +25,7 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Execute(entidadeTempItemFaturaB objTempItemFaturaB)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    MontarCampos();
-
-                    cmd = new MySqlCommand(QueryInsert);
-                    AdicionarParametros(cmd, objTempItemFaturaB);
-
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            objItens.Execute(Item(objTempItemFaturaB));
         }
 
         /// <summary>
@@ -102,38 +33,7 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable Select(entidadeTempItemFaturaB objTempItemFaturaB)
         {
-            DataTable dtbRetorno = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER = "* ";
-                    vORDERBY = "ORDER BY NUMNF, COD ";
-
-                    cmd = new MySqlCommand();
-                    MontarFiltro(cmd, objTempItemFaturaB);
-                    cmd.CommandText = QuerySelect;
-
-                    dtbRetorno = gerenciador.GetDataTable(cmd);
-                }
-
-                return dtbRetorno;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            return objItens.Select(Item(objTempItemFaturaB));
         }
 
         /// <summary>
@@ -141,38 +41,7 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable Select_1(entidadeTempItemFaturaB objTempItemFaturaB)
         {
-            DataTable dtbRetorno = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER = "CODITEM, DESCR, SUM(VALOR_ITEM) AS VALOR_ITEM ";
-                    vORDERBY = "GROUP BY CODITEM, DESCR ORDER BY CODITEM ";
-
-                    cmd = new MySqlCommand();
-                    MontarFiltro(cmd, objTempItemFaturaB);
-                    cmd.CommandText = QuerySelect;
-
-                    dtbRetorno = gerenciador.GetDataTable(cmd);
-                }
-
-                return dtbRetorno;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            return objItens.Select_1(Item(objTempItemFaturaB));
         }
 
         /// <summary>
@@ -180,97 +49,28 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Delete(entidadeTempItemFaturaB objTempItemFaturaB)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    cmd = new MySqlCommand();
-                    MontarFiltro(cmd, objTempItemFaturaB);
-                    cmd.CommandText = QueryDelete;
-
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            objItens.Delete(Item(objTempItemFaturaB));
         }
 
         /// <summary>
-        /// Campos gravados por Execute
+        /// O item com os mesmos campos, na entidade de dalTempItemFatura
         /// </summary>
-        private void MontarCampos()
+        private static entidadeTempItemFatura Item(entidadeTempItemFaturaB objTempItemFaturaB)
         {
-            vFILTER = "COD = ?COD, ";
-            vFILTER += "NUMNF = ?NUMNF, ";
-            vFILTER += "DESCR = ?DESCR, ";
-            vFILTER += "VALOR_ITEM = ?VALOR_ITEM, ";
-            vFILTER += "CODITEM = ?CODITEM, ";
-            vFILTER += "TA = ?TA, ";
-            vFILTER += "REF = ?REF, ";
-            vFILTER += "MESANO = ?MESANO, ";
-            vFILTER += "CLASSE = ?CLASSE, ";
-            vFILTER += "ANOMES_FAT = ?ANOMES_FAT, ";
-            vFILTER += "UN = ?UN ";
-        }
-
-        /// <summary>
-        /// Parâmetros dos campos gravados por Execute
-        /// </summary>
-        private void AdicionarParametros(MySqlCommand cmd, entidadeTempItemFaturaB objTempItemFaturaB)
-        {
-            cmd.Parameters.AddWithValue("?COD", objTempItemFaturaB.COD);
-            cmd.Parameters.AddWithValue("?NUMNF", objTempItemFaturaB.NUMNF);
-            cmd.Parameters.AddWithValue("?DESCR", objTempItemFaturaB.DESCR);
-            cmd.Parameters.AddWithValue("?VALOR_ITEM", objTempItemFaturaB.VALOR_ITEM);
-            cmd.Parameters.AddWithValue("?CODITEM", objTempItemFaturaB.CODITEM);
-            cmd.Parameters.AddWithValue("?TA", objTempItemFaturaB.TA);
-            cmd.Parameters.AddWithValue("?REF", objTempItemFaturaB.REF);
-            cmd.Parameters.AddWithValue("?MESANO", objTempItemFaturaB.MESANO);
-            cmd.Parameters.AddWithValue("?CLASSE", objTempItemFaturaB.CLASSE);
-            cmd.Parameters.AddWithValue("?ANOMES_FAT", objTempItemFaturaB.ANOMES_FAT);
-            cmd.Parameters.AddWithValue("?UN", objTempItemFaturaB.UN);
-        }
-
-        /// <summary>
-        /// Condições pelos campos preenchidos da entidade
-        /// </summary>
-        private void MontarFiltro(MySqlCommand cmd, entidadeTempItemFaturaB objTempItemFaturaB)
-        {
-            vAND = " ";
-
-            if (objTempItemFaturaB.NUMNF != 0)
+            return new entidadeTempItemFatura
             {
-                vAND += "AND NUMNF = ?NUMNF ";
-                cmd.Parameters.AddWithValue("?NUMNF", objTempItemFaturaB.NUMNF);
-            }
-            if (!string.IsNullOrEmpty(objTempItemFaturaB.MESANO))
-            {
-                vAND += "AND MESANO = ?MESANO ";
-                cmd.Parameters.AddWithValue("?MESANO", objTempItemFaturaB.MESANO);
-            }
-            if (!string.IsNullOrEmpty(objTempItemFaturaB.ANOMES_FAT))
-            {
-                vAND += "AND ANOMES_FAT = ?ANOMES_FAT ";
-                cmd.Parameters.AddWithValue("?ANOMES_FAT", objTempItemFaturaB.ANOMES_FAT);
-            }
-            if (!string.IsNullOrEmpty(objTempItemFaturaB.CODITEM))
-            {
-                vAND += "AND CODITEM = ?CODITEM ";
-                cmd.Parameters.AddWithValue("?CODITEM", objTempItemFaturaB.CODITEM);
-            }
+                COD = objTempItemFaturaB.COD,
+                NUMNF = objTempItemFaturaB.NUMNF,
+                DESCR = objTempItemFaturaB.DESCR,
+                VALOR_ITEM = objTempItemFaturaB.VALOR_ITEM,
+                CODITEM = objTempItemFaturaB.CODITEM,
+                TA = objTempItemFaturaB.TA,
+                REF = objTempItemFaturaB.REF,
+                MESANO = objTempItemFaturaB.MESANO,
+                CLASSE = objTempItemFaturaB.CLASSE,
+                ANOMES_FAT = objTempItemFaturaB.ANOMES_FAT,
+                UN = objTempItemFaturaB.UN
+            };
         }
     }
 }

@@ -1,27 +1,15 @@
-using System;
 using System.Data;
-using MySql.Data.MySqlClient;
-using dalmera.DAL.Conexao;
 using dalmera.ENTIDADE;
 
 namespace dalmera.DAL.Persistencia
 {
     /// <summary>
-    /// Itens das faturas do grupo B no layout NF3e (TEMP_ITEM_FATURA_B_NF3E)
+    /// Itens das faturas do grupo B no layout NF3e (TEMP_ITEM_FATURA_B_NF3E): as mesmas operações de dalTempItemFatura, nesta tabela
     /// </summary>
     public class dalTempItemFaturaB_NF3e
     {
         /* Váriaveis*/
-        private string vFILTER;
-        private string vAND;
-        private string vORDERBY;
-
-        // Query Select
-        protected string QuerySelect { get { return "SELECT " + vFILTER + "FROM TEMP_ITEM_FATURA_B_NF3E WHERE 1 = 1 " + vAND + vORDERBY; } }
-        // Query Insert
-        protected string QueryInsert { get { return "INSERT INTO TEMP_ITEM_FATURA_B_NF3E SET " + vFILTER; } }
-        // Query Delete
-        protected string QueryDelete { get { return "DELETE FROM TEMP_ITEM_FATURA_B_NF3E WHERE 1 = 1 " + vAND; } }
+        private readonly dalTempItemFatura objItens = new dalTempItemFatura("TEMP_ITEM_FATURA_B_NF3E");
 
         /* Métodos */
         /// <summary>
@@ -29,38 +17,7 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable SelectCount(entidadeTempItemFaturaB_NF3e objTempItemFaturaB_NF3e)
         {
-            DataTable dtbRetorno = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER = "COUNT(*) AS QTDE ";
-                    vORDERBY = " ";
-
-                    cmd = new MySqlCommand();
-                    MontarFiltro(cmd, objTempItemFaturaB_NF3e);
-                    cmd.CommandText = QuerySelect;
-
-                    dtbRetorno = gerenciador.GetDataTable(cmd);
-                }
-
-                return dtbRetorno;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            return objItens.SelectCount(Item(objTempItemFaturaB_NF3e));
         }
 
         /// <summary>
@@ -68,33 +25,7 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Execute(entidadeTempItemFaturaB_NF3e objTempItemFaturaB_NF3e)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    MontarCampos();
-
-                    cmd = new MySqlCommand(QueryInsert);
-                    AdicionarParametros(cmd, objTempItemFaturaB_NF3e);
-
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            objItens.Execute(Item(objTempItemFaturaB_NF3e));
         }
 
         /// <summary>
@@ -102,38 +33,7 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable Select(entidadeTempItemFaturaB_NF3e objTempItemFaturaB_NF3e)
         {
-            DataTable dtbRetorno = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER = "* ";
-                    vORDERBY = "ORDER BY NUMNF, COD ";
-
-                    cmd = new MySqlCommand();
-                    MontarFiltro(cmd, objTempItemFaturaB_NF3e);
-                    cmd.CommandText = QuerySelect;
-
-                    dtbRetorno = gerenciador.GetDataTable(cmd);
-                }
-
-                return dtbRetorno;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            return objItens.Select(Item(objTempItemFaturaB_NF3e));
         }
 
         /// <summary>
@@ -141,38 +41,7 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public DataTable Select_1(entidadeTempItemFaturaB_NF3e objTempItemFaturaB_NF3e)
         {
-            DataTable dtbRetorno = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER = "CODITEM, DESCR, SUM(VALOR_ITEM) AS VALOR_ITEM ";
-                    vORDERBY = "GROUP BY CODITEM, DESCR ORDER BY CODITEM ";
-
-                    cmd = new MySqlCommand();
-                    MontarFiltro(cmd, objTempItemFaturaB_NF3e);
-                    cmd.CommandText = QuerySelect;
-
-                    dtbRetorno = gerenciador.GetDataTable(cmd);
-                }
-
-                return dtbRetorno;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            return objItens.Select_1(Item(objTempItemFaturaB_NF3e));
         }
 
         /// <summary>
@@ -180,97 +49,28 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Delete(entidadeTempItemFaturaB_NF3e objTempItemFaturaB_NF3e)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    cmd = new MySqlCommand();
-                    MontarFiltro(cmd, objTempItemFaturaB_NF3e);
-                    cmd.CommandText = QueryDelete;
-
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            objItens.Delete(Item(objTempItemFaturaB_NF3e));
         }
 
         /// <summary>
-        /// Campos gravados por Execute
+        /// O item com os mesmos campos, na entidade de dalTempItemFatura
         /// </summary>
-        private void MontarCampos()
+        private static entidadeTempItemFatura Item(entidadeTempItemFaturaB_NF3e objTempItemFaturaB_NF3e)
         {
-            vFILTER = "COD = ?COD, ";
-            vFILTER += "NUMNF = ?NUMNF, ";
-            vFILTER += "DESCR = ?DESCR, ";
-            vFILTER += "VALOR_ITEM = ?VALOR_ITEM, ";
-            vFILTER += "CODITEM = ?CODITEM, ";
-            vFILTER += "TA = ?TA, ";
-            vFILTER += "REF = ?REF, ";
-            vFILTER += "MESANO = ?MESANO, ";
-            vFILTER += "CLASSE = ?CLASSE, ";
-            vFILTER += "ANOMES_FAT = ?ANOMES_FAT, ";
-            vFILTER += "UN = ?UN ";
-        }
-
-        /// <summary>
-        /// Parâmetros dos campos gravados por Execute
-        /// </summary>
-        private void AdicionarParametros(MySqlCommand cmd, entidadeTempItemFaturaB_NF3e objTempItemFaturaB_NF3e)
-        {
-            cmd.Parameters.AddWithValue("?COD", objTempItemFaturaB_NF3e.COD);
-            cmd.Parameters.AddWithValue("?NUMNF", objTempItemFaturaB_NF3e.NUMNF);
-            cmd.Parameters.AddWithValue("?DESCR", objTempItemFaturaB_NF3e.DESCR);
-            cmd.Parameters.AddWithValue("?VALOR_ITEM", objTempItemFaturaB_NF3e.VALOR_ITEM);
-            cmd.Parameters.AddWithValue("?CODITEM", objTempItemFaturaB_NF3e.CODITEM);
-            cmd.Parameters.AddWithValue("?TA", objTempItemFaturaB_NF3e.TA);
-            cmd.Parameters.AddWithValue("?REF", objTempItemFaturaB_NF3e.REF);
-            cmd.Parameters.AddWithValue("?MESANO", objTempItemFaturaB_NF3e.MESANO);
-            cmd.Parameters.AddWithValue("?CLASSE", objTempItemFaturaB_NF3e.CLASSE);
-            cmd.Parameters.AddWithValue("?ANOMES_FAT", objTempItemFaturaB_NF3e.ANOMES_FAT);
-            cmd.Parameters.AddWithValue("?UN", objTempItemFaturaB_NF3e.UN);
-        }
-
-        /// <summary>
-        /// Condições pelos campos preenchidos da entidade
-        /// </summary>
-        private void MontarFiltro(MySqlCommand cmd, entidadeTempItemFaturaB_NF3e objTempItemFaturaB_NF3e)
-        {
-            vAND = " ";
-
-            if (objTempItemFaturaB_NF3e.NUMNF != 0)
+            return new entidadeTempItemFatura
             {
-                vAND += "AND NUMNF = ?NUMNF ";
-                cmd.Parameters.AddWithValue("?NUMNF", objTempItemFaturaB_NF3e.NUMNF);
-            }
-            if (!string.IsNullOrEmpty(objTempItemFaturaB_NF3e.MESANO))
-            {
-                vAND += "AND MESANO = ?MESANO ";
-                cmd.Parameters.AddWithValue("?MESANO", objTempItemFaturaB_NF3e.MESANO);
-            }
-            if (!string.IsNullOrEmpty(objTempItemFaturaB_NF3e.ANOMES_FAT))
-            {
-                vAND += "AND ANOMES_FAT = ?ANOMES_FAT ";
-                cmd.Parameters.AddWithValue("?ANOMES_FAT", objTempItemFaturaB_NF3e.ANOMES_FAT);
-            }
-            if (!string.IsNullOrEmpty(objTempItemFaturaB_NF3e.CODITEM))
-            {
-                vAND += "AND CODITEM = ?CODITEM ";
-                cmd.Parameters.AddWithValue("?CODITEM", objTempItemFaturaB_NF3e.CODITEM);
-            }
+                COD = objTempItemFaturaB_NF3e.COD,
+                NUMNF = objTempItemFaturaB_NF3e.NUMNF,
+                DESCR = objTempItemFaturaB_NF3e.DESCR,
+                VALOR_ITEM = objTempItemFaturaB_NF3e.VALOR_ITEM,
+                CODITEM = objTempItemFaturaB_NF3e.CODITEM,
+                TA = objTempItemFaturaB_NF3e.TA,
+                REF = objTempItemFaturaB_NF3e.REF,
+                MESANO = objTempItemFaturaB_NF3e.MESANO,
+                CLASSE = objTempItemFaturaB_NF3e.CLASSE,
+                ANOMES_FAT = objTempItemFaturaB_NF3e.ANOMES_FAT,
+                UN = objTempItemFaturaB_NF3e.UN
+            };
         }
     }
 }
