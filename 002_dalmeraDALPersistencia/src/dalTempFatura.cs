@@ -304,86 +304,97 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         private void MontarCampos()
         {
-            vFILTER = "NUMNF = ?NUMNF, ";
-            vFILTER += "CFOP = ?CFOP, ";
-            vFILTER += "ZONA = ?ZONA, ";
-            vFILTER += "LIVRO = ?LIVRO, ";
-            vFILTER += "CONTA = ?CONTA, ";
-            vFILTER += "ROTA = ?ROTA, ";
-            vFILTER += "AGENC = ?AGENC, ";
-            vFILTER += "CC = ?CC, ";
-            vFILTER += "VALORTOT = ?VALORTOT, ";
-            vFILTER += "CODCLAS = ?CODCLAS, ";
-            vFILTER += "DESCLASSE = ?DESCLASSE, ";
-            vFILTER += "DATAVENC = ?DATAVENC, ";
-            vFILTER += "BANCO_FATUR = ?BANCO_FATUR, ";
-            vFILTER += "MESANO = ?MESANO, ";
-            vFILTER += "NOMECONS = ?NOMECONS, ";
-            vFILTER += "REFCONS = ?REFCONS, ";
-            vFILTER += "CGC = ?CGC, ";
-            vFILTER += "INSC = ?INSC, ";
-            vFILTER += "RG = ?RG, ";
-            vFILTER += "CIDADE = ?CIDADE, ";
-            vFILTER += "DISTRITO = ?DISTRITO, ";
-            vFILTER += "BAIRRO = ?BAIRRO, ";
-            vFILTER += "END = ?END, ";
-            vFILTER += "NUMERO = ?NUMERO, ";
-            vFILTER += "COMPLEMENT = ?COMPLEMENT, ";
-            vFILTER += "QUADRA = ?QUADRA, ";
-            vFILTER += "LOTE = ?LOTE, ";
-            vFILTER += "CEP = ?CEP, ";
-            vFILTER += "UF = ?UF, ";
-            vFILTER += "CID_ENTREGA = ?CID_ENTREGA, ";
-            vFILTER += "DIS_ENTREGA = ?DIS_ENTREGA, ";
-            vFILTER += "BAI_ENTREGA = ?BAI_ENTREGA, ";
-            vFILTER += "END_ENTREGA = ?END_ENTREGA, ";
-            vFILTER += "NUM_ENTREGA = ?NUM_ENTREGA, ";
-            vFILTER += "COMPL_ENTREGA = ?COMPL_ENTREGA, ";
-            vFILTER += "QUA_ENTREGA = ?QUA_ENTREGA, ";
-            vFILTER += "LOT_ENTREGA = ?LOT_ENTREGA, ";
-            vFILTER += "CEP_ENTREGA = ?CEP_ENTREGA, ";
-            vFILTER += "UF_ENTREGA = ?UF_ENTREGA, ";
-            vFILTER += "DATAAPR = ?DATAAPR, ";
-            vFILTER += "DATAEMISSAO = ?DATAEMISSAO, ";
-            vFILTER += "DATAPROXLEIT = ?DATAPROXLEIT, ";
-            vFILTER += "DATALEIT = ?DATALEIT, ";
-            vFILTER += "DATALEITANT = ?DATALEITANT, ";
-            vFILTER += "FASE = ?FASE, ";
-            vFILTER += "TA = ?TA, ";
-            vFILTER += "TENSAO = ?TENSAO, ";
-            vFILTER += "GRUPO = ?GRUPO, ";
-            vFILTER += "CODHASH = ?CODHASH, ";
-            vFILTER += "CODBARRA = ?CODBARRA, ";
-            vFILTER += "DVCODBARRA = ?DVCODBARRA, ";
-            vFILTER += "MENSAGEM = ?MENSAGEM, ";
-            vFILTER += "BASE_ICMS = ?BASE_ICMS, ";
-            vFILTER += "ALIQ_ICMS = ?ALIQ_ICMS, ";
-            vFILTER += "VLR_ICMS = ?VLR_ICMS, ";
-            vFILTER += "ALIQPIS = ?ALIQPIS, ";
-            vFILTER += "BASEPIS = ?BASEPIS, ";
-            vFILTER += "VLRPIS = ?VLRPIS, ";
-            vFILTER += "ALIQCOFINS = ?ALIQCOFINS, ";
-            vFILTER += "BASECOFINS = ?BASECOFINS, ";
-            vFILTER += "VLRCOFINS = ?VLRCOFINS, ";
-            vFILTER += "FAT_PENDENTES = ?FAT_PENDENTES, ";
-            vFILTER += "CONJUNTO = ?CONJUNTO, ";
-            vFILTER += "MESREF = ?MESREF, ";
-            vFILTER += "CONS_ID = ?CONS_ID, ";
-            vFILTER += "UNID_ID = ?UNID_ID, ";
-            vFILTER += "MATRICULA = ?MATRICULA, ";
-            vFILTER += "NUM_MED = ?NUM_MED, ";
-            vFILTER += "CONST_MED = ?CONST_MED, ";
-            vFILTER += "LEIT_ATUAL = ?LEIT_ATUAL, ";
-            vFILTER += "LEIT_ANT = ?LEIT_ANT, ";
-            vFILTER += "CONSUMO_MEDIDO = ?CONSUMO_MEDIDO, ";
-            vFILTER += "CONSUMO_FATURADO = ?CONSUMO_FATURADO, ";
-            vFILTER += "MEDIA_CONSUMO = ?MEDIA_CONSUMO ";
+            vFILTER = CamposGravados() + " ";
         }
 
         /// <summary>
-        /// Parâmetros dos campos gravados por Insert e Update
+        /// Colunas de entidadeTempFatura que Insert e Update gravam, "CAMPO = ?CAMPO" separados por vírgula;
+        /// dalTempFaturaNF3EB grava as mesmas e mais ANOMES_FAT
         /// </summary>
-        private void AdicionarParametros(MySqlCommand cmd, entidadeTempFatura objTempFatura)
+        internal static string CamposGravados()
+        {
+            string vCAMPOS = "NUMNF = ?NUMNF, ";
+            vCAMPOS += "CFOP = ?CFOP, ";
+            vCAMPOS += "ZONA = ?ZONA, ";
+            vCAMPOS += "LIVRO = ?LIVRO, ";
+            vCAMPOS += "CONTA = ?CONTA, ";
+            vCAMPOS += "ROTA = ?ROTA, ";
+            vCAMPOS += "AGENC = ?AGENC, ";
+            vCAMPOS += "CC = ?CC, ";
+            vCAMPOS += "VALORTOT = ?VALORTOT, ";
+            vCAMPOS += "CODCLAS = ?CODCLAS, ";
+            vCAMPOS += "DESCLASSE = ?DESCLASSE, ";
+            vCAMPOS += "DATAVENC = ?DATAVENC, ";
+            vCAMPOS += "BANCO_FATUR = ?BANCO_FATUR, ";
+            vCAMPOS += "MESANO = ?MESANO, ";
+            vCAMPOS += "NOMECONS = ?NOMECONS, ";
+            vCAMPOS += "REFCONS = ?REFCONS, ";
+            vCAMPOS += "CGC = ?CGC, ";
+            vCAMPOS += "INSC = ?INSC, ";
+            vCAMPOS += "RG = ?RG, ";
+            vCAMPOS += "CIDADE = ?CIDADE, ";
+            vCAMPOS += "DISTRITO = ?DISTRITO, ";
+            vCAMPOS += "BAIRRO = ?BAIRRO, ";
+            vCAMPOS += "END = ?END, ";
+            vCAMPOS += "NUMERO = ?NUMERO, ";
+            vCAMPOS += "COMPLEMENT = ?COMPLEMENT, ";
+            vCAMPOS += "QUADRA = ?QUADRA, ";
+            vCAMPOS += "LOTE = ?LOTE, ";
+            vCAMPOS += "CEP = ?CEP, ";
+            vCAMPOS += "UF = ?UF, ";
+            vCAMPOS += "CID_ENTREGA = ?CID_ENTREGA, ";
+            vCAMPOS += "DIS_ENTREGA = ?DIS_ENTREGA, ";
+            vCAMPOS += "BAI_ENTREGA = ?BAI_ENTREGA, ";
+            vCAMPOS += "END_ENTREGA = ?END_ENTREGA, ";
+            vCAMPOS += "NUM_ENTREGA = ?NUM_ENTREGA, ";
+            vCAMPOS += "COMPL_ENTREGA = ?COMPL_ENTREGA, ";
+            vCAMPOS += "QUA_ENTREGA = ?QUA_ENTREGA, ";
+            vCAMPOS += "LOT_ENTREGA = ?LOT_ENTREGA, ";
+            vCAMPOS += "CEP_ENTREGA = ?CEP_ENTREGA, ";
+            vCAMPOS += "UF_ENTREGA = ?UF_ENTREGA, ";
+            vCAMPOS += "DATAAPR = ?DATAAPR, ";
+            vCAMPOS += "DATAEMISSAO = ?DATAEMISSAO, ";
+            vCAMPOS += "DATAPROXLEIT = ?DATAPROXLEIT, ";
+            vCAMPOS += "DATALEIT = ?DATALEIT, ";
+            vCAMPOS += "DATALEITANT = ?DATALEITANT, ";
+            vCAMPOS += "FASE = ?FASE, ";
+            vCAMPOS += "TA = ?TA, ";
+            vCAMPOS += "TENSAO = ?TENSAO, ";
+            vCAMPOS += "GRUPO = ?GRUPO, ";
+            vCAMPOS += "CODHASH = ?CODHASH, ";
+            vCAMPOS += "CODBARRA = ?CODBARRA, ";
+            vCAMPOS += "DVCODBARRA = ?DVCODBARRA, ";
+            vCAMPOS += "MENSAGEM = ?MENSAGEM, ";
+            vCAMPOS += "BASE_ICMS = ?BASE_ICMS, ";
+            vCAMPOS += "ALIQ_ICMS = ?ALIQ_ICMS, ";
+            vCAMPOS += "VLR_ICMS = ?VLR_ICMS, ";
+            vCAMPOS += "ALIQPIS = ?ALIQPIS, ";
+            vCAMPOS += "BASEPIS = ?BASEPIS, ";
+            vCAMPOS += "VLRPIS = ?VLRPIS, ";
+            vCAMPOS += "ALIQCOFINS = ?ALIQCOFINS, ";
+            vCAMPOS += "BASECOFINS = ?BASECOFINS, ";
+            vCAMPOS += "VLRCOFINS = ?VLRCOFINS, ";
+            vCAMPOS += "FAT_PENDENTES = ?FAT_PENDENTES, ";
+            vCAMPOS += "CONJUNTO = ?CONJUNTO, ";
+            vCAMPOS += "MESREF = ?MESREF, ";
+            vCAMPOS += "CONS_ID = ?CONS_ID, ";
+            vCAMPOS += "UNID_ID = ?UNID_ID, ";
+            vCAMPOS += "MATRICULA = ?MATRICULA, ";
+            vCAMPOS += "NUM_MED = ?NUM_MED, ";
+            vCAMPOS += "CONST_MED = ?CONST_MED, ";
+            vCAMPOS += "LEIT_ATUAL = ?LEIT_ATUAL, ";
+            vCAMPOS += "LEIT_ANT = ?LEIT_ANT, ";
+            vCAMPOS += "CONSUMO_MEDIDO = ?CONSUMO_MEDIDO, ";
+            vCAMPOS += "CONSUMO_FATURADO = ?CONSUMO_FATURADO, ";
+            vCAMPOS += "MEDIA_CONSUMO = ?MEDIA_CONSUMO";
+
+            return vCAMPOS;
+        }
+
+        /// <summary>
+        /// Parâmetros dos campos de CamposGravados, com os valores da fatura
+        /// </summary>
+        internal static void AdicionarParametros(MySqlCommand cmd, entidadeTempFatura objTempFatura)
         {
             cmd.Parameters.AddWithValue("?NUMNF", objTempFatura.NUMNF);
             cmd.Parameters.AddWithValue("?CFOP", objTempFatura.CFOP);
@@ -466,30 +477,41 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         private void MontarFiltro(MySqlCommand cmd, entidadeTempFatura objTempFatura)
         {
-            vAND = " ";
+            vAND = " " + CondicoesInformadas(cmd, "TEMP_FATURA", objTempFatura.NUMNF, objTempFatura.MESANO, objTempFatura.ROTA, objTempFatura.ZONA, objTempFatura.LIVRO, objTempFatura.CONTA);
+        }
 
-            if (objTempFatura.NUMNF != 0)
+        /// <summary>
+        /// Condições pela fatura, mês, rota e unidade (ZONA, LIVRO e CONTA) quando informados, nas colunas da tabela,
+        /// com os seus parâmetros (dalTempFaturaA filtra TEMP_FATURA_A pelas mesmas)
+        /// </summary>
+        internal static string CondicoesInformadas(MySqlCommand cmd, string tabela, double NUMNF, string MESANO, string ROTA, string ZONA, string LIVRO, string CONTA)
+        {
+            string vCONDICOES = "";
+
+            if (NUMNF != 0)
             {
-                vAND += "AND TEMP_FATURA.NUMNF = ?NUMNF ";
-                cmd.Parameters.AddWithValue("?NUMNF", objTempFatura.NUMNF);
+                vCONDICOES += "AND " + tabela + ".NUMNF = ?NUMNF ";
+                cmd.Parameters.AddWithValue("?NUMNF", NUMNF);
             }
-            if (!string.IsNullOrEmpty(objTempFatura.MESANO))
+            if (!string.IsNullOrEmpty(MESANO))
             {
-                vAND += "AND TEMP_FATURA.MESANO = ?MESANO ";
-                cmd.Parameters.AddWithValue("?MESANO", objTempFatura.MESANO);
+                vCONDICOES += "AND " + tabela + ".MESANO = ?MESANO ";
+                cmd.Parameters.AddWithValue("?MESANO", MESANO);
             }
-            if (!string.IsNullOrEmpty(objTempFatura.ROTA))
+            if (!string.IsNullOrEmpty(ROTA))
             {
-                vAND += "AND TEMP_FATURA.ROTA = ?ROTA ";
-                cmd.Parameters.AddWithValue("?ROTA", objTempFatura.ROTA);
+                vCONDICOES += "AND " + tabela + ".ROTA = ?ROTA ";
+                cmd.Parameters.AddWithValue("?ROTA", ROTA);
             }
-            if (!string.IsNullOrEmpty(objTempFatura.ZONA) && !string.IsNullOrEmpty(objTempFatura.LIVRO) && !string.IsNullOrEmpty(objTempFatura.CONTA))
+            if (!string.IsNullOrEmpty(ZONA) && !string.IsNullOrEmpty(LIVRO) && !string.IsNullOrEmpty(CONTA))
             {
-                vAND += "AND TEMP_FATURA.ZONA = ?ZONA AND TEMP_FATURA.LIVRO = ?LIVRO AND TEMP_FATURA.CONTA = ?CONTA ";
-                cmd.Parameters.AddWithValue("?ZONA", objTempFatura.ZONA);
-                cmd.Parameters.AddWithValue("?LIVRO", objTempFatura.LIVRO);
-                cmd.Parameters.AddWithValue("?CONTA", objTempFatura.CONTA);
+                vCONDICOES += "AND " + tabela + ".ZONA = ?ZONA AND " + tabela + ".LIVRO = ?LIVRO AND " + tabela + ".CONTA = ?CONTA ";
+                cmd.Parameters.AddWithValue("?ZONA", ZONA);
+                cmd.Parameters.AddWithValue("?LIVRO", LIVRO);
+                cmd.Parameters.AddWithValue("?CONTA", CONTA);
             }
+
+            return vCONDICOES;
         }
     }
 }

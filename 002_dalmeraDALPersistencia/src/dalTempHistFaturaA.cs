@@ -177,164 +177,175 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         private void MontarCampos()
         {
-            vFILTER = "NUMNF = ?NUMNF, ";
-            vFILTER += "NOMEMAQUINA = ?NOMEMAQUINA, ";
-            vFILTER += "MESANO1 = ?MESANO1, ";
-            vFILTER += "MESANO2 = ?MESANO2, ";
-            vFILTER += "MESANO3 = ?MESANO3, ";
-            vFILTER += "MESANO4 = ?MESANO4, ";
-            vFILTER += "MESANO5 = ?MESANO5, ";
-            vFILTER += "MESANO6 = ?MESANO6, ";
-            vFILTER += "MESANO7 = ?MESANO7, ";
-            vFILTER += "MESANO8 = ?MESANO8, ";
-            vFILTER += "MESANO9 = ?MESANO9, ";
-            vFILTER += "MESANO10 = ?MESANO10, ";
-            vFILTER += "MESANO11 = ?MESANO11, ";
-            vFILTER += "MESANO12 = ?MESANO12, ";
-            vFILTER += "MESANO13 = ?MESANO13, ";
-            vFILTER += "PCONSP1 = ?PCONSP1, ";
-            vFILTER += "PCONSP2 = ?PCONSP2, ";
-            vFILTER += "PCONSP3 = ?PCONSP3, ";
-            vFILTER += "PCONSP4 = ?PCONSP4, ";
-            vFILTER += "PCONSP5 = ?PCONSP5, ";
-            vFILTER += "PCONSP6 = ?PCONSP6, ";
-            vFILTER += "PCONSP7 = ?PCONSP7, ";
-            vFILTER += "PCONSP8 = ?PCONSP8, ";
-            vFILTER += "PCONSP9 = ?PCONSP9, ";
-            vFILTER += "PCONSP10 = ?PCONSP10, ";
-            vFILTER += "PCONSP11 = ?PCONSP11, ";
-            vFILTER += "PCONSP12 = ?PCONSP12, ";
-            vFILTER += "PCONSP13 = ?PCONSP13, ";
-            vFILTER += "PCONSFP1 = ?PCONSFP1, ";
-            vFILTER += "PCONSFP2 = ?PCONSFP2, ";
-            vFILTER += "PCONSFP3 = ?PCONSFP3, ";
-            vFILTER += "PCONSFP4 = ?PCONSFP4, ";
-            vFILTER += "PCONSFP5 = ?PCONSFP5, ";
-            vFILTER += "PCONSFP6 = ?PCONSFP6, ";
-            vFILTER += "PCONSFP7 = ?PCONSFP7, ";
-            vFILTER += "PCONSFP8 = ?PCONSFP8, ";
-            vFILTER += "PCONSFP9 = ?PCONSFP9, ";
-            vFILTER += "PCONSFP10 = ?PCONSFP10, ";
-            vFILTER += "PCONSFP11 = ?PCONSFP11, ";
-            vFILTER += "PCONSFP12 = ?PCONSFP12, ";
-            vFILTER += "PCONSFP13 = ?PCONSFP13, ";
-            vFILTER += "PDEMP1 = ?PDEMP1, ";
-            vFILTER += "PDEMP2 = ?PDEMP2, ";
-            vFILTER += "PDEMP3 = ?PDEMP3, ";
-            vFILTER += "PDEMP4 = ?PDEMP4, ";
-            vFILTER += "PDEMP5 = ?PDEMP5, ";
-            vFILTER += "PDEMP6 = ?PDEMP6, ";
-            vFILTER += "PDEMP7 = ?PDEMP7, ";
-            vFILTER += "PDEMP8 = ?PDEMP8, ";
-            vFILTER += "PDEMP9 = ?PDEMP9, ";
-            vFILTER += "PDEMP10 = ?PDEMP10, ";
-            vFILTER += "PDEMP11 = ?PDEMP11, ";
-            vFILTER += "PDEMP12 = ?PDEMP12, ";
-            vFILTER += "PDEMP13 = ?PDEMP13, ";
-            vFILTER += "PDEMFP1 = ?PDEMFP1, ";
-            vFILTER += "PDEMFP2 = ?PDEMFP2, ";
-            vFILTER += "PDEMFP3 = ?PDEMFP3, ";
-            vFILTER += "PDEMFP4 = ?PDEMFP4, ";
-            vFILTER += "PDEMFP5 = ?PDEMFP5, ";
-            vFILTER += "PDEMFP6 = ?PDEMFP6, ";
-            vFILTER += "PDEMFP7 = ?PDEMFP7, ";
-            vFILTER += "PDEMFP8 = ?PDEMFP8, ";
-            vFILTER += "PDEMFP9 = ?PDEMFP9, ";
-            vFILTER += "PDEMFP10 = ?PDEMFP10, ";
-            vFILTER += "PDEMFP11 = ?PDEMFP11, ";
-            vFILTER += "PDEMFP12 = ?PDEMFP12, ";
-            vFILTER += "PDEMFP13 = ?PDEMFP13, ";
-            vFILTER += "PDULP1 = ?PDULP1, ";
-            vFILTER += "PDULP2 = ?PDULP2, ";
-            vFILTER += "PDULP3 = ?PDULP3, ";
-            vFILTER += "PDULP4 = ?PDULP4, ";
-            vFILTER += "PDULP5 = ?PDULP5, ";
-            vFILTER += "PDULP6 = ?PDULP6, ";
-            vFILTER += "PDULP7 = ?PDULP7, ";
-            vFILTER += "PDULP8 = ?PDULP8, ";
-            vFILTER += "PDULP9 = ?PDULP9, ";
-            vFILTER += "PDULP10 = ?PDULP10, ";
-            vFILTER += "PDULP11 = ?PDULP11, ";
-            vFILTER += "PDULP12 = ?PDULP12, ";
-            vFILTER += "PDULP13 = ?PDULP13, ";
-            vFILTER += "PDULFP1 = ?PDULFP1, ";
-            vFILTER += "PDULFP2 = ?PDULFP2, ";
-            vFILTER += "PDULFP3 = ?PDULFP3, ";
-            vFILTER += "PDULFP4 = ?PDULFP4, ";
-            vFILTER += "PDULFP5 = ?PDULFP5, ";
-            vFILTER += "PDULFP6 = ?PDULFP6, ";
-            vFILTER += "PDULFP7 = ?PDULFP7, ";
-            vFILTER += "PDULFP8 = ?PDULFP8, ";
-            vFILTER += "PDULFP9 = ?PDULFP9, ";
-            vFILTER += "PDULFP10 = ?PDULFP10, ";
-            vFILTER += "PDULFP11 = ?PDULFP11, ";
-            vFILTER += "PDULFP12 = ?PDULFP12, ";
-            vFILTER += "PDULFP13 = ?PDULFP13, ";
-            vFILTER += "VALOR1 = ?VALOR1, ";
-            vFILTER += "VALOR2 = ?VALOR2, ";
-            vFILTER += "VALOR3 = ?VALOR3, ";
-            vFILTER += "VALOR4 = ?VALOR4, ";
-            vFILTER += "VALOR5 = ?VALOR5, ";
-            vFILTER += "VALOR6 = ?VALOR6, ";
-            vFILTER += "VALOR7 = ?VALOR7, ";
-            vFILTER += "VALOR8 = ?VALOR8, ";
-            vFILTER += "VALOR9 = ?VALOR9, ";
-            vFILTER += "VALOR10 = ?VALOR10, ";
-            vFILTER += "VALOR11 = ?VALOR11, ";
-            vFILTER += "VALOR12 = ?VALOR12, ";
-            vFILTER += "VALOR13 = ?VALOR13, ";
-            vFILTER += "DATAPAG1 = ?DATAPAG1, ";
-            vFILTER += "DATAPAG2 = ?DATAPAG2, ";
-            vFILTER += "DATAPAG3 = ?DATAPAG3, ";
-            vFILTER += "DATAPAG4 = ?DATAPAG4, ";
-            vFILTER += "DATAPAG5 = ?DATAPAG5, ";
-            vFILTER += "DATAPAG6 = ?DATAPAG6, ";
-            vFILTER += "DATAPAG7 = ?DATAPAG7, ";
-            vFILTER += "DATAPAG8 = ?DATAPAG8, ";
-            vFILTER += "DATAPAG9 = ?DATAPAG9, ";
-            vFILTER += "DATAPAG10 = ?DATAPAG10, ";
-            vFILTER += "DATAPAG11 = ?DATAPAG11, ";
-            vFILTER += "DATAPAG12 = ?DATAPAG12, ";
-            vFILTER += "DATAPAG13 = ?DATAPAG13, ";
-            vFILTER += "FP1 = ?FP1, ";
-            vFILTER += "FP2 = ?FP2, ";
-            vFILTER += "FP3 = ?FP3, ";
-            vFILTER += "FP4 = ?FP4, ";
-            vFILTER += "FP5 = ?FP5, ";
-            vFILTER += "FP6 = ?FP6, ";
-            vFILTER += "FP7 = ?FP7, ";
-            vFILTER += "FP8 = ?FP8, ";
-            vFILTER += "FP9 = ?FP9, ";
-            vFILTER += "FP10 = ?FP10, ";
-            vFILTER += "FP11 = ?FP11, ";
-            vFILTER += "FP12 = ?FP12, ";
-            vFILTER += "FP13 = ?FP13, ";
-            vFILTER += "DIAS1 = ?DIAS1, ";
-            vFILTER += "DIAS2 = ?DIAS2, ";
-            vFILTER += "DIAS3 = ?DIAS3, ";
-            vFILTER += "DIAS4 = ?DIAS4, ";
-            vFILTER += "DIAS5 = ?DIAS5, ";
-            vFILTER += "DIAS6 = ?DIAS6, ";
-            vFILTER += "DIAS7 = ?DIAS7, ";
-            vFILTER += "DIAS8 = ?DIAS8, ";
-            vFILTER += "DIAS9 = ?DIAS9, ";
-            vFILTER += "DIAS10 = ?DIAS10, ";
-            vFILTER += "DIAS11 = ?DIAS11, ";
-            vFILTER += "DIAS12 = ?DIAS12, ";
-            vFILTER += "DIAS13 = ?DIAS13, ";
-            vFILTER += "OCOR1 = ?OCOR1, ";
-            vFILTER += "OCOR2 = ?OCOR2, ";
-            vFILTER += "OCOR3 = ?OCOR3, ";
-            vFILTER += "OCOR4 = ?OCOR4, ";
-            vFILTER += "OCOR5 = ?OCOR5, ";
-            vFILTER += "OCOR6 = ?OCOR6, ";
-            vFILTER += "OCOR7 = ?OCOR7, ";
-            vFILTER += "OCOR8 = ?OCOR8, ";
-            vFILTER += "OCOR9 = ?OCOR9, ";
-            vFILTER += "OCOR10 = ?OCOR10, ";
-            vFILTER += "OCOR11 = ?OCOR11, ";
-            vFILTER += "OCOR12 = ?OCOR12, ";
-            vFILTER += "OCOR13 = ?OCOR13 ";
+            vFILTER = CamposGravados() + " ";
+        }
+
+        /// <summary>
+        /// Colunas do histórico que Execute grava, "CAMPO = ?CAMPO" separados por vírgula;
+        /// dalTempHistFaturaNF3EA grava as mesmas e mais LISTENVIADONF3E
+        /// </summary>
+        internal static string CamposGravados()
+        {
+            string vCAMPOS = "NUMNF = ?NUMNF, ";
+            vCAMPOS += "NOMEMAQUINA = ?NOMEMAQUINA, ";
+            vCAMPOS += "MESANO1 = ?MESANO1, ";
+            vCAMPOS += "MESANO2 = ?MESANO2, ";
+            vCAMPOS += "MESANO3 = ?MESANO3, ";
+            vCAMPOS += "MESANO4 = ?MESANO4, ";
+            vCAMPOS += "MESANO5 = ?MESANO5, ";
+            vCAMPOS += "MESANO6 = ?MESANO6, ";
+            vCAMPOS += "MESANO7 = ?MESANO7, ";
+            vCAMPOS += "MESANO8 = ?MESANO8, ";
+            vCAMPOS += "MESANO9 = ?MESANO9, ";
+            vCAMPOS += "MESANO10 = ?MESANO10, ";
+            vCAMPOS += "MESANO11 = ?MESANO11, ";
+            vCAMPOS += "MESANO12 = ?MESANO12, ";
+            vCAMPOS += "MESANO13 = ?MESANO13, ";
+            vCAMPOS += "PCONSP1 = ?PCONSP1, ";
+            vCAMPOS += "PCONSP2 = ?PCONSP2, ";
+            vCAMPOS += "PCONSP3 = ?PCONSP3, ";
+            vCAMPOS += "PCONSP4 = ?PCONSP4, ";
+            vCAMPOS += "PCONSP5 = ?PCONSP5, ";
+            vCAMPOS += "PCONSP6 = ?PCONSP6, ";
+            vCAMPOS += "PCONSP7 = ?PCONSP7, ";
+            vCAMPOS += "PCONSP8 = ?PCONSP8, ";
+            vCAMPOS += "PCONSP9 = ?PCONSP9, ";
+            vCAMPOS += "PCONSP10 = ?PCONSP10, ";
+            vCAMPOS += "PCONSP11 = ?PCONSP11, ";
+            vCAMPOS += "PCONSP12 = ?PCONSP12, ";
+            vCAMPOS += "PCONSP13 = ?PCONSP13, ";
+            vCAMPOS += "PCONSFP1 = ?PCONSFP1, ";
+            vCAMPOS += "PCONSFP2 = ?PCONSFP2, ";
+            vCAMPOS += "PCONSFP3 = ?PCONSFP3, ";
+            vCAMPOS += "PCONSFP4 = ?PCONSFP4, ";
+            vCAMPOS += "PCONSFP5 = ?PCONSFP5, ";
+            vCAMPOS += "PCONSFP6 = ?PCONSFP6, ";
+            vCAMPOS += "PCONSFP7 = ?PCONSFP7, ";
+            vCAMPOS += "PCONSFP8 = ?PCONSFP8, ";
+            vCAMPOS += "PCONSFP9 = ?PCONSFP9, ";
+            vCAMPOS += "PCONSFP10 = ?PCONSFP10, ";
+            vCAMPOS += "PCONSFP11 = ?PCONSFP11, ";
+            vCAMPOS += "PCONSFP12 = ?PCONSFP12, ";
+            vCAMPOS += "PCONSFP13 = ?PCONSFP13, ";
+            vCAMPOS += "PDEMP1 = ?PDEMP1, ";
+            vCAMPOS += "PDEMP2 = ?PDEMP2, ";
+            vCAMPOS += "PDEMP3 = ?PDEMP3, ";
+            vCAMPOS += "PDEMP4 = ?PDEMP4, ";
+            vCAMPOS += "PDEMP5 = ?PDEMP5, ";
+            vCAMPOS += "PDEMP6 = ?PDEMP6, ";
+            vCAMPOS += "PDEMP7 = ?PDEMP7, ";
+            vCAMPOS += "PDEMP8 = ?PDEMP8, ";
+            vCAMPOS += "PDEMP9 = ?PDEMP9, ";
+            vCAMPOS += "PDEMP10 = ?PDEMP10, ";
+            vCAMPOS += "PDEMP11 = ?PDEMP11, ";
+            vCAMPOS += "PDEMP12 = ?PDEMP12, ";
+            vCAMPOS += "PDEMP13 = ?PDEMP13, ";
+            vCAMPOS += "PDEMFP1 = ?PDEMFP1, ";
+            vCAMPOS += "PDEMFP2 = ?PDEMFP2, ";
+            vCAMPOS += "PDEMFP3 = ?PDEMFP3, ";
+            vCAMPOS += "PDEMFP4 = ?PDEMFP4, ";
+            vCAMPOS += "PDEMFP5 = ?PDEMFP5, ";
+            vCAMPOS += "PDEMFP6 = ?PDEMFP6, ";
+            vCAMPOS += "PDEMFP7 = ?PDEMFP7, ";
+            vCAMPOS += "PDEMFP8 = ?PDEMFP8, ";
+            vCAMPOS += "PDEMFP9 = ?PDEMFP9, ";
+            vCAMPOS += "PDEMFP10 = ?PDEMFP10, ";
+            vCAMPOS += "PDEMFP11 = ?PDEMFP11, ";
+            vCAMPOS += "PDEMFP12 = ?PDEMFP12, ";
+            vCAMPOS += "PDEMFP13 = ?PDEMFP13, ";
+            vCAMPOS += "PDULP1 = ?PDULP1, ";
+            vCAMPOS += "PDULP2 = ?PDULP2, ";
+            vCAMPOS += "PDULP3 = ?PDULP3, ";
+            vCAMPOS += "PDULP4 = ?PDULP4, ";
+            vCAMPOS += "PDULP5 = ?PDULP5, ";
+            vCAMPOS += "PDULP6 = ?PDULP6, ";
+            vCAMPOS += "PDULP7 = ?PDULP7, ";
+            vCAMPOS += "PDULP8 = ?PDULP8, ";
+            vCAMPOS += "PDULP9 = ?PDULP9, ";
+            vCAMPOS += "PDULP10 = ?PDULP10, ";
+            vCAMPOS += "PDULP11 = ?PDULP11, ";
+            vCAMPOS += "PDULP12 = ?PDULP12, ";
+            vCAMPOS += "PDULP13 = ?PDULP13, ";
+            vCAMPOS += "PDULFP1 = ?PDULFP1, ";
+            vCAMPOS += "PDULFP2 = ?PDULFP2, ";
+            vCAMPOS += "PDULFP3 = ?PDULFP3, ";
+            vCAMPOS += "PDULFP4 = ?PDULFP4, ";
+            vCAMPOS += "PDULFP5 = ?PDULFP5, ";
+            vCAMPOS += "PDULFP6 = ?PDULFP6, ";
+            vCAMPOS += "PDULFP7 = ?PDULFP7, ";
+            vCAMPOS += "PDULFP8 = ?PDULFP8, ";
+            vCAMPOS += "PDULFP9 = ?PDULFP9, ";
+            vCAMPOS += "PDULFP10 = ?PDULFP10, ";
+            vCAMPOS += "PDULFP11 = ?PDULFP11, ";
+            vCAMPOS += "PDULFP12 = ?PDULFP12, ";
+            vCAMPOS += "PDULFP13 = ?PDULFP13, ";
+            vCAMPOS += "VALOR1 = ?VALOR1, ";
+            vCAMPOS += "VALOR2 = ?VALOR2, ";
+            vCAMPOS += "VALOR3 = ?VALOR3, ";
+            vCAMPOS += "VALOR4 = ?VALOR4, ";
+            vCAMPOS += "VALOR5 = ?VALOR5, ";
+            vCAMPOS += "VALOR6 = ?VALOR6, ";
+            vCAMPOS += "VALOR7 = ?VALOR7, ";
+            vCAMPOS += "VALOR8 = ?VALOR8, ";
+            vCAMPOS += "VALOR9 = ?VALOR9, ";
+            vCAMPOS += "VALOR10 = ?VALOR10, ";
+            vCAMPOS += "VALOR11 = ?VALOR11, ";
+            vCAMPOS += "VALOR12 = ?VALOR12, ";
+            vCAMPOS += "VALOR13 = ?VALOR13, ";
+            vCAMPOS += "DATAPAG1 = ?DATAPAG1, ";
+            vCAMPOS += "DATAPAG2 = ?DATAPAG2, ";
+            vCAMPOS += "DATAPAG3 = ?DATAPAG3, ";
+            vCAMPOS += "DATAPAG4 = ?DATAPAG4, ";
+            vCAMPOS += "DATAPAG5 = ?DATAPAG5, ";
+            vCAMPOS += "DATAPAG6 = ?DATAPAG6, ";
+            vCAMPOS += "DATAPAG7 = ?DATAPAG7, ";
+            vCAMPOS += "DATAPAG8 = ?DATAPAG8, ";
+            vCAMPOS += "DATAPAG9 = ?DATAPAG9, ";
+            vCAMPOS += "DATAPAG10 = ?DATAPAG10, ";
+            vCAMPOS += "DATAPAG11 = ?DATAPAG11, ";
+            vCAMPOS += "DATAPAG12 = ?DATAPAG12, ";
+            vCAMPOS += "DATAPAG13 = ?DATAPAG13, ";
+            vCAMPOS += "FP1 = ?FP1, ";
+            vCAMPOS += "FP2 = ?FP2, ";
+            vCAMPOS += "FP3 = ?FP3, ";
+            vCAMPOS += "FP4 = ?FP4, ";
+            vCAMPOS += "FP5 = ?FP5, ";
+            vCAMPOS += "FP6 = ?FP6, ";
+            vCAMPOS += "FP7 = ?FP7, ";
+            vCAMPOS += "FP8 = ?FP8, ";
+            vCAMPOS += "FP9 = ?FP9, ";
+            vCAMPOS += "FP10 = ?FP10, ";
+            vCAMPOS += "FP11 = ?FP11, ";
+            vCAMPOS += "FP12 = ?FP12, ";
+            vCAMPOS += "FP13 = ?FP13, ";
+            vCAMPOS += "DIAS1 = ?DIAS1, ";
+            vCAMPOS += "DIAS2 = ?DIAS2, ";
+            vCAMPOS += "DIAS3 = ?DIAS3, ";
+            vCAMPOS += "DIAS4 = ?DIAS4, ";
+            vCAMPOS += "DIAS5 = ?DIAS5, ";
+            vCAMPOS += "DIAS6 = ?DIAS6, ";
+            vCAMPOS += "DIAS7 = ?DIAS7, ";
+            vCAMPOS += "DIAS8 = ?DIAS8, ";
+            vCAMPOS += "DIAS9 = ?DIAS9, ";
+            vCAMPOS += "DIAS10 = ?DIAS10, ";
+            vCAMPOS += "DIAS11 = ?DIAS11, ";
+            vCAMPOS += "DIAS12 = ?DIAS12, ";
+            vCAMPOS += "DIAS13 = ?DIAS13, ";
+            vCAMPOS += "OCOR1 = ?OCOR1, ";
+            vCAMPOS += "OCOR2 = ?OCOR2, ";
+            vCAMPOS += "OCOR3 = ?OCOR3, ";
+            vCAMPOS += "OCOR4 = ?OCOR4, ";
+            vCAMPOS += "OCOR5 = ?OCOR5, ";
+            vCAMPOS += "OCOR6 = ?OCOR6, ";
+            vCAMPOS += "OCOR7 = ?OCOR7, ";
+            vCAMPOS += "OCOR8 = ?OCOR8, ";
+            vCAMPOS += "OCOR9 = ?OCOR9, ";
+            vCAMPOS += "OCOR10 = ?OCOR10, ";
+            vCAMPOS += "OCOR11 = ?OCOR11, ";
+            vCAMPOS += "OCOR12 = ?OCOR12, ";
+            vCAMPOS += "OCOR13 = ?OCOR13";
+
+            return vCAMPOS;
         }
 
         /// <summary>
@@ -507,18 +518,29 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         private void MontarFiltro(MySqlCommand cmd, entidadeTempHistFaturaA objTempHistFaturaA)
         {
-            vAND = " ";
+            vAND = " " + CondicoesInformadas(cmd, objTempHistFaturaA.NOMEMAQUINA, objTempHistFaturaA.NUMNF);
+        }
 
-            if (!string.IsNullOrEmpty(objTempHistFaturaA.NOMEMAQUINA))
+        /// <summary>
+        /// Condições pela máquina e pela fatura quando informadas, com os seus parâmetros
+        /// (as mesmas em dalTempHistFaturaNF3EA)
+        /// </summary>
+        internal static string CondicoesInformadas(MySqlCommand cmd, string NOMEMAQUINA, string NUMNF)
+        {
+            string vCONDICOES = "";
+
+            if (!string.IsNullOrEmpty(NOMEMAQUINA))
             {
-                vAND += "AND NOMEMAQUINA = ?NOMEMAQUINA ";
-                cmd.Parameters.AddWithValue("?NOMEMAQUINA", objTempHistFaturaA.NOMEMAQUINA);
+                vCONDICOES += "AND NOMEMAQUINA = ?NOMEMAQUINA ";
+                cmd.Parameters.AddWithValue("?NOMEMAQUINA", NOMEMAQUINA);
             }
-            if (!string.IsNullOrEmpty(objTempHistFaturaA.NUMNF))
+            if (!string.IsNullOrEmpty(NUMNF))
             {
-                vAND += "AND NUMNF = ?NUMNF ";
-                cmd.Parameters.AddWithValue("?NUMNF", objTempHistFaturaA.NUMNF);
+                vCONDICOES += "AND NUMNF = ?NUMNF ";
+                cmd.Parameters.AddWithValue("?NUMNF", NUMNF);
             }
+
+            return vCONDICOES;
         }
     }
 }

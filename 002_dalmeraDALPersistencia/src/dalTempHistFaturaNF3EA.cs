@@ -173,169 +173,11 @@ namespace dalmera.DAL.Persistencia
         }
 
         /// <summary>
-        /// Campos gravados por Execute
+        /// Campos gravados por Execute: os de dalTempHistFaturaA e LISTENVIADONF3E
         /// </summary>
         private void MontarCampos()
         {
-            vFILTER = "NUMNF = ?NUMNF, ";
-            vFILTER += "NOMEMAQUINA = ?NOMEMAQUINA, ";
-            vFILTER += "MESANO1 = ?MESANO1, ";
-            vFILTER += "MESANO2 = ?MESANO2, ";
-            vFILTER += "MESANO3 = ?MESANO3, ";
-            vFILTER += "MESANO4 = ?MESANO4, ";
-            vFILTER += "MESANO5 = ?MESANO5, ";
-            vFILTER += "MESANO6 = ?MESANO6, ";
-            vFILTER += "MESANO7 = ?MESANO7, ";
-            vFILTER += "MESANO8 = ?MESANO8, ";
-            vFILTER += "MESANO9 = ?MESANO9, ";
-            vFILTER += "MESANO10 = ?MESANO10, ";
-            vFILTER += "MESANO11 = ?MESANO11, ";
-            vFILTER += "MESANO12 = ?MESANO12, ";
-            vFILTER += "MESANO13 = ?MESANO13, ";
-            vFILTER += "PCONSP1 = ?PCONSP1, ";
-            vFILTER += "PCONSP2 = ?PCONSP2, ";
-            vFILTER += "PCONSP3 = ?PCONSP3, ";
-            vFILTER += "PCONSP4 = ?PCONSP4, ";
-            vFILTER += "PCONSP5 = ?PCONSP5, ";
-            vFILTER += "PCONSP6 = ?PCONSP6, ";
-            vFILTER += "PCONSP7 = ?PCONSP7, ";
-            vFILTER += "PCONSP8 = ?PCONSP8, ";
-            vFILTER += "PCONSP9 = ?PCONSP9, ";
-            vFILTER += "PCONSP10 = ?PCONSP10, ";
-            vFILTER += "PCONSP11 = ?PCONSP11, ";
-            vFILTER += "PCONSP12 = ?PCONSP12, ";
-            vFILTER += "PCONSP13 = ?PCONSP13, ";
-            vFILTER += "PCONSFP1 = ?PCONSFP1, ";
-            vFILTER += "PCONSFP2 = ?PCONSFP2, ";
-            vFILTER += "PCONSFP3 = ?PCONSFP3, ";
-            vFILTER += "PCONSFP4 = ?PCONSFP4, ";
-            vFILTER += "PCONSFP5 = ?PCONSFP5, ";
-            vFILTER += "PCONSFP6 = ?PCONSFP6, ";
-            vFILTER += "PCONSFP7 = ?PCONSFP7, ";
-            vFILTER += "PCONSFP8 = ?PCONSFP8, ";
-            vFILTER += "PCONSFP9 = ?PCONSFP9, ";
-            vFILTER += "PCONSFP10 = ?PCONSFP10, ";
-            vFILTER += "PCONSFP11 = ?PCONSFP11, ";
-            vFILTER += "PCONSFP12 = ?PCONSFP12, ";
-            vFILTER += "PCONSFP13 = ?PCONSFP13, ";
-            vFILTER += "PDEMP1 = ?PDEMP1, ";
-            vFILTER += "PDEMP2 = ?PDEMP2, ";
-            vFILTER += "PDEMP3 = ?PDEMP3, ";
-            vFILTER += "PDEMP4 = ?PDEMP4, ";
-            vFILTER += "PDEMP5 = ?PDEMP5, ";
-            vFILTER += "PDEMP6 = ?PDEMP6, ";
-            vFILTER += "PDEMP7 = ?PDEMP7, ";
-            vFILTER += "PDEMP8 = ?PDEMP8, ";
-            vFILTER += "PDEMP9 = ?PDEMP9, ";
-            vFILTER += "PDEMP10 = ?PDEMP10, ";
-            vFILTER += "PDEMP11 = ?PDEMP11, ";
-            vFILTER += "PDEMP12 = ?PDEMP12, ";
-            vFILTER += "PDEMP13 = ?PDEMP13, ";
-            vFILTER += "PDEMFP1 = ?PDEMFP1, ";
-            vFILTER += "PDEMFP2 = ?PDEMFP2, ";
-            vFILTER += "PDEMFP3 = ?PDEMFP3, ";
-            vFILTER += "PDEMFP4 = ?PDEMFP4, ";
-            vFILTER += "PDEMFP5 = ?PDEMFP5, ";
-            vFILTER += "PDEMFP6 = ?PDEMFP6, ";
-            vFILTER += "PDEMFP7 = ?PDEMFP7, ";
-            vFILTER += "PDEMFP8 = ?PDEMFP8, ";
-            vFILTER += "PDEMFP9 = ?PDEMFP9, ";
-            vFILTER += "PDEMFP10 = ?PDEMFP10, ";
-            vFILTER += "PDEMFP11 = ?PDEMFP11, ";
-            vFILTER += "PDEMFP12 = ?PDEMFP12, ";
-            vFILTER += "PDEMFP13 = ?PDEMFP13, ";
-            vFILTER += "PDULP1 = ?PDULP1, ";
-            vFILTER += "PDULP2 = ?PDULP2, ";
-            vFILTER += "PDULP3 = ?PDULP3, ";
-            vFILTER += "PDULP4 = ?PDULP4, ";
-            vFILTER += "PDULP5 = ?PDULP5, ";
-            vFILTER += "PDULP6 = ?PDULP6, ";
-            vFILTER += "PDULP7 = ?PDULP7, ";
-            vFILTER += "PDULP8 = ?PDULP8, ";
-            vFILTER += "PDULP9 = ?PDULP9, ";
-            vFILTER += "PDULP10 = ?PDULP10, ";
-            vFILTER += "PDULP11 = ?PDULP11, ";
-            vFILTER += "PDULP12 = ?PDULP12, ";
-            vFILTER += "PDULP13 = ?PDULP13, ";
-            vFILTER += "PDULFP1 = ?PDULFP1, ";
-            vFILTER += "PDULFP2 = ?PDULFP2, ";
-            vFILTER += "PDULFP3 = ?PDULFP3, ";
-            vFILTER += "PDULFP4 = ?PDULFP4, ";
-            vFILTER += "PDULFP5 = ?PDULFP5, ";
-            vFILTER += "PDULFP6 = ?PDULFP6, ";
-            vFILTER += "PDULFP7 = ?PDULFP7, ";
-            vFILTER += "PDULFP8 = ?PDULFP8, ";
-            vFILTER += "PDULFP9 = ?PDULFP9, ";
-            vFILTER += "PDULFP10 = ?PDULFP10, ";
-            vFILTER += "PDULFP11 = ?PDULFP11, ";
-            vFILTER += "PDULFP12 = ?PDULFP12, ";
-            vFILTER += "PDULFP13 = ?PDULFP13, ";
-            vFILTER += "VALOR1 = ?VALOR1, ";
-            vFILTER += "VALOR2 = ?VALOR2, ";
-            vFILTER += "VALOR3 = ?VALOR3, ";
-            vFILTER += "VALOR4 = ?VALOR4, ";
-            vFILTER += "VALOR5 = ?VALOR5, ";
-            vFILTER += "VALOR6 = ?VALOR6, ";
-            vFILTER += "VALOR7 = ?VALOR7, ";
-            vFILTER += "VALOR8 = ?VALOR8, ";
-            vFILTER += "VALOR9 = ?VALOR9, ";
-            vFILTER += "VALOR10 = ?VALOR10, ";
-            vFILTER += "VALOR11 = ?VALOR11, ";
-            vFILTER += "VALOR12 = ?VALOR12, ";
-            vFILTER += "VALOR13 = ?VALOR13, ";
-            vFILTER += "DATAPAG1 = ?DATAPAG1, ";
-            vFILTER += "DATAPAG2 = ?DATAPAG2, ";
-            vFILTER += "DATAPAG3 = ?DATAPAG3, ";
-            vFILTER += "DATAPAG4 = ?DATAPAG4, ";
-            vFILTER += "DATAPAG5 = ?DATAPAG5, ";
-            vFILTER += "DATAPAG6 = ?DATAPAG6, ";
-            vFILTER += "DATAPAG7 = ?DATAPAG7, ";
-            vFILTER += "DATAPAG8 = ?DATAPAG8, ";
-            vFILTER += "DATAPAG9 = ?DATAPAG9, ";
-            vFILTER += "DATAPAG10 = ?DATAPAG10, ";
-            vFILTER += "DATAPAG11 = ?DATAPAG11, ";
-            vFILTER += "DATAPAG12 = ?DATAPAG12, ";
-            vFILTER += "DATAPAG13 = ?DATAPAG13, ";
-            vFILTER += "FP1 = ?FP1, ";
-            vFILTER += "FP2 = ?FP2, ";
-            vFILTER += "FP3 = ?FP3, ";
-            vFILTER += "FP4 = ?FP4, ";
-            vFILTER += "FP5 = ?FP5, ";
-            vFILTER += "FP6 = ?FP6, ";
-            vFILTER += "FP7 = ?FP7, ";
-            vFILTER += "FP8 = ?FP8, ";
-            vFILTER += "FP9 = ?FP9, ";
-            vFILTER += "FP10 = ?FP10, ";
-            vFILTER += "FP11 = ?FP11, ";
-            vFILTER += "FP12 = ?FP12, ";
-            vFILTER += "FP13 = ?FP13, ";
-            vFILTER += "DIAS1 = ?DIAS1, ";
-            vFILTER += "DIAS2 = ?DIAS2, ";
-            vFILTER += "DIAS3 = ?DIAS3, ";
-            vFILTER += "DIAS4 = ?DIAS4, ";
-            vFILTER += "DIAS5 = ?DIAS5, ";
-            vFILTER += "DIAS6 = ?DIAS6, ";
-            vFILTER += "DIAS7 = ?DIAS7, ";
-            vFILTER += "DIAS8 = ?DIAS8, ";
-            vFILTER += "DIAS9 = ?DIAS9, ";
-            vFILTER += "DIAS10 = ?DIAS10, ";
-            vFILTER += "DIAS11 = ?DIAS11, ";
-            vFILTER += "DIAS12 = ?DIAS12, ";
-            vFILTER += "DIAS13 = ?DIAS13, ";
-            vFILTER += "OCOR1 = ?OCOR1, ";
-            vFILTER += "OCOR2 = ?OCOR2, ";
-            vFILTER += "OCOR3 = ?OCOR3, ";
-            vFILTER += "OCOR4 = ?OCOR4, ";
-            vFILTER += "OCOR5 = ?OCOR5, ";
-            vFILTER += "OCOR6 = ?OCOR6, ";
-            vFILTER += "OCOR7 = ?OCOR7, ";
-            vFILTER += "OCOR8 = ?OCOR8, ";
-            vFILTER += "OCOR9 = ?OCOR9, ";
-            vFILTER += "OCOR10 = ?OCOR10, ";
-            vFILTER += "OCOR11 = ?OCOR11, ";
-            vFILTER += "OCOR12 = ?OCOR12, ";
-            vFILTER += "OCOR13 = ?OCOR13, ";
-            vFILTER += "LISTENVIADONF3E = ?LISTENVIADONF3E ";
+            vFILTER = dalTempHistFaturaA.CamposGravados() + ", LISTENVIADONF3E = ?LISTENVIADONF3E ";
         }
 
         /// <summary>
@@ -509,18 +351,7 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         private void MontarFiltro(MySqlCommand cmd, entidadeTempHistFaturaNF3EA objTempHistFaturaNF3EA)
         {
-            vAND = " ";
-
-            if (!string.IsNullOrEmpty(objTempHistFaturaNF3EA.NOMEMAQUINA))
-            {
-                vAND += "AND NOMEMAQUINA = ?NOMEMAQUINA ";
-                cmd.Parameters.AddWithValue("?NOMEMAQUINA", objTempHistFaturaNF3EA.NOMEMAQUINA);
-            }
-            if (!string.IsNullOrEmpty(objTempHistFaturaNF3EA.NUMNF))
-            {
-                vAND += "AND NUMNF = ?NUMNF ";
-                cmd.Parameters.AddWithValue("?NUMNF", objTempHistFaturaNF3EA.NUMNF);
-            }
+            vAND = " " + dalTempHistFaturaA.CondicoesInformadas(cmd, objTempHistFaturaNF3EA.NOMEMAQUINA, objTempHistFaturaNF3EA.NUMNF);
         }
     }
 }
