@@ -16,6 +16,9 @@ namespace dalmera.DAL.Persistencia
         private string vAND;
         private string vORDERBY;
 
+        // Campos gravados por Insert e Update
+        private const string CAMPOS = "CODIGO = ?CODIGO, VALOR = ?VALOR, REFERENCIA = ?REFERENCIA, TA = ?TA, CONS_ID = ?CONS_ID, UNID_ID = ?UNID_ID ";
+
         // Query Select
         protected string QuerySelect { get { return "SELECT " + vFILTER + "FROM CONTRATO " + vINNERJOIN + " WHERE 1 = 1 " + vAND + vORDERBY; } }
         // Query Insert
@@ -30,43 +33,9 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Insert(entidadeContrato objContrato)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            vFILTER = CAMPOS;
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER = "CODIGO = ?CODIGO, ";
-                    vFILTER += "VALOR = ?VALOR, ";
-                    vFILTER += "REFERENCIA = ?REFERENCIA, ";
-                    vFILTER += "TA = ?TA, ";
-                    vFILTER += "CONS_ID = ?CONS_ID, ";
-                    vFILTER += "UNID_ID = ?UNID_ID ";
-
-                    cmd = new MySqlCommand(QueryInsert);
-                    cmd.Parameters.AddWithValue("?CODIGO", objContrato.CODIGO);
-                    cmd.Parameters.AddWithValue("?VALOR", objContrato.VALOR);
-                    cmd.Parameters.AddWithValue("?REFERENCIA", objContrato.REFERENCIA);
-                    cmd.Parameters.AddWithValue("?TA", objContrato.TA);
-                    cmd.Parameters.AddWithValue("?CONS_ID", objContrato.CONS_ID);
-                    cmd.Parameters.AddWithValue("?UNID_ID", objContrato.UNID_ID);
-
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            Executar(objContrato, QueryInsert);
         }
 
         /// <summary>
@@ -74,51 +43,13 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Update(entidadeContrato objContrato)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            vFILTER = CAMPOS;
+            vAND = " AND CODIGO = ?CODIGO_OLD ";
+            vAND += " AND REFERENCIA = ?REFERENCIA_OLD ";
+            vAND += " AND CONS_ID = ?CONS_ID_OLD ";
+            vAND += " AND UNID_ID = ?UNID_ID_OLD ";
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER = "CODIGO = ?CODIGO, ";
-                    vFILTER += "VALOR = ?VALOR, ";
-                    vFILTER += "REFERENCIA = ?REFERENCIA, ";
-                    vFILTER += "TA = ?TA, ";
-                    vFILTER += "CONS_ID = ?CONS_ID, ";
-                    vFILTER += "UNID_ID = ?UNID_ID ";
-                    vAND = " AND CODIGO = ?CODIGO_OLD ";
-                    vAND += " AND REFERENCIA = ?REFERENCIA_OLD ";
-                    vAND += " AND CONS_ID = ?CONS_ID_OLD ";
-                    vAND += " AND UNID_ID = ?UNID_ID_OLD ";
-
-                    cmd = new MySqlCommand(QueryUpdate);
-                    cmd.Parameters.AddWithValue("?CODIGO", objContrato.CODIGO);
-                    cmd.Parameters.AddWithValue("?VALOR", objContrato.VALOR);
-                    cmd.Parameters.AddWithValue("?REFERENCIA", objContrato.REFERENCIA);
-                    cmd.Parameters.AddWithValue("?TA", objContrato.TA);
-                    cmd.Parameters.AddWithValue("?CONS_ID", objContrato.CONS_ID);
-                    cmd.Parameters.AddWithValue("?UNID_ID", objContrato.UNID_ID);
-                    cmd.Parameters.AddWithValue("?CODIGO_OLD", objContrato.CODIGO_OLD);
-                    cmd.Parameters.AddWithValue("?REFERENCIA_OLD", objContrato.REFERENCIA_OLD);
-                    cmd.Parameters.AddWithValue("?CONS_ID_OLD", objContrato.CONS_ID_OLD);
-                    cmd.Parameters.AddWithValue("?UNID_ID_OLD", objContrato.UNID_ID_OLD);
-
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            Executar(objContrato, QueryUpdate);
         }
 
         /// <summary>
@@ -126,6 +57,59 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Delete(entidadeContrato objContrato)
         {
+            vAND = " AND CODIGO = ?CODIGO ";
+            vAND += " AND REFERENCIA = ?REFERENCIA ";
+            vAND += " AND CONS_ID = ?CONS_ID ";
+            vAND += " AND UNID_ID = ?UNID_ID ";
+
+            Executar(objContrato, QueryDelete);
+        }
+
+        /// <summary>
+        /// Seleciona os itens da unidade consumidora (CONS_ID, UNID_ID), com a descrição do código
+        /// </summary>
+        public DataTable Select(entidadeContrato objContrato)
+        {
+            vFILTER = "CONTRATO.REFERENCIA, ";
+            vFILTER += "CONTRATO.CODIGO, ";
+            vFILTER += "CODIGO.DESCRI, ";
+            vFILTER += "CONTRATO.VALOR ";
+            vAND = " AND CONTRATO.CONS_ID = ?CONS_ID ";
+            vAND += " AND CONTRATO.UNID_ID = ?UNID_ID ";
+            if (objContrato.REFERENCIA != DateTime.MinValue) vAND += " AND CONTRATO.REFERENCIA = ?REFERENCIA ";
+            if (!string.IsNullOrEmpty(objContrato.CODIGO)) vAND += " AND CONTRATO.CODIGO = ?CODIGO ";
+            vORDERBY = " ORDER BY CONTRATO.REFERENCIA, CONTRATO.CODIGO ";
+
+            return Consultar(objContrato);
+        }
+
+        /// <summary>
+        /// Seleciona os itens pelos campos informados, com a unidade consumidora e a descrição do código
+        /// </summary>
+        public DataTable Select2(entidadeContrato objContrato)
+        {
+            vFILTER = "CONTRATO.REFERENCIA, ";
+            vFILTER += "CONTRATO.CODIGO, ";
+            vFILTER += "CODIGO.DESCRI, ";
+            vFILTER += "CONTRATO.VALOR, ";
+            vFILTER += "CONTRATO.CONS_ID, ";
+            vFILTER += "CONTRATO.UNID_ID ";
+            vAND = " ";
+            if (objContrato.REFERENCIA != DateTime.MinValue) vAND += " AND CONTRATO.REFERENCIA = ?REFERENCIA ";
+            if (!string.IsNullOrEmpty(objContrato.CODIGO)) vAND += " AND CONTRATO.CODIGO = ?CODIGO ";
+            if (!string.IsNullOrEmpty(objContrato.TA)) vAND += " AND CONTRATO.TA = ?TA ";
+            if (objContrato.CONS_ID != 0) vAND += " AND CONTRATO.CONS_ID = ?CONS_ID ";
+            if (objContrato.UNID_ID != 0) vAND += " AND CONTRATO.UNID_ID = ?UNID_ID ";
+            vORDERBY = " ORDER BY CONTRATO.CONS_ID, CONTRATO.UNID_ID, CONTRATO.REFERENCIA, CONTRATO.CODIGO ";
+
+            return Consultar(objContrato);
+        }
+
+        /// <summary>
+        /// Executa o comando (INSERT, UPDATE ou DELETE já montado em vFILTER e vAND) com os valores do item
+        /// </summary>
+        private void Executar(entidadeContrato objContrato, string query)
+        {
             MySqlCommand cmd = null;
             IGerenciadorTransacao gerenciador = null;
 
@@ -136,16 +120,8 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
-                    vAND = " AND CODIGO = ?CODIGO ";
-                    vAND += " AND REFERENCIA = ?REFERENCIA ";
-                    vAND += " AND CONS_ID = ?CONS_ID ";
-                    vAND += " AND UNID_ID = ?UNID_ID ";
-
-                    cmd = new MySqlCommand(QueryDelete);
-                    cmd.Parameters.AddWithValue("?CODIGO", objContrato.CODIGO);
-                    cmd.Parameters.AddWithValue("?REFERENCIA", objContrato.REFERENCIA);
-                    cmd.Parameters.AddWithValue("?CONS_ID", objContrato.CONS_ID);
-                    cmd.Parameters.AddWithValue("?UNID_ID", objContrato.UNID_ID);
+                    cmd = new MySqlCommand(query);
+                    AdicionarParametros(cmd, objContrato);
 
                     gerenciador.Execute(cmd);
                 }
@@ -162,9 +138,9 @@ namespace dalmera.DAL.Persistencia
         }
 
         /// <summary>
-        /// Seleciona os itens da unidade consumidora (CONS_ID, UNID_ID), com a descrição do código
+        /// Consulta os itens, com a descrição do código, pelos campos, condições e ordem montados em vFILTER, vAND e vORDERBY
         /// </summary>
-        public DataTable Select(entidadeContrato objContrato)
+        private DataTable Consultar(entidadeContrato objContrato)
         {
             DataTable dtRetorno = null;
             MySqlCommand cmd = null;
@@ -177,22 +153,10 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
-                    vFILTER = "CONTRATO.REFERENCIA, ";
-                    vFILTER += "CONTRATO.CODIGO, ";
-                    vFILTER += "CODIGO.DESCRI, ";
-                    vFILTER += "CONTRATO.VALOR ";
                     vINNERJOIN = "LEFT JOIN CODIGO ON CODIGO.NUM = CONTRATO.CODIGO ";
-                    vAND = " AND CONTRATO.CONS_ID = ?CONS_ID ";
-                    vAND += " AND CONTRATO.UNID_ID = ?UNID_ID ";
-                    if (objContrato.REFERENCIA != DateTime.MinValue) vAND += " AND CONTRATO.REFERENCIA = ?REFERENCIA ";
-                    if (!string.IsNullOrEmpty(objContrato.CODIGO)) vAND += " AND CONTRATO.CODIGO = ?CODIGO ";
-                    vORDERBY = " ORDER BY CONTRATO.REFERENCIA, CONTRATO.CODIGO ";
 
                     cmd = new MySqlCommand(QuerySelect);
-                    cmd.Parameters.AddWithValue("?CONS_ID", objContrato.CONS_ID);
-                    cmd.Parameters.AddWithValue("?UNID_ID", objContrato.UNID_ID);
-                    cmd.Parameters.AddWithValue("?REFERENCIA", objContrato.REFERENCIA);
-                    cmd.Parameters.AddWithValue("?CODIGO", objContrato.CODIGO);
+                    AdicionarParametros(cmd, objContrato);
 
                     dtRetorno = gerenciador.GetDataTable(cmd);
                 }
@@ -211,57 +175,20 @@ namespace dalmera.DAL.Persistencia
         }
 
         /// <summary>
-        /// Seleciona os itens pelos campos informados, com a unidade consumidora e a descrição do código
+        /// Passa ao comando os valores do item, atuais e anteriores (o comando usa os que cita)
         /// </summary>
-        public DataTable Select2(entidadeContrato objContrato)
+        private void AdicionarParametros(MySqlCommand cmd, entidadeContrato objContrato)
         {
-            DataTable dtRetorno = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER = "CONTRATO.REFERENCIA, ";
-                    vFILTER += "CONTRATO.CODIGO, ";
-                    vFILTER += "CODIGO.DESCRI, ";
-                    vFILTER += "CONTRATO.VALOR, ";
-                    vFILTER += "CONTRATO.CONS_ID, ";
-                    vFILTER += "CONTRATO.UNID_ID ";
-                    vINNERJOIN = "LEFT JOIN CODIGO ON CODIGO.NUM = CONTRATO.CODIGO ";
-                    vAND = " ";
-                    if (objContrato.REFERENCIA != DateTime.MinValue) vAND += " AND CONTRATO.REFERENCIA = ?REFERENCIA ";
-                    if (!string.IsNullOrEmpty(objContrato.CODIGO)) vAND += " AND CONTRATO.CODIGO = ?CODIGO ";
-                    if (!string.IsNullOrEmpty(objContrato.TA)) vAND += " AND CONTRATO.TA = ?TA ";
-                    if (objContrato.CONS_ID != 0) vAND += " AND CONTRATO.CONS_ID = ?CONS_ID ";
-                    if (objContrato.UNID_ID != 0) vAND += " AND CONTRATO.UNID_ID = ?UNID_ID ";
-                    vORDERBY = " ORDER BY CONTRATO.CONS_ID, CONTRATO.UNID_ID, CONTRATO.REFERENCIA, CONTRATO.CODIGO ";
-
-                    cmd = new MySqlCommand(QuerySelect);
-                    cmd.Parameters.AddWithValue("?REFERENCIA", objContrato.REFERENCIA);
-                    cmd.Parameters.AddWithValue("?CODIGO", objContrato.CODIGO);
-                    cmd.Parameters.AddWithValue("?TA", objContrato.TA);
-                    cmd.Parameters.AddWithValue("?CONS_ID", objContrato.CONS_ID);
-                    cmd.Parameters.AddWithValue("?UNID_ID", objContrato.UNID_ID);
-
-                    dtRetorno = gerenciador.GetDataTable(cmd);
-                }
-
-                return dtRetorno;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            cmd.Parameters.AddWithValue("?CODIGO", objContrato.CODIGO);
+            cmd.Parameters.AddWithValue("?VALOR", objContrato.VALOR);
+            cmd.Parameters.AddWithValue("?REFERENCIA", objContrato.REFERENCIA);
+            cmd.Parameters.AddWithValue("?TA", objContrato.TA);
+            cmd.Parameters.AddWithValue("?CONS_ID", objContrato.CONS_ID);
+            cmd.Parameters.AddWithValue("?UNID_ID", objContrato.UNID_ID);
+            cmd.Parameters.AddWithValue("?CODIGO_OLD", objContrato.CODIGO_OLD);
+            cmd.Parameters.AddWithValue("?REFERENCIA_OLD", objContrato.REFERENCIA_OLD);
+            cmd.Parameters.AddWithValue("?CONS_ID_OLD", objContrato.CONS_ID_OLD);
+            cmd.Parameters.AddWithValue("?UNID_ID_OLD", objContrato.UNID_ID_OLD);
         }
     }
 }

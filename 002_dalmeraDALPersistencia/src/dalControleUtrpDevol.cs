@@ -16,6 +16,9 @@ namespace dalmera.DAL.Persistencia
         private string vAND;
         private string vORDERBY;
 
+        // Campos gravados por Insert e Update
+        private const string CAMPOS = "CODIGO = ?CODIGO, VALOR = ?VALOR, REFERENCIA = ?REFERENCIA, TA = ?TA, CONS_ID = ?CONS_ID, UNID_ID = ?UNID_ID ";
+
         // Query Select
         protected string QuerySelect { get { return "SELECT " + vFILTER + "FROM CONTROLE_UTRP_DEVOL " + vINNERJOIN + " WHERE 1 = 1 " + vAND + vORDERBY; } }
         // Query Insert
@@ -30,43 +33,9 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Insert(entidadeControleUtrpDevol objControleUtrpDevol)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            vFILTER = CAMPOS;
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER = "CODIGO = ?CODIGO, ";
-                    vFILTER += "VALOR = ?VALOR, ";
-                    vFILTER += "REFERENCIA = ?REFERENCIA, ";
-                    vFILTER += "TA = ?TA, ";
-                    vFILTER += "CONS_ID = ?CONS_ID, ";
-                    vFILTER += "UNID_ID = ?UNID_ID ";
-
-                    cmd = new MySqlCommand(QueryInsert);
-                    cmd.Parameters.AddWithValue("?CODIGO", objControleUtrpDevol.CODIGO);
-                    cmd.Parameters.AddWithValue("?VALOR", objControleUtrpDevol.VALOR);
-                    cmd.Parameters.AddWithValue("?REFERENCIA", objControleUtrpDevol.REFERENCIA);
-                    cmd.Parameters.AddWithValue("?TA", objControleUtrpDevol.TA);
-                    cmd.Parameters.AddWithValue("?CONS_ID", objControleUtrpDevol.CONS_ID);
-                    cmd.Parameters.AddWithValue("?UNID_ID", objControleUtrpDevol.UNID_ID);
-
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            Executar(objControleUtrpDevol, QueryInsert);
         }
 
         /// <summary>
@@ -74,57 +43,54 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Update(entidadeControleUtrpDevol objControleUtrpDevol)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            vFILTER = CAMPOS;
+            vAND = " AND CODIGO = ?CODIGO_OLD ";
+            vAND += " AND REFERENCIA = ?REFERENCIA_OLD ";
+            vAND += " AND CONS_ID = ?CONS_ID_OLD ";
+            vAND += " AND UNID_ID = ?UNID_ID_OLD ";
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER = "CODIGO = ?CODIGO, ";
-                    vFILTER += "VALOR = ?VALOR, ";
-                    vFILTER += "REFERENCIA = ?REFERENCIA, ";
-                    vFILTER += "TA = ?TA, ";
-                    vFILTER += "CONS_ID = ?CONS_ID, ";
-                    vFILTER += "UNID_ID = ?UNID_ID ";
-                    vAND = " AND CODIGO = ?CODIGO_OLD ";
-                    vAND += " AND REFERENCIA = ?REFERENCIA_OLD ";
-                    vAND += " AND CONS_ID = ?CONS_ID_OLD ";
-                    vAND += " AND UNID_ID = ?UNID_ID_OLD ";
-
-                    cmd = new MySqlCommand(QueryUpdate);
-                    cmd.Parameters.AddWithValue("?CODIGO", objControleUtrpDevol.CODIGO);
-                    cmd.Parameters.AddWithValue("?VALOR", objControleUtrpDevol.VALOR);
-                    cmd.Parameters.AddWithValue("?REFERENCIA", objControleUtrpDevol.REFERENCIA);
-                    cmd.Parameters.AddWithValue("?TA", objControleUtrpDevol.TA);
-                    cmd.Parameters.AddWithValue("?CONS_ID", objControleUtrpDevol.CONS_ID);
-                    cmd.Parameters.AddWithValue("?UNID_ID", objControleUtrpDevol.UNID_ID);
-                    cmd.Parameters.AddWithValue("?CODIGO_OLD", objControleUtrpDevol.CODIGO_OLD);
-                    cmd.Parameters.AddWithValue("?REFERENCIA_OLD", objControleUtrpDevol.REFERENCIA_OLD);
-                    cmd.Parameters.AddWithValue("?CONS_ID_OLD", objControleUtrpDevol.CONS_ID_OLD);
-                    cmd.Parameters.AddWithValue("?UNID_ID_OLD", objControleUtrpDevol.UNID_ID_OLD);
-
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            Executar(objControleUtrpDevol, QueryUpdate);
         }
 
         /// <summary>
         /// Exclui o item pelo código, referência e unidade consumidora
         /// </summary>
         public void Delete(entidadeControleUtrpDevol objControleUtrpDevol)
+        {
+            vAND = " AND CODIGO = ?CODIGO ";
+            vAND += " AND REFERENCIA = ?REFERENCIA ";
+            vAND += " AND CONS_ID = ?CONS_ID ";
+            vAND += " AND UNID_ID = ?UNID_ID ";
+
+            Executar(objControleUtrpDevol, QueryDelete);
+        }
+
+        /// <summary>
+        /// Seleciona os itens pelos campos informados, com a descrição do código
+        /// </summary>
+        public DataTable Select(entidadeControleUtrpDevol objControleUtrpDevol)
+        {
+            vFILTER = "CONTROLE_UTRP_DEVOL.REFERENCIA, ";
+            vFILTER += "CONTROLE_UTRP_DEVOL.CODIGO, ";
+            vFILTER += "CODIGO.DESCRI, ";
+            vFILTER += "CONTROLE_UTRP_DEVOL.VALOR, ";
+            vFILTER += "CONTROLE_UTRP_DEVOL.CONS_ID, ";
+            vFILTER += "CONTROLE_UTRP_DEVOL.UNID_ID ";
+            vAND = " ";
+            if (objControleUtrpDevol.REFERENCIA != DateTime.MinValue) vAND += " AND CONTROLE_UTRP_DEVOL.REFERENCIA = ?REFERENCIA ";
+            if (!string.IsNullOrEmpty(objControleUtrpDevol.CODIGO)) vAND += " AND CONTROLE_UTRP_DEVOL.CODIGO = ?CODIGO ";
+            if (!string.IsNullOrEmpty(objControleUtrpDevol.TA)) vAND += " AND CONTROLE_UTRP_DEVOL.TA = ?TA ";
+            if (objControleUtrpDevol.CONS_ID != 0) vAND += " AND CONTROLE_UTRP_DEVOL.CONS_ID = ?CONS_ID ";
+            if (objControleUtrpDevol.UNID_ID != 0) vAND += " AND CONTROLE_UTRP_DEVOL.UNID_ID = ?UNID_ID ";
+            vORDERBY = " ORDER BY CONTROLE_UTRP_DEVOL.REFERENCIA, CONTROLE_UTRP_DEVOL.CODIGO ";
+
+            return Consultar(objControleUtrpDevol);
+        }
+
+        /// <summary>
+        /// Executa o comando (INSERT, UPDATE ou DELETE já montado em vFILTER e vAND) com os valores do item
+        /// </summary>
+        private void Executar(entidadeControleUtrpDevol objControleUtrpDevol, string query)
         {
             MySqlCommand cmd = null;
             IGerenciadorTransacao gerenciador = null;
@@ -136,16 +102,8 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
-                    vAND = " AND CODIGO = ?CODIGO ";
-                    vAND += " AND REFERENCIA = ?REFERENCIA ";
-                    vAND += " AND CONS_ID = ?CONS_ID ";
-                    vAND += " AND UNID_ID = ?UNID_ID ";
-
-                    cmd = new MySqlCommand(QueryDelete);
-                    cmd.Parameters.AddWithValue("?CODIGO", objControleUtrpDevol.CODIGO);
-                    cmd.Parameters.AddWithValue("?REFERENCIA", objControleUtrpDevol.REFERENCIA);
-                    cmd.Parameters.AddWithValue("?CONS_ID", objControleUtrpDevol.CONS_ID);
-                    cmd.Parameters.AddWithValue("?UNID_ID", objControleUtrpDevol.UNID_ID);
+                    cmd = new MySqlCommand(query);
+                    AdicionarParametros(cmd, objControleUtrpDevol);
 
                     gerenciador.Execute(cmd);
                 }
@@ -162,9 +120,9 @@ namespace dalmera.DAL.Persistencia
         }
 
         /// <summary>
-        /// Seleciona os itens pelos campos informados, com a descrição do código
+        /// Consulta os itens, com a descrição do código, pelos campos, condições e ordem montados em vFILTER, vAND e vORDERBY
         /// </summary>
-        public DataTable Select(entidadeControleUtrpDevol objControleUtrpDevol)
+        private DataTable Consultar(entidadeControleUtrpDevol objControleUtrpDevol)
         {
             DataTable dtRetorno = null;
             MySqlCommand cmd = null;
@@ -177,27 +135,10 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
-                    vFILTER = "CONTROLE_UTRP_DEVOL.REFERENCIA, ";
-                    vFILTER += "CONTROLE_UTRP_DEVOL.CODIGO, ";
-                    vFILTER += "CODIGO.DESCRI, ";
-                    vFILTER += "CONTROLE_UTRP_DEVOL.VALOR, ";
-                    vFILTER += "CONTROLE_UTRP_DEVOL.CONS_ID, ";
-                    vFILTER += "CONTROLE_UTRP_DEVOL.UNID_ID ";
                     vINNERJOIN = "LEFT JOIN CODIGO ON CODIGO.NUM = CONTROLE_UTRP_DEVOL.CODIGO ";
-                    vAND = " ";
-                    if (objControleUtrpDevol.REFERENCIA != DateTime.MinValue) vAND += " AND CONTROLE_UTRP_DEVOL.REFERENCIA = ?REFERENCIA ";
-                    if (!string.IsNullOrEmpty(objControleUtrpDevol.CODIGO)) vAND += " AND CONTROLE_UTRP_DEVOL.CODIGO = ?CODIGO ";
-                    if (!string.IsNullOrEmpty(objControleUtrpDevol.TA)) vAND += " AND CONTROLE_UTRP_DEVOL.TA = ?TA ";
-                    if (objControleUtrpDevol.CONS_ID != 0) vAND += " AND CONTROLE_UTRP_DEVOL.CONS_ID = ?CONS_ID ";
-                    if (objControleUtrpDevol.UNID_ID != 0) vAND += " AND CONTROLE_UTRP_DEVOL.UNID_ID = ?UNID_ID ";
-                    vORDERBY = " ORDER BY CONTROLE_UTRP_DEVOL.REFERENCIA, CONTROLE_UTRP_DEVOL.CODIGO ";
 
                     cmd = new MySqlCommand(QuerySelect);
-                    cmd.Parameters.AddWithValue("?REFERENCIA", objControleUtrpDevol.REFERENCIA);
-                    cmd.Parameters.AddWithValue("?CODIGO", objControleUtrpDevol.CODIGO);
-                    cmd.Parameters.AddWithValue("?TA", objControleUtrpDevol.TA);
-                    cmd.Parameters.AddWithValue("?CONS_ID", objControleUtrpDevol.CONS_ID);
-                    cmd.Parameters.AddWithValue("?UNID_ID", objControleUtrpDevol.UNID_ID);
+                    AdicionarParametros(cmd, objControleUtrpDevol);
 
                     dtRetorno = gerenciador.GetDataTable(cmd);
                 }
@@ -213,6 +154,23 @@ namespace dalmera.DAL.Persistencia
                 if (cmd != null)
                     cmd.Dispose();
             }
+        }
+
+        /// <summary>
+        /// Passa ao comando os valores do item, atuais e anteriores (o comando usa os que cita)
+        /// </summary>
+        private void AdicionarParametros(MySqlCommand cmd, entidadeControleUtrpDevol objControleUtrpDevol)
+        {
+            cmd.Parameters.AddWithValue("?CODIGO", objControleUtrpDevol.CODIGO);
+            cmd.Parameters.AddWithValue("?VALOR", objControleUtrpDevol.VALOR);
+            cmd.Parameters.AddWithValue("?REFERENCIA", objControleUtrpDevol.REFERENCIA);
+            cmd.Parameters.AddWithValue("?TA", objControleUtrpDevol.TA);
+            cmd.Parameters.AddWithValue("?CONS_ID", objControleUtrpDevol.CONS_ID);
+            cmd.Parameters.AddWithValue("?UNID_ID", objControleUtrpDevol.UNID_ID);
+            cmd.Parameters.AddWithValue("?CODIGO_OLD", objControleUtrpDevol.CODIGO_OLD);
+            cmd.Parameters.AddWithValue("?REFERENCIA_OLD", objControleUtrpDevol.REFERENCIA_OLD);
+            cmd.Parameters.AddWithValue("?CONS_ID_OLD", objControleUtrpDevol.CONS_ID_OLD);
+            cmd.Parameters.AddWithValue("?UNID_ID_OLD", objControleUtrpDevol.UNID_ID_OLD);
         }
     }
 }
