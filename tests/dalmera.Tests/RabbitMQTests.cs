@@ -10,16 +10,8 @@ using Xunit;
 
 namespace dalmera.Tests
 {
-    public class RabbitMQTests : IDisposable
+    public class RabbitMQTests
     {
-        // Receive keeps its consumer connection open, as a service would; the server closes it after each test
-        // so that the test host can unload.
-        public void Dispose()
-        {
-            using (var processo = Process.Start(new ProcessStartInfo("rabbitmqctl", "-q close_all_connections fim_do_teste") { UseShellExecute = false }))
-                processo.WaitForExit();
-        }
-
         private static IConnection Conectar()
         {
             return new ConnectionFactory
