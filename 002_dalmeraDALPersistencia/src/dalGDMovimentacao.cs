@@ -29,51 +29,18 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Insert(entidadeGDMovimentacao objGDMovimentacao)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            vFILTER = "ZONA = ?ZONA, ";
+            vFILTER += "LIVRO = ?LIVRO, ";
+            vFILTER += "CONTA = ?CONTA, ";
+            vFILTER += "CONS_ID = ?CONS_ID, ";
+            vFILTER += "UNID_ID = ?UNID_ID, ";
+            vFILTER += "CODIGO = ?CODIGO, ";
+            vFILTER += "DESCRICAO = ?DESCRICAO, ";
+            vFILTER += "VALOR = ?VALOR, ";
+            vFILTER += "ANOMES = ?ANOMES, ";
+            vFILTER += "ANOMES_FAT = ?ANOMES_FAT ";
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER = "ZONA = ?ZONA, ";
-                    vFILTER += "LIVRO = ?LIVRO, ";
-                    vFILTER += "CONTA = ?CONTA, ";
-                    vFILTER += "CONS_ID = ?CONS_ID, ";
-                    vFILTER += "UNID_ID = ?UNID_ID, ";
-                    vFILTER += "CODIGO = ?CODIGO, ";
-                    vFILTER += "DESCRICAO = ?DESCRICAO, ";
-                    vFILTER += "VALOR = ?VALOR, ";
-                    vFILTER += "ANOMES = ?ANOMES, ";
-                    vFILTER += "ANOMES_FAT = ?ANOMES_FAT ";
-
-                    cmd = new MySqlCommand(QueryInsert);
-                    cmd.Parameters.AddWithValue("?ZONA", objGDMovimentacao.ZONA);
-                    cmd.Parameters.AddWithValue("?LIVRO", objGDMovimentacao.LIVRO);
-                    cmd.Parameters.AddWithValue("?CONTA", objGDMovimentacao.CONTA);
-                    cmd.Parameters.AddWithValue("?CONS_ID", objGDMovimentacao.CONS_ID);
-                    cmd.Parameters.AddWithValue("?UNID_ID", objGDMovimentacao.UNID_ID);
-                    cmd.Parameters.AddWithValue("?CODIGO", objGDMovimentacao.CODIGO);
-                    cmd.Parameters.AddWithValue("?DESCRICAO", objGDMovimentacao.DESCRICAO);
-                    cmd.Parameters.AddWithValue("?VALOR", objGDMovimentacao.VALOR);
-                    cmd.Parameters.AddWithValue("?ANOMES", objGDMovimentacao.ANOMES);
-                    cmd.Parameters.AddWithValue("?ANOMES_FAT", objGDMovimentacao.ANOMES_FAT);
-
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            Executar(objGDMovimentacao, QueryInsert);
         }
 
         /// <summary>
@@ -81,51 +48,18 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Update(entidadeGDMovimentacao objGDMovimentacao)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            vFILTER = "CONS_ID = ?CONS_ID, ";
+            vFILTER += "UNID_ID = ?UNID_ID, ";
+            vFILTER += "DESCRICAO = ?DESCRICAO, ";
+            vFILTER += "VALOR = ?VALOR, ";
+            vFILTER += "ANOMES = ?ANOMES ";
+            vAND = " AND ZONA = ?ZONA ";
+            vAND += " AND LIVRO = ?LIVRO ";
+            vAND += " AND CONTA = ?CONTA ";
+            vAND += " AND CODIGO = ?CODIGO ";
+            vAND += " AND ANOMES_FAT = ?ANOMES_FAT ";
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER = "CONS_ID = ?CONS_ID, ";
-                    vFILTER += "UNID_ID = ?UNID_ID, ";
-                    vFILTER += "DESCRICAO = ?DESCRICAO, ";
-                    vFILTER += "VALOR = ?VALOR, ";
-                    vFILTER += "ANOMES = ?ANOMES ";
-                    vAND = " AND ZONA = ?ZONA ";
-                    vAND += " AND LIVRO = ?LIVRO ";
-                    vAND += " AND CONTA = ?CONTA ";
-                    vAND += " AND CODIGO = ?CODIGO ";
-                    vAND += " AND ANOMES_FAT = ?ANOMES_FAT ";
-
-                    cmd = new MySqlCommand(QueryUpdate);
-                    cmd.Parameters.AddWithValue("?CONS_ID", objGDMovimentacao.CONS_ID);
-                    cmd.Parameters.AddWithValue("?UNID_ID", objGDMovimentacao.UNID_ID);
-                    cmd.Parameters.AddWithValue("?DESCRICAO", objGDMovimentacao.DESCRICAO);
-                    cmd.Parameters.AddWithValue("?VALOR", objGDMovimentacao.VALOR);
-                    cmd.Parameters.AddWithValue("?ANOMES", objGDMovimentacao.ANOMES);
-                    cmd.Parameters.AddWithValue("?ZONA", objGDMovimentacao.ZONA);
-                    cmd.Parameters.AddWithValue("?LIVRO", objGDMovimentacao.LIVRO);
-                    cmd.Parameters.AddWithValue("?CONTA", objGDMovimentacao.CONTA);
-                    cmd.Parameters.AddWithValue("?CODIGO", objGDMovimentacao.CODIGO);
-                    cmd.Parameters.AddWithValue("?ANOMES_FAT", objGDMovimentacao.ANOMES_FAT);
-
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            Executar(objGDMovimentacao, QueryUpdate);
         }
 
         /// <summary>
@@ -133,38 +67,10 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Delete(entidadeGDMovimentacao objGDMovimentacao)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            vAND = " AND ZONA = ?ZONA AND LIVRO = ?LIVRO AND CONTA = ?CONTA AND ANOMES_FAT = ?ANOMES_FAT ";
+            if (objGDMovimentacao.CODIGO != 0) vAND += " AND CODIGO = ?CODIGO ";
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vAND = " AND ZONA = ?ZONA AND LIVRO = ?LIVRO AND CONTA = ?CONTA AND ANOMES_FAT = ?ANOMES_FAT ";
-                    if (objGDMovimentacao.CODIGO != 0) vAND += " AND CODIGO = ?CODIGO ";
-
-                    cmd = new MySqlCommand(QueryDelete);
-                    cmd.Parameters.AddWithValue("?ZONA", objGDMovimentacao.ZONA);
-                    cmd.Parameters.AddWithValue("?LIVRO", objGDMovimentacao.LIVRO);
-                    cmd.Parameters.AddWithValue("?CONTA", objGDMovimentacao.CONTA);
-                    cmd.Parameters.AddWithValue("?ANOMES_FAT", objGDMovimentacao.ANOMES_FAT);
-                    cmd.Parameters.AddWithValue("?CODIGO", objGDMovimentacao.CODIGO);
-
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            Executar(objGDMovimentacao, QueryDelete);
         }
 
         /// <summary>
@@ -196,14 +102,7 @@ namespace dalmera.DAL.Persistencia
                     vORDERBY = " ";
 
                     cmd = new MySqlCommand(QuerySelect);
-                    cmd.Parameters.AddWithValue("?ZONA", objGDMovimentacao.ZONA);
-                    cmd.Parameters.AddWithValue("?LIVRO", objGDMovimentacao.LIVRO);
-                    cmd.Parameters.AddWithValue("?CONTA", objGDMovimentacao.CONTA);
-                    cmd.Parameters.AddWithValue("?CONS_ID", objGDMovimentacao.CONS_ID);
-                    cmd.Parameters.AddWithValue("?UNID_ID", objGDMovimentacao.UNID_ID);
-                    cmd.Parameters.AddWithValue("?CODIGO", objGDMovimentacao.CODIGO);
-                    cmd.Parameters.AddWithValue("?ANOMES", objGDMovimentacao.ANOMES);
-                    cmd.Parameters.AddWithValue("?ANOMES_FAT", objGDMovimentacao.ANOMES_FAT);
+                    AdicionarParametros(cmd, objGDMovimentacao);
 
                     dtRetorno = gerenciador.GetDataTable(cmd);
                 }
@@ -219,6 +118,55 @@ namespace dalmera.DAL.Persistencia
                 if (cmd != null)
                     cmd.Dispose();
             }
+        }
+
+        /// <summary>
+        /// Executa o comando (INSERT, UPDATE ou DELETE já montado em vFILTER e vAND) com os valores do objeto
+        /// </summary>
+        private void Executar(entidadeGDMovimentacao objGDMovimentacao, string query)
+        {
+            MySqlCommand cmd = null;
+            IGerenciadorTransacao gerenciador = null;
+
+            try
+            {
+                ConexaoBD objConexao = new ConexaoBD();
+                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
+
+                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
+                {
+                    cmd = new MySqlCommand(query);
+                    AdicionarParametros(cmd, objGDMovimentacao);
+
+                    gerenciador.Execute(cmd);
+                }
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                if (cmd != null)
+                    cmd.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Passa ao comando os valores dos campos do objeto (o comando usa os que cita)
+        /// </summary>
+        private void AdicionarParametros(MySqlCommand cmd, entidadeGDMovimentacao objGDMovimentacao)
+        {
+            cmd.Parameters.AddWithValue("?ZONA", objGDMovimentacao.ZONA);
+            cmd.Parameters.AddWithValue("?LIVRO", objGDMovimentacao.LIVRO);
+            cmd.Parameters.AddWithValue("?CONTA", objGDMovimentacao.CONTA);
+            cmd.Parameters.AddWithValue("?CONS_ID", objGDMovimentacao.CONS_ID);
+            cmd.Parameters.AddWithValue("?UNID_ID", objGDMovimentacao.UNID_ID);
+            cmd.Parameters.AddWithValue("?CODIGO", objGDMovimentacao.CODIGO);
+            cmd.Parameters.AddWithValue("?DESCRICAO", objGDMovimentacao.DESCRICAO);
+            cmd.Parameters.AddWithValue("?VALOR", objGDMovimentacao.VALOR);
+            cmd.Parameters.AddWithValue("?ANOMES", objGDMovimentacao.ANOMES);
+            cmd.Parameters.AddWithValue("?ANOMES_FAT", objGDMovimentacao.ANOMES_FAT);
         }
     }
 }

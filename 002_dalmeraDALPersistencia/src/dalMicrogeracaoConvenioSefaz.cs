@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Linq;
 using MySql.Data.MySqlClient;
 using dalmera.DAL.Conexao;
 using dalmera.ENTIDADE;
@@ -15,6 +16,16 @@ namespace dalmera.DAL.Persistencia
         private string vAND;
         private string vORDERBY;
 
+        // Colunas do benefício depois do ID, na ordem da tabela
+        private static readonly string[] CAMPOS_DADOS = { "NUMERO_CONCESSAO", "NUMERO_BENEFICIO", "DATA_PEDIDO", "VIGENCIA_INICIO", "VIGENCIA_FIM", "ATIVO",
+                                                          "UNIDADE_CONSUMIDORA_SEFAZ", "GRUPO", "UNID_ID", "ZONA", "LIVRO", "CONTA", "IDUSUARIOS" };
+
+        // Campos lidos por Select
+        private static readonly string CAMPOS = "ID, " + string.Join(", ", CAMPOS_DADOS) + " ";
+
+        // Campos gravados por Insert (depois do ID) e Update
+        private static readonly string CAMPOS_GRAVADOS = string.Join(", ", CAMPOS_DADOS.Select(c => c + " = ?" + c)) + " ";
+
         // Query Select
         protected string QuerySelect { get { return "SELECT " + vFILTER + "FROM MICROGERACAO_CONVENIO_SEFAZ WHERE 1 = 1 " + vAND + vORDERBY; } }
         // Query Insert
@@ -29,59 +40,9 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Insert(entidadeMicrogeracaoConvenioSefaz objMicrogeracaoConvenioSefaz)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            vFILTER = "ID = ?ID, " + CAMPOS_GRAVADOS;
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER = "ID = ?ID, ";
-                    vFILTER += "NUMERO_CONCESSAO = ?NUMERO_CONCESSAO, ";
-                    vFILTER += "NUMERO_BENEFICIO = ?NUMERO_BENEFICIO, ";
-                    vFILTER += "DATA_PEDIDO = ?DATA_PEDIDO, ";
-                    vFILTER += "VIGENCIA_INICIO = ?VIGENCIA_INICIO, ";
-                    vFILTER += "VIGENCIA_FIM = ?VIGENCIA_FIM, ";
-                    vFILTER += "ATIVO = ?ATIVO, ";
-                    vFILTER += "UNIDADE_CONSUMIDORA_SEFAZ = ?UNIDADE_CONSUMIDORA_SEFAZ, ";
-                    vFILTER += "GRUPO = ?GRUPO, ";
-                    vFILTER += "UNID_ID = ?UNID_ID, ";
-                    vFILTER += "ZONA = ?ZONA, ";
-                    vFILTER += "LIVRO = ?LIVRO, ";
-                    vFILTER += "CONTA = ?CONTA, ";
-                    vFILTER += "IDUSUARIOS = ?IDUSUARIOS ";
-
-                    cmd = new MySqlCommand(QueryInsert);
-                    cmd.Parameters.AddWithValue("?ID", objMicrogeracaoConvenioSefaz.ID);
-                    cmd.Parameters.AddWithValue("?NUMERO_CONCESSAO", objMicrogeracaoConvenioSefaz.NUMERO_CONCESSAO);
-                    cmd.Parameters.AddWithValue("?NUMERO_BENEFICIO", objMicrogeracaoConvenioSefaz.NUMERO_BENEFICIO);
-                    cmd.Parameters.AddWithValue("?DATA_PEDIDO", objMicrogeracaoConvenioSefaz.DATA_PEDIDO);
-                    cmd.Parameters.AddWithValue("?VIGENCIA_INICIO", objMicrogeracaoConvenioSefaz.VIGENCIA_INICIO);
-                    cmd.Parameters.AddWithValue("?VIGENCIA_FIM", objMicrogeracaoConvenioSefaz.VIGENCIA_FIM);
-                    cmd.Parameters.AddWithValue("?ATIVO", objMicrogeracaoConvenioSefaz.ATIVO);
-                    cmd.Parameters.AddWithValue("?UNIDADE_CONSUMIDORA_SEFAZ", objMicrogeracaoConvenioSefaz.UNIDADE_CONSUMIDORA_SEFAZ);
-                    cmd.Parameters.AddWithValue("?GRUPO", objMicrogeracaoConvenioSefaz.GRUPO);
-                    cmd.Parameters.AddWithValue("?UNID_ID", objMicrogeracaoConvenioSefaz.UNID_ID);
-                    cmd.Parameters.AddWithValue("?ZONA", objMicrogeracaoConvenioSefaz.ZONA);
-                    cmd.Parameters.AddWithValue("?LIVRO", objMicrogeracaoConvenioSefaz.LIVRO);
-                    cmd.Parameters.AddWithValue("?CONTA", objMicrogeracaoConvenioSefaz.CONTA);
-                    cmd.Parameters.AddWithValue("?IDUSUARIOS", objMicrogeracaoConvenioSefaz.IDUSUARIOS);
-
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            Executar(objMicrogeracaoConvenioSefaz, QueryInsert);
         }
 
         /// <summary>
@@ -89,59 +50,10 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Update(entidadeMicrogeracaoConvenioSefaz objMicrogeracaoConvenioSefaz)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            vFILTER = CAMPOS_GRAVADOS;
+            vAND = " AND ID = ?ID ";
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER = "NUMERO_CONCESSAO = ?NUMERO_CONCESSAO, ";
-                    vFILTER += "NUMERO_BENEFICIO = ?NUMERO_BENEFICIO, ";
-                    vFILTER += "DATA_PEDIDO = ?DATA_PEDIDO, ";
-                    vFILTER += "VIGENCIA_INICIO = ?VIGENCIA_INICIO, ";
-                    vFILTER += "VIGENCIA_FIM = ?VIGENCIA_FIM, ";
-                    vFILTER += "ATIVO = ?ATIVO, ";
-                    vFILTER += "UNIDADE_CONSUMIDORA_SEFAZ = ?UNIDADE_CONSUMIDORA_SEFAZ, ";
-                    vFILTER += "GRUPO = ?GRUPO, ";
-                    vFILTER += "UNID_ID = ?UNID_ID, ";
-                    vFILTER += "ZONA = ?ZONA, ";
-                    vFILTER += "LIVRO = ?LIVRO, ";
-                    vFILTER += "CONTA = ?CONTA, ";
-                    vFILTER += "IDUSUARIOS = ?IDUSUARIOS ";
-                    vAND = " AND ID = ?ID ";
-
-                    cmd = new MySqlCommand(QueryUpdate);
-                    cmd.Parameters.AddWithValue("?NUMERO_CONCESSAO", objMicrogeracaoConvenioSefaz.NUMERO_CONCESSAO);
-                    cmd.Parameters.AddWithValue("?NUMERO_BENEFICIO", objMicrogeracaoConvenioSefaz.NUMERO_BENEFICIO);
-                    cmd.Parameters.AddWithValue("?DATA_PEDIDO", objMicrogeracaoConvenioSefaz.DATA_PEDIDO);
-                    cmd.Parameters.AddWithValue("?VIGENCIA_INICIO", objMicrogeracaoConvenioSefaz.VIGENCIA_INICIO);
-                    cmd.Parameters.AddWithValue("?VIGENCIA_FIM", objMicrogeracaoConvenioSefaz.VIGENCIA_FIM);
-                    cmd.Parameters.AddWithValue("?ATIVO", objMicrogeracaoConvenioSefaz.ATIVO);
-                    cmd.Parameters.AddWithValue("?UNIDADE_CONSUMIDORA_SEFAZ", objMicrogeracaoConvenioSefaz.UNIDADE_CONSUMIDORA_SEFAZ);
-                    cmd.Parameters.AddWithValue("?GRUPO", objMicrogeracaoConvenioSefaz.GRUPO);
-                    cmd.Parameters.AddWithValue("?UNID_ID", objMicrogeracaoConvenioSefaz.UNID_ID);
-                    cmd.Parameters.AddWithValue("?ZONA", objMicrogeracaoConvenioSefaz.ZONA);
-                    cmd.Parameters.AddWithValue("?LIVRO", objMicrogeracaoConvenioSefaz.LIVRO);
-                    cmd.Parameters.AddWithValue("?CONTA", objMicrogeracaoConvenioSefaz.CONTA);
-                    cmd.Parameters.AddWithValue("?IDUSUARIOS", objMicrogeracaoConvenioSefaz.IDUSUARIOS);
-                    cmd.Parameters.AddWithValue("?ID", objMicrogeracaoConvenioSefaz.ID);
-
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            Executar(objMicrogeracaoConvenioSefaz, QueryUpdate);
         }
 
         /// <summary>
@@ -149,37 +61,11 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Update_1(entidadeMicrogeracaoConvenioSefaz objMicrogeracaoConvenioSefaz)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            vFILTER = "ATIVO = ?ATIVO, ";
+            vFILTER += "IDUSUARIOS = ?IDUSUARIOS ";
+            vAND = " AND ID = ?ID ";
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER = "ATIVO = ?ATIVO, ";
-                    vFILTER += "IDUSUARIOS = ?IDUSUARIOS ";
-                    vAND = " AND ID = ?ID ";
-
-                    cmd = new MySqlCommand(QueryUpdate);
-                    cmd.Parameters.AddWithValue("?ATIVO", objMicrogeracaoConvenioSefaz.ATIVO);
-                    cmd.Parameters.AddWithValue("?IDUSUARIOS", objMicrogeracaoConvenioSefaz.IDUSUARIOS);
-                    cmd.Parameters.AddWithValue("?ID", objMicrogeracaoConvenioSefaz.ID);
-
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            Executar(objMicrogeracaoConvenioSefaz, QueryUpdate);
         }
 
         /// <summary>
@@ -187,6 +73,50 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Delete(entidadeMicrogeracaoConvenioSefaz objMicrogeracaoConvenioSefaz)
         {
+            vAND = " AND ID = ?ID ";
+
+            Executar(objMicrogeracaoConvenioSefaz, QueryDelete);
+        }
+
+        /// <summary>
+        /// Seleciona os benefícios pelos campos informados
+        /// </summary>
+        public DataTable Select(entidadeMicrogeracaoConvenioSefaz objMicrogeracaoConvenioSefaz)
+        {
+            vFILTER = CAMPOS;
+            vAND = " ";
+            if (objMicrogeracaoConvenioSefaz.ID != 0) vAND += " AND ID = ?ID ";
+            if (!string.IsNullOrEmpty(objMicrogeracaoConvenioSefaz.NUMERO_CONCESSAO)) vAND += " AND NUMERO_CONCESSAO = ?NUMERO_CONCESSAO ";
+            if (objMicrogeracaoConvenioSefaz.NUMERO_BENEFICIO != 0) vAND += " AND NUMERO_BENEFICIO = ?NUMERO_BENEFICIO ";
+            if (objMicrogeracaoConvenioSefaz.ATIVO != 0) vAND += " AND ATIVO = ?ATIVO ";
+            if (!string.IsNullOrEmpty(objMicrogeracaoConvenioSefaz.UNIDADE_CONSUMIDORA_SEFAZ)) vAND += " AND UNIDADE_CONSUMIDORA_SEFAZ = ?UNIDADE_CONSUMIDORA_SEFAZ ";
+            if (!string.IsNullOrEmpty(objMicrogeracaoConvenioSefaz.GRUPO)) vAND += " AND GRUPO = ?GRUPO ";
+            if (objMicrogeracaoConvenioSefaz.UNID_ID != 0) vAND += " AND UNID_ID = ?UNID_ID ";
+            if (!string.IsNullOrEmpty(objMicrogeracaoConvenioSefaz.ZONA)) vAND += " AND ZONA = ?ZONA ";
+            if (!string.IsNullOrEmpty(objMicrogeracaoConvenioSefaz.LIVRO)) vAND += " AND LIVRO = ?LIVRO ";
+            if (!string.IsNullOrEmpty(objMicrogeracaoConvenioSefaz.CONTA)) vAND += " AND CONTA = ?CONTA ";
+            vORDERBY = " ORDER BY ID ";
+
+            return Consultar(objMicrogeracaoConvenioSefaz);
+        }
+
+        /// <summary>
+        /// Seleciona o maior ID de benefício
+        /// </summary>
+        public DataTable SelectMax(entidadeMicrogeracaoConvenioSefaz objMicrogeracaoConvenioSefaz)
+        {
+            vFILTER = "MAX(ID) AS ID ";
+            vAND = " ";
+            vORDERBY = " ";
+
+            return Consultar(objMicrogeracaoConvenioSefaz);
+        }
+
+        /// <summary>
+        /// Executa o comando (INSERT, UPDATE ou DELETE já montado em vFILTER e vAND) com os valores do objeto
+        /// </summary>
+        private void Executar(entidadeMicrogeracaoConvenioSefaz objMicrogeracaoConvenioSefaz, string query)
+        {
             MySqlCommand cmd = null;
             IGerenciadorTransacao gerenciador = null;
 
@@ -197,10 +127,8 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
-                    vAND = " AND ID = ?ID ";
-
-                    cmd = new MySqlCommand(QueryDelete);
-                    cmd.Parameters.AddWithValue("?ID", objMicrogeracaoConvenioSefaz.ID);
+                    cmd = new MySqlCommand(query);
+                    AdicionarParametros(cmd, objMicrogeracaoConvenioSefaz);
 
                     gerenciador.Execute(cmd);
                 }
@@ -217,9 +145,9 @@ namespace dalmera.DAL.Persistencia
         }
 
         /// <summary>
-        /// Seleciona os benefícios pelos campos informados
+        /// Consulta os benefícios com os campos, as condições e a ordem montados em vFILTER, vAND e vORDERBY
         /// </summary>
-        public DataTable Select(entidadeMicrogeracaoConvenioSefaz objMicrogeracaoConvenioSefaz)
+        private DataTable Consultar(entidadeMicrogeracaoConvenioSefaz objMicrogeracaoConvenioSefaz)
         {
             DataTable dtRetorno = null;
             MySqlCommand cmd = null;
@@ -232,44 +160,8 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
-                    vFILTER = "ID, ";
-                    vFILTER += "NUMERO_CONCESSAO, ";
-                    vFILTER += "NUMERO_BENEFICIO, ";
-                    vFILTER += "DATA_PEDIDO, ";
-                    vFILTER += "VIGENCIA_INICIO, ";
-                    vFILTER += "VIGENCIA_FIM, ";
-                    vFILTER += "ATIVO, ";
-                    vFILTER += "UNIDADE_CONSUMIDORA_SEFAZ, ";
-                    vFILTER += "GRUPO, ";
-                    vFILTER += "UNID_ID, ";
-                    vFILTER += "ZONA, ";
-                    vFILTER += "LIVRO, ";
-                    vFILTER += "CONTA, ";
-                    vFILTER += "IDUSUARIOS ";
-                    vAND = " ";
-                    if (objMicrogeracaoConvenioSefaz.ID != 0) vAND += " AND ID = ?ID ";
-                    if (!string.IsNullOrEmpty(objMicrogeracaoConvenioSefaz.NUMERO_CONCESSAO)) vAND += " AND NUMERO_CONCESSAO = ?NUMERO_CONCESSAO ";
-                    if (objMicrogeracaoConvenioSefaz.NUMERO_BENEFICIO != 0) vAND += " AND NUMERO_BENEFICIO = ?NUMERO_BENEFICIO ";
-                    if (objMicrogeracaoConvenioSefaz.ATIVO != 0) vAND += " AND ATIVO = ?ATIVO ";
-                    if (!string.IsNullOrEmpty(objMicrogeracaoConvenioSefaz.UNIDADE_CONSUMIDORA_SEFAZ)) vAND += " AND UNIDADE_CONSUMIDORA_SEFAZ = ?UNIDADE_CONSUMIDORA_SEFAZ ";
-                    if (!string.IsNullOrEmpty(objMicrogeracaoConvenioSefaz.GRUPO)) vAND += " AND GRUPO = ?GRUPO ";
-                    if (objMicrogeracaoConvenioSefaz.UNID_ID != 0) vAND += " AND UNID_ID = ?UNID_ID ";
-                    if (!string.IsNullOrEmpty(objMicrogeracaoConvenioSefaz.ZONA)) vAND += " AND ZONA = ?ZONA ";
-                    if (!string.IsNullOrEmpty(objMicrogeracaoConvenioSefaz.LIVRO)) vAND += " AND LIVRO = ?LIVRO ";
-                    if (!string.IsNullOrEmpty(objMicrogeracaoConvenioSefaz.CONTA)) vAND += " AND CONTA = ?CONTA ";
-                    vORDERBY = " ORDER BY ID ";
-
                     cmd = new MySqlCommand(QuerySelect);
-                    cmd.Parameters.AddWithValue("?ID", objMicrogeracaoConvenioSefaz.ID);
-                    cmd.Parameters.AddWithValue("?NUMERO_CONCESSAO", objMicrogeracaoConvenioSefaz.NUMERO_CONCESSAO);
-                    cmd.Parameters.AddWithValue("?NUMERO_BENEFICIO", objMicrogeracaoConvenioSefaz.NUMERO_BENEFICIO);
-                    cmd.Parameters.AddWithValue("?ATIVO", objMicrogeracaoConvenioSefaz.ATIVO);
-                    cmd.Parameters.AddWithValue("?UNIDADE_CONSUMIDORA_SEFAZ", objMicrogeracaoConvenioSefaz.UNIDADE_CONSUMIDORA_SEFAZ);
-                    cmd.Parameters.AddWithValue("?GRUPO", objMicrogeracaoConvenioSefaz.GRUPO);
-                    cmd.Parameters.AddWithValue("?UNID_ID", objMicrogeracaoConvenioSefaz.UNID_ID);
-                    cmd.Parameters.AddWithValue("?ZONA", objMicrogeracaoConvenioSefaz.ZONA);
-                    cmd.Parameters.AddWithValue("?LIVRO", objMicrogeracaoConvenioSefaz.LIVRO);
-                    cmd.Parameters.AddWithValue("?CONTA", objMicrogeracaoConvenioSefaz.CONTA);
+                    AdicionarParametros(cmd, objMicrogeracaoConvenioSefaz);
 
                     dtRetorno = gerenciador.GetDataTable(cmd);
                 }
@@ -288,41 +180,24 @@ namespace dalmera.DAL.Persistencia
         }
 
         /// <summary>
-        /// Seleciona o maior ID de benefício
+        /// Passa ao comando os valores dos campos do objeto (o comando usa os que cita)
         /// </summary>
-        public DataTable SelectMax(entidadeMicrogeracaoConvenioSefaz objMicrogeracaoConvenioSefaz)
+        private void AdicionarParametros(MySqlCommand cmd, entidadeMicrogeracaoConvenioSefaz objMicrogeracaoConvenioSefaz)
         {
-            DataTable dtRetorno = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER = "MAX(ID) AS ID ";
-                    vAND = " ";
-                    vORDERBY = " ";
-
-                    cmd = new MySqlCommand(QuerySelect);
-
-                    dtRetorno = gerenciador.GetDataTable(cmd);
-                }
-
-                return dtRetorno;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            cmd.Parameters.AddWithValue("?ID", objMicrogeracaoConvenioSefaz.ID);
+            cmd.Parameters.AddWithValue("?NUMERO_CONCESSAO", objMicrogeracaoConvenioSefaz.NUMERO_CONCESSAO);
+            cmd.Parameters.AddWithValue("?NUMERO_BENEFICIO", objMicrogeracaoConvenioSefaz.NUMERO_BENEFICIO);
+            cmd.Parameters.AddWithValue("?DATA_PEDIDO", objMicrogeracaoConvenioSefaz.DATA_PEDIDO);
+            cmd.Parameters.AddWithValue("?VIGENCIA_INICIO", objMicrogeracaoConvenioSefaz.VIGENCIA_INICIO);
+            cmd.Parameters.AddWithValue("?VIGENCIA_FIM", objMicrogeracaoConvenioSefaz.VIGENCIA_FIM);
+            cmd.Parameters.AddWithValue("?ATIVO", objMicrogeracaoConvenioSefaz.ATIVO);
+            cmd.Parameters.AddWithValue("?UNIDADE_CONSUMIDORA_SEFAZ", objMicrogeracaoConvenioSefaz.UNIDADE_CONSUMIDORA_SEFAZ);
+            cmd.Parameters.AddWithValue("?GRUPO", objMicrogeracaoConvenioSefaz.GRUPO);
+            cmd.Parameters.AddWithValue("?UNID_ID", objMicrogeracaoConvenioSefaz.UNID_ID);
+            cmd.Parameters.AddWithValue("?ZONA", objMicrogeracaoConvenioSefaz.ZONA);
+            cmd.Parameters.AddWithValue("?LIVRO", objMicrogeracaoConvenioSefaz.LIVRO);
+            cmd.Parameters.AddWithValue("?CONTA", objMicrogeracaoConvenioSefaz.CONTA);
+            cmd.Parameters.AddWithValue("?IDUSUARIOS", objMicrogeracaoConvenioSefaz.IDUSUARIOS);
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Linq;
 using MySql.Data.MySqlClient;
 using dalmera.DAL.Conexao;
 using dalmera.ENTIDADE;
@@ -15,9 +16,19 @@ namespace dalmera.DAL.Persistencia
         private string vAND;
         private string vORDERBY;
 
+        // Colunas da multa/juros depois do CODIGO, na ordem da tabela
+        private static readonly string[] CAMPOS_DADOS = { "ZONA", "LIVRO", "CONTA", "NUMNF", "MESANO", "DIASATRASO", "VLRMULTA", "VLRJUROS", "VLRCM",
+                                                          "COBRADO", "ISENTO", "USUARIO", "DAT_PROCESSO", "MESANO_FATUR", "CONS_ID", "UNID_ID",
+                                                          "ANOMES_FAT" };
+
         // Campos lidos por Select e Select_1
-        private const string CAMPOS = "CODIGO, ZONA, LIVRO, CONTA, NUMNF, MESANO, DIASATRASO, VLRMULTA, VLRJUROS, VLRCM, COBRADO, " +
-                                      "ISENTO, USUARIO, DAT_PROCESSO, MESANO_FATUR, CONS_ID, UNID_ID, ANOMES_FAT ";
+        private static readonly string CAMPOS = "CODIGO, " + string.Join(", ", CAMPOS_DADOS) + " ";
+
+        // Campos gravados por Update
+        private static readonly string CAMPOS_GRAVADOS = string.Join(", ", CAMPOS_DADOS.Select(c => c + " = ?" + c)) + " ";
+
+        // Multas/juros ainda não cobradas e não isentas da unidade consumidora (Select_1 e SelectCount_1)
+        private const string FILTRO_PENDENTES = " AND ZONA = ?ZONA  AND LIVRO = ?LIVRO  AND CONTA = ?CONTA  AND COBRADO = 'N' AND ISENTO = 0 ";
 
         // Query Select
         protected string QuerySelect { get { return "SELECT " + vFILTER + "FROM MULTA_JUROS WHERE 1 = 1 " + vAND + vORDERBY; } }
@@ -31,67 +42,10 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Update(entidadeMultaJuros objMultaJuros)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            vFILTER = CAMPOS_GRAVADOS;
+            vAND = " AND CODIGO = ?CODIGO ";
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER = "ZONA = ?ZONA, ";
-                    vFILTER += "LIVRO = ?LIVRO, ";
-                    vFILTER += "CONTA = ?CONTA, ";
-                    vFILTER += "NUMNF = ?NUMNF, ";
-                    vFILTER += "MESANO = ?MESANO, ";
-                    vFILTER += "DIASATRASO = ?DIASATRASO, ";
-                    vFILTER += "VLRMULTA = ?VLRMULTA, ";
-                    vFILTER += "VLRJUROS = ?VLRJUROS, ";
-                    vFILTER += "VLRCM = ?VLRCM, ";
-                    vFILTER += "COBRADO = ?COBRADO, ";
-                    vFILTER += "ISENTO = ?ISENTO, ";
-                    vFILTER += "USUARIO = ?USUARIO, ";
-                    vFILTER += "DAT_PROCESSO = ?DAT_PROCESSO, ";
-                    vFILTER += "MESANO_FATUR = ?MESANO_FATUR, ";
-                    vFILTER += "CONS_ID = ?CONS_ID, ";
-                    vFILTER += "UNID_ID = ?UNID_ID, ";
-                    vFILTER += "ANOMES_FAT = ?ANOMES_FAT ";
-                    vAND = " AND CODIGO = ?CODIGO ";
-
-                    cmd = new MySqlCommand(QueryUpdate);
-                    cmd.Parameters.AddWithValue("?ZONA", objMultaJuros.ZONA);
-                    cmd.Parameters.AddWithValue("?LIVRO", objMultaJuros.LIVRO);
-                    cmd.Parameters.AddWithValue("?CONTA", objMultaJuros.CONTA);
-                    cmd.Parameters.AddWithValue("?NUMNF", objMultaJuros.NUMNF);
-                    cmd.Parameters.AddWithValue("?MESANO", objMultaJuros.MESANO);
-                    cmd.Parameters.AddWithValue("?DIASATRASO", objMultaJuros.DIASATRASO);
-                    cmd.Parameters.AddWithValue("?VLRMULTA", objMultaJuros.VLRMULTA);
-                    cmd.Parameters.AddWithValue("?VLRJUROS", objMultaJuros.VLRJUROS);
-                    cmd.Parameters.AddWithValue("?VLRCM", objMultaJuros.VLRCM);
-                    cmd.Parameters.AddWithValue("?COBRADO", objMultaJuros.COBRADO);
-                    cmd.Parameters.AddWithValue("?ISENTO", objMultaJuros.ISENTO);
-                    cmd.Parameters.AddWithValue("?USUARIO", objMultaJuros.USUARIO);
-                    cmd.Parameters.AddWithValue("?DAT_PROCESSO", objMultaJuros.DAT_PROCESSO);
-                    cmd.Parameters.AddWithValue("?MESANO_FATUR", objMultaJuros.MESANO_FATUR);
-                    cmd.Parameters.AddWithValue("?CONS_ID", objMultaJuros.CONS_ID);
-                    cmd.Parameters.AddWithValue("?UNID_ID", objMultaJuros.UNID_ID);
-                    cmd.Parameters.AddWithValue("?ANOMES_FAT", objMultaJuros.ANOMES_FAT);
-                    cmd.Parameters.AddWithValue("?CODIGO", objMultaJuros.CODIGO);
-
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            Executar(objMultaJuros, QueryUpdate);
         }
 
         /// <summary>
@@ -99,6 +53,64 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Delete(entidadeMultaJuros objMultaJuros)
         {
+            vAND = " AND CODIGO = ?CODIGO ";
+
+            Executar(objMultaJuros, QueryDelete);
+        }
+
+        /// <summary>
+        /// Seleciona as multas/juros pelos campos informados
+        /// </summary>
+        public DataTable Select(entidadeMultaJuros objMultaJuros)
+        {
+            vFILTER = CAMPOS;
+            FiltrarCamposInformados(objMultaJuros);
+            vORDERBY = " ORDER BY CODIGO ";
+
+            return Consultar(objMultaJuros);
+        }
+
+        /// <summary>
+        /// Seleciona as multas/juros ainda não cobradas e não isentas da unidade consumidora
+        /// </summary>
+        public DataTable Select_1(entidadeMultaJuros objMultaJuros)
+        {
+            vFILTER = CAMPOS;
+            vAND = FILTRO_PENDENTES;
+            vORDERBY = " ORDER BY MESANO ";
+
+            return Consultar(objMultaJuros);
+        }
+
+        /// <summary>
+        /// Conta as multas/juros pelos campos informados
+        /// </summary>
+        public DataTable SelectCount(entidadeMultaJuros objMultaJuros)
+        {
+            vFILTER = "COUNT(*) AS QTDE ";
+            FiltrarCamposInformados(objMultaJuros);
+            vORDERBY = " ";
+
+            return Consultar(objMultaJuros);
+        }
+
+        /// <summary>
+        /// Conta as multas/juros ainda não cobradas e não isentas da unidade consumidora
+        /// </summary>
+        public DataTable SelectCount_1(entidadeMultaJuros objMultaJuros)
+        {
+            vFILTER = "COUNT(*) AS QTDE ";
+            vAND = FILTRO_PENDENTES;
+            vORDERBY = " ";
+
+            return Consultar(objMultaJuros);
+        }
+
+        /// <summary>
+        /// Executa o comando (UPDATE ou DELETE já montado em vFILTER e vAND) com os valores do objeto
+        /// </summary>
+        private void Executar(entidadeMultaJuros objMultaJuros, string query)
+        {
             MySqlCommand cmd = null;
             IGerenciadorTransacao gerenciador = null;
 
@@ -109,10 +121,8 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
-                    vAND = " AND CODIGO = ?CODIGO ";
-
-                    cmd = new MySqlCommand(QueryDelete);
-                    cmd.Parameters.AddWithValue("?CODIGO", objMultaJuros.CODIGO);
+                    cmd = new MySqlCommand(query);
+                    AdicionarParametros(cmd, objMultaJuros);
 
                     gerenciador.Execute(cmd);
                 }
@@ -129,9 +139,9 @@ namespace dalmera.DAL.Persistencia
         }
 
         /// <summary>
-        /// Seleciona as multas/juros pelos campos informados
+        /// Consulta as multas/juros com os campos, as condições e a ordem montados em vFILTER, vAND e vORDERBY
         /// </summary>
-        public DataTable Select(entidadeMultaJuros objMultaJuros)
+        private DataTable Consultar(entidadeMultaJuros objMultaJuros)
         {
             DataTable dtRetorno = null;
             MySqlCommand cmd = null;
@@ -144,56 +154,8 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
-                    vFILTER = CAMPOS;
-                    vORDERBY = " ORDER BY CODIGO ";
-
-                    cmd = new MySqlCommand();
-                    FiltrarCamposInformados(cmd, objMultaJuros);
-                    cmd.CommandText = QuerySelect;
-
-                    dtRetorno = gerenciador.GetDataTable(cmd);
-                }
-
-                return dtRetorno;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
-        }
-
-        /// <summary>
-        /// Seleciona as multas/juros ainda não cobradas e não isentas da unidade consumidora
-        /// </summary>
-        public DataTable Select_1(entidadeMultaJuros objMultaJuros)
-        {
-            DataTable dtRetorno = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER = CAMPOS;
-                    vAND = " AND ZONA = ?ZONA ";
-                    vAND += " AND LIVRO = ?LIVRO ";
-                    vAND += " AND CONTA = ?CONTA ";
-                    vAND += " AND COBRADO = 'N' AND ISENTO = 0 ";
-                    vORDERBY = " ORDER BY MESANO ";
-
                     cmd = new MySqlCommand(QuerySelect);
-                    cmd.Parameters.AddWithValue("?ZONA", objMultaJuros.ZONA);
-                    cmd.Parameters.AddWithValue("?LIVRO", objMultaJuros.LIVRO);
-                    cmd.Parameters.AddWithValue("?CONTA", objMultaJuros.CONTA);
+                    AdicionarParametros(cmd, objMultaJuros);
 
                     dtRetorno = gerenciador.GetDataTable(cmd);
                 }
@@ -212,92 +174,9 @@ namespace dalmera.DAL.Persistencia
         }
 
         /// <summary>
-        /// Conta as multas/juros pelos campos informados
+        /// Monta vAND com uma condição para cada campo informado do objeto
         /// </summary>
-        public DataTable SelectCount(entidadeMultaJuros objMultaJuros)
-        {
-            DataTable dtRetorno = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER = "COUNT(*) AS QTDE ";
-                    vORDERBY = " ";
-
-                    cmd = new MySqlCommand();
-                    FiltrarCamposInformados(cmd, objMultaJuros);
-                    cmd.CommandText = QuerySelect;
-
-                    dtRetorno = gerenciador.GetDataTable(cmd);
-                }
-
-                return dtRetorno;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
-        }
-
-        /// <summary>
-        /// Conta as multas/juros ainda não cobradas e não isentas da unidade consumidora
-        /// </summary>
-        public DataTable SelectCount_1(entidadeMultaJuros objMultaJuros)
-        {
-            DataTable dtRetorno = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER = "COUNT(*) AS QTDE ";
-                    vAND = " AND ZONA = ?ZONA ";
-                    vAND += " AND LIVRO = ?LIVRO ";
-                    vAND += " AND CONTA = ?CONTA ";
-                    vAND += " AND COBRADO = 'N' AND ISENTO = 0 ";
-                    vORDERBY = " ";
-
-                    cmd = new MySqlCommand(QuerySelect);
-                    cmd.Parameters.AddWithValue("?ZONA", objMultaJuros.ZONA);
-                    cmd.Parameters.AddWithValue("?LIVRO", objMultaJuros.LIVRO);
-                    cmd.Parameters.AddWithValue("?CONTA", objMultaJuros.CONTA);
-
-                    dtRetorno = gerenciador.GetDataTable(cmd);
-                }
-
-                return dtRetorno;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
-        }
-
-        /// <summary>
-        /// Monta vAND com uma condição para cada campo informado do objeto e passa os valores ao comando
-        /// </summary>
-        private void FiltrarCamposInformados(MySqlCommand cmd, entidadeMultaJuros objMultaJuros)
+        private void FiltrarCamposInformados(entidadeMultaJuros objMultaJuros)
         {
             vAND = " ";
             if (objMultaJuros.CODIGO != 0) vAND += " AND CODIGO = ?CODIGO ";
@@ -311,14 +190,27 @@ namespace dalmera.DAL.Persistencia
             if (objMultaJuros.CONS_ID != 0) vAND += " AND CONS_ID = ?CONS_ID ";
             if (objMultaJuros.UNID_ID != 0) vAND += " AND UNID_ID = ?UNID_ID ";
             if (!string.IsNullOrEmpty(objMultaJuros.ANOMES_FAT)) vAND += " AND ANOMES_FAT = ?ANOMES_FAT ";
+        }
 
+        /// <summary>
+        /// Passa ao comando os valores dos campos do objeto (o comando usa os que cita)
+        /// </summary>
+        private void AdicionarParametros(MySqlCommand cmd, entidadeMultaJuros objMultaJuros)
+        {
             cmd.Parameters.AddWithValue("?CODIGO", objMultaJuros.CODIGO);
             cmd.Parameters.AddWithValue("?ZONA", objMultaJuros.ZONA);
             cmd.Parameters.AddWithValue("?LIVRO", objMultaJuros.LIVRO);
             cmd.Parameters.AddWithValue("?CONTA", objMultaJuros.CONTA);
             cmd.Parameters.AddWithValue("?NUMNF", objMultaJuros.NUMNF);
             cmd.Parameters.AddWithValue("?MESANO", objMultaJuros.MESANO);
+            cmd.Parameters.AddWithValue("?DIASATRASO", objMultaJuros.DIASATRASO);
+            cmd.Parameters.AddWithValue("?VLRMULTA", objMultaJuros.VLRMULTA);
+            cmd.Parameters.AddWithValue("?VLRJUROS", objMultaJuros.VLRJUROS);
+            cmd.Parameters.AddWithValue("?VLRCM", objMultaJuros.VLRCM);
             cmd.Parameters.AddWithValue("?COBRADO", objMultaJuros.COBRADO);
+            cmd.Parameters.AddWithValue("?ISENTO", objMultaJuros.ISENTO);
+            cmd.Parameters.AddWithValue("?USUARIO", objMultaJuros.USUARIO);
+            cmd.Parameters.AddWithValue("?DAT_PROCESSO", objMultaJuros.DAT_PROCESSO);
             cmd.Parameters.AddWithValue("?MESANO_FATUR", objMultaJuros.MESANO_FATUR);
             cmd.Parameters.AddWithValue("?CONS_ID", objMultaJuros.CONS_ID);
             cmd.Parameters.AddWithValue("?UNID_ID", objMultaJuros.UNID_ID);

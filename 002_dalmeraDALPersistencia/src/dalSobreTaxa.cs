@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Linq;
 using MySql.Data.MySqlClient;
 using dalmera.DAL.Conexao;
 using dalmera.ENTIDADE;
@@ -15,8 +16,17 @@ namespace dalmera.DAL.Persistencia
         private string vAND;
         private string vORDERBY;
 
+        // Colunas da sobretaxa depois do ID, na ordem da tabela
+        private static readonly string[] CAMPOS_DADOS = { "CONS_ID", "UNID_ID", "ZONA", "LIVRO", "CONTA", "CODIGO", "VALOR", "MESANO", "REFERENCIA", "FLAG" };
+
         // Campos lidos por Select e Select_1
-        private const string CAMPOS = "ID, CONS_ID, UNID_ID, ZONA, LIVRO, CONTA, CODIGO, VALOR, MESANO, REFERENCIA, FLAG ";
+        private static readonly string CAMPOS = "ID, " + string.Join(", ", CAMPOS_DADOS) + " ";
+
+        // Campos gravados por Insert e Update
+        private static readonly string CAMPOS_GRAVADOS = string.Join(", ", CAMPOS_DADOS.Select(c => c + " = ?" + c)) + " ";
+
+        // Sobretaxas da unidade consumidora no mês/ano (Update_1 e Select_1)
+        private const string FILTRO_UC_MESANO = " AND ZONA = ?ZONA  AND LIVRO = ?LIVRO  AND CONTA = ?CONTA  AND MESANO = ?MESANO ";
 
         // Query Select
         protected string QuerySelect { get { return "SELECT " + vFILTER + "FROM SOBRETAXA WHERE 1 = 1 " + vAND + vORDERBY; } }
@@ -32,51 +42,9 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Insert(entidadeSobreTaxa objSobreTaxa)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            vFILTER = CAMPOS_GRAVADOS;
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER = "CONS_ID = ?CONS_ID, ";
-                    vFILTER += "UNID_ID = ?UNID_ID, ";
-                    vFILTER += "ZONA = ?ZONA, ";
-                    vFILTER += "LIVRO = ?LIVRO, ";
-                    vFILTER += "CONTA = ?CONTA, ";
-                    vFILTER += "CODIGO = ?CODIGO, ";
-                    vFILTER += "VALOR = ?VALOR, ";
-                    vFILTER += "MESANO = ?MESANO, ";
-                    vFILTER += "REFERENCIA = ?REFERENCIA, ";
-                    vFILTER += "FLAG = ?FLAG ";
-
-                    cmd = new MySqlCommand(QueryInsert);
-                    cmd.Parameters.AddWithValue("?CONS_ID", objSobreTaxa.CONS_ID);
-                    cmd.Parameters.AddWithValue("?UNID_ID", objSobreTaxa.UNID_ID);
-                    cmd.Parameters.AddWithValue("?ZONA", objSobreTaxa.ZONA);
-                    cmd.Parameters.AddWithValue("?LIVRO", objSobreTaxa.LIVRO);
-                    cmd.Parameters.AddWithValue("?CONTA", objSobreTaxa.CONTA);
-                    cmd.Parameters.AddWithValue("?CODIGO", objSobreTaxa.CODIGO);
-                    cmd.Parameters.AddWithValue("?VALOR", objSobreTaxa.VALOR);
-                    cmd.Parameters.AddWithValue("?MESANO", objSobreTaxa.MESANO);
-                    cmd.Parameters.AddWithValue("?REFERENCIA", objSobreTaxa.REFERENCIA);
-                    cmd.Parameters.AddWithValue("?FLAG", objSobreTaxa.FLAG);
-
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            Executar(objSobreTaxa, QueryInsert);
         }
 
         /// <summary>
@@ -84,53 +52,10 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Update(entidadeSobreTaxa objSobreTaxa)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            vFILTER = CAMPOS_GRAVADOS;
+            vAND = " AND ID = ?ID ";
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER = "CONS_ID = ?CONS_ID, ";
-                    vFILTER += "UNID_ID = ?UNID_ID, ";
-                    vFILTER += "ZONA = ?ZONA, ";
-                    vFILTER += "LIVRO = ?LIVRO, ";
-                    vFILTER += "CONTA = ?CONTA, ";
-                    vFILTER += "CODIGO = ?CODIGO, ";
-                    vFILTER += "VALOR = ?VALOR, ";
-                    vFILTER += "MESANO = ?MESANO, ";
-                    vFILTER += "REFERENCIA = ?REFERENCIA, ";
-                    vFILTER += "FLAG = ?FLAG ";
-                    vAND = " AND ID = ?ID ";
-
-                    cmd = new MySqlCommand(QueryUpdate);
-                    cmd.Parameters.AddWithValue("?CONS_ID", objSobreTaxa.CONS_ID);
-                    cmd.Parameters.AddWithValue("?UNID_ID", objSobreTaxa.UNID_ID);
-                    cmd.Parameters.AddWithValue("?ZONA", objSobreTaxa.ZONA);
-                    cmd.Parameters.AddWithValue("?LIVRO", objSobreTaxa.LIVRO);
-                    cmd.Parameters.AddWithValue("?CONTA", objSobreTaxa.CONTA);
-                    cmd.Parameters.AddWithValue("?CODIGO", objSobreTaxa.CODIGO);
-                    cmd.Parameters.AddWithValue("?VALOR", objSobreTaxa.VALOR);
-                    cmd.Parameters.AddWithValue("?MESANO", objSobreTaxa.MESANO);
-                    cmd.Parameters.AddWithValue("?REFERENCIA", objSobreTaxa.REFERENCIA);
-                    cmd.Parameters.AddWithValue("?FLAG", objSobreTaxa.FLAG);
-                    cmd.Parameters.AddWithValue("?ID", objSobreTaxa.ID);
-
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            Executar(objSobreTaxa, QueryUpdate);
         }
 
         /// <summary>
@@ -138,41 +63,10 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Update_1(entidadeSobreTaxa objSobreTaxa)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            vFILTER = "FLAG = ?FLAG ";
+            vAND = FILTRO_UC_MESANO;
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER = "FLAG = ?FLAG ";
-                    vAND = " AND ZONA = ?ZONA ";
-                    vAND += " AND LIVRO = ?LIVRO ";
-                    vAND += " AND CONTA = ?CONTA ";
-                    vAND += " AND MESANO = ?MESANO ";
-
-                    cmd = new MySqlCommand(QueryUpdate);
-                    cmd.Parameters.AddWithValue("?FLAG", objSobreTaxa.FLAG);
-                    cmd.Parameters.AddWithValue("?ZONA", objSobreTaxa.ZONA);
-                    cmd.Parameters.AddWithValue("?LIVRO", objSobreTaxa.LIVRO);
-                    cmd.Parameters.AddWithValue("?CONTA", objSobreTaxa.CONTA);
-                    cmd.Parameters.AddWithValue("?MESANO", objSobreTaxa.MESANO);
-
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            Executar(objSobreTaxa, QueryUpdate);
         }
 
         /// <summary>
@@ -180,6 +74,79 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Delete(entidadeSobreTaxa objSobreTaxa)
         {
+            vAND = " AND ID = ?ID ";
+
+            Executar(objSobreTaxa, QueryDelete);
+        }
+
+        /// <summary>
+        /// Seleciona as sobretaxas pelos campos informados
+        /// </summary>
+        public DataTable Select(entidadeSobreTaxa objSobreTaxa)
+        {
+            vFILTER = CAMPOS;
+            vAND = " ";
+            if (objSobreTaxa.ID != 0) vAND += " AND ID = ?ID ";
+            if (objSobreTaxa.CONS_ID != 0) vAND += " AND CONS_ID = ?CONS_ID ";
+            if (objSobreTaxa.UNID_ID != 0) vAND += " AND UNID_ID = ?UNID_ID ";
+            if (!string.IsNullOrEmpty(objSobreTaxa.ZONA)) vAND += " AND ZONA = ?ZONA ";
+            if (!string.IsNullOrEmpty(objSobreTaxa.LIVRO)) vAND += " AND LIVRO = ?LIVRO ";
+            if (!string.IsNullOrEmpty(objSobreTaxa.CONTA)) vAND += " AND CONTA = ?CONTA ";
+            if (!string.IsNullOrEmpty(objSobreTaxa.CODIGO)) vAND += " AND CODIGO = ?CODIGO ";
+            if (!string.IsNullOrEmpty(objSobreTaxa.MESANO)) vAND += " AND MESANO = ?MESANO ";
+            if (!string.IsNullOrEmpty(objSobreTaxa.FLAG)) vAND += " AND FLAG = ?FLAG ";
+            vORDERBY = " ORDER BY ID ";
+
+            return Consultar(objSobreTaxa);
+        }
+
+        /// <summary>
+        /// Seleciona as sobretaxas da unidade consumidora no mês/ano, pela marca (FLAG) quando informada
+        /// </summary>
+        public DataTable Select_1(entidadeSobreTaxa objSobreTaxa)
+        {
+            vFILTER = CAMPOS;
+            vAND = FILTRO_UC_MESANO;
+            if (!string.IsNullOrEmpty(objSobreTaxa.FLAG)) vAND += " AND FLAG = ?FLAG ";
+            vORDERBY = " ORDER BY CODIGO ";
+
+            return Consultar(objSobreTaxa);
+        }
+
+        /// <summary>
+        /// Soma as sobretaxas do mês/ano por unidade consumidora e código
+        /// </summary>
+        public DataTable Select_2(entidadeSobreTaxa objSobreTaxa)
+        {
+            vFILTER = "ZONA, ";
+            vFILTER += "LIVRO, ";
+            vFILTER += "CONTA, ";
+            vFILTER += "CODIGO, ";
+            vFILTER += "SUM(VALOR) AS VALOR ";
+            vAND = " AND MESANO = ?MESANO ";
+            vORDERBY = " GROUP BY ZONA, LIVRO, CONTA, CODIGO ORDER BY ZONA, LIVRO, CONTA, CODIGO ";
+
+            return Consultar(objSobreTaxa);
+        }
+
+        /// <summary>
+        /// Soma as sobretaxas do mês/ano por código
+        /// </summary>
+        public DataTable Select_3(entidadeSobreTaxa objSobreTaxa)
+        {
+            vFILTER = "CODIGO, ";
+            vFILTER += "SUM(VALOR) AS VALOR ";
+            vAND = " AND MESANO = ?MESANO ";
+            vORDERBY = " GROUP BY CODIGO ORDER BY CODIGO ";
+
+            return Consultar(objSobreTaxa);
+        }
+
+        /// <summary>
+        /// Executa o comando (INSERT, UPDATE ou DELETE já montado em vFILTER e vAND) com os valores do objeto
+        /// </summary>
+        private void Executar(entidadeSobreTaxa objSobreTaxa, string query)
+        {
             MySqlCommand cmd = null;
             IGerenciadorTransacao gerenciador = null;
 
@@ -190,10 +157,8 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
-                    vAND = " AND ID = ?ID ";
-
-                    cmd = new MySqlCommand(QueryDelete);
-                    cmd.Parameters.AddWithValue("?ID", objSobreTaxa.ID);
+                    cmd = new MySqlCommand(query);
+                    AdicionarParametros(cmd, objSobreTaxa);
 
                     gerenciador.Execute(cmd);
                 }
@@ -210,9 +175,9 @@ namespace dalmera.DAL.Persistencia
         }
 
         /// <summary>
-        /// Seleciona as sobretaxas pelos campos informados
+        /// Consulta as sobretaxas com os campos, as condições e a ordem montados em vFILTER, vAND e vORDERBY
         /// </summary>
-        public DataTable Select(entidadeSobreTaxa objSobreTaxa)
+        private DataTable Consultar(entidadeSobreTaxa objSobreTaxa)
         {
             DataTable dtRetorno = null;
             MySqlCommand cmd = null;
@@ -225,29 +190,8 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
-                    vFILTER = CAMPOS;
-                    vAND = " ";
-                    if (objSobreTaxa.ID != 0) vAND += " AND ID = ?ID ";
-                    if (objSobreTaxa.CONS_ID != 0) vAND += " AND CONS_ID = ?CONS_ID ";
-                    if (objSobreTaxa.UNID_ID != 0) vAND += " AND UNID_ID = ?UNID_ID ";
-                    if (!string.IsNullOrEmpty(objSobreTaxa.ZONA)) vAND += " AND ZONA = ?ZONA ";
-                    if (!string.IsNullOrEmpty(objSobreTaxa.LIVRO)) vAND += " AND LIVRO = ?LIVRO ";
-                    if (!string.IsNullOrEmpty(objSobreTaxa.CONTA)) vAND += " AND CONTA = ?CONTA ";
-                    if (!string.IsNullOrEmpty(objSobreTaxa.CODIGO)) vAND += " AND CODIGO = ?CODIGO ";
-                    if (!string.IsNullOrEmpty(objSobreTaxa.MESANO)) vAND += " AND MESANO = ?MESANO ";
-                    if (!string.IsNullOrEmpty(objSobreTaxa.FLAG)) vAND += " AND FLAG = ?FLAG ";
-                    vORDERBY = " ORDER BY ID ";
-
                     cmd = new MySqlCommand(QuerySelect);
-                    cmd.Parameters.AddWithValue("?ID", objSobreTaxa.ID);
-                    cmd.Parameters.AddWithValue("?CONS_ID", objSobreTaxa.CONS_ID);
-                    cmd.Parameters.AddWithValue("?UNID_ID", objSobreTaxa.UNID_ID);
-                    cmd.Parameters.AddWithValue("?ZONA", objSobreTaxa.ZONA);
-                    cmd.Parameters.AddWithValue("?LIVRO", objSobreTaxa.LIVRO);
-                    cmd.Parameters.AddWithValue("?CONTA", objSobreTaxa.CONTA);
-                    cmd.Parameters.AddWithValue("?CODIGO", objSobreTaxa.CODIGO);
-                    cmd.Parameters.AddWithValue("?MESANO", objSobreTaxa.MESANO);
-                    cmd.Parameters.AddWithValue("?FLAG", objSobreTaxa.FLAG);
+                    AdicionarParametros(cmd, objSobreTaxa);
 
                     dtRetorno = gerenciador.GetDataTable(cmd);
                 }
@@ -266,133 +210,21 @@ namespace dalmera.DAL.Persistencia
         }
 
         /// <summary>
-        /// Seleciona as sobretaxas da unidade consumidora no mês/ano, pela marca (FLAG) quando informada
+        /// Passa ao comando os valores dos campos do objeto (o comando usa os que cita)
         /// </summary>
-        public DataTable Select_1(entidadeSobreTaxa objSobreTaxa)
+        private void AdicionarParametros(MySqlCommand cmd, entidadeSobreTaxa objSobreTaxa)
         {
-            DataTable dtRetorno = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER = CAMPOS;
-                    vAND = " AND ZONA = ?ZONA ";
-                    vAND += " AND LIVRO = ?LIVRO ";
-                    vAND += " AND CONTA = ?CONTA ";
-                    vAND += " AND MESANO = ?MESANO ";
-                    if (!string.IsNullOrEmpty(objSobreTaxa.FLAG)) vAND += " AND FLAG = ?FLAG ";
-                    vORDERBY = " ORDER BY CODIGO ";
-
-                    cmd = new MySqlCommand(QuerySelect);
-                    cmd.Parameters.AddWithValue("?ZONA", objSobreTaxa.ZONA);
-                    cmd.Parameters.AddWithValue("?LIVRO", objSobreTaxa.LIVRO);
-                    cmd.Parameters.AddWithValue("?CONTA", objSobreTaxa.CONTA);
-                    cmd.Parameters.AddWithValue("?MESANO", objSobreTaxa.MESANO);
-                    cmd.Parameters.AddWithValue("?FLAG", objSobreTaxa.FLAG);
-
-                    dtRetorno = gerenciador.GetDataTable(cmd);
-                }
-
-                return dtRetorno;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
-        }
-
-        /// <summary>
-        /// Soma as sobretaxas do mês/ano por unidade consumidora e código
-        /// </summary>
-        public DataTable Select_2(entidadeSobreTaxa objSobreTaxa)
-        {
-            DataTable dtRetorno = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER = "ZONA, ";
-                    vFILTER += "LIVRO, ";
-                    vFILTER += "CONTA, ";
-                    vFILTER += "CODIGO, ";
-                    vFILTER += "SUM(VALOR) AS VALOR ";
-                    vAND = " AND MESANO = ?MESANO ";
-                    vORDERBY = " GROUP BY ZONA, LIVRO, CONTA, CODIGO ORDER BY ZONA, LIVRO, CONTA, CODIGO ";
-
-                    cmd = new MySqlCommand(QuerySelect);
-                    cmd.Parameters.AddWithValue("?MESANO", objSobreTaxa.MESANO);
-
-                    dtRetorno = gerenciador.GetDataTable(cmd);
-                }
-
-                return dtRetorno;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
-        }
-
-        /// <summary>
-        /// Soma as sobretaxas do mês/ano por código
-        /// </summary>
-        public DataTable Select_3(entidadeSobreTaxa objSobreTaxa)
-        {
-            DataTable dtRetorno = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER = "CODIGO, ";
-                    vFILTER += "SUM(VALOR) AS VALOR ";
-                    vAND = " AND MESANO = ?MESANO ";
-                    vORDERBY = " GROUP BY CODIGO ORDER BY CODIGO ";
-
-                    cmd = new MySqlCommand(QuerySelect);
-                    cmd.Parameters.AddWithValue("?MESANO", objSobreTaxa.MESANO);
-
-                    dtRetorno = gerenciador.GetDataTable(cmd);
-                }
-
-                return dtRetorno;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            cmd.Parameters.AddWithValue("?ID", objSobreTaxa.ID);
+            cmd.Parameters.AddWithValue("?CONS_ID", objSobreTaxa.CONS_ID);
+            cmd.Parameters.AddWithValue("?UNID_ID", objSobreTaxa.UNID_ID);
+            cmd.Parameters.AddWithValue("?ZONA", objSobreTaxa.ZONA);
+            cmd.Parameters.AddWithValue("?LIVRO", objSobreTaxa.LIVRO);
+            cmd.Parameters.AddWithValue("?CONTA", objSobreTaxa.CONTA);
+            cmd.Parameters.AddWithValue("?CODIGO", objSobreTaxa.CODIGO);
+            cmd.Parameters.AddWithValue("?VALOR", objSobreTaxa.VALOR);
+            cmd.Parameters.AddWithValue("?MESANO", objSobreTaxa.MESANO);
+            cmd.Parameters.AddWithValue("?REFERENCIA", objSobreTaxa.REFERENCIA);
+            cmd.Parameters.AddWithValue("?FLAG", objSobreTaxa.FLAG);
         }
     }
 }

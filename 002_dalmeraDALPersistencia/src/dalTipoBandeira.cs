@@ -18,6 +18,9 @@ namespace dalmera.DAL.Persistencia
         // Campos lidos por Select e Select_1
         private const string CAMPOS = "ID, DESCRICAO, SITUACAO, IDUSUARIOS ";
 
+        // Campos gravados por Insert (depois do ID) e Update
+        private const string CAMPOS_GRAVADOS = "DESCRICAO = ?DESCRICAO, SITUACAO = ?SITUACAO, IDUSUARIOS = ?IDUSUARIOS ";
+
         // Query Select
         protected string QuerySelect { get { return "SELECT " + vFILTER + "FROM TIPO_BANDEIRA WHERE 1 = 1 " + vAND + vORDERBY; } }
         // Query Insert
@@ -32,39 +35,9 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Insert(entidadeTipoBandeira objTipoBandeira)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            vFILTER = "ID = ?ID, " + CAMPOS_GRAVADOS;
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER = "ID = ?ID, ";
-                    vFILTER += "DESCRICAO = ?DESCRICAO, ";
-                    vFILTER += "SITUACAO = ?SITUACAO, ";
-                    vFILTER += "IDUSUARIOS = ?IDUSUARIOS ";
-
-                    cmd = new MySqlCommand(QueryInsert);
-                    cmd.Parameters.AddWithValue("?ID", objTipoBandeira.ID);
-                    cmd.Parameters.AddWithValue("?DESCRICAO", objTipoBandeira.DESCRICAO);
-                    cmd.Parameters.AddWithValue("?SITUACAO", objTipoBandeira.SITUACAO);
-                    cmd.Parameters.AddWithValue("?IDUSUARIOS", objTipoBandeira.IDUSUARIOS);
-
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            Executar(objTipoBandeira, QueryInsert);
         }
 
         /// <summary>
@@ -72,39 +45,10 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Update(entidadeTipoBandeira objTipoBandeira)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            vFILTER = CAMPOS_GRAVADOS;
+            vAND = " AND ID = ?ID ";
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER = "DESCRICAO = ?DESCRICAO, ";
-                    vFILTER += "SITUACAO = ?SITUACAO, ";
-                    vFILTER += "IDUSUARIOS = ?IDUSUARIOS ";
-                    vAND = " AND ID = ?ID ";
-
-                    cmd = new MySqlCommand(QueryUpdate);
-                    cmd.Parameters.AddWithValue("?DESCRICAO", objTipoBandeira.DESCRICAO);
-                    cmd.Parameters.AddWithValue("?SITUACAO", objTipoBandeira.SITUACAO);
-                    cmd.Parameters.AddWithValue("?IDUSUARIOS", objTipoBandeira.IDUSUARIOS);
-                    cmd.Parameters.AddWithValue("?ID", objTipoBandeira.ID);
-
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            Executar(objTipoBandeira, QueryUpdate);
         }
 
         /// <summary>
@@ -112,37 +56,11 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Update_1(entidadeTipoBandeira objTipoBandeira)
         {
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
+            vFILTER = "SITUACAO = ?SITUACAO, ";
+            vFILTER += "IDUSUARIOS = ?IDUSUARIOS ";
+            vAND = " AND ID = ?ID ";
 
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER = "SITUACAO = ?SITUACAO, ";
-                    vFILTER += "IDUSUARIOS = ?IDUSUARIOS ";
-                    vAND = " AND ID = ?ID ";
-
-                    cmd = new MySqlCommand(QueryUpdate);
-                    cmd.Parameters.AddWithValue("?SITUACAO", objTipoBandeira.SITUACAO);
-                    cmd.Parameters.AddWithValue("?IDUSUARIOS", objTipoBandeira.IDUSUARIOS);
-                    cmd.Parameters.AddWithValue("?ID", objTipoBandeira.ID);
-
-                    gerenciador.Execute(cmd);
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            Executar(objTipoBandeira, QueryUpdate);
         }
 
         /// <summary>
@@ -150,6 +68,55 @@ namespace dalmera.DAL.Persistencia
         /// </summary>
         public void Delete(entidadeTipoBandeira objTipoBandeira)
         {
+            vAND = " AND ID = ?ID ";
+
+            Executar(objTipoBandeira, QueryDelete);
+        }
+
+        /// <summary>
+        /// Seleciona os tipos de bandeira pelos campos informados
+        /// </summary>
+        public DataTable Select(entidadeTipoBandeira objTipoBandeira)
+        {
+            vFILTER = CAMPOS;
+            vAND = " ";
+            if (objTipoBandeira.ID != 0) vAND += " AND ID = ?ID ";
+            if (!string.IsNullOrEmpty(objTipoBandeira.DESCRICAO)) vAND += " AND DESCRICAO = ?DESCRICAO ";
+            if (!string.IsNullOrEmpty(objTipoBandeira.SITUACAO)) vAND += " AND SITUACAO = ?SITUACAO ";
+            vORDERBY = " ORDER BY ID ";
+
+            return Consultar(objTipoBandeira);
+        }
+
+        /// <summary>
+        /// Seleciona os tipos de bandeira vigentes, por descrição
+        /// </summary>
+        public DataTable Select_1(entidadeTipoBandeira objTipoBandeira)
+        {
+            vFILTER = CAMPOS;
+            vAND = " AND SITUACAO = 'V' ";
+            vORDERBY = " ORDER BY DESCRICAO ";
+
+            return Consultar(objTipoBandeira);
+        }
+
+        /// <summary>
+        /// Seleciona o maior ID de tipo de bandeira
+        /// </summary>
+        public DataTable SelectMax(entidadeTipoBandeira objTipoBandeira)
+        {
+            vFILTER = "MAX(ID) AS ID ";
+            vAND = " ";
+            vORDERBY = " ";
+
+            return Consultar(objTipoBandeira);
+        }
+
+        /// <summary>
+        /// Executa o comando (INSERT, UPDATE ou DELETE já montado em vFILTER e vAND) com os valores do objeto
+        /// </summary>
+        private void Executar(entidadeTipoBandeira objTipoBandeira, string query)
+        {
             MySqlCommand cmd = null;
             IGerenciadorTransacao gerenciador = null;
 
@@ -160,10 +127,8 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
-                    vAND = " AND ID = ?ID ";
-
-                    cmd = new MySqlCommand(QueryDelete);
-                    cmd.Parameters.AddWithValue("?ID", objTipoBandeira.ID);
+                    cmd = new MySqlCommand(query);
+                    AdicionarParametros(cmd, objTipoBandeira);
 
                     gerenciador.Execute(cmd);
                 }
@@ -180,9 +145,9 @@ namespace dalmera.DAL.Persistencia
         }
 
         /// <summary>
-        /// Seleciona os tipos de bandeira pelos campos informados
+        /// Consulta os tipos de bandeira com os campos, as condições e a ordem montados em vFILTER, vAND e vORDERBY
         /// </summary>
-        public DataTable Select(entidadeTipoBandeira objTipoBandeira)
+        private DataTable Consultar(entidadeTipoBandeira objTipoBandeira)
         {
             DataTable dtRetorno = null;
             MySqlCommand cmd = null;
@@ -195,17 +160,8 @@ namespace dalmera.DAL.Persistencia
 
                 using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
                 {
-                    vFILTER = CAMPOS;
-                    vAND = " ";
-                    if (objTipoBandeira.ID != 0) vAND += " AND ID = ?ID ";
-                    if (!string.IsNullOrEmpty(objTipoBandeira.DESCRICAO)) vAND += " AND DESCRICAO = ?DESCRICAO ";
-                    if (!string.IsNullOrEmpty(objTipoBandeira.SITUACAO)) vAND += " AND SITUACAO = ?SITUACAO ";
-                    vORDERBY = " ORDER BY ID ";
-
                     cmd = new MySqlCommand(QuerySelect);
-                    cmd.Parameters.AddWithValue("?ID", objTipoBandeira.ID);
-                    cmd.Parameters.AddWithValue("?DESCRICAO", objTipoBandeira.DESCRICAO);
-                    cmd.Parameters.AddWithValue("?SITUACAO", objTipoBandeira.SITUACAO);
+                    AdicionarParametros(cmd, objTipoBandeira);
 
                     dtRetorno = gerenciador.GetDataTable(cmd);
                 }
@@ -224,79 +180,14 @@ namespace dalmera.DAL.Persistencia
         }
 
         /// <summary>
-        /// Seleciona os tipos de bandeira vigentes, por descrição
+        /// Passa ao comando os valores dos campos do objeto (o comando usa os que cita)
         /// </summary>
-        public DataTable Select_1(entidadeTipoBandeira objTipoBandeira)
+        private void AdicionarParametros(MySqlCommand cmd, entidadeTipoBandeira objTipoBandeira)
         {
-            DataTable dtRetorno = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER = CAMPOS;
-                    vAND = " AND SITUACAO = 'V' ";
-                    vORDERBY = " ORDER BY DESCRICAO ";
-
-                    cmd = new MySqlCommand(QuerySelect);
-
-                    dtRetorno = gerenciador.GetDataTable(cmd);
-                }
-
-                return dtRetorno;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
-        }
-
-        /// <summary>
-        /// Seleciona o maior ID de tipo de bandeira
-        /// </summary>
-        public DataTable SelectMax(entidadeTipoBandeira objTipoBandeira)
-        {
-            DataTable dtRetorno = null;
-            MySqlCommand cmd = null;
-            IGerenciadorTransacao gerenciador = null;
-
-            try
-            {
-                ConexaoBD objConexao = new ConexaoBD();
-                objConexao.SetarConexaoBanco(TipoBDConexao.fat_BD);
-
-                using (gerenciador = FabricaGerenciadorTransacao.GetGerenciador(TipoBDGerenciador.MySql))
-                {
-                    vFILTER = "MAX(ID) AS ID ";
-                    vAND = " ";
-                    vORDERBY = " ";
-
-                    cmd = new MySqlCommand(QuerySelect);
-
-                    dtRetorno = gerenciador.GetDataTable(cmd);
-                }
-
-                return dtRetorno;
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            finally
-            {
-                if (cmd != null)
-                    cmd.Dispose();
-            }
+            cmd.Parameters.AddWithValue("?ID", objTipoBandeira.ID);
+            cmd.Parameters.AddWithValue("?DESCRICAO", objTipoBandeira.DESCRICAO);
+            cmd.Parameters.AddWithValue("?SITUACAO", objTipoBandeira.SITUACAO);
+            cmd.Parameters.AddWithValue("?IDUSUARIOS", objTipoBandeira.IDUSUARIOS);
         }
     }
 }
