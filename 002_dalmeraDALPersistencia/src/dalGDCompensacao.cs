@@ -41,8 +41,8 @@ namespace dalmera.DAL.Persistencia
         private static readonly string CAMPOS = string.Join(", ", CAMPOS_TODOS) + " ";
 
         // Unidade consumidora e compensação do mês ANOMES_FAT da unidade consumidora
-        private static readonly List<string> CHAVE_UC = new List<string> { "ZONA", "LIVRO", "CONTA" };
-        private static readonly List<string> CHAVE_MES = new List<string> { "ZONA", "LIVRO", "CONTA", "ANOMES_FAT" };
+        private static readonly string[] CHAVE_UC = { "ZONA", "LIVRO", "CONTA" };
+        private static readonly string[] CHAVE_MES = { "ZONA", "LIVRO", "CONTA", "ANOMES_FAT" };
 
         // Query Select
         protected string QuerySelect { get { return "SELECT " + vFILTER + "FROM GD_COMPENSACAO WHERE 1 = 1 " + vAND + vORDERBY; } }
@@ -85,7 +85,7 @@ namespace dalmera.DAL.Persistencia
         public void Update(entidadeGDCompensacao objGDCompensacao)
         {
             vFILTER = Atribuicoes(CAMPOS_TODOS.Where(c => !CHAVE_MES.Contains(c)));
-            AdicionarRegras(CHAVE_MES);
+            vAND = Condicoes(CHAVE_MES);
 
             Executar(objGDCompensacao, QueryUpdate);
         }
@@ -96,7 +96,7 @@ namespace dalmera.DAL.Persistencia
         public void Update_1(entidadeGDCompensacao objGDCompensacao)
         {
             vFILTER = Atribuicoes(CAMPOS_COMPENSACAO);
-            AdicionarRegras(CHAVE_MES);
+            vAND = Condicoes(CHAVE_MES);
 
             Executar(objGDCompensacao, QueryUpdate);
         }
@@ -107,7 +107,7 @@ namespace dalmera.DAL.Persistencia
         public void Update_2(entidadeGDCompensacao objGDCompensacao)
         {
             vFILTER = Atribuicoes(CAMPOS_TRANSFERENCIAS);
-            AdicionarRegras(CHAVE_MES);
+            vAND = Condicoes(CHAVE_MES);
 
             Executar(objGDCompensacao, QueryUpdate);
         }
@@ -130,7 +130,7 @@ namespace dalmera.DAL.Persistencia
         public DataTable Select_1(entidadeGDCompensacao objGDCompensacao)
         {
             vFILTER = CAMPOS;
-            AdicionarRegras(CHAVE_UC);
+            vAND = Condicoes(CHAVE_UC);
             vAND += " AND ANOMES_FAT < ?ANOMES_FAT ";
             vORDERBY = " ORDER BY ANOMES_FAT DESC LIMIT 1 ";
 
@@ -143,7 +143,7 @@ namespace dalmera.DAL.Persistencia
         public DataTable Select_2(entidadeGDCompensacao objGDCompensacao)
         {
             vFILTER = CAMPOS;
-            AdicionarRegras(CHAVE_UC);
+            vAND = Condicoes(CHAVE_UC);
             vAND += " AND SALDO_ATUAL > 0 ";
             vORDERBY = " ORDER BY ANOMES_FAT ";
 
@@ -157,7 +157,7 @@ namespace dalmera.DAL.Persistencia
         public DataTable SelectBase(entidadeGDCompensacao objGDCompensacao, List<string> campos = null, List<string> regras = null)
         {
             vFILTER = campos == null ? "* " : string.Join(", ", campos.Select(c => Campo(c).Name)) + " ";
-            AdicionarRegras(regras);
+            vAND = " " + Condicoes(regras);
             vORDERBY = " ";
 
             return Consultar(objGDCompensacao);
@@ -184,7 +184,7 @@ namespace dalmera.DAL.Persistencia
                         campos = typeof(entidadeGDCompensacao).GetProperties().Select(p => p.Name).Where(p => regras == null || !regras.Contains(p)).ToList();
 
                     vFILTER = Atribuicoes(campos);
-                    AdicionarRegras(regras);
+                    vAND = " " + Condicoes(regras);
 
                     cmd = new MySqlCommand(QueryUpdate);
                     AdicionarParametros(cmd, objGDCompensacao);
@@ -308,19 +308,14 @@ namespace dalmera.DAL.Persistencia
         }
 
         /// <summary>
-        /// Monta vAND com uma condição CAMPO = ?CAMPO por regra (o valor vem do campo no objeto)
+        /// Condições " AND CAMPO = ?CAMPO " dos campos, na ordem (nenhuma quando nulo); o valor vem do campo no objeto
         /// </summary>
-        private void AdicionarRegras(List<string> regras)
+        private static string Condicoes(IEnumerable<string> campos)
         {
-            vAND = " ";
-            if (regras == null)
-                return;
+            if (campos == null)
+                return "";
 
-            foreach (string regra in regras)
-            {
-                PropertyInfo propriedade = Campo(regra);
-                vAND += " AND " + propriedade.Name + " = ?" + propriedade.Name + " ";
-            }
+            return string.Concat(campos.Select(c => " AND " + Campo(c).Name + " = ?" + Campo(c).Name + " "));
         }
 
         /// <summary>
