@@ -123,7 +123,7 @@ namespace dalmera.DAL.Persistencia
 
             if (objUsuario.ID != 0) { vAND += "AND ID = ?ID "; }
             if (!string.IsNullOrEmpty(objUsuario.LOGIN)) { vAND += "AND LOGIN = ?LOGIN "; }
-            if (!string.IsNullOrEmpty(objUsuario.SENHA)) { vAND += "AND SENHA = ?SENHA "; }
+            if (objUsuario.SENHA != null) { vAND += "AND SENHA = ?SENHA "; }
             if (objUsuario.PERFIL_MENU != 0) { vAND += "AND PERFIL_MENU = ?PERFIL_MENU "; }
 
             cmd.Parameters.AddWithValue("?ID", objUsuario.ID);

@@ -64,6 +64,7 @@ namespace dalmera.Tests
             Assert.Equal("JOAO ACESSO G5", repositorio.Select(new entidadeUsuario { LOGIN = "g5.joao", SENHA = "Abc123" }).Single().NOME);
             Assert.Empty(repositorio.Select(new entidadeUsuario { LOGIN = "g5.joao", SENHA = "abc123" }));
             Assert.Empty(repositorio.Select(new entidadeUsuario { LOGIN = "g5.joao", SENHA = "Xyz789" }));
+            Assert.Empty(repositorio.Select(new entidadeUsuario { LOGIN = "g5.joao", SENHA = "" }));
 
             Assert.Equal(1, repositorio.SelectCount(new entidadeUsuario { LOGIN = "g5.ana" }).Single().ID);
             Assert.Equal(0, repositorio.SelectCount(new entidadeUsuario { LOGIN = "g5.ninguem" }).Single().ID);
