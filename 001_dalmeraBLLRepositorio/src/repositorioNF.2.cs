@@ -73,7 +73,7 @@ namespace dalmera.BLL.Repositorio
                     if (!Convert.IsDBNull(row["DATAPRAZO"])) objNf.DATAPRAZO = Convert.ToDateTime(row["DATAPRAZO"]);
                     if (!Convert.IsDBNull(row["DIAS"])) objNf.DIAS = row["DIAS"].ToString();
 
-                    if (!Convert.IsDBNull(row["VALORLIQ"])) objNf.VALORLIQ = Convert.ToInt32(row["VALORLIQ"]);
+                    if (!Convert.IsDBNull(row["VALORLIQ"])) objNf.VALORLIQ = Convert.ToDouble(row["VALORLIQ"]);
                     if (!Convert.IsDBNull(row["NSU"])) objNf.NSU = Convert.ToInt32(row["NSU"]);
 
                     if (!Convert.IsDBNull(row["CODBARRA"])) objNf.CODBARRA = row["CODBARRA"].ToString();
@@ -91,7 +91,7 @@ namespace dalmera.BLL.Repositorio
                     if (!Convert.IsDBNull(row["CPF_CNPJ"])) objNf.CPF_CNPJ = row["CPF_CNPJ"].ToString();
                     if (!Convert.IsDBNull(row["PARCIALMENTE_CATIVO"])) objNf.PARCIALMENTE_CATIVO = Convert.ToInt32(row["PARCIALMENTE_CATIVO"]);
                     if (!Convert.IsDBNull(row["LIVREESPECIAL"])) objNf.LIVREESPECIAL = Convert.ToInt32(row["LIVREESPECIAL"]);
-                    if (!Convert.IsDBNull(row["PERIODO_TESTE"])) objNf.VALORLIQ = Convert.ToInt32(row["PERIODO_TESTE"]);
+                    if (!Convert.IsDBNull(row["PERIODO_TESTE"])) objNf.PERIODO_TESTE = Convert.ToInt32(row["PERIODO_TESTE"]);
                     if (!Convert.IsDBNull(row["MENSAGEM_BANDEIRA"])) objNf.MENSAGEM_BANDEIRA = row["MENSAGEM_BANDEIRA"].ToString();
                     if (!Convert.IsDBNull(row["MICRO_GERACAO"])) objNf.MICRO_GERACAO = Convert.ToInt32(row["MICRO_GERACAO"]);
                     if (!Convert.IsDBNull(row["IRRIGACAO_AQUICULTURA"])) objNf.IRRIGACAO_AQUICULTURA = Convert.ToInt32(row["IRRIGACAO_AQUICULTURA"]);

@@ -151,7 +151,7 @@ namespace dalmera.BLL.Repositorio
                         objNf.DIAS = dtrLinha["DIAS"].ToString();
 
                     if (!Convert.IsDBNull(dtrLinha["VALORLIQ"]))
-                        objNf.VALORLIQ = Convert.ToInt32(dtrLinha["VALORLIQ"]);
+                        objNf.VALORLIQ = Convert.ToDouble(dtrLinha["VALORLIQ"]);
 
                     if (!Convert.IsDBNull(dtrLinha["NSU"]))
                         objNf.NSU = Convert.ToInt32(dtrLinha["NSU"]);
@@ -196,7 +196,7 @@ namespace dalmera.BLL.Repositorio
                         objNf.LIVREESPECIAL = Convert.ToInt32(dtrLinha["LIVREESPECIAL"]);
 
                     if (!Convert.IsDBNull(dtrLinha["PERIODO_TESTE"]))
-                        objNf.VALORLIQ = Convert.ToInt32(dtrLinha["PERIODO_TESTE"]);
+                        objNf.PERIODO_TESTE = Convert.ToInt32(dtrLinha["PERIODO_TESTE"]);
 
                     if (!Convert.IsDBNull(dtrLinha["MENSAGEM_BANDEIRA"]))
                         objNf.MENSAGEM_BANDEIRA = dtrLinha["MENSAGEM_BANDEIRA"].ToString();
@@ -428,7 +428,7 @@ namespace dalmera.BLL.Repositorio
                         objNf.DIAS = dtrLinha["DIAS"].ToString();
 
                     if (!Convert.IsDBNull(dtrLinha["VALORLIQ"]))
-                        objNf.VALORLIQ = Convert.ToInt32(dtrLinha["VALORLIQ"]);
+                        objNf.VALORLIQ = Convert.ToDouble(dtrLinha["VALORLIQ"]);
 
                     if (!Convert.IsDBNull(dtrLinha["NSU"]))
                         objNf.NSU = Convert.ToInt32(dtrLinha["NSU"]);
@@ -473,7 +473,7 @@ namespace dalmera.BLL.Repositorio
                         objNf.LIVREESPECIAL = Convert.ToInt32(dtrLinha["LIVREESPECIAL"]);
 
                     if (!Convert.IsDBNull(dtrLinha["PERIODO_TESTE"]))
-                        objNf.VALORLIQ = Convert.ToInt32(dtrLinha["PERIODO_TESTE"]);
+                        objNf.PERIODO_TESTE = Convert.ToInt32(dtrLinha["PERIODO_TESTE"]);
 
                     if (!Convert.IsDBNull(dtrLinha["MENSAGEM_BANDEIRA"]))
                         objNf.MENSAGEM_BANDEIRA = dtrLinha["MENSAGEM_BANDEIRA"].ToString();

@@ -228,7 +228,7 @@ namespace dalmera.BLL.Repositorio
                     if (Convert.IsDBNull(linha[("MULTA")]) == false) objNf.MULTA = linha[("MULTA")].ToString();
                     if (Convert.IsDBNull(linha[("DATAPRAZO")]) == false) objNf.DATAPRAZO = Convert.ToDateTime(linha[("DATAPRAZO")]);
                     if (Convert.IsDBNull(linha[("DIAS")]) == false) objNf.DIAS = linha[("DIAS")].ToString();
-                    if (Convert.IsDBNull(linha[("VALORLIQ")]) == false) objNf.VALORLIQ = Convert.ToInt32(linha[("VALORLIQ")]);
+                    if (Convert.IsDBNull(linha[("VALORLIQ")]) == false) objNf.VALORLIQ = Convert.ToDouble(linha[("VALORLIQ")]);
                     if (Convert.IsDBNull(linha[("NSU")]) == false) objNf.NSU = Convert.ToInt32(linha[("NSU")]);
                     if (Convert.IsDBNull(linha[("CODBARRA")]) == false) objNf.CODBARRA = linha[("CODBARRA")].ToString();
                     if (Convert.IsDBNull(linha[("DVCODBARRA")]) == false) objNf.DVCODBARRA = linha[("DVCODBARRA")].ToString();
@@ -243,7 +243,7 @@ namespace dalmera.BLL.Repositorio
                     if (Convert.IsDBNull(linha[("CPF_CNPJ")]) == false) objNf.CPF_CNPJ = linha[("CPF_CNPJ")].ToString();
                     if (Convert.IsDBNull(linha[("PARCIALMENTE_CATIVO")]) == false) objNf.PARCIALMENTE_CATIVO = Convert.ToInt32(linha[("PARCIALMENTE_CATIVO")]);
                     if (Convert.IsDBNull(linha[("LIVREESPECIAL")]) == false) objNf.LIVREESPECIAL = Convert.ToInt32(linha[("LIVREESPECIAL")]);
-                    if (Convert.IsDBNull(linha[("PERIODO_TESTE")]) == false) objNf.VALORLIQ = Convert.ToInt32(linha[("PERIODO_TESTE")]);
+                    if (Convert.IsDBNull(linha[("PERIODO_TESTE")]) == false) objNf.PERIODO_TESTE = Convert.ToInt32(linha[("PERIODO_TESTE")]);
                     if (Convert.IsDBNull(linha[("MENSAGEM_BANDEIRA")]) == false) objNf.MENSAGEM_BANDEIRA = linha[("MENSAGEM_BANDEIRA")].ToString();
                     if (Convert.IsDBNull(linha[("MICRO_GERACAO")]) == false) objNf.MICRO_GERACAO = Convert.ToInt32(linha[("MICRO_GERACAO")]);
                     if (Convert.IsDBNull(linha[("IRRIGACAO_AQUICULTURA")]) == false) objNf.IRRIGACAO_AQUICULTURA = Convert.ToInt32(linha[("IRRIGACAO_AQUICULTURA")]);
@@ -354,7 +354,7 @@ namespace dalmera.BLL.Repositorio
                     if (Convert.IsDBNull(linha[("MULTA")]) == false) objNf.MULTA = linha[("MULTA")].ToString();
                     if (Convert.IsDBNull(linha[("DATAPRAZO")]) == false) objNf.DATAPRAZO = Convert.ToDateTime(linha[("DATAPRAZO")]);
                     if (Convert.IsDBNull(linha[("DIAS")]) == false) objNf.DIAS = linha[("DIAS")].ToString();
-                    if (Convert.IsDBNull(linha[("VALORLIQ")]) == false) objNf.VALORLIQ = Convert.ToInt32(linha[("VALORLIQ")]);
+                    if (Convert.IsDBNull(linha[("VALORLIQ")]) == false) objNf.VALORLIQ = Convert.ToDouble(linha[("VALORLIQ")]);
                     if (Convert.IsDBNull(linha[("NSU")]) == false) objNf.NSU = Convert.ToInt32(linha[("NSU")]);
                     if (Convert.IsDBNull(linha[("CODBARRA")]) == false) objNf.CODBARRA = linha[("CODBARRA")].ToString();
                     if (Convert.IsDBNull(linha[("DVCODBARRA")]) == false) objNf.DVCODBARRA = linha[("DVCODBARRA")].ToString();
@@ -369,7 +369,7 @@ namespace dalmera.BLL.Repositorio
                     if (Convert.IsDBNull(linha[("CPF_CNPJ")]) == false) objNf.CPF_CNPJ = linha[("CPF_CNPJ")].ToString();
                     if (Convert.IsDBNull(linha[("PARCIALMENTE_CATIVO")]) == false) objNf.PARCIALMENTE_CATIVO = Convert.ToInt32(linha[("PARCIALMENTE_CATIVO")]);
                     if (Convert.IsDBNull(linha[("LIVREESPECIAL")]) == false) objNf.LIVREESPECIAL = Convert.ToInt32(linha[("LIVREESPECIAL")]);
-                    if (Convert.IsDBNull(linha[("PERIODO_TESTE")]) == false) objNf.VALORLIQ = Convert.ToInt32(linha[("PERIODO_TESTE")]);
+                    if (Convert.IsDBNull(linha[("PERIODO_TESTE")]) == false) objNf.PERIODO_TESTE = Convert.ToInt32(linha[("PERIODO_TESTE")]);
                     if (Convert.IsDBNull(linha[("MENSAGEM_BANDEIRA")]) == false) objNf.MENSAGEM_BANDEIRA = linha[("MENSAGEM_BANDEIRA")].ToString();
                     if (Convert.IsDBNull(linha[("MICRO_GERACAO")]) == false) objNf.MICRO_GERACAO = Convert.ToInt32(linha[("MICRO_GERACAO")]);
                     if (Convert.IsDBNull(linha[("IRRIGACAO_AQUICULTURA")]) == false) objNf.IRRIGACAO_AQUICULTURA = Convert.ToInt32(linha[("IRRIGACAO_AQUICULTURA")]);

@@ -56,7 +56,7 @@ namespace dalmera.DAL.Persistencia
                     }
                     vAND += " OR ( "; // Início do OR
                     vAND += "        NFTRANSICAO.FLGST = ?FLGST AND ";
-                    vAND += "         NFTRANSICAO.MESANO_REF <> DATE_FORMAT(DATAST,'%Y%M') AND ";
+                    vAND += "         NFTRANSICAO.MESANO_REF <> DATE_FORMAT(DATAST,'%Y%m') AND ";
                     vAND += "         NFTRANSICAO.DATAST BETWEEN ?DATAINICIAL AND ?DATAFINAL ";
                     vAND += "   )";  // Fim do OR
                     vAND += " )";

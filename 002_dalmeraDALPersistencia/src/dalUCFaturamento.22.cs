@@ -30,7 +30,7 @@ namespace dalmera.DAL.Persistencia
                 #endregion
 
                 #region Select Máximo
-                vFILTER += "MAX(UNID_ID) AS UNID_ID ";
+                vFILTER += "IFNULL(MAX(UNID_ID), 0) AS UNID_ID ";
                 vINNERJOIN = " ";
                 vORDERBY = " ";
                 vAND = " ";

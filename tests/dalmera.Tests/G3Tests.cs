@@ -183,6 +183,8 @@ namespace dalmera.Tests
             Assert.Equal(new DateTime(2026, 2, 6), recebida.DT_LEIT);
             Assert.Equal(2, repositorio.Select_4(new entidadeLeitmensal { ZONA = "G3G" }).Count);
             Assert.Equal(1, repositorio.SelectCountRotaRecebida(new entidadeLeitmensal { ZONA = "G3G" }).Single().UNID_ID);
+            repositorio.Update_4(new entidadeLeitmensal { ZONA = "G3G", LIVRO = "01", CONTA = "001", UNID_ID = 930601, MEDIA_CRITICA = true });
+            Assert.Equal(930601, repositorio.Select_7(new entidadeLeitmensal { ROTA = "9361" }).Single().UNID_ID);
 
             repositorio.Delete_2(new entidadeLeitmensal { ROTA_INICIAL = "9361", ROTA_FINAL = "9362" });
             Assert.Empty(repositorio.Select_3(new entidadeLeitmensal { ZONA = "G3G" }));

@@ -72,6 +72,10 @@ namespace dalmera.Tests
             Assert.Equal(910100d, lida.CANCELADA_NUMNF);
             Assert.Equal(new DateTime(2091, 2, 10), lida.DATAVENC);
 
+            nf.VALORLIQ = 150.5;
+            repo.Update_2(nf);
+            Assert.Equal(150.5, repo.Select(NfDados.Filtro(209101)).Single().VALORLIQ);
+
             nf.FLGST = "c"; nf.MOTIVOCANC = "erro de leitura"; nf.DATAST = new DateTime(2091, 2, 1); nf.ANOMES_CANCELAMENTO = "209102";
             repo.Update(nf);
             lida = repo.Select(NfDados.Filtro(209101)).Single();
@@ -100,6 +104,8 @@ namespace dalmera.Tests
             Assert.Equal("ABC", linha["CODHASH"]);
             Assert.Equal(10.5, Convert.ToDouble(linha["VALORTOT"]));
             Assert.Equal("N", linha["FLGMEDFAT"]);
+
+            Assert.Single(new dalNfTransicao().Select_7(t).Rows);
         }
     }
 
@@ -116,6 +122,12 @@ namespace dalmera.Tests
         [Fact]
         public void Insert_takes_the_next_UNID_ID_and_Select_2_finds_the_unit()
         {
+            NfDados.Sql("DELETE FROM UC_FATURAMENTO");
+            var primeira = Uc("913", "Primeira", "B");
+            primeira.CONTA = "000002";
+            new dalUCFaturamento().Insert(primeira);
+            Assert.Equal(1, primeira.UNID_ID);
+
             NfDados.Sql("INSERT INTO UC_FATURAMENTO (UNID_ID, ZONA, LIVRO, CONTA, NOME) VALUES (913000, '913', '02', '000001', 'SEMENTE')");
             var uc = Uc("913", "Maria da Silva", "B");
             new dalUCFaturamento().Insert(uc);
@@ -126,6 +138,18 @@ namespace dalmera.Tests
             DataRow linha = new dalUCFaturamento().Select_2(filtro).Rows.Cast<DataRow>().Single();
             Assert.Equal(uc.UNID_ID, Convert.ToInt32(linha["UNID_ID"]));
             Assert.Equal("MARIA DA SILVA", linha["NOME"]);
+        }
+
+        [Fact]
+        public void Select_20_gives_the_average_consumption_of_the_months_before_ANO_MES()
+        {
+            NfDados.Sql("INSERT INTO UC_FATURAMENTO (UNID_ID, CONS_ID, ZONA, LIVRO, CONTA, ROTA, DATA_LIGACAO) VALUES (913101, 913101, '913', '03', '000001', '9131', '2020-01-01')");
+            NfDados.Sql("INSERT INTO CONSUMOS (UNID_ID, CONS_ID, MESANO0, CONSUMO0, MESANO1, CONSUMO1, MESANO2, CONSUMO2) VALUES (913101, 913101, '02/2026', '300', '01/2026', '150', '12/2025', '140')");
+            var filtro = NfDados.Nova<entidadeUCFaturamento>();
+            filtro.ROTA = "9131"; filtro.ANO_MES = "202602"; filtro.DATALIGACAO = "2026-12-31";
+
+            DataRow linha = new dalUCFaturamento().Select_20(filtro).Rows.Cast<DataRow>().Single();
+            Assert.Equal(145d, Convert.ToDouble(linha["MediaConsumoMensal"]));
         }
 
         [Fact]
@@ -238,6 +262,19 @@ namespace dalmera.Tests
             var umaNf = NfDados.Nova<entidadeNf>();
             umaNf.NUMNF = 910601; umaNf.MESANO = "01/2091";
             Assert.Equal(910601d, Convert.ToDouble(new repositorioNf().SelectOthersTables_18(umaNf).Rows.Cast<DataRow>().Single()["NUMNF"]));
+        }
+
+        [Fact]
+        public void Select_10_sums_the_value_of_the_item_per_month_leaving_out_the_given_status()
+        {
+            NfDados.Sql("INSERT INTO NF (NUMNF, MESANO_REF, GRUPO, UNID_ID, FLGST, ITENSSERV) VALUES " +
+                        "(910801, 209108, 'B', 910801, 'N', '0101;10.5|0202;3.25|'), (910802, 209108, 'B', 910801, 'N', '0202;1.75|'), (910803, 209108, 'B', 910801, 'C', '0202;100|')");
+            var nf = NfDados.Nova<entidadeNf>();
+            nf.ITENSSERV = "0202"; nf.GRUPO = "B"; nf.FLGST = "C"; nf.UNID_ID = 910801; nf.MESANO_REF = 12;
+
+            DataRow linha = new dalNf().Select_10(nf).Rows.Cast<DataRow>().Single();
+            Assert.Equal(209108, Convert.ToInt32(linha["MESANO_REF"]));
+            Assert.Equal(5d, Convert.ToDouble(linha["ITENSSERV"]));
         }
 
         [Fact]
