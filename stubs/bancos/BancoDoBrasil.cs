@@ -39,7 +39,7 @@ namespace dalmera.Stubs.Bancos
 
             if (servidor.ClienteDoToken("bb", pedido) == null)
             {
-                return new Resposta(401, string.Empty);
+                return Erro(401, "Token de acesso inválido ou expirado");
             }
 
             if (string.IsNullOrEmpty(pedido.Query["gw-dev-app-key"]))

@@ -38,7 +38,7 @@ namespace dalmera.Stubs.Bancos
 
             if (servidor.ClienteDoToken("caixa", pedido) == null || string.IsNullOrEmpty(pedido.Cabecalhos["apikey"]))
             {
-                return new Resposta(401, string.Empty);
+                return Erro(401, "Token de acesso ou apikey inválidos");
             }
 
             if (pedido.Casa("POST beneficiarios/*/boletos"))
@@ -67,7 +67,11 @@ namespace dalmera.Stubs.Bancos
                     return Erro(404, "Título não encontrado");
                 }
 
-                return Resposta.Json(200, new { dados_titulo = boleto });
+                return Resposta.Json(200, new
+                {
+                    dados_cadastrais = boleto,
+                    dados_complementares = new { nosso_numero = boleto["nosso_numero"], codigo_barras = boleto["codigo_barras"], linha_digitavel = boleto["linha_digitavel"], url = boleto["url"] }
+                });
             }
 
             return Erro(404, "Recurso não encontrado");
@@ -94,6 +98,7 @@ namespace dalmera.Stubs.Bancos
             }
 
             string codigoBarras = Cobranca.CodigoBarras("104", vencimento, valor, Cobranca.CampoLivre(beneficiario.PadLeft(7, '0'), nossoNumero.ToString().Substring(2), "4"));
+            string linhaDigitavel = Cobranca.LinhaDigitavel(codigoBarras).Replace(".", "").Replace(" ", "");
             string localizacao = $"pix.caixa.gov.br/qr/v2/{beneficiario}{nossoNumero}";
 
             boletos[beneficiario + "/" + nossoNumero] = new JObject
@@ -103,7 +108,14 @@ namespace dalmera.Stubs.Bancos
                 ["data_vencimento"] = dados["data_vencimento"],
                 ["valor"] = valor,
                 ["situacao"] = "EM ABERTO",
-                ["pagador"] = dados["pagador"]
+                ["pagador"] = new JObject
+                {
+                    ["pessoa_fisica"] = new JObject { ["cpf"] = long.Parse(new string(((string)dados["pagador"]["cpf_cnpj"]).Where(char.IsDigit).ToArray())), ["nome"] = dados["pagador"]["nome"] },
+                    ["endereco"] = dados["pagador"]["endereco"]
+                },
+                ["codigo_barras"] = codigoBarras,
+                ["linha_digitavel"] = linhaDigitavel,
+                ["url"] = "https://" + localizacao
             };
 
             return Resposta.Json(200, new
@@ -114,7 +126,7 @@ namespace dalmera.Stubs.Bancos
                 {
                     nosso_numero = nossoNumero,
                     codigo_barras = codigoBarras,
-                    linha_digitavel = Cobranca.LinhaDigitavel(codigoBarras).Replace(".", "").Replace(" ", ""),
+                    linha_digitavel = linhaDigitavel,
                     url = "https://" + localizacao,
                     qrcode = Cobranca.BrCode(localizacao, valor, "BENEFICIARIO " + beneficiario, "BRASILIA")
                 }

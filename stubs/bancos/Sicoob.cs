@@ -45,7 +45,7 @@ namespace dalmera.Stubs.Bancos
 
             if (cliente == null || cliente != pedido.Cabecalhos["client_id"])
             {
-                return new Resposta(401, string.Empty);
+                return Erro(401, "Token de acesso inválido ou expirado");
             }
 
             if (pedido.Casa("POST cobranca-bancaria/v3/boletos")) return IncluirBoleto(pedido.Json());
@@ -147,7 +147,21 @@ namespace dalmera.Stubs.Bancos
 
             string campo = tipo == 1 ? "dataRegistro" : tipo == 6 ? "dataBaixa" : null;
             JArray registros = new JArray(boletos.Values.Where(b => campo != null && b[campo] != null && (long)b["numeroCliente"] == (long)corpo["numeroCliente"]
-                && DateTime.Parse((string)b[campo]) >= inicio && DateTime.Parse((string)b[campo]) <= fim).Select(b => b.DeepClone()));
+                && DateTime.Parse((string)b[campo]) >= inicio && DateTime.Parse((string)b[campo]) <= fim).Select(b => new JObject
+                {
+                    ["siglaMovimento"] = tipo == 1 ? "ENTRADA" : "BAIXA",
+                    ["dataInicioMovimento"] = corpo["dataInicial"],
+                    ["dataFimMovimento"] = corpo["dataFinal"],
+                    ["numeroCliente"] = b["numeroCliente"],
+                    ["modalidade"] = (int?)b["codigoModalidade"] ?? 0,
+                    ["numeroTitulo"] = b["nossoNumero"],
+                    ["seuNumero"] = b["seuNumero"],
+                    ["dataVencimentoTitulo"] = b["dataVencimento"],
+                    ["valorTitulo"] = b["valor"],
+                    ["codigoBarras"] = b["codigoBarras"],
+                    ["qrCode"] = b["qrCode"],
+                    [tipo == 1 ? "dataMovimentoEntrada" : "dataMovimentoLiquidacao"] = b[campo]
+                }));
 
             solicitacoes.Add(new JObject { ["numeroCliente"] = corpo["numeroCliente"], ["registros"] = registros });
 

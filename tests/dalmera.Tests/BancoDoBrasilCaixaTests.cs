@@ -4,6 +4,7 @@ using System.Text;
 using dalmera.BLL.RegraNegocio;
 using dalmera.ENTIDADE;
 using dalmera.Stubs.Bancos;
+using Newtonsoft.Json;
 using Xunit;
 
 namespace dalmera.Tests
@@ -37,10 +38,10 @@ namespace dalmera.Tests
             };
         }
 
-        // The file ListarBoletos writes at caminhoArquivo + "\" + the name it returns
+        // The file ListarBoletos writes in the folder caminhoArquivo under the name it returns
         private string Arquivo(string caminho, string nome)
         {
-            return File.ReadAllText(caminho + @"\" + nome);
+            return File.ReadAllText(Path.Combine(caminho, nome));
         }
 
         private entidadeIncluirBoletosBancoDoBrasil IncluirBB(regraNegocioBancoDoBrasil bb, string token, string numero, string indicadorPix)
@@ -64,7 +65,7 @@ namespace dalmera.Tests
             Assert.Contains("5406150.75", incluido.QRCODEURL);
             Assert.Contains("BB" + numero, incluido.QRCODEURL);
 
-            string caminho = Path.Combine(pasta, "bb");
+            string caminho = pasta;
             string nome = bb.ListarBoletos(url + "/bb", token, "chave-app", "A", 1234, 56789, caminho);
             Assert.StartsWith("JSON_EMSER_BOLETO_", nome);
             Assert.Contains("\"numeroBoletoBB\":\"" + numero + "\"", Arquivo(caminho, nome));
@@ -101,7 +102,7 @@ namespace dalmera.Tests
             string numero = "0003128557" + "0000004712";
             string token = bb.GerarToken(url + "/bb/oauth/token", Convert.ToBase64String(Encoding.UTF8.GetBytes("cliente-bb:segredo")));
 
-            // credentials refused: no token; a request without a token: the bank answers 401 with an empty body
+            // credentials refused: no token; a request without a token: the bank answers 401
             Assert.Equal(string.Empty, bb.GerarToken(url + "/bb/oauth/token", string.Empty));
             Assert.Equal("Problema ao gerar o Boleto do Banco do Brasil", IncluirBB(bb, "sem-token", numero, "S").MENSAGEM);
             // a boleto registered without Pix has no qrCode
@@ -114,6 +115,7 @@ namespace dalmera.Tests
             var baixa = bb.BaixarBoleto(url + "/bb", token, "chave-app", "0003128557" + "0000009999", 3128557);
             Assert.Equal(401, baixa.STATUS);
             Assert.Equal("NÃO OK - boleto não baixado com sucesso", baixa.MENSAGEM);
+            Assert.Equal("NÃO OK - boleto não baixado com sucesso", bb.BaixarBoleto(url + "/bb", "sem-token", "chave-app", numero, 3128557).MENSAGEM);
         }
 
         [Fact]
@@ -130,10 +132,16 @@ namespace dalmera.Tests
             Assert.Matches("^[0-9]{47}$", incluido.LINHADIGITAVEL);
             Assert.Contains("540589.90", incluido.QRCODEURL);
 
-            string caminho = Path.Combine(pasta, "caixa");
+            string caminho = pasta;
             string nome = caixa.ListarBoletos(url + "/caixa", token, "chave-api", 123456, 14000000000004711, caminho);
             Assert.StartsWith("JSON_BOLETO_CAIXA_14000000000004711_", nome);
-            Assert.Contains("\"situacao\":\"EM ABERTO\"", Arquivo(caminho, nome));
+            var retorno = JsonConvert.DeserializeObject<entidadeArquivoRetornoCaixaEconomica>(Arquivo(caminho, nome));
+            Assert.Equal(14000000000004711, retorno.dados_cadastrais.nosso_numero);
+            Assert.Equal(89.9, retorno.dados_cadastrais.valor);
+            Assert.Equal("EM ABERTO", retorno.dados_cadastrais.situacao);
+            Assert.Equal(12345678909, retorno.dados_cadastrais.pagador.pessoa_fisica.cpf);
+            Assert.Equal(incluido.CODIGOBARRANUMERICO, retorno.dados_complementares.codigo_barras);
+            Assert.Equal(incluido.LINHADIGITAVEL, retorno.dados_complementares.linha_digitavel);
 
             var baixado = caixa.BaixarBoleto(url + "/caixa", token, "chave-api", 123456, 14000000000004711);
             Assert.Equal(200, baixado.STATUS);
@@ -150,6 +158,9 @@ namespace dalmera.Tests
             Assert.Equal(string.Empty, caixa.GerarToken(url + "/caixa/token", "cliente-caixa", string.Empty, "cobranca.boletos"));
             // no token: empty answer
             Assert.Equal("Problema ao gerar o Boleto do Caixa Economica", caixa.IncluirBoleto(url + "/caixa", "sem-token", "chave-api", 123456, "12345678000199", "4712", Boleto(89.9m)).MENSAGEM);
+            // the same document twice: the bank refuses the second
+            Assert.Equal(string.Empty, caixa.IncluirBoleto(url + "/caixa", token, "chave-api", 123456, "12345678000199", "4713", Boleto(89.9m)).MENSAGEM);
+            Assert.Equal("Problema ao gerar o Boleto do Caixa Economica", caixa.IncluirBoleto(url + "/caixa", token, "chave-api", 123456, "12345678000199", "4713", Boleto(89.9m)).MENSAGEM);
             // "erros" for a boleto the bank doesn't have: no file
             Assert.Equal(string.Empty, caixa.ListarBoletos(url + "/caixa", token, "chave-api", 123456, 14000000000004712, Path.Combine(pasta, "caixa")));
             var baixa = caixa.BaixarBoleto(url + "/caixa", token, "chave-api", 123456, 14000000000004712);

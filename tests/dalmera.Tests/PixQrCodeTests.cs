@@ -150,7 +150,7 @@ namespace dalmera.Tests
             string caminho = new regraNegocioQRCODE().CaminhoLogomarcaEmpresa(pastaLogo, Png(120, 90, Color.Green), 64, 48, "usuario");
 
             Assert.False(File.Exists(antigo));
-            Assert.EndsWith("usuario_logo.png", caminho);
+            Assert.Equal(Path.Combine(pastaLogo, "usuario_logo.png"), caminho);
             using (var redimensionada = new Bitmap(caminho))
                 Assert.Equal(new Size(64, 48), redimensionada.Size);
             using (var original = new Bitmap(caminho.Replace("_logo.png", "_logo_original.png")))

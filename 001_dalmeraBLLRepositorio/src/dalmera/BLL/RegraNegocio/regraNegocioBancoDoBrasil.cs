@@ -151,7 +151,7 @@ namespace dalmera.BLL.RegraNegocio
                 if (!string.IsNullOrEmpty(jsonFileName))
                 {
                     string monthName = indicadorSituacao == "A" ? $"JSON_EMSER_BOLETO_{DateTime.Now.Millisecond}{DateTime.Now.Minute}{DateTime.Now.Hour}{DateTime.Now.Year}{DateTime.Now.Month}{DateTime.Now.Day}.json" : $"JSON_BOLETO_{DateTime.Now.Millisecond}{DateTime.Now.Minute}{DateTime.Now.Hour}{DateTime.Now.Year}{DateTime.Now.Month}{DateTime.Now.Day}.json";
-                    string fileCaminhoAbsoluto = caminhoArquivo + @"\" + monthName;
+                    string fileCaminhoAbsoluto = Path.Combine(caminhoArquivo, monthName);
 
                     if (!File.Exists(fileCaminhoAbsoluto))
                     {

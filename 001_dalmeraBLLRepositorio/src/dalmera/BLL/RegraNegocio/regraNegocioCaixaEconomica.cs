@@ -106,7 +106,7 @@ namespace dalmera.BLL.RegraNegocio
                 if (!string.IsNullOrEmpty(Mensagem))
                 {
                     nameJsonFile = $"JSON_BOLETO_CAIXA_{nossoNumero}_" + $"{DateTime.Now.Millisecond}{DateTime.Now.Minute}{DateTime.Now.Hour}{DateTime.Now.Year}{DateTime.Now.Month}{DateTime.Now.Day}" + ".json";
-                    var caminhoArquivoJson = $"{caminhoArquivo}\\{nameJsonFile}";
+                    var caminhoArquivoJson = Path.Combine(caminhoArquivo, nameJsonFile);
                     if (!File.Exists(caminhoArquivoJson))
                     {
                         using (StreamWriter sw = File.CreateText(caminhoArquivoJson))

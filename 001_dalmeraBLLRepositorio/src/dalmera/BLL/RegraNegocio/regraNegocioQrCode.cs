@@ -126,8 +126,8 @@ namespace dalmera.BLL.RegraNegocio
             foreach (FileInfo file in dirInfo.GetFiles())
                 file.Delete();
 
-            string caminhoLogomarcaOriginal = caminhoLogoEmpresa + "\\" + nameUsuario + "_logo_original.png";
-            string caminhoLogomarca = caminhoLogoEmpresa + "\\" + nameUsuario + "_logo.png";
+            string caminhoLogomarcaOriginal = Path.Combine(caminhoLogoEmpresa, nameUsuario + "_logo_original.png");
+            string caminhoLogomarca = Path.Combine(caminhoLogoEmpresa, nameUsuario + "_logo.png");
 
             using (Image img = Image.FromStream(new MemoryStream(byteImage)))
             {

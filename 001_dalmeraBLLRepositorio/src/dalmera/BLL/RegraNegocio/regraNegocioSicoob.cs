@@ -409,7 +409,7 @@ namespace dalmera.BLL.RegraNegocio
                 if (!string.IsNullOrEmpty(conteudoResultado))
                 {
                     var nomeArquivo = $"JSON_PIX_{DateTime.Now.Millisecond}{DateTime.Now.Minute}{DateTime.Now.Hour}{DateTime.Now.Year}{DateTime.Now.Month}{DateTime.Now.Day}.json";
-                    var arquivo = $"{caminhoArquivo}\\{nomeArquivo}";
+                    var arquivo = Path.Combine(caminhoArquivo, nomeArquivo);
 
                     if (!File.Exists(arquivo))
                     {

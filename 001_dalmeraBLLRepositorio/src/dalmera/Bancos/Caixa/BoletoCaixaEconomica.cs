@@ -51,7 +51,7 @@ namespace dalmera.Bancos.Caixa
                 throw;
             }
 
-            return json;
+            return (int)status >= 200 && (int)status < 300 ? json : string.Empty;
         }
 
         public string BaixarBoleto(string url, string token, string apiKey, int idBeneficiario, long nossoNumero)
