@@ -73,8 +73,8 @@ namespace dalmera.DAL.Persistencia
 
                     vAND += " OR ( ";
                     vAND += "        NF.FLGST = ?FLGST AND ";
-                    vAND += "         NF.MESANO_REF <> DATE_FORMAT(DATAST,'%Y%M') AND ";
-                    vAND += "         NF.DATAST BETWEEN DATE_FORMAT(?DATAINICIAL,'%Y%M%D') AND DATE_FORMAT(?DATAFINAL,'%Y%M%D') ";
+                    vAND += "         NF.MESANO_REF <> DATE_FORMAT(DATAST,'%Y%m') AND ";
+                    vAND += "         NF.DATAST BETWEEN DATE_FORMAT(?DATAINICIAL,'%Y%m%d') AND DATE_FORMAT(?DATAFINAL,'%Y%m%d') ";
                     vAND += "   )";
                     vAND += " )";
 

@@ -278,6 +278,20 @@ namespace dalmera.Tests
         }
 
         [Fact]
+        public void SelectOthersTables_2_brings_the_months_and_the_invoices_whose_status_was_set_within_the_dates()
+        {
+            NfDados.Sql("INSERT INTO NF (NUMNF, MESANO_REF, ZONA, FLGST, DATAST, ITENSSERV) VALUES " +
+                        "(910901, 209109, '918', 'N', NULL, ''), (910902, 209108, '918', 'P', '2091-09-12', ''), " +
+                        "(910903, 209108, '918', 'P', '2091-10-02', ''), (910904, 209107, '918', 'N', NULL, '')");
+            var nf = NfDados.Nova<entidadeNf>();
+            nf.ZONA = "'918'"; nf.MESANOINI = "209109"; nf.MESANOFIM = "209109"; nf.FLGST = "P";
+            nf.DATAINICIAL = new DateTime(2091, 9, 1); nf.DATAFINAL = new DateTime(2091, 9, 30);
+
+            var numeros = new dalNf().SelectOthersTables_2(nf).Rows.Cast<DataRow>().Select(r => Convert.ToDouble(r["NUMNF"])).OrderBy(x => x);
+            Assert.Equal(new[] { 910901d, 910902d }, numeros);
+        }
+
+        [Fact]
         public void Execute_NF3e_clears_only_the_month_of_its_group_table()
         {
             NfDados.Sql("INSERT INTO TEMP_FATURA_NF3E_A (ANOMES_FAT) VALUES ('209107'), ('209108')");
