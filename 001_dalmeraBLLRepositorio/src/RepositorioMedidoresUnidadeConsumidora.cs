@@ -67,8 +67,8 @@ namespace dalmera.BLL.Repositorio
                         objMedidoresUnidadeConsumidora.entidadeSITUACAO.DESCRICAO = dr["DESCRICAO_SITUACAO"].ToString();
 
 
-                    if (!Convert.IsDBNull(dr["ID"]))
-                        objMedidoresUnidadeConsumidora.entidadeUNIDADECONSUMIDORA.ID = Convert.ToInt32(dr["ID"]);
+                    if (!Convert.IsDBNull(dr["IDUNIDADE_CONSUMIDORA"]))
+                        objMedidoresUnidadeConsumidora.entidadeUNIDADECONSUMIDORA.ID = Convert.ToInt32(dr["IDUNIDADE_CONSUMIDORA"]);
 
                     if (!Convert.IsDBNull(dr["GRUPO"]))
                         objMedidoresUnidadeConsumidora.entidadeUNIDADECONSUMIDORA.GRUPO = dr["GRUPO"].ToString();
