@@ -14,7 +14,7 @@ namespace dalmera.BLL.RegraNegocio
         {
             try
             {
-                byte[] textoParaBytes = Encoding.ASCII.GetBytes(texto);
+                byte[] textoParaBytes = Encoding.UTF8.GetBytes(texto);
                 string base64 = System.Convert.ToBase64String(textoParaBytes);
 
                 return base64;
@@ -35,7 +35,7 @@ namespace dalmera.BLL.RegraNegocio
             try
             {
                 byte[] textoParaBytes = System.Convert.FromBase64String(dados);
-                string textoOriginal = Encoding.ASCII.GetString(textoParaBytes);
+                string textoOriginal = Encoding.UTF8.GetString(textoParaBytes);
                 return textoOriginal;
             }
             catch (Exception)
