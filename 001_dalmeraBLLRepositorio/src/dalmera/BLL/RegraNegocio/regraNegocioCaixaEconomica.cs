@@ -41,7 +41,7 @@ namespace dalmera.BLL.RegraNegocio
                 if (Mensagem != string.Empty)
                 {
                     incluirBoletosResult = JsonConvert.DeserializeObject<IncluirBoletosResult>(Mensagem);
-                    if (incluirBoletosResult.dados_complementares.qrcode != null)
+                    if (incluirBoletosResult?.dados_complementares?.qrcode != null)
                     {
                         entidadeIncluirBoletosCaixaEconomica.MENSAGEM = string.Empty;
                         entidadeIncluirBoletosCaixaEconomica.CODIGOBARRANUMERICO = incluirBoletosResult.dados_complementares.codigo_barras;
