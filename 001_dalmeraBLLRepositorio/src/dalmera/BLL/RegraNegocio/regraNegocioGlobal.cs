@@ -49,7 +49,7 @@ namespace dalmera.BLL.RegraNegocio
 
         private static object GetValueByDataType(Type propertyType, object o)
         {
-            if (o.ToString() == "null")
+            if (o.ToString() == "null" || (o == DBNull.Value && (propertyType == typeof(System.Guid) || Nullable.GetUnderlyingType(propertyType) != null)))
             {
                 return null;
             }
@@ -62,11 +62,11 @@ namespace dalmera.BLL.RegraNegocio
             {
                 return Convert.ToInt32(Convert.ToString(o) == "" ? null : o);
             }
-            else if (propertyType == typeof(Decimal))
+            else if (propertyType == typeof(Decimal) || propertyType == typeof(Decimal?))
             {
                 return Convert.ToDecimal(Convert.ToString(o) == "" ? null : o);
             }
-            else if (propertyType == typeof(Int64))
+            else if (propertyType == typeof(Int64) || propertyType == typeof(Int64?))
             {
                 return Convert.ToInt64(Convert.ToString(o) == "" ? null : o);
             }
