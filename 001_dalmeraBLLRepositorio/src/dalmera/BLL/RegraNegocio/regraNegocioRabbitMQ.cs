@@ -67,8 +67,9 @@ namespace dalmera.BLL.RegraNegocio
 
                     channel.BasicAck(ea.DeliveryTag, false);
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    System.Diagnostics.Trace.TraceError(ex.ToString());
                     channel.BasicNack(ea.DeliveryTag, false, false);
                 }
             };
