@@ -144,7 +144,7 @@ namespace dalmera.BLL.RegraNegocio
 
                     
                     
-                    if (!string.IsNullOrEmpty(consultarBoleto.resultado.situacaoBoleto))
+                    if (!string.IsNullOrEmpty(consultarBoleto?.resultado?.situacaoBoleto))
                     {
                         entidadeRetorno.MENSAGEM = string.Empty;
                         entidadeRetorno.SITUACAOBOLETO = consultarBoleto.resultado.situacaoBoleto;
