@@ -25,7 +25,7 @@ namespace dalmera.Bancos.Sicoob
                     $"grant_type=client_credentials&client_id={Uri.EscapeDataString(clientId)}&scope={Uri.EscapeDataString(typeScope)}",
                     "application/x-www-form-urlencoded", new X509Certificate2(path, certificadoSenha), out status,
                     (remetente, certificado, cadeia, erros) => erros == SslPolicyErrors.None
-                        || cadeia.ChainElements.Cast<X509ChainElement>().Any(elemento => elemento.Certificate.Thumbprint == confiavel.Thumbprint));
+                        || (erros == SslPolicyErrors.RemoteCertificateChainErrors && CadeiaChegaAoConfiavel(certificado, confiavel)));
             }
             catch (Exception)
             {
@@ -33,6 +33,17 @@ namespace dalmera.Bancos.Sicoob
             }
 
             return RequisicaoHttp.LerAccessToken(json);
+        }
+
+        private static bool CadeiaChegaAoConfiavel(X509Certificate certificado, X509Certificate2 confiavel)
+        {
+            X509Chain cadeia = new X509Chain();
+            cadeia.ChainPolicy.RevocationMode = X509RevocationMode.NoCheck;
+            cadeia.ChainPolicy.VerificationFlags = X509VerificationFlags.AllowUnknownCertificateAuthority;
+            cadeia.ChainPolicy.ExtraStore.Add(confiavel);
+            if (!cadeia.Build(new X509Certificate2(certificado)))
+                return false;
+            return cadeia.ChainElements.Cast<X509ChainElement>().Any(elemento => elemento.Certificate.Thumbprint == confiavel.Thumbprint);
         }
     }
 }
