@@ -85,6 +85,7 @@ namespace dalmera.BLL.Repositorio
 
                 foreach (DataRow item in _DataTable.Rows)
                 {
+                    objConfiguracoes = new entidadeConfiguracoes();
                     if (!Convert.IsDBNull(item["TIPO"])) objConfiguracoes.TIPO = (item["TIPO"]).ToString();
                     if (!Convert.IsDBNull(item["VALOR"])) objConfiguracoes.VALOR = (item["VALOR"]).ToString();
 
@@ -135,6 +136,7 @@ namespace dalmera.BLL.Repositorio
 
                 foreach (DataRow item in _DataTable.Rows)
                 {
+                    objConfiguracoes = new entidadeConfiguracoes();
                     if (!Convert.IsDBNull(item["TIPO"])) objConfiguracoes.TIPO = (item["TIPO"]).ToString();
                     if (!Convert.IsDBNull(item["VALOR"])) objConfiguracoes.VALOR = (item["VALOR"]).ToString();
 
