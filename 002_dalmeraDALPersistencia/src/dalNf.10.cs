@@ -80,7 +80,13 @@ namespace dalmera.DAL.Persistencia
 
                     if (objNf.ZONA != "")
                     {
-                        vAND += " AND NF.ZONA IN ( " + objNf.ZONA + " ) ";
+                        string[] vZONAS = objNf.ZONA.Split(',');
+                        string vZONAIN = "";
+                        for (int i = 0; i < vZONAS.Length; i++)
+                        {
+                            vZONAIN += (i > 0 ? ", " : "") + "?ZONA" + i;
+                        }
+                        vAND += " AND NF.ZONA IN ( " + vZONAIN + " ) ";
                     }
                     if (objNf.GRUPO != "")
                     {
@@ -145,6 +151,11 @@ namespace dalmera.DAL.Persistencia
                     if (objNf.ZONA != "")
                     {
                         cmd.Parameters.AddWithValue("?ZONA", objNf.ZONA);
+                        string[] vZONAS = objNf.ZONA.Split(',');
+                        for (int i = 0; i < vZONAS.Length; i++)
+                        {
+                            cmd.Parameters.AddWithValue("?ZONA" + i, vZONAS[i].Trim().Trim('\'', '"'));
+                        }
                     }
                     cmd.Parameters.AddWithValue("?FLGST", objNf.FLGST);
 
