@@ -226,7 +226,7 @@ namespace dalmera.DAL.Persistencia
                     vFILTER += "       RESERVA.MESANO  RESERVA_MESANO, ";
                     vFILTER += "       RESERVA.DATARES RESERVA_DATARES ";
                     vINNERJOIN += "        LEFT JOIN RESERVA ";
-                    vINNERJOIN += "               ON((RESERVA.NUMNF = NF.NUMNF AND RESERVA.MESANO = NF.MESANO AND  DATE_FORMAT( RESERVA.DATARES, '%d/%m/%Y' ) <=  ?DATARESLIMITE ))";
+                    vINNERJOIN += "               ON((RESERVA.NUMNF = NF.NUMNF AND RESERVA.MESANO = NF.MESANO AND  DATE_FORMAT( RESERVA.DATARES, '%Y-%m-%d' ) <=  ?DATARESLIMITE ))";
                     vORDERBY = " ";
                     if (objNf.FLGST == "P")
                     {
@@ -255,7 +255,7 @@ namespace dalmera.DAL.Persistencia
                     //Cria comando para executar a Query.
                     oMySqlCommand = new MySqlCommand(QuerySelect);
                     oMySqlCommand.CommandTimeout = 3600;
-                    oMySqlCommand.Parameters.AddWithValue("?DATARESLIMITE", objNf.DATAFINAL.ToString("dd/MM/yyyy"));
+                    oMySqlCommand.Parameters.AddWithValue("?DATARESLIMITE", objNf.DATAFINAL.ToString("yyyy-MM-dd"));
                     if (objNf.FLGST == "P")
                     {
 
@@ -420,12 +420,12 @@ namespace dalmera.DAL.Persistencia
                     vORDERBY = " ";
 
                     vAND += " AND (FLGST <> ?FLGST OR ";
-                    vAND += "        ( (FLGST = ?FLGST AND DATE_FORMAT(NF.DATAST, '%d/%m/%Y' )   >  DATE_FORMAT(?DATASTFIM, '%d/%m/%Y' )) ";
-                    vAND += "        OR (FLGST = ?FLGST AND MESANO_REF <> REPLACE(LEFT(DATAST, 7),'-','') AND DATE_FORMAT(NF.DATAST, '%d/%m/%Y' ) BETWEEN DATE_FORMAT(?DATASTINI, '%d/%m/%Y' ) AND DATE_FORMAT(?DATASTFIM, '%d/%m/%Y' ))";
+                    vAND += "        ( (FLGST = ?FLGST AND DATE_FORMAT(NF.DATAST, '%Y-%m-%d' )   >  DATE_FORMAT(?DATASTFIM, '%Y-%m-%d' )) ";
+                    vAND += "        OR (FLGST = ?FLGST AND MESANO_REF <> REPLACE(LEFT(DATAST, 7),'-','') AND DATE_FORMAT(NF.DATAST, '%Y-%m-%d' ) BETWEEN DATE_FORMAT(?DATASTINI, '%Y-%m-%d' ) AND DATE_FORMAT(?DATASTFIM, '%Y-%m-%d' ))";
                     vAND += "         )";
                     vAND += "        )";
                     vAND += "   AND MESANO_REF <= ?MESANO_REF ";
-                    vAND += "   AND ( DATE_FORMAT(NF.DATAPAG, '%d/%m/%Y' ) > DATE_FORMAT(?DATAPAGFIM, '%d/%m/%Y' ) OR DATE_FORMAT(NF.DATAPAG, '%d/%m/%Y' ) = DATE_FORMAT('0000-00-00', '%d/%m/%Y' )) ";
+                    vAND += "   AND ( DATE_FORMAT(NF.DATAPAG, '%Y-%m-%d' ) > DATE_FORMAT(?DATAPAGFIM, '%Y-%m-%d' ) OR DATE_FORMAT(NF.DATAPAG, '%d/%m/%Y' ) = DATE_FORMAT('0000-00-00', '%d/%m/%Y' )) ";
                     vAND += "   AND NOT EXISTS(SELECT * ";
                     vAND += "                    FROM RESERVA ";
                     vAND += "                   WHERE 1 = 1  ";
@@ -434,7 +434,7 @@ namespace dalmera.DAL.Persistencia
                     vAND += "                     AND RESERVA.ZONA     = NF.ZONA   ";
                     vAND += "                     AND RESERVA.LIVRO    = NF.LIVRO  ";
                     vAND += "                     AND RESERVA.CONTA    = NF.CONTA  ";
-                    vAND += "                     AND RESERVA.DATARES <=  DATE_FORMAT(?DATARESFIM, '%d/%m/%Y' ))";
+                    vAND += "                     AND DATE_FORMAT(RESERVA.DATARES, '%Y-%m-%d' ) <=  DATE_FORMAT(?DATARESFIM, '%Y-%m-%d' ))";
 
                     if (objNf.MICRO_GERACAO == 1 && objNf.MICRO_GERACAO_DISTRIBUIDA == 1)
                     {
