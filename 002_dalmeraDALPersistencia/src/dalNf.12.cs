@@ -39,7 +39,7 @@ namespace dalmera.DAL.Persistencia
                     this.vORDERBY = " ORDER BY NF.TA ASC, NF.CODCLAS ASC, NF.FASE ASC  ";
 
                     this.vAND += " AND (NF.MESANO_REF = ?MESANO_REF  OR ";
-                    this.vAND += "      (NF.FLGST = ?FLGST AND NF.MESANO_REF <> REPLACE(LEFT(NF.DATAST, 7),'-','') AND DATE_FORMAT(NF.DATAST, '%d/%m/%Y' ) BETWEEN ?DATASTINI AND ?DATASTFIM ))" ;
+                    this.vAND += "      (NF.FLGST = ?FLGST AND NF.MESANO_REF <> REPLACE(LEFT(NF.DATAST, 7),'-','') AND DATE(NF.DATAST) BETWEEN STR_TO_DATE(?DATASTINI, '%d/%m/%Y') AND STR_TO_DATE(?DATASTFIM, '%d/%m/%Y') ))" ;
 
                     if (objNf.MICRO_GERACAO_CONVENIO_SEFAZ == 1)
                     {
