@@ -160,13 +160,20 @@ namespace dalmera.DAL.Persistencia
                     cmd.Parameters.AddWithValue("?MESANO_REF", objNf.MESANO_REF);
 
                     gerenciador.IniciarTransacao();
-                    gerenciador.Execute(cmd);
-                    gerenciador.Commit();
+                    try
+                    {
+                        gerenciador.Execute(cmd);
+                        gerenciador.Commit();
+                    }
+                    catch (Exception)
+                    {
+                        gerenciador.Rollback();
+                        throw;
+                    }
                 }
             }
             catch (Exception)
             {
-                gerenciador.Rollback();
                 throw;
             }
             finally
