@@ -120,7 +120,7 @@ namespace dalmera.DAL.Persistencia
                     vAND += "   AND UNID_ID = ?UNID_ID ";
                     vAND += "   AND CONS_ID = ?CONS_ID ";
                     vAND += "   AND TRIM(FLGST) = ''  ";
-                    vAND += "   AND DATE_FORMAT( DATAVENC, '%d/%m/%Y' ) <  ?DATAVENC ";
+                    vAND += "   AND DATAVENC <  ?DATAVENC ";
 
 
                     // PARAMENTROS VARIAVEIS DO SELECT */
