@@ -155,12 +155,22 @@ namespace dalmera.DAL.Persistencia
                         myCommand.Parameters.AddWithValue("?DATAINICIAL", objNfTransicao.DATAINICIAL);
                         myCommand.Parameters.AddWithValue("?DATAFINAL", objNfTransicao.DATAFINAL);
                     }
+                    else
+                    {
+                        myCommand.Parameters.AddWithValue("?DATAINICIAL", DBNull.Value);
+                        myCommand.Parameters.AddWithValue("?DATAFINAL", DBNull.Value);
+                    }
                     if (!String.IsNullOrEmpty(objNfTransicao.MESANOINI) && !String.IsNullOrEmpty(objNfTransicao.MESANOFIM))
                     {
                         myCommand.Parameters.AddWithValue("?MESANOINI", objNfTransicao.MESANOINI);
                         myCommand.Parameters.AddWithValue("?MESANOFIM", objNfTransicao.MESANOFIM);
                     }
-                    if (objNfTransicao.ROTAINI != 0 && objNfTransicao.ROTAFIM != 0)
+                    else
+                    {
+                        myCommand.Parameters.AddWithValue("?MESANOINI", DBNull.Value);
+                        myCommand.Parameters.AddWithValue("?MESANOFIM", DBNull.Value);
+                    }
+                    if (objNfTransicao.ROTA_QUATRO == "1" || objNfTransicao.CADERNO == 1)
                     {
                         myCommand.Parameters.AddWithValue("?ROTAINI", objNfTransicao.ROTAINI);
                         myCommand.Parameters.AddWithValue("?ROTAFIM", objNfTransicao.ROTAFIM);
