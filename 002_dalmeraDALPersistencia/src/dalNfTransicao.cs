@@ -350,6 +350,7 @@ namespace dalmera.DAL.Persistencia
                     this.vFILTER += @"    BANARREC = ?BANARREC, ";
                     this.vFILTER += @"    BANIDENT = ?BANIDENT ";
 
+                    this.vAND += "AND NUMNF = ?NUMNF ";
                     this.vAND += "AND MESANO_REF = ?MESANO_REF ";
                     this.vAND += "AND VALORLIQ = ?VALORLIQ ";
                     this.vAND += "AND (MOBILE = FALSE OR (MOBILE = TRUE AND MOBILE_RETORNO = TRUE)) ";
@@ -362,6 +363,7 @@ namespace dalmera.DAL.Persistencia
                     objCommand.Parameters.AddWithValue("?BANARREC", objNfTransicao.BANARREC);
                     objCommand.Parameters.AddWithValue("?BANIDENT", objNfTransicao.BANIDENT.ToString().ToUpper());
 
+                    objCommand.Parameters.AddWithValue("?NUMNF", objNfTransicao.NUMNF);
                     objCommand.Parameters.AddWithValue("?MESANO_REF", objNfTransicao.MESANO_REF);
                     objCommand.Parameters.AddWithValue("?VALORLIQ", objNfTransicao.VALORLIQ);
 
