@@ -423,7 +423,7 @@ namespace dalmera.DAL.Persistencia
                     //Caso o usuario tenha informado as rotas inicial, filtra pelas rotas informadas
                     if (objUCFaturamento.ROTA != string.Empty)
                     {
-                        vAND += "    AND MID(TRIM(ROTA), 1, 4) IN ( ?ROTA ) ";
+                        vAND += "    AND FIND_IN_SET(MID(TRIM(ROTA), 1, 4), REPLACE(?ROTA, ' ', '')) > 0 ";
                     }
                     #endregion
 
