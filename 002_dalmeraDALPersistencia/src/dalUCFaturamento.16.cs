@@ -314,6 +314,10 @@ namespace dalmera.DAL.Persistencia
                     {
                         vAND += " AND LPAD(LEFT(ROTA, 4), 4,'0') IN (" + MontarListaIn(objUCFaturamento.ROTA, "?ROTA_LISTA", parametrosLista) + ") ";
                     }
+                    if (!string.IsNullOrEmpty(objUCFaturamento.DIAVENC))
+                    {
+                        vAND += " AND DIAVENC = ?DIAVENC ";
+                    }
                     vAND += " AND DATA_LIGACAO <= ?DATALIGACAO";
                     objCommand = new MySqlCommand(QuerySelect);
 
