@@ -319,16 +319,16 @@ namespace dalmera.DAL.Persistencia
                     vFILTER += "IFNULL(UC_FATURAMENTO.NOME,CONSUM.NOME) NOMEUC  ";
 
                     //JOIN
-                    vINNERJOIN += "LEFT JOIN CONSUM ON(UC_FATURAMENTO.ZONA  = ?ZONA ";
-                    vINNERJOIN += "AND    UC_FATURAMENTO.LIVRO = ?LIVRO ";
-                    vINNERJOIN += "AND    UC_FATURAMENTO.CONTA = ?CONTA ";
-                    vINNERJOIN += "AND    UC_FATURAMENTO.CONS_ID = CONSUM.CONSREG) ";
+                    vINNERJOIN += "LEFT JOIN CONSUM ON(UC_FATURAMENTO.CONS_ID = CONSUM.CONSREG) ";
 
                     //ZERA VARIAVEL vORDERBY
                     vORDERBY = " ";
                      
                     //FILTRO
                     vAND += "AND UC_FATURAMENTO.CONS_ID = ?CONS_ID ";
+                    vAND += "AND UC_FATURAMENTO.ZONA  = ?ZONA ";
+                    vAND += "AND UC_FATURAMENTO.LIVRO = ?LIVRO ";
+                    vAND += "AND UC_FATURAMENTO.CONTA = ?CONTA ";
 
                     //SelectBuilder Parametros
                     //select
