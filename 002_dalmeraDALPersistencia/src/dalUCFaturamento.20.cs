@@ -120,6 +120,9 @@ namespace dalmera.DAL.Persistencia
 
                     if (objUCFaturamento.IRRIGACAO_AQUICULTURA == 1) { vAND += " AND UC.IRRIGACAO_AQUICULTURA = 1 "; }
                     #endregion
+                    // só a primeira ordenação montada acima vale
+                    int vSegundoOrderBy = vORDERBY.IndexOf("ORDER BY", vORDERBY.IndexOf("ORDER BY") + 1);
+                    if (vSegundoOrderBy > 0) { vORDERBY = vORDERBY.Substring(0, vSegundoOrderBy); }
 
                     oMySqlCommand = new MySqlCommand(QuerySelect);
                     if (objUCFaturamento.ZONA != string.Empty && objUCFaturamento.ZONA != "000") { oMySqlCommand.Parameters.AddWithValue("?ZONA", objUCFaturamento.ZONA.ToString().ToUpper()); }
