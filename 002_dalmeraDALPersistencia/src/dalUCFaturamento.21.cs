@@ -344,7 +344,10 @@ namespace dalmera.DAL.Persistencia
 
                     vORDERBY = " ";
 
-                    vAND += "   AND ID = ?ID  ";
+                    if(objUCFaturamento.ID != 0)
+                    {
+                        vAND += "   AND ID = ?ID  ";
+                    }
 
                     objMySqlCommand = new MySqlCommand(this.QuerySelect);
 
