@@ -354,7 +354,7 @@ namespace dalmera.DAL.Persistencia
 
                     sqlComm = new MySqlCommand(QueryExecute);
 
-                    sqlComm.Parameters.AddWithValue("?HISTORICO", "'" + objUCFaturamento.HISTORICO.ToString().ToUpper() + "'");
+                    sqlComm.Parameters.AddWithValue("?HISTORICO", objUCFaturamento.HISTORICO.ToString().ToUpper());
 
                     dt = objTrans.GetDataTable(sqlComm);
                 }
