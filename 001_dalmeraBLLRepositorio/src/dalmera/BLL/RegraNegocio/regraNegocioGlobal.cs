@@ -95,7 +95,7 @@ namespace dalmera.BLL.RegraNegocio
         {
             try
             {
-                var textoBytes = Encoding.ASCII.GetBytes(texto);
+                var textoBytes = Encoding.UTF8.GetBytes(texto);
                 var textoString = Convert.ToBase64String(textoBytes);
                 return textoString;
             }
@@ -110,7 +110,7 @@ namespace dalmera.BLL.RegraNegocio
             try
             {
                 byte[] novoArrayBytes = Convert.FromBase64String(dados);
-                string decodificado = Encoding.ASCII.GetString(novoArrayBytes);
+                string decodificado = Encoding.UTF8.GetString(novoArrayBytes);
                 return decodificado;
             }
             catch (System.Exception)
