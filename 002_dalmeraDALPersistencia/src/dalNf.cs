@@ -226,7 +226,7 @@ namespace dalmera.DAL.Persistencia
             }
             catch (Exception ex)
             {
-                gerenciador.Rollback();
+                gerenciador?.Rollback();
                 throw;
             }
             finally
