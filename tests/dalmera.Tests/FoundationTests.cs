@@ -59,6 +59,7 @@ namespace dalmera.Tests
             string codificado = regraNegocioBase64.EncodeToBase64("fatura 123");
             Assert.Equal("ZmF0dXJhIDEyMw==", codificado);
             Assert.Equal("fatura 123", regraNegocioBase64.DecodeFrom64(codificado));
+            Assert.Equal("medição", regraNegocioBase64.DecodeFrom64(regraNegocioBase64.EncodeToBase64("medição")));
             byte[] bytes = { 1, 2, 250 };
             Assert.Equal(bytes, bytes.Base64EncodeBytes().Base64DecodeString());
         }

@@ -298,6 +298,7 @@ namespace dalmera.Tests
             var uc = lido.entidadeUNIDADECONSUMIDORA;
             Assert.Equal(new object[] { "B", 92101, 92201, "01", "002", "0003", "G2 CONSUMIDOR", "LIGADA", 92001 }, new object[] { uc.GRUPO, uc.CONS_ID, uc.UNID_ID, uc.ZONA, uc.LIVRO, uc.CONTA, uc.NOME, uc.SITUACAO, uc.IDMEDIDOR });
             Assert.Equal(2, repositorio.SelectOthersTables_1(new entidadeMedidoresUnidadeConsumidora { IDUNIDADE_CONSUMIDORA = 92001 }).Count);
+            Assert.Equal(92001, repositorio.SelectOthersTables_1(new entidadeMedidoresUnidadeConsumidora { IDMEDIDOR = 92002 }).Single().entidadeUNIDADECONSUMIDORA.ID);
         }
 
         [Fact]

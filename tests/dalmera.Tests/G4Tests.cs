@@ -67,6 +67,7 @@ namespace dalmera.Tests
             var todas = repo.Select_3(new entidadeBandeira { CLASSE = classe });
             Assert.Equal(new[] { id + 3, id + 2, id + 1, id }, todas.Select(b => b.ID));
             Assert.Equal(0.5, todas[2].VALOR_BX);
+            Assert.Null(todas[3].VALOR_BX);
             Assert.True(todas[0].APROVACAO);
             Assert.Equal(new[] { id + 2 }, repo.Select(new entidadeBandeira { CLASSE = classe, SITUACAO = "C" }).Select(b => b.ID));
         }

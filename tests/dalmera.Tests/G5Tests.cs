@@ -305,6 +305,10 @@ namespace dalmera.Tests
             Assert.Equal("INT", valor.TIPO);
             Assert.Equal("10", valor.VALOR);
             Assert.Equal("5", repositorio.Select_2(new entidadeConfiguracoes { NOME = "G5_DIAS_VENCIMENTO" }).Single().VALOR);
+            repositorio.Insert(new entidadeConfiguracoes { NOME = "G5_DIAS_TOLERANCIA", TIPO = "INT", VALOR = "3", VALOR_PADRAO = "1", DESCRICAO = "DIAS DE TOLERANCIA", ACESSO = 1 });
+            var valores = repositorio.Select(new entidadeConfiguracoes()).Select(c => c.VALOR).ToList();
+            Assert.Contains("10", valores);
+            Assert.Contains("3", valores);
 
             repositorio.Update_1(new entidadeConfiguracoes { NOME = "G5_DIAS_VENCIMENTO", VALOR = "12" });
             Assert.Equal("12", repositorio.Select(new entidadeConfiguracoes { NOME = "G5_DIAS_VENCIMENTO" }).Single().VALOR);

@@ -107,6 +107,22 @@ namespace dalmera.Tests
 
             Assert.Single(new dalNfTransicao().Select_7(t).Rows);
         }
+
+        [Fact]
+        public void Update_pays_only_the_invoice_of_that_number_among_those_of_the_same_value()
+        {
+            new dalNfTransicao().Insert_1(NfDados.Transicao(209110, 911001, "919", "000001", "0101", "B"));
+            new dalNfTransicao().Insert_1(NfDados.Transicao(209110, 911002, "919", "000002", "0101", "B"));
+            NfDados.Sql("UPDATE NFTRANSICAO SET VALORLIQ = 25, MOBILE = 0 WHERE MESANO_REF = 209110");
+            var paga = NfDados.Transicao(209110, 911002, "919", "000002", "0101", "B");
+            paga.VALORLIQ = 25; paga.FLGST = "p"; paga.DATAPAG = new DateTime(2091, 10, 5); paga.BANARREC = 756;
+            new dalNfTransicao().Update(paga);
+
+            var filtro = NfDados.Nova<entidadeNfTransicao>();
+            filtro.MESANO_REF = 209110; filtro.ZONA = "919";
+            var pagas = new dalNfTransicao().Select(filtro).Rows.Cast<DataRow>().Where(r => r["FLGST"].ToString() == "P");
+            Assert.Equal(911002d, Convert.ToDouble(pagas.Single()["NUMNF"]));
+        }
     }
 
     public class NfUCFaturamentoTests
@@ -150,6 +166,8 @@ namespace dalmera.Tests
 
             DataRow linha = new dalUCFaturamento().Select_20(filtro).Rows.Cast<DataRow>().Single();
             Assert.Equal(145d, Convert.ToDouble(linha["MediaConsumoMensal"]));
+            filtro.DIAVENC = "15";
+            Assert.Empty(new dalUCFaturamento().Select_20(filtro).Rows);
         }
 
         [Fact]
@@ -168,10 +186,33 @@ namespace dalmera.Tests
             filtro.GRUPO = ""; filtro.NOME = "an";
             DataRow linha = new dalUCFaturamento().SelectOthersTables_3(filtro).Rows.Cast<DataRow>().Single();
             Assert.Equal("000002", linha["CONTA"]);
+            filtro.NUM = "M2";
+            Assert.Equal("000002", new dalUCFaturamento().SelectOthersTables_3(filtro).Rows.Cast<DataRow>().Single()["CONTA"]);
 
-            filtro.NOME = ""; filtro.IRRIGACAO_AQUICULTURA = 1; filtro.CLAS = "IRRIG";
+            filtro.NUM = ""; filtro.NOME = ""; filtro.IRRIGACAO_AQUICULTURA = 1; filtro.CLAS = "IRRIG";
             linha = new dalUCFaturamento().SelectOthersTables_3(filtro).Rows.Cast<DataRow>().Single();
             Assert.Equal("JOAO", linha["NOME"]);
+        }
+    }
+
+    public class NfUCFaturamentoRegrasTests
+    {
+        [Fact]
+        public void SelectOthersTables_24_gives_only_the_unit_of_the_account_among_those_of_the_consumer()
+        {
+            NfDados.Sql("INSERT INTO UC_FATURAMENTO (UNID_ID, CONS_ID, ZONA, LIVRO, CONTA, NOME) VALUES (915001, 915, '915', '01', '000001', 'PRIMEIRA'), (915002, 915, '915', '01', '000002', 'SEGUNDA')");
+            var filtro = NfDados.Nova<entidadeUCFaturamento>();
+            filtro.CONS_ID = 915; filtro.ZONA = "915"; filtro.LIVRO = "01"; filtro.CONTA = "000002";
+
+            Assert.Equal("SEGUNDA", new dalUCFaturamento().SelectOthersTables_24(filtro).Rows.Cast<DataRow>().Single()["NOMEUC"]);
+        }
+
+        [Fact]
+        public void Select_10_hashes_the_text_itself()
+        {
+            var filtro = NfDados.Nova<entidadeUCFaturamento>();
+            filtro.HISTORICO = "abc";
+            Assert.Equal("902fbdd2b1df0c4f70b4a5d23525e932", new dalUCFaturamento().Select_10(filtro).Rows[0]["HISTORICO"]);
         }
     }
 
@@ -289,6 +330,17 @@ namespace dalmera.Tests
 
             var numeros = new dalNf().SelectOthersTables_2(nf).Rows.Cast<DataRow>().Select(r => Convert.ToDouble(r["NUMNF"])).OrderBy(x => x);
             Assert.Equal(new[] { 910901d, 910902d }, numeros);
+        }
+
+        [Fact]
+        public void Select_12_brings_the_unpaid_invoices_due_before_the_date()
+        {
+            NfDados.Sql("INSERT INTO NF (NUMNF, MESANO, MESANO_REF, ZONA, LIVRO, CONTA, UNID_ID, CONS_ID, FLGST, DATAVENC, ITENSSERV) VALUES " +
+                        "(911101, '01/2091', 209111, '919', '01', '000003', 911101, 911101, '', '2091-01-25', ''), (911102, '02/2091', 209111, '919', '01', '000003', 911101, 911101, '', '2091-02-25', '')");
+            var nf = NfDados.Nova<entidadeNf>();
+            nf.ZONA = "919"; nf.LIVRO = "01"; nf.CONTA = "000003"; nf.UNID_ID = 911101; nf.CONS_ID = 911101; nf.DATAVENC = new DateTime(2091, 2, 5);
+
+            Assert.Equal(911101d, Convert.ToDouble(new dalNf().Select_12(nf).Rows.Cast<DataRow>().Single()["NUMNF"]));
         }
 
         [Fact]
