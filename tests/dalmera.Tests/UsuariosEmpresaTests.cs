@@ -10,7 +10,7 @@ using Xunit;
 namespace dalmera.Tests
 {
     /// <summary>
-    /// Data of the read-only tables of group G5, written with the SQL runner of repositorioAtualizaBancoDados
+    /// Data of the read-only tables of these tests, written with the SQL runner of repositorioAtualizaBancoDados
     /// </summary>
     internal static class G5Banco
     {
@@ -25,7 +25,7 @@ namespace dalmera.Tests
         }
     }
 
-    public class G5UsuariosTests
+    public class UsuariosTests
     {
         [Fact]
         public void Usuario_insert_select_update_and_delete()
@@ -110,7 +110,7 @@ namespace dalmera.Tests
         }
     }
 
-    public class G5SetoresTests
+    public class SetoresTests
     {
         [Fact]
         public void SetoresGru_next_id_from_SelectMax_insert_select_update_and_delete()
@@ -237,7 +237,7 @@ namespace dalmera.Tests
         }
     }
 
-    public class G5EmpresaConfiguracaoTests
+    public class EmpresaConfiguracaoTests
     {
         [Fact]
         public void Empresa_select_by_code_with_logo_all_data_and_the_company_databases()
@@ -368,7 +368,7 @@ namespace dalmera.Tests
         }
     }
 
-    public class G5AtualizaBancoDadosTests
+    public class AtualizaBancoDadosTests
     {
         [Fact]
         public void AtualizaBancoDados_executes_the_update_and_reads_it_back()

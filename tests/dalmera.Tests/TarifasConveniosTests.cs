@@ -10,7 +10,7 @@ using Xunit;
 
 namespace dalmera.Tests
 {
-    // G4: tariffs, agreements and distributed generation. Each test uses its own keys (ZONA "G4..", IDs from SelectMax).
+    // Tariffs, agreements and distributed generation. Each test uses its own keys (ZONA "G4..", IDs from SelectMax).
     static class G4Banco
     {
         // runs SQL the repositorios have no method for (seeding read-only tables, reading back insert-only ones)
@@ -24,7 +24,7 @@ namespace dalmera.Tests
         }
     }
 
-    public class G4BandeiraTests
+    public class BandeiraTests
     {
         [Fact]
         public void Bandeira_insert_update_cancel_delete_with_the_id_from_SelectMax()
@@ -93,7 +93,7 @@ namespace dalmera.Tests
         }
     }
 
-    public class G4TarifasTests
+    public class TarifasTests
     {
         [Fact]
         public void SobreTaxa_insert_select_update_flag_sums_and_delete()
@@ -193,7 +193,7 @@ namespace dalmera.Tests
         }
     }
 
-    public class G4ConveniosTests
+    public class ConveniosTests
     {
         private static entidadeConvenios Convenio(string zona, string numnf = null)
         {
@@ -276,7 +276,7 @@ namespace dalmera.Tests
         }
     }
 
-    public class G4MicrogeracaoTests
+    public class MicrogeracaoTests
     {
         [Fact]
         public void MicrogeracaoDistribuida_destinations_of_a_generator_and_generators_of_a_destination()
@@ -406,7 +406,7 @@ namespace dalmera.Tests
         }
     }
 
-    public class G4ConsultasTests
+    public class ConsultasTests
     {
         [Fact]
         public void Conv115_selects_items_by_the_fields_set_in_sequence_order()

@@ -9,9 +9,9 @@ using Xunit;
 
 namespace dalmera.Tests
 {
-    // G2: network and metering. Tables read-only to the repositorios are filled here with plain SQL;
+    // Network and metering. Tables read-only to the repositorios are filled here with plain SQL;
     // the keys 92xxx and the 'G2' names are this file's own.
-    public class G2Tests
+    public class RedeMedicaoTests
     {
         private static void Sql(string comando)
         {
@@ -24,7 +24,7 @@ namespace dalmera.Tests
         }
 
         [Fact]
-        public void G2_Disjuntor_next_id_insert_update_cancel_filter_and_delete()
+        public void Disjuntor_next_id_insert_update_cancel_filter_and_delete()
         {
             var repositorio = new repositorioDisjuntor();
             int id = repositorio.SelectMax(new entidadeDisjuntor()).Single().ID;
@@ -46,7 +46,7 @@ namespace dalmera.Tests
         }
 
         [Fact]
-        public void G2_BobinaCorrente_insert_update_cancel_and_delete()
+        public void BobinaCorrente_insert_update_cancel_and_delete()
         {
             var repositorio = new repositorioBobinaCorrente();
             int id = repositorio.SelectMax(new entidadeBobinaCorrente()).Single().ID;
@@ -60,7 +60,7 @@ namespace dalmera.Tests
         }
 
         [Fact]
-        public void G2_BobinaTensao_insert_update_cancel_and_delete()
+        public void BobinaTensao_insert_update_cancel_and_delete()
         {
             var repositorio = new repositorioBobinaTensao();
             int id = repositorio.SelectMax(new entidadeBobinaTensao()).Single().ID;
@@ -74,7 +74,7 @@ namespace dalmera.Tests
         }
 
         [Fact]
-        public void G2_Fabricante_insert_update_cancel_and_delete()
+        public void Fabricante_insert_update_cancel_and_delete()
         {
             var repositorio = new repositorioFabricante();
             int id = repositorio.SelectMax(new entidadeFabricante()).Single().ID;
@@ -88,7 +88,7 @@ namespace dalmera.Tests
         }
 
         [Fact]
-        public void G2_TipoFase_insert_update_cancel_and_delete()
+        public void TipoFase_insert_update_cancel_and_delete()
         {
             var repositorio = new repositorioTipoFase();
             int id = repositorio.SelectMax(new entidadeTipoFase()).Single().ID;
@@ -102,7 +102,7 @@ namespace dalmera.Tests
         }
 
         [Fact]
-        public void G2_TipoGrandezaMedida_insert_update_cancel_and_delete()
+        public void TipoGrandezaMedida_insert_update_cancel_and_delete()
         {
             var repositorio = new repositorioTipoGrandezaMedida();
             int id = repositorio.SelectMax(new entidadeTipoGrandezaMedida()).Single().ID;
@@ -116,7 +116,7 @@ namespace dalmera.Tests
         }
 
         [Fact]
-        public void G2_TipoMedidor_register_and_list_for_other_tables_only_the_vigentes()
+        public void TipoMedidor_register_and_list_for_other_tables_only_the_vigentes()
         {
             var repositorio = new repositorioTipoMedidor();
             int id = repositorio.SelectMax(new entidadeTipoMedidor()).Single().ID;
@@ -135,7 +135,7 @@ namespace dalmera.Tests
         }
 
         [Fact]
-        public void G2_TipoPadraoMedicao_register_and_list_for_other_tables_only_the_vigentes()
+        public void TipoPadraoMedicao_register_and_list_for_other_tables_only_the_vigentes()
         {
             var repositorio = new repositorioTipoPadraoMedicao();
             int id = repositorio.SelectMax(new entidadeTipoPadraoMedicao()).Single().ID;
@@ -154,7 +154,7 @@ namespace dalmera.Tests
         }
 
         [Fact]
-        public void G2_Alimentador_lists_the_vigentes_by_description()
+        public void Alimentador_lists_the_vigentes_by_description()
         {
             Sql("DELETE FROM ALIMENTADOR WHERE ID IN (92001, 92002, 92003); " +
                 "INSERT INTO ALIMENTADOR (ID, DESCRICAO, SITUACAO) VALUES (92001, 'G2 AL-02', 'V'), (92002, 'G2 AL-01', 'V'), (92003, 'G2 AL-00', 'C')");
@@ -165,7 +165,7 @@ namespace dalmera.Tests
         }
 
         [Fact]
-        public void G2_AlimentadorLigacao_selects_by_route_or_by_feeder()
+        public void AlimentadorLigacao_selects_by_route_or_by_feeder()
         {
             Sql("DELETE FROM ALIMENTADOR_LIGACAO WHERE IDROTA IN (92001, 92002); " +
                 "INSERT INTO ALIMENTADOR_LIGACAO (IDROTA, IDALIMENTADOR) VALUES (92001, 92011), (92002, 92011), (92002, 92012)");
@@ -177,7 +177,7 @@ namespace dalmera.Tests
         }
 
         [Fact]
-        public void G2_Transformador_selects_by_feeder_and_situation()
+        public void Transformador_selects_by_feeder_and_situation()
         {
             Sql("DELETE FROM TRANSFORMADOR WHERE ID IN (92001, 92002); " +
                 "INSERT INTO TRANSFORMADOR (ID, DESCRICAO, IDTRANSFORMADOR_TIPO_UNIDADE, IDTRANSFORMADOR_TIPO_POSTO, IDPROPRIETARIO, IDSITUACAO, IDALIMENTADOR, SITUACAO, IDUSUARIOS) " +
@@ -191,7 +191,7 @@ namespace dalmera.Tests
         }
 
         [Fact]
-        public void G2_Condutor_lists_id_and_description()
+        public void Condutor_lists_id_and_description()
         {
             Sql("DELETE FROM CONDUTOR WHERE ID = 92001; INSERT INTO CONDUTOR (ID, DESCRICAO) VALUES (92001, 'G2 CABO 10MM')");
 
@@ -200,7 +200,7 @@ namespace dalmera.Tests
         }
 
         [Fact]
-        public void G2_Corrente_lists_id_and_description()
+        public void Corrente_lists_id_and_description()
         {
             Sql("DELETE FROM CORRENTE WHERE ID = 92001; INSERT INTO CORRENTE (ID, DESCRICAO) VALUES (92001, 'G2 15(100)A')");
 
@@ -208,7 +208,7 @@ namespace dalmera.Tests
         }
 
         [Fact]
-        public void G2_Conjunto_lists_id_and_name()
+        public void Conjunto_lists_id_and_name()
         {
             Sql("DELETE FROM CONJUNTO WHERE ID_CONJUNTO = 92001; INSERT INTO CONJUNTO (ID_CONJUNTO, NOME) VALUES (92001, 'G2 CONJUNTO SUL')");
 
@@ -216,7 +216,7 @@ namespace dalmera.Tests
         }
 
         [Fact]
-        public void G2_CargaEquipamento_insert_find_by_name_update_and_delete()
+        public void CargaEquipamento_insert_find_by_name_update_and_delete()
         {
             Sql("DELETE FROM CARGA_EQUIPAMENTO WHERE EQUIPAMENTO = 'G2 GELADEIRA'");
             var repositorio = new repositorioCargaEquipamento();
@@ -232,7 +232,7 @@ namespace dalmera.Tests
         }
 
         [Fact]
-        public void G2_CargaUnidade_deletes_one_equipment_or_the_whole_load_of_the_unit()
+        public void CargaUnidade_deletes_one_equipment_or_the_whole_load_of_the_unit()
         {
             Sql("DELETE FROM CARGA_UNIDADE WHERE UNID_ID = 92001");
             var repositorio = new repositorioCargaUnidade();
@@ -249,7 +249,7 @@ namespace dalmera.Tests
         }
 
         [Fact]
-        public void G2_Medidores_register_and_select_with_the_descriptions_of_other_tables()
+        public void Medidores_register_and_select_with_the_descriptions_of_other_tables()
         {
             Sql("DELETE FROM SITUACAO WHERE ID = 92001; INSERT INTO SITUACAO (ID, DESCRICAO) VALUES (92001, 'G2 EM ESTOQUE')");
             var fabricantes = new repositorioFabricante();
@@ -277,7 +277,7 @@ namespace dalmera.Tests
         }
 
         [Fact]
-        public void G2_MedidoresUnidadeConsumidora_grid_history_and_unit_of_a_meter()
+        public void MedidoresUnidadeConsumidora_grid_history_and_unit_of_a_meter()
         {
             Sql("DELETE FROM SITUACAO WHERE ID = 92001; INSERT INTO SITUACAO (ID, DESCRICAO) VALUES (92001, 'G2 INSTALADO'); " +
                 "DELETE FROM UNIDADE_CONSUMIDORA WHERE ID = 92001; " +
@@ -302,7 +302,7 @@ namespace dalmera.Tests
         }
 
         [Fact]
-        public void G2_Tensao_insert_select_by_sigla_and_by_value_update_and_delete()
+        public void Tensao_insert_select_by_sigla_and_by_value_update_and_delete()
         {
             Sql("DELETE FROM TENSAO WHERE SIGLA = 'G2MT'");
             var repositorio = new repositorioTensao();
@@ -322,7 +322,7 @@ namespace dalmera.Tests
         }
 
         [Fact]
-        public void G2_Reativo_insert_and_select_for_the_report_of_one_machine()
+        public void Reativo_insert_and_select_for_the_report_of_one_machine()
         {
             Sql("DELETE FROM REATIVO WHERE NOMEMAQUINA IN ('G2-PC1', 'G2-PC2')");
             var repositorio = new repositorioReativo();
@@ -336,7 +336,7 @@ namespace dalmera.Tests
         }
 
         [Fact]
-        public void G2_Composicao_selects_by_month_and_tariff_or_by_reference()
+        public void Composicao_selects_by_month_and_tariff_or_by_reference()
         {
             Sql("DELETE FROM COMPOSICAO WHERE TA IN ('G2B1', 'G2B3'); " +
                 "INSERT INTO COMPOSICAO (MESANO, TA, CODIGO, DESCR, ENERGIA, TRANSMISSAO, DISTRIBUICAO, ENC_SETORIAIS, PERDAS, REFERENCIA) VALUES " +

@@ -31,7 +31,7 @@ namespace dalmera.Tests
         }
     }
 
-    public class G1BancoTests
+    public class BancoTests
     {
         private static entidadeBanco Banco(string nrag, string nome, string convenio, string tipo)
         {
@@ -82,7 +82,7 @@ namespace dalmera.Tests
         }
     }
 
-    public class G1DistritoTests
+    public class DistritoTests
     {
         [Fact]
         public void Distrito_insert_select_update_delete()
@@ -125,7 +125,7 @@ namespace dalmera.Tests
         }
     }
 
-    public class G1BairroTests
+    public class BairroTests
     {
         [Fact]
         public void Bairro_insert_select_update_delete()
@@ -165,7 +165,7 @@ namespace dalmera.Tests
         }
     }
 
-    public class G1UfTests
+    public class UfTests
     {
         [Fact]
         public void Uf_lists_states_and_their_cities()
@@ -185,7 +185,7 @@ namespace dalmera.Tests
         }
     }
 
-    public class G1RegiaoTests
+    public class RegiaoTests
     {
         [Fact]
         public void Regiao_insert_select_update_delete()
@@ -206,7 +206,7 @@ namespace dalmera.Tests
         }
     }
 
-    public class G1FeriadoTests
+    public class FeriadoTests
     {
         [Fact]
         public void Feriado_insert_select_update_delete()
@@ -244,7 +244,7 @@ namespace dalmera.Tests
         }
     }
 
-    public class G1ClasseTests
+    public class ClasseTests
     {
         [Fact]
         public void Classe_insert_select_update_delete()
@@ -280,7 +280,7 @@ namespace dalmera.Tests
         }
     }
 
-    public class G1ClassesTests
+    public class ClassesTests
     {
         [Fact]
         public void Classes_insert_select_update_delete()
@@ -304,7 +304,7 @@ namespace dalmera.Tests
         }
     }
 
-    public class G1CnaeTests
+    public class CnaeTests
     {
         [Fact]
         public void Cnae_selects_by_fields_and_by_description()
@@ -322,7 +322,7 @@ namespace dalmera.Tests
         }
     }
 
-    public class G1CodigoTests
+    public class CodigoTests
     {
         private static entidadeCodigo Codigo(string num, string descri)
         {
@@ -386,7 +386,7 @@ namespace dalmera.Tests
         }
     }
 
-    public class G1ServicosTests
+    public class ServicosTests
     {
         [Fact]
         public void Servicos_insert_select_update_delete()
@@ -435,7 +435,7 @@ namespace dalmera.Tests
         }
     }
 
-    public class G1SituacaoTests
+    public class SituacaoTests
     {
         [Fact]
         public void Situacao_takes_the_next_id_and_inserts_selects_updates_deletes()
@@ -461,7 +461,7 @@ namespace dalmera.Tests
         }
     }
 
-    public class G1ExecutorTests
+    public class ExecutorTests
     {
         [Fact]
         public void Executor_insert_select_update_delete()

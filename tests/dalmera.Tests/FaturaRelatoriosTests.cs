@@ -10,7 +10,7 @@ using Xunit;
 namespace dalmera.Tests
 {
     // Work tables (TABLE) and keys are distinct per test: the tests of the project share one database.
-    public class G7Tests
+    public class FaturaRelatoriosTests
     {
         static DataTable Sql(string vComando)
         {

@@ -8,9 +8,9 @@ using Xunit;
 namespace dalmera.Tests
 {
     /// <summary>
-    /// G6: temporary invoice tables. Each test uses its own NUMNF values and machine name.
+    /// Temporary invoice tables. Each test uses its own NUMNF values and machine name.
     /// </summary>
-    public class G6Tests
+    public class TempFaturaTests
     {
         private static DataRow[] Linhas(DataTable dt)
         {

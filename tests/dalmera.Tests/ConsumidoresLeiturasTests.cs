@@ -27,7 +27,7 @@ namespace dalmera.Tests
         }
     }
 
-    public class G3CegTests
+    public class CegTests
     {
         [Fact]
         public void CegModalidade_Select_by_id()
@@ -58,7 +58,7 @@ namespace dalmera.Tests
         }
     }
 
-    public class G3UnidadeConsumidoraTests
+    public class UnidadeConsumidoraTests
     {
         [Fact]
         public void UnidadeConsumidora_Select_reads_UC_FATURAMENTO_with_route_and_meter()
@@ -137,7 +137,7 @@ namespace dalmera.Tests
         }
     }
 
-    public class G3LeitmensalTests
+    public class LeitmensalTests
     {
         static entidadeLeitmensal Leitura(int unid, string rota) =>
             new entidadeLeitmensal { ZONA = "G3L", LIVRO = "01", CONTA = unid.ToString(), UNID_ID = unid, ROTA = rota, SEQ = "1", LEIT_ANT = "100", DT_LEITANT = new DateTime(2026, 1, 5) };
@@ -229,7 +229,7 @@ namespace dalmera.Tests
         }
     }
 
-    public class G3ConsumoTests
+    public class ConsumoTests
     {
         [Fact]
         public void Consum_insert_with_next_code_select_and_update_contact()
@@ -307,7 +307,7 @@ namespace dalmera.Tests
         }
     }
 
-    public class G3CorteIndicadoresTests
+    public class CorteIndicadoresTests
     {
         [Fact]
         public void Concorte_delivery_cut_payment_and_count_by_situation()
