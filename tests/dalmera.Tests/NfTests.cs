@@ -123,6 +123,17 @@ namespace dalmera.Tests
             var pagas = new dalNfTransicao().Select(filtro).Rows.Cast<DataRow>().Where(r => r["FLGST"].ToString() == "P");
             Assert.Equal(911002d, Convert.ToDouble(pagas.Single()["NUMNF"]));
         }
+
+        [Fact]
+        public void SelectOthersTables_brings_the_months_when_no_dates_are_given()
+        {
+            new dalNfTransicao().Insert_1(NfDados.Transicao(209112, 911201, "919", "000004", "0101", "B"));
+            NfDados.Sql("UPDATE NFTRANSICAO SET ITENSSERV = '0101;1|' WHERE MESANO_REF = 209112");
+            var filtro = NfDados.Nova<entidadeNfTransicao>();
+            filtro.MESANOINI = "209112"; filtro.MESANOFIM = "209112";
+
+            Assert.Equal(911201d, Convert.ToDouble(new dalNfTransicao().SelectOthersTables(filtro).Rows.Cast<DataRow>().Single()["NUMNF"]));
+        }
     }
 
     public class NfUCFaturamentoTests
@@ -213,6 +224,17 @@ namespace dalmera.Tests
             var filtro = NfDados.Nova<entidadeUCFaturamento>();
             filtro.HISTORICO = "abc";
             Assert.Equal("902fbdd2b1df0c4f70b4a5d23525e932", new dalUCFaturamento().Select_10(filtro).Rows[0]["HISTORICO"]);
+        }
+
+        [Fact]
+        public void Select_18_counts_the_units_of_every_route_in_the_list()
+        {
+            NfDados.Sql("INSERT INTO UC_FATURAMENTO (UNID_ID, CONS_ID, ZONA, LIVRO, CONTA, ROTA, SITUACAO) VALUES " +
+                        "(912001, 912, '912', '01', '000001', '912101', 'LIGADA'), (912002, 912, '912', '01', '000002', '912201', 'LIGADA')");
+            var filtro = NfDados.Nova<entidadeUCFaturamento>();
+            filtro.ZONA = "912"; filtro.ROTA = "9121, 9122";
+
+            Assert.Equal(2L, Convert.ToInt64(new dalUCFaturamento().Select_18(filtro).Rows.Cast<DataRow>().Single()["QTDE"]));
         }
     }
 
@@ -341,6 +363,19 @@ namespace dalmera.Tests
             nf.ZONA = "919"; nf.LIVRO = "01"; nf.CONTA = "000003"; nf.UNID_ID = 911101; nf.CONS_ID = 911101; nf.DATAVENC = new DateTime(2091, 2, 5);
 
             Assert.Equal(911101d, Convert.ToDouble(new dalNf().Select_12(nf).Rows.Cast<DataRow>().Single()["NUMNF"]));
+        }
+
+        [Fact]
+        public void SelectOthersTables_11_brings_the_month_and_the_invoices_paid_within_dates_across_the_year()
+        {
+            NfDados.Sql("INSERT INTO NF (NUMNF, MESANO_REF, ZONA, CONTA, FLGST, DATAST, ITENSSERV) VALUES " +
+                        "(920101, 209201, '919', '920101', 'N', NULL, ''), (920102, 209112, '919', '920102', 'P', '2092-01-03', ''), (920103, 209112, '919', '920103', 'P', '2092-01-20', '')");
+            var nf = NfDados.Nova<entidadeNf>();
+            nf.MESANO_REF = 209201; nf.FLGST = "P";
+            nf.DATAINICIAL = new DateTime(2091, 12, 25); nf.DATAFINAL = new DateTime(2092, 1, 5);
+
+            var contas = new dalNf().SelectOthersTables_11(nf).Rows.Cast<DataRow>().Select(r => r["CONTA"].ToString()).OrderBy(x => x);
+            Assert.Equal(new[] { "920101", "920102" }, contas);
         }
 
         [Fact]
