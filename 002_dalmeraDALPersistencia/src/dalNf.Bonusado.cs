@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Linq;
 using MySql.Data.MySqlClient;
 using dalmera.DAL.Conexao;
 using dalmera.ENTIDADE;
@@ -80,13 +81,7 @@ namespace dalmera.DAL.Persistencia
 
                     if (objNf.ZONA != "")
                     {
-                        string[] vZONAS = objNf.ZONA.Split(',');
-                        string vZONAIN = "";
-                        for (int i = 0; i < vZONAS.Length; i++)
-                        {
-                            vZONAIN += (i > 0 ? ", " : "") + "?ZONA" + i;
-                        }
-                        vAND += " AND NF.ZONA IN ( " + vZONAIN + " ) ";
+                        vAND += " AND NF.ZONA IN ( " + string.Join(", ", SepararRotas(objNf.ZONA).Select((zona, i) => "?ZONA" + i)) + " ) ";
                     }
                     if (objNf.GRUPO != "")
                     {
@@ -151,11 +146,9 @@ namespace dalmera.DAL.Persistencia
                     if (objNf.ZONA != "")
                     {
                         cmd.Parameters.AddWithValue("?ZONA", objNf.ZONA);
-                        string[] vZONAS = objNf.ZONA.Split(',');
-                        for (int i = 0; i < vZONAS.Length; i++)
-                        {
-                            cmd.Parameters.AddWithValue("?ZONA" + i, vZONAS[i].Trim().Trim('\'', '"'));
-                        }
+                        string[] zonas = SepararRotas(objNf.ZONA);
+                        for (int i = 0; i < zonas.Length; i++)
+                            cmd.Parameters.AddWithValue("?ZONA" + i, zonas[i]);
                     }
                     cmd.Parameters.AddWithValue("?FLGST", objNf.FLGST);
 
