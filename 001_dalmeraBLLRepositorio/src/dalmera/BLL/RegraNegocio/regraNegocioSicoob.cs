@@ -186,7 +186,7 @@ namespace dalmera.BLL.RegraNegocio
 
                 movimentacaoBoleto = JsonConvert.DeserializeObject<SolicitarMovimentacaoCarteiraCobrancaRegistradaBeneficiarioInformadoResult>(resultado);
 
-                if (movimentacaoBoleto.resultado != null)
+                if (movimentacaoBoleto?.resultado != null)
                 {
                     entidadeRetorno.MENSAGEM = movimentacaoBoleto.resultado.mensagem;
                     entidadeRetorno.CODIGOSOLICITACAO = movimentacaoBoleto.resultado.codigoSolicitacao;
@@ -224,12 +224,12 @@ namespace dalmera.BLL.RegraNegocio
 
                 movimentacaoBoleto = JsonConvert.DeserializeObject<ConsultarSituacaoSolicitacaoMovimentacaoResult>(resultado);
 
-                if (movimentacaoBoleto.mensagens != null)
+                if (movimentacaoBoleto?.mensagens != null)
                 {
                     entidadeRetorno.MENSAGEM = movimentacaoBoleto.mensagens[0].mensagem;
                 }
 
-                if (movimentacaoBoleto.resultado != null)
+                if (movimentacaoBoleto?.resultado != null)
                 {
                     entidadeRetorno.QUANTIDADETOTALREGISTROS = movimentacaoBoleto.resultado.quantidadeTotalRegistros;
                     entidadeRetorno.QUANTIDADEREGISTROSARQUIVO = movimentacaoBoleto.resultado.quantidadeRegistrosArquivo;
@@ -266,8 +266,15 @@ namespace dalmera.BLL.RegraNegocio
 
                 movimentacaoBoleto = JsonConvert.DeserializeObject<DownloadArquivoMovimentacaoResult>(resultado);
 
-                entidadeRetorno.ARQUIVO = movimentacaoBoleto.resultado.arquivo;
-                entidadeRetorno.NOMEARQUIVO = movimentacaoBoleto.resultado.nomeArquivo;
+                if (movimentacaoBoleto?.resultado != null)
+                {
+                    entidadeRetorno.ARQUIVO = movimentacaoBoleto.resultado.arquivo;
+                    entidadeRetorno.NOMEARQUIVO = movimentacaoBoleto.resultado.nomeArquivo;
+                }
+                else
+                {
+                    entidadeRetorno.MENSAGEM = "Problema ao baixar o arquivo de movimentação do Sicoob";
+                }
 
             }
             catch (Exception ex)
