@@ -30,9 +30,11 @@ namespace dalmera.DAL.Persistencia
                 #endregion
 
                 #region Select Máximo
+                // o máximo é lido com bloqueio (FOR UPDATE) numa transação que o insert confirma: uma unidade incluída ao mesmo tempo espera e pega o UNID_ID seguinte
+                objGerenciador.IniciarTransacao();
                 vFILTER += "IFNULL(MAX(UNID_ID), 0) AS UNID_ID ";
                 vINNERJOIN = " ";
-                vORDERBY = " ";
+                vORDERBY = " FOR UPDATE ";
                 vAND = " ";
                 mySqlCommand = new MySqlCommand(QuerySelect);
                 UNID_ID = (int)objGerenciador.ExecuteScalar(mySqlCommand);
@@ -491,6 +493,7 @@ namespace dalmera.DAL.Persistencia
                 mySqlCommand.Parameters.AddWithValue("?ITENSESP", objUCFaturamento.ITENSESP.ToString().ToUpper());
                 mySqlCommand.Parameters.AddWithValue("?TP_LIGACAO", objUCFaturamento.TP_LIGACAO.ToString().ToUpper());
                 objGerenciador.Execute(mySqlCommand);
+                objGerenciador.Commit();
                 #endregion
                 } // using
             }

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Linq;
+using System.Threading.Tasks;
 using dalmera.BLL.Repositorio;
 using dalmera.DAL.Persistencia;
 using dalmera.ENTIDADE;
@@ -165,6 +166,11 @@ namespace dalmera.Tests
             DataRow linha = new dalUCFaturamento().Select_2(filtro).Rows.Cast<DataRow>().Single();
             Assert.Equal(uc.UNID_ID, Convert.ToInt32(linha["UNID_ID"]));
             Assert.Equal("MARIA DA SILVA", linha["NOME"]);
+
+            // units inserted at the same time take each its own UNID_ID
+            var juntas = Enumerable.Range(0, 200).Select(i => Uc("913", "Junta " + i, "B")).ToList();
+            Parallel.ForEach(juntas, new ParallelOptions { MaxDegreeOfParallelism = 8 }, junta => new dalUCFaturamento().Insert(junta));
+            Assert.Equal(200, juntas.Select(j => j.UNID_ID).Distinct().Count());
         }
 
         [Fact]
